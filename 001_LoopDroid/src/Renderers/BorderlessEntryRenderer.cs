@@ -1,0 +1,22 @@
+using Android.Content;
+using Xamarin.Forms.Platform.Android;
+
+namespace Loop.Droid.Renderers
+{
+    public class BorderlessEntryRenderer : EntryRenderer
+    {
+        public BorderlessEntryRenderer(Context context) : base(context)
+        {
+
+        }
+
+        /// <summary>
+        /// Removing the background drops the underline Android draws under text fields.
+        /// </summary>
+        protected override void OnElementChanged(ElementChangedEventArgs<Xamarin.Forms.Entry> e)
+        {
+            base.OnElementChanged(e);
+            Control.SetBackground(null);
+        }
+    }
+}

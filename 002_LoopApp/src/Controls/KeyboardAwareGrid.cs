@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace Loop.App.Controls
+{
+    /// <summary>
+    /// Adds no members. Everything it does comes from Grid unless something targets this type.
+    /// </summary>
+    public class KeyboardAwareGrid : Grid
+    {
+    }
+}

@@ -1,0 +1,17 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Loop.App.Pages.BankDuties
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class BankBlockDutyDetailsPage : BaseContentPage
+    {
+        /// <summary>
+        /// Builds the layout compiled from markup; bound elements are null before it runs.
+        /// </summary>
+        public BankBlockDutyDetailsPage()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using Loop.Framework.Common.Messages.Abstraction;
+using Loop.ViewModels.CallOuts;
+using Loop.Core.Models.Base;
+using Xamarin.Forms.Xaml;
+
+namespace Loop.App.Pages.CallOuts
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class AddNewCallOutPage : BaseContentPage
+    {
+        #region Public constructor
+
+        /// <summary>
+        /// Parameterless constructor; the XAML page loader and navigation create the page through
+        /// this public constructor.
+        /// </summary>
+        public AddNewCallOutPage()
+        {
+            // Loads the compiled XAML layout; named elements are null until this call runs.
+            InitializeComponent();
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,11 @@
+using Loop.App.Utilities;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Loop.App.Pages.CallOuts
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class CallOutsPage : BaseContentPage
+    {
+    }
+}

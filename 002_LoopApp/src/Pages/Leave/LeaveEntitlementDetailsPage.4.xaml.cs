@@ -1,0 +1,10 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Loop.App.Pages.Leave
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class LeaveEntitlementDetailsPage : BaseContentPage
+    {
+    }
+}

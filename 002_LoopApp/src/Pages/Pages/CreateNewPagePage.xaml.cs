@@ -1,0 +1,19 @@
+using Loop.App.ViewModels.Pages;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Loop.App.Pages.Pages
+{
+    using Xamarin.CommunityToolkit.Extensions;
+
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class CreateNewPagePage : BaseContentPage
+    {
+        public CreateNewPagePage()
+        {
+            // MediaAssetToImageSourceConverter must come from application resources, or loading
+            // throws.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Loop.App.Pages.UserProfile
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ManageProfileDetailsPage : BaseContentPage
+    {
+    }
+}

@@ -1,0 +1,58 @@
+using Loop.App.Pages.UserProfile.SelectAvatar;
+using Loop.App.Utilities;
+using Loop.App.ViewModels.UserProfile;
+using Loop.App.Views.Timeline;
+using Loop.Core.Roster.Models.Duties;
+using Loop.Core.Social.Models;
+using Loop.Core.Social.Timeline.Models;
+using Loop.Core.User.Models;
+using Loop.Framework.Core.Utility;
+using Rg.Plugins.Popup.Services;
+using Xamarin.CommunityToolkit.Extensions;
+using Xamarin.CommunityToolkit.Helpers;
+using Xamarin.CommunityToolkit.Interfaces;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Loop.App.Pages.UserProfile
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class UserProfilePage : BaseContentPage
+    {
+        public UserProfilePage()
+        {
+            // Set before InitializeComponent so the XAML bindings resolve against the view model
+            // as soon as they are created, not after a later context change.
+            BindingContext = Core.Resolve<UserProfileViewModel>();
+            InitializeComponent();
+        }
+
+        private DataTemplate CreateTimelinePostTemplate()
+        {
+            // Each post view inherits the post as its BindingContext, so the page commands must be
+            // reached through the page rather than the item.
+            return new DataTemplate(() =>
+            {
+                // Runs once per created post view. It relies on an element named "Self" in the
+                // XAML, and each binding below reads its BindingContext, which is the page's view
+                // model.
+                var self = this.FindByName<BindableObject>("Self");
+                var postView = new TimelinePostView();
+
+                // Author avatar and timeline owner (line 43) open different profiles.
+                postView.SetBinding(TimelinePostView.AvatarPressedCommandProperty, new Binding("BindingContext.ShowAuthorProfileCommand", source: self));
+                postView.SetBinding(TimelinePostView.CommentCommandProperty, new Binding("BindingContext.CommentCommand", source: self));
+                postView.SetBinding(TimelinePostView.HyperlinkPressedCommandProperty, new Binding("BindingContext.HyperlinkPressedCommand", source: self));
+                postView.SetBinding(TimelinePostView.LikeCommandProperty, new Binding("BindingContext.LikePostCommand", source: self));
+                postView.SetBinding(TimelinePostView.TimelinePressedCommandProperty, new Binding("BindingContext.ShowTimelineOwnerProfileCommand", source: self));
+                postView.SetBinding(TimelinePostView.ReadMoreCommandProperty, new Binding("BindingContext.ReadMoreCommand", source: self));
+                postView.SetBinding(TimelinePostView.RightIconPressedCommandProperty, new Binding("BindingContext.ShowPostOptionsCommand", source: self));
+                postView.SetBinding(TimelinePostView.ShowCommentsCommandProperty, new Binding("BindingContext.ShowPostCommentsCommand", source: self));
+                postView.SetBinding(TimelinePostView.ShowImagesCommandProperty, new Binding("BindingContext.ShowImagesCommand", source: self));
+                postView.SetBinding(TimelinePostView.ShowLikesCommandProperty, new Binding("BindingContext.ShowPostLikesCommand", source: self));
+
+                return postView;
+            });
+        }
+    }
+}

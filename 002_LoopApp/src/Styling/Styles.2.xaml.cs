@@ -1,0 +1,26 @@
+using Loop.App.Controls;
+
+using Microsoft.Extensions.Configuration;
+
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Loop.App.Styling
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class Styles : ResourceDictionary
+    {
+        #region Constructor
+
+        /// <summary>
+        /// Loads the paired XAML; merged Colors, Fonts and Icons must exist before styles resolve
+        /// StaticResource keys.
+        /// </summary>
+        public Styles()
+        {
+            InitializeComponent();
+        }
+        #endregion
+    }
+}

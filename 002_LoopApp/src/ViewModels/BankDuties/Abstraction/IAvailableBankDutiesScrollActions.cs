@@ -1,0 +1,10 @@
+namespace Loop.App.ViewModels.BankDuties.Abstraction
+{
+    /// <summary>
+    /// Lets the view model ask its view to scroll to the last duty.
+    /// </summary>
+    public interface IAvailableBankDutiesScrollActions
+    {
+        void ScrollToBottom();
+    }
+}

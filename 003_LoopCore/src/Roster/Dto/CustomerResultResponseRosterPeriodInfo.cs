@@ -1,0 +1,35 @@
+using SQLite;
+using Loop.Framework.Core;
+using Newtonsoft.Json;
+using System.Collections.Generic;
+
+namespace Loop.Core.Roster.Dto
+{
+    /// <summary>CustomerResultResponseRosterPeriodInfo</summary>
+    public class CustomerResultResponseRosterPeriodInfo
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="CustomerResultResponseRosterPeriodInfo"/> class.
+        /// </summary>
+        public CustomerResultResponseRosterPeriodInfo()
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="CustomerResultResponseRosterPeriodInfo"/> class.
+        /// </summary>
+        public CustomerResultResponseRosterPeriodInfo(System.Collections.Generic.IList<CustomerResponseDetailsRosterPeriodInfo> customers = default(System.Collections.Generic.IList<CustomerResponseDetailsRosterPeriodInfo>))
+        {
+            // Stores the list reference as given, with no copy and no null check, so a caller that
+            // omits the argument leaves Customers null rather than empty.
+            Customers = customers;
+        }
+
+        /// <summary>
+        /// The JSON key is fixed as "customers" regardless of the C# property name, so renaming the
+        /// property does not change the wire format but editing this string does.
+        /// </summary>
+        [Newtonsoft.Json.JsonProperty(PropertyName = "customers")]
+        public System.Collections.Generic.IList<CustomerResponseDetailsRosterPeriodInfo> Customers { get; set; }
+    }
+}

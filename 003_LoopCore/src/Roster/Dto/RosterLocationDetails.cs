@@ -1,0 +1,50 @@
+using Loop.Core.Roster.Dto;
+using Newtonsoft.Json;
+
+namespace Loop.Core.Roster.Dto
+{
+	/// <summary>
+	/// Location name and address fields; all are strings, each stays null when omitted, and none is
+	/// checked.
+	/// </summary>
+	public class RosterLocationDetails
+	{
+		public RosterLocationDetails()
+		{
+		}
+
+		/// <summary>
+		/// Arguments are positional in address order, so passing them in a different order swaps
+		/// fields without any error.
+		/// </summary>
+		public RosterLocationDetails(string locationName = default(string), string addressLine1 = default(string), string addressLine2 = default(string), string addressLine3 = default(string), string postCode = default(string), string townCity = default(string))
+		{
+			LocationName = locationName;
+			AddressLine1 = addressLine1;
+			AddressLine2 = addressLine2;
+			AddressLine3 = addressLine3;
+			PostCode = postCode;
+			TownCity = townCity;
+		}
+
+		[JsonProperty(PropertyName = "locationName")]
+		public string LocationName { get; set; }
+
+		[JsonProperty(PropertyName = "addressLine1")]
+		public string AddressLine1 { get; set; }
+
+		[JsonProperty(PropertyName = "addressLine2")]
+		public string AddressLine2 { get; set; }
+
+		[JsonProperty(PropertyName = "addressLine3")]
+		public string AddressLine3 { get; set; }
+
+		[JsonProperty(PropertyName = "postCode")]
+		public string PostCode { get; set; }
+
+		[JsonProperty(PropertyName = "townCity")]
+		public string TownCity { get; set; }
+
+	}
+
+}

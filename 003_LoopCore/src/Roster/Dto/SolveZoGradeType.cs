@@ -1,0 +1,23 @@
+using Loop.Core.Converters;
+using Loop.Core.FileAccess;
+using Loop.Core.Tools;
+using Newtonsoft.Json;
+
+namespace Loop.Core.Roster.Dto
+{
+    /// <summary>
+    /// Wrapper for a single grade type name.
+    /// </summary>
+    public class SolveZoGradeType
+    {
+        public SolveZoGradeType() { }
+
+        public SolveZoGradeType(string gradeTypeName = null)
+        {
+            this.GradeTypeName = gradeTypeName;
+        }
+
+        [JsonProperty(PropertyName = "gradeTypeName")]
+        public string GradeTypeName {get;set;}
+    }
+}

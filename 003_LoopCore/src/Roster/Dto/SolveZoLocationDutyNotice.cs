@@ -1,0 +1,23 @@
+using Loop.Core.Converters;
+using Loop.Core.FileAccess;
+using Loop.Core.Tools;
+using Newtonsoft.Json;
+
+namespace Loop.Core.Roster.Dto
+{
+    /// <summary>
+    /// Wrapper for one notice text on a duty.
+    /// </summary>
+    public class SolveZoLocationDutyNotice
+    {
+        public SolveZoLocationDutyNotice() { }
+
+        public SolveZoLocationDutyNotice(string notice = null)
+        {
+            this.Notice = notice;
+        }
+
+        [JsonProperty(PropertyName = "notice")]
+        public string Notice {get;set;}
+    }
+}

@@ -1,0 +1,8 @@
+namespace Loop.Core.Roster.Models.Common.Tabs
+{
+    public enum SwapRequestsTab
+    {
+        SentRequests,
+        ReceivedRequests
+    }
+}

@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+using Loop.Core.RequestHandlers;
+using Loop.Core.Utility;
+
+namespace Loop.Core.Social.Dto
+{
+    /// <summary>
+    /// Outcome of a server command.
+    /// </summary>
+    [Preserve]
+    public class CommandResponse : ISolveZoResult
+    {
+        public bool IsSuccess { get; set; }
+
+        public IEnumerable<string> Errors { get; set; }
+
+        #region Explicit interface implementation
+
+        /// <summary>
+        /// The explicit interface members always report invalid with null messages, whatever
+        /// IsSuccess and Errors hold.
+        /// </summary>
+        bool ISolveZoResult.IsValid => false;
+        IEnumerable<string> ISolveZoResult.ErrorMessages => null;
+
+        #endregion
+    }
+}

@@ -1,0 +1,11 @@
+namespace Loop.Core.Social.Dto
+{
+    /// <summary>
+    /// Selects whether insights are for a group or a page.
+    /// </summary>
+    public enum InsightType
+    {
+        Group,
+        Page,
+    }
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+
+namespace Loop.Core.Social.Dto
+{
+    /// <summary>
+    /// Body text and images for a new comment on a profile post.
+    /// </summary>
+    public class NewProfilePostCommentDto
+    {
+        public string BodyText { get; set; }
+
+        public IEnumerable<PostImage> Images { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Loop.Core.Social.Groups.Attachments.Images
+{
+    /// <summary>
+    /// Makes one provider for each group.
+    /// </summary>
+    public interface IGroupImagesProviderFactory
+    {
+        IGroupImagesProvider Create(int groupId);
+    }
+}

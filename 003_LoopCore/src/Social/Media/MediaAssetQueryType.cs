@@ -1,0 +1,12 @@
+namespace Loop.Core.Social.Media
+{
+    /// <summary>
+    /// Selects which media kinds a query returns.
+    /// </summary>
+    public enum MediaAssetQueryType
+    {
+        Images,
+        Videos,
+        ImagesAndVideos
+    }
+}

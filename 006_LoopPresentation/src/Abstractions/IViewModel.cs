@@ -1,0 +1,15 @@
+using Loop.Framework.Core.Navigation;
+
+namespace Loop.Presentation.Abstractions
+{
+    /// <summary>
+    /// Minimal view model shape handed to the typed Setup overloads.
+    /// </summary>
+    public interface IViewModel : IDestructible
+    {
+        /// <summary>
+        /// Lets async work check whether the screen has already been torn down.
+        /// </summary>
+        bool IsDestroyed { get; }
+    }
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Loop.Presentation.Abstractions;
+
+namespace Loop.Presentation.PayPeriodConfirmation.Popups
+{
+    /// <summary>
+    /// Opens the error popup when agreeing fails.
+    /// </summary>
+    public interface IPersonPayPeriodConfirmationAgreePopupNavigator : IBaseNavigator
+    {
+        Task NavigateToErrorPoPupPage(IEnumerable<string> errors, string title);
+    }
+}
