@@ -14,5 +14,11 @@ namespace Loop.App.Styling
         }
 
         public static ResourceDictionary Current { get; private set; }
+
+        private void __InitComponentRuntime()
+        {
+            // Fills this dictionary by parsing Icons markup when the app runs.
+            Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(Icons));
+        }
     }
 }

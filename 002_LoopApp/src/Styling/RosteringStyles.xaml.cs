@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 namespace Loop.App.Styling
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    [XamlFilePath("Styling/RosteringStyles.xaml")]
     public partial class RosteringStyles : ResourceDictionary
     {
         public RosteringStyles()
@@ -17,5 +16,7 @@ namespace Loop.App.Styling
         /// </summary>
         public Style DutyIconStyle => this["DutyIconStyle"] as Style;
         public Style PriorityRequestIconStyle => this["PriorityRequestIconStyle"] as Style;
+
+		private void __InitComponentRuntime() {global::Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(global::Loop.App.Styling.RosteringStyles));}
     }
 }

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Styling
 {
-	[XamlFilePath("Styling/Sizes.xaml")]
 	[global::Xamarin.Forms.Xaml.XamlCompilationAttribute(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
 	public partial class Sizes : ResourceDictionary
 	{

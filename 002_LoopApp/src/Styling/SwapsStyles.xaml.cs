@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Styling
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class SwapsStyles : ResourceDictionary
 	{
 		/// <summary>
@@ -13,5 +12,7 @@ namespace Loop.App.Styling
 		{
 			InitializeComponent();
 		}
+
+		private void __InitComponentRuntime() {global::Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(global::Loop.App.Styling.SwapsStyles));}
 	}
 }
