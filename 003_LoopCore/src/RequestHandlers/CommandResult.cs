@@ -176,9 +176,4 @@ namespace Loop.Core.RequestHandlers
                 .Select(x => (int?) x.ID).FirstOrDefault();             
         }
     }
-
-    public interface ISolveZoStatusResult
-    {
-        public bool IsSuccess { get; }
-    }
 }

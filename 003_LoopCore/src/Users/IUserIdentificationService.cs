@@ -1,6 +1,5 @@
 #nullable enable
 
-using Loop.Core.Common.Network.Bridging;
 using Loop.Core.RequestHandlers;
 using System.Threading;
 using System.Threading.Tasks;

@@ -6,6 +6,7 @@ using System.Text;
 namespace Loop.Core.Data.Cache
 {
     /// <summary>
+    /// Sets the key and lifetime of one cached value.
     /// A cache key built from a base key and query parameters, plus an expiry time and an ETag.
     /// </summary>
     public interface ICachePolicy
@@ -24,6 +25,9 @@ namespace Loop.Core.Data.Cache
 
         /// <summary>
         /// Returns the ETag of the cache item
+        /// Used to keep track of data version.
+        /// Both local and service should send a request for data with eTag header.
+        /// Respective server will return a 304 if there is no need to refresth data.
         /// </summary>
         string ETag { get; set; }
     }

@@ -8,4 +8,14 @@ namespace Loop.Core.Shared.Models
         bool IsSuccess { get; }
         string Error { get; }
     }
+
+    /// <summary>
+    /// Adds a payload to IResult; IsSuccessWithValueResult separates success that carries a value
+    /// from plain success.
+    /// </summary>
+    public interface IResult<out T> : IResult
+    {
+        T Data { get; }
+        bool IsSuccessWithValueResult { get; }
+    }
 }
