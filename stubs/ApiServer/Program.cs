@@ -1,0 +1,215 @@
+// Stand-in for the app's backend: the social, premium, roster, notifications and messaging APIs,
+// the image routes and the sign-in domain. An HTTP server on 127.0.0.1 that answers each request
+// from a JSON data file, answers 404 where nothing matches, and logs every request to standard output.
+//
+//   dotnet run --project stubs/ApiServer -- --port 5080 --data stubs/ApiServer/sample-data.json
+//
+// The data file is an object of sections (one per area), each an array of entries:
+//   { "method": "GET", "path": "/social/Groups/GetGroup/*", "status": 200, "headers": {..}, "body": <JSON> }
+// "method" may be "*" (any, the default); "*" in "path" matches any run of characters, "/" too;
+// a query in the pattern ("/x?skip=0&take=*") must be present in the request, other parameters
+// are ignored. "status" defaults to 200; "body" is sent as JSON, "text" as plain text; a 204 sends
+// nothing. Where several entries match, the one with the most literal characters wins, the first
+// one on a tie. Comments (//) and trailing commas are allowed in the file.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Text.Json;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+
+namespace ApiServer
+{
+    public static class Program
+    {
+        private static readonly object LogLock = new object();
+
+        public static int Main(string[] args)
+        {
+            var port = 5080;
+            string dataPath = null;
+            for (var i = 0; i + 1 < args.Length; i += 2)
+            {
+                if (args[i] == "--port") port = int.Parse(args[i + 1]);
+                else if (args[i] == "--data") dataPath = args[i + 1];
+            }
+            if (dataPath == null)
+            {
+                Console.Error.WriteLine("usage: ApiServer --port PORT --data FILE.json");
+                return 2;
+            }
+
+            var routes = Route.Load(dataPath);
+            var listener = new HttpListener();
+            listener.Prefixes.Add($"http://127.0.0.1:{port}/");
+            listener.Start();
+            Console.WriteLine($"ApiServer: {routes.Count} routes from {dataPath}, listening on http://127.0.0.1:{port}/");
+
+            while (true)
+            {
+                var context = listener.GetContext();
+                Task.Run(() => Answer(context, routes));
+            }
+        }
+
+        private static void Answer(HttpListenerContext context, List<Route> routes)
+        {
+            var request = context.Request;
+            string body;
+            using (var reader = new StreamReader(request.InputStream, request.ContentEncoding ?? Encoding.UTF8))
+            {
+                body = reader.ReadToEnd();
+            }
+
+            var path = request.Url.AbsolutePath;
+            var query = ParseQuery(request.Url.Query);
+            var route = routes.Where(r => r.Matches(request.HttpMethod, path, query))
+                              .OrderByDescending(r => r.Weight)
+                              .FirstOrDefault();
+
+            var response = context.Response;
+            try
+            {
+                response.StatusCode = route?.Status ?? 404;
+                if (route != null)
+                {
+                    foreach (var header in route.Headers)
+                    {
+                        response.Headers[header.Key] = header.Value;
+                    }
+                }
+
+                var content = route?.Content;
+                if (content != null && response.StatusCode != 204)
+                {
+                    var bytes = Encoding.UTF8.GetBytes(content);
+                    response.ContentType = route.ContentType;
+                    response.ContentLength64 = bytes.Length;
+                    response.OutputStream.Write(bytes, 0, bytes.Length);
+                }
+            }
+            finally
+            {
+                response.Close();
+            }
+
+            lock (LogLock)
+            {
+                Console.WriteLine($"{DateTime.Now:HH:mm:ss} {request.HttpMethod} {request.Url.PathAndQuery} -> {response.StatusCode}"
+                                  + (route == null ? " (no match)" : $" ({route.Section}: {route.Pattern})"));
+                if (body.Length > 0)
+                {
+                    Console.WriteLine("    " + body);
+                }
+            }
+        }
+
+        private static Dictionary<string, string> ParseQuery(string query)
+        {
+            var result = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            foreach (var pair in query.TrimStart('?').Split('&', StringSplitOptions.RemoveEmptyEntries))
+            {
+                var parts = pair.Split('=', 2);
+                result[WebUtility.UrlDecode(parts[0])] = parts.Length > 1 ? WebUtility.UrlDecode(parts[1]) : "";
+            }
+            return result;
+        }
+    }
+
+    /// <summary>
+    /// One entry of the data file.
+    /// </summary>
+    public class Route
+    {
+        public string Section { get; private set; }
+        public string Pattern { get; private set; }
+        public int Status { get; private set; }
+        public Dictionary<string, string> Headers { get; } = new Dictionary<string, string>();
+        public string Content { get; private set; }
+        public string ContentType { get; private set; }
+
+        /// <summary>
+        /// The count of literal characters in the pattern: the more specific entry wins.
+        /// </summary>
+        public int Weight { get; private set; }
+
+        private string _method;
+        private Regex _path;
+        private readonly List<(string Key, Regex Value)> _query = new List<(string, Regex)>();
+
+        public static List<Route> Load(string file)
+        {
+            var options = new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true };
+            using var document = JsonDocument.Parse(File.ReadAllText(file), options);
+            var routes = new List<Route>();
+            foreach (var section in document.RootElement.EnumerateObject())
+            {
+                foreach (var entry in section.Value.EnumerateArray())
+                {
+                    routes.Add(Parse(section.Name, entry));
+                }
+            }
+            return routes;
+        }
+
+        private static Route Parse(string section, JsonElement entry)
+        {
+            var pattern = entry.GetProperty("path").GetString();
+            var route = new Route
+            {
+                Section = section,
+                Pattern = pattern,
+                _method = entry.TryGetProperty("method", out var method) ? method.GetString() : "*",
+                Status = entry.TryGetProperty("status", out var status) ? status.GetInt32() : 200,
+                Weight = pattern.Count(c => c != '*'),
+            };
+
+            var parts = pattern.Split('?', 2);
+            route._path = Wildcard(parts[0]);
+            if (parts.Length > 1)
+            {
+                foreach (var pair in parts[1].Split('&', StringSplitOptions.RemoveEmptyEntries))
+                {
+                    var keyValue = pair.Split('=', 2);
+                    route._query.Add((keyValue[0], Wildcard(keyValue.Length > 1 ? keyValue[1] : "*")));
+                }
+            }
+
+            if (entry.TryGetProperty("headers", out var headers))
+            {
+                foreach (var header in headers.EnumerateObject())
+                {
+                    route.Headers[header.Name] = header.Value.GetString();
+                }
+            }
+
+            if (entry.TryGetProperty("body", out var body))
+            {
+                route.Content = body.GetRawText();
+                route.ContentType = "application/json; charset=utf-8";
+            }
+            else if (entry.TryGetProperty("text", out var text))
+            {
+                route.Content = text.GetString();
+                route.ContentType = "text/plain; charset=utf-8";
+            }
+            return route;
+        }
+
+        public bool Matches(string method, string path, Dictionary<string, string> query)
+        {
+            return (_method == "*" || string.Equals(_method, method, StringComparison.OrdinalIgnoreCase))
+                   && _path.IsMatch(path)
+                   && _query.All(q => query.TryGetValue(q.Key, out var value) && q.Value.IsMatch(value));
+        }
+
+        private static Regex Wildcard(string pattern)
+        {
+            return new Regex("^" + string.Join(".*", pattern.Split('*').Select(Regex.Escape)) + "$",
+                             RegexOptions.IgnoreCase | RegexOptions.CultureInvariant);
+        }
+    }
+}
