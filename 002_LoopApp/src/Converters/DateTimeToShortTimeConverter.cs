@@ -1,16 +1,12 @@
-using System;
-using System.Globalization;
-using Xamarin.Forms;
-
 namespace Loop.App.Converters
 {
     /// <summary>
-    /// Shows a date or time as a 24-hour time, such as 14:05, in the app's current culture. No value gives empty text.
+    /// Shows a 24-hour time, such as 14:05.
     /// </summary>
-    public class DateTimeToShortTimeConverter : IValueConverter
+    public class DateTimeToShortTimeConverter : LocalizedDateConverter
     {
-        public object Convert(object value, Type targetType, object parameter, CultureInfo culture) => DateFormatting.Format(value, "HH:mm");
-
-        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) => throw new NotSupportedException();
+        public DateTimeToShortTimeConverter() : base("HH:mm")
+        {
+        }
     }
 }
