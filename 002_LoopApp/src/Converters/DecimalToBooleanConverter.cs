@@ -1,16 +1,9 @@
-using System;
-using System.Globalization;
-using Xamarin.Forms;
-
 namespace Loop.App.Converters
 {
     /// <summary>
     /// True for an amount other than zero.
     /// </summary>
-    public class DecimalToBooleanConverter : IValueConverter
+    public class DecimalToBooleanConverter : DoubleToBooleanConverter
     {
-        public object Convert(object value, Type targetType, object parameter, CultureInfo culture) => value != null && System.Convert.ToDecimal(value, CultureInfo.InvariantCulture) != 0;
-
-        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) => throw new NotSupportedException();
     }
 }
