@@ -1,7 +1,6 @@
 using System.Threading;
 using System.Threading.Tasks;
 using Loop.Core.Authentication;
-using Loop.Core.Common.Dtos.Human;
 using Loop.Core.Social.Dto;
 using Microsoft.Rest;
 

@@ -1,5 +1,3 @@
-using Loop.Core.Legal;
-
 namespace Loop.Core.Social.Dto
 {
     /// <summary>

@@ -2,15 +2,12 @@ using System;
 using Loop.Core.Common;
 using Loop.Core.Common.Enums;
 using Loop.Core.Common.Search;
-using Loop.Core.Conversation;
-using Loop.Core.Interfaces;
 using Loop.Core.Social.Dto.Converters;
 using Loop.Core.Social.Dto.Enum;
 using Loop.Core.Social.Dto.Interfaces;
 using Loop.Core.Utility;
 using Loop.Core.Users;
 using Newtonsoft.Json;
-using SQLite;
 
 namespace Loop.Core.Social.Dto
 {

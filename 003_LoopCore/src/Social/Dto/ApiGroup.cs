@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using Loop.Core.Common;
 using Loop.Core.Common.Enums;
 using Loop.Core.Common.Search;
-using Loop.Core.Conversation;
-using Loop.Core.Interfaces;
 using Loop.Core.Social.Dto.Enum;
 using Loop.Core.Social.Notifications;
 using Loop.Core.Utility;
 using Newtonsoft.Json;
-using SQLite;
 
 namespace Loop.Core.Social.Dto
 {
@@ -58,7 +55,7 @@ namespace Loop.Core.Social.Dto
         /// <summary>
         /// Excluded from the SQLite table, so it is not stored locally.
         /// </summary>
-        [Ignore]
+        [SQLite.Ignore]
         public bool IsFirst { get; set; }
 
         #region Object members overrides

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using Loop.Core.Interfaces;
 using Loop.Core.Social.Dto.Converters;
 using Loop.Core.Social.Dto.Interfaces;
 using Loop.Core.Utility;
 using Newtonsoft.Json;
-using SQLite;
 
 namespace Loop.Core.Social.Dto
 {
@@ -64,7 +62,7 @@ namespace Loop.Core.Social.Dto
     [Preserve(AllMembers = true)]
     public class ApiPostPhoto
     {
-        [AutoIncrement, PrimaryKey]
+        [SQLite.AutoIncrement, SQLite.PrimaryKey]
         public int ID { get; set; }
 
         public int PostID { get; set; }

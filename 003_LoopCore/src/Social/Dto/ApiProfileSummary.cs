@@ -1,7 +1,6 @@
 using System;
 using Loop.Core.Common.Enums;
 using Loop.Core.Common.Search;
-using Loop.Core.Extensions;
 using Loop.Core.Social.Dto.Enum;
 using Loop.Core.Social.Dto.Interfaces;
 using Loop.Core.Users;

@@ -13,16 +13,5 @@ namespace Loop.Core.Social.Dto
         public bool IsSuccess { get; set; }
 
         public IEnumerable<string> Errors { get; set; }
-
-        #region Explicit interface implementation
-
-        /// <summary>
-        /// The explicit interface members always report invalid with null messages, whatever
-        /// IsSuccess and Errors hold.
-        /// </summary>
-        bool ISolveZoResult.IsValid => false;
-        IEnumerable<string> ISolveZoResult.ErrorMessages => null;
-
-        #endregion
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Loop.Core.Common;
 using Loop.Core.Common.Enums;
 using Loop.Core.Common.Search;
-using Loop.Core.Interfaces;
 using Loop.Core.Utility;
 
 namespace Loop.Core.Social.Dto

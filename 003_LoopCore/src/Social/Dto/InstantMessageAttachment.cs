@@ -1,4 +1,3 @@
-using Loop.Core.Extensions;
 using Loop.Core.Utility;
 using System;
 

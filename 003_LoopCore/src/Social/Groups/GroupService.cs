@@ -159,7 +159,7 @@ namespace Loop.Core.Social.Groups
             return _queryHandler.FromResult<List<ApiGroup>, ApiGroup>(result);
         }
 
-        public async Task<QueryResult<List<Users.UserProfileSummary>>> GetAllGroupMembersAsync(int groupId, int skip = 0, int take = 20, CancellationToken? cancellationToken = null)
+        public async Task<QueryResult<List<UserProfileSummary>>> GetAllGroupMembersAsync(int groupId, int skip = 0, int take = 20, CancellationToken? cancellationToken = null)
         {
             return await _queryHandler.HandleRemoteQueryAsync(() =>
             {

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using Loop.Core.DynamicForm;
 using Loop.Core.RequestHandlers;
 using Loop.Core.Social.Dto;
-using Loop.Core.Social.Dto.Validators;
 using Loop.Core.Users;
 
 namespace Loop.Core.Social.UserProfiles

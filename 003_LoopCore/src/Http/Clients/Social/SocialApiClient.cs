@@ -1,10 +1,8 @@
 using Loop.Core.Common.Enums;
 using Loop.Core.Customers;
-using Loop.Core.Http.Interfaces;
 using Loop.Core.Social.Dto;
 using Loop.Core.Social.Dto.Enum;
 using Loop.Core.Users;
-using Loop.Framework.Core.Abstractions.Http;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;

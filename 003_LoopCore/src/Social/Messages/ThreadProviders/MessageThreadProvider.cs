@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Loop.Core.Social.Dto;
+using Loop.Core.Social.Messages.Sending;
 using Loop.Core.Utilities;
 
 namespace Loop.Core.Social.Messages.ThreadProviders

@@ -35,7 +35,7 @@ namespace Loop.Core.Social.Posts.Pages
             return cr;
         }
 
-        public async Task<QueryResult<ProgressivelyLoaded<Users.UserProfileSummary>>> GetPostLikesAsync(int postId, int skip, int take, int? customerId = null, CancellationToken? cancellationToken = null)
+        public async Task<QueryResult<ProgressivelyLoaded<Core.Users.UserProfileSummary>>> GetPostLikesAsync(int postId, int skip, int take, int? customerId = null, CancellationToken? cancellationToken = null)
         {
 	        var cr = await _queryHandler.HandleRemoteQueryAsync(() => _socialApiClient.GetPostLikesAsync(postId, skip, take, customerId, cancellationToken)).ConfigureAwait(false);
 
@@ -46,7 +46,7 @@ namespace Loop.Core.Social.Posts.Pages
         /// Unlike the other calls here, comment likes take no customer id, so the request is not
         /// scoped to a customer.
         /// </summary>
-        public async Task<QueryResult<ProgressivelyLoaded<Users.UserProfileSummary>>> GetPostCommentLikesAsync(int commentId, int skip, int take, CancellationToken? cancellationToken = null)
+        public async Task<QueryResult<ProgressivelyLoaded<Core.Users.UserProfileSummary>>> GetPostCommentLikesAsync(int commentId, int skip, int take, CancellationToken? cancellationToken = null)
         {
 	        var cr = await _queryHandler.HandleRemoteQueryAsync(() => _socialApiClient.GetPostCommentLikesAsync(commentId, skip, take, cancellationToken)).ConfigureAwait(false);
 

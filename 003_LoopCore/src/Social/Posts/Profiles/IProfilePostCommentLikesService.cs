@@ -1,6 +1,5 @@
 using System.Threading;
 using System.Threading.Tasks;
-using Loop.Core.Social.Content;
 using Loop.Core.Social.Dto;
 using Loop.Core.Users;
 

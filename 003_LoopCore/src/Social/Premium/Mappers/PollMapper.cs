@@ -1,6 +1,4 @@
-using Loop.Core.Social.Comments;
 using Loop.Core.Social.Dto;
-using Loop.Core.Social.Premium.Dto;
 using Loop.Core.Social.Premium.Dto.Poll;
 using Loop.Core.Social.Premium.Dto.Surveys;
 using Loop.Core.Users;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using Loop.Core.Posts.Pages.Dto;
 using Loop.Core.Social.AdminPanel.Groups;
 using Loop.Core.Social.AdminPanel.Pages;
 using Loop.Core.Social.AdminPanel.Profiles;

@@ -1,0 +1,9 @@
+namespace Loop.Core.Social.Pages
+{
+    /// <summary>
+    /// The pages the current user owns.
+    /// </summary>
+    public interface IOwnedPagesProvider : IPagesProvider
+    {
+    }
+}
