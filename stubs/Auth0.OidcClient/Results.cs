@@ -5,56 +5,47 @@ using System.Security.Claims;
 
 namespace Auth0.OidcClient
 {
-    public class LoginResult
+    public abstract class OidcResult
     {
         public bool IsError => Error != null;
 
         public string Error { get; internal set; }
 
         public string ErrorDescription { get; internal set; }
+    }
 
+    /// <summary>
+    /// The tokens that the token route gave.
+    /// </summary>
+    public abstract class TokenResult : OidcResult
+    {
         public string AccessToken { get; internal set; }
 
         public string IdentityToken { get; internal set; }
 
+        /// <summary>
+        /// Null when the token route gave none (a refresh that keeps the old refresh token).
+        /// </summary>
         public string RefreshToken { get; internal set; }
 
         public DateTimeOffset AccessTokenExpiration { get; internal set; }
+    }
 
+    public class LoginResult : TokenResult
+    {
         /// <summary>
         /// The signed-in user, with the claims that the userinfo route returned.
         /// </summary>
         public ClaimsPrincipal User { get; internal set; }
     }
 
-    public class RefreshTokenResult
+    public class RefreshTokenResult : TokenResult
     {
-        public bool IsError => Error != null;
-
-        public string Error { get; internal set; }
-
-        public string ErrorDescription { get; internal set; }
-
-        public string AccessToken { get; internal set; }
-
-        public string IdentityToken { get; internal set; }
-
-        /// <summary>
-        /// The new refresh token, or null when the server kept the old one.
-        /// </summary>
-        public string RefreshToken { get; internal set; }
-
         public int ExpiresIn { get; internal set; }
-
-        public DateTimeOffset AccessTokenExpiration { get; internal set; }
     }
 
-    public class UserInfoResult
+    public class UserInfoResult : OidcResult
     {
-        public bool IsError => Error != null;
-
-        public string Error { get; internal set; }
-
         public IEnumerable<Claim> Claims { get; internal set; }
     }
 }
