@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Loop.Core.Abstractions;
-using Loop.Framework.Core.Commands;
+using Loop.Framework.Commands;
 using Loop.Framework.Core.Extensions;
 
 namespace Loop.Presentation.Abstractions

@@ -12,4 +12,15 @@ namespace Loop.Presentation.Abstractions
         /// </summary>
         bool IsDestroyed { get; }
     }
+
+    /// <summary>
+    /// Gives a view model typed access to its own presenter and navigator.
+    /// </summary>
+    public interface IViewModel<TPresenter, TNavigator> : IViewModel, IDestructible
+        where TPresenter : IBasePresenter
+        where TNavigator : IBaseNavigator
+    {
+        TPresenter Presenter { get; }
+        TNavigator Navigator { get; }
+    }
 }

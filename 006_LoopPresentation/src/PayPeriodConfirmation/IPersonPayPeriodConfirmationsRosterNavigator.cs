@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Loop.Core.Customers;
-using Loop.Core.Roster.Models.Conversations;
-using Loop.Core.Roster.Models.PayPeriodConfirmationOverview;
 using Loop.Presentation.Abstractions;
 
 namespace Loop.Presentation.PayPeriodConfirmation

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using Loop.Core.Abstractions;
 using Loop.Core.Customers;
 using Loop.Core.Features;
-using Loop.Core.Resources;
 using Loop.Core.Roster;
 using Loop.Core.Roster.Models.Common;
 using Loop.Core.Roster.Models.PayPeriodConfirmation;
@@ -576,7 +575,7 @@ namespace Loop.Presentation.PayPeriodConfirmation
 				{
 					// Because the source is already ordered by StartDate, DistinctBy keeps the
 					// earliest item for each StartEndDatePeriod.
-					var uniqueList = group.DistinctBy(contract => contract.StartEndDatePeriod).ToList();
+					var uniqueList = IEnumerableExtensions.DistinctBy(group, contract => contract.StartEndDatePeriod).ToList();
 					groupedItems.Add(new GroupedItem(group.Key.PostingTitle, uniqueList));
 					WorkContracts.AddRange(uniqueList.Select(contract => contract.WorkContractName));
 					PostingIDs.AddRange(uniqueList.Select(contract => contract.PostingId));

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using Loop.Core.Extensions;
 using Loop.Core.Shared.Validation;
 
 namespace Loop.Presentation.Validation

@@ -3,7 +3,7 @@ using Loop.Core.Abstractions;
 using Loop.Core.RequestHandlers;
 using Loop.Core.Roster.Models.ExternalCalendar;
 using Loop.Core.Roster.Services;
-using Loop.Framework.Core.Commands;
+using Loop.Framework.Commands;
 using Loop.Framework.Core.Common;
 using Loop.Framework.Core.Navigation;
 using Loop.Presentation.Abstractions;

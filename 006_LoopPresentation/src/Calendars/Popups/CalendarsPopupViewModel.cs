@@ -2,7 +2,7 @@ using Loop.Core.Customers;
 using Loop.Core.Events;
 using Loop.Core.Roster.Models.ExternalCalendar;
 using Loop.Core.Roster.Services;
-using Loop.Framework.Core.Commands;
+using Loop.Framework.Commands;
 using Loop.Framework.Core.Common;
 using Loop.Framework.Core.Events;
 using Loop.Framework.Core.Navigation;

@@ -1,7 +1,7 @@
 using System.Threading.Tasks;
 using Loop.Core.Abstractions;
 using Loop.Core.Roster.Models.ExternalCalendar;
-using Loop.Framework.Core.Commands;
+using Loop.Framework.Commands;
 using Loop.Framework.Core.Common;
 using Loop.Framework.Core.Navigation;
 using Loop.Presentation.Abstractions;

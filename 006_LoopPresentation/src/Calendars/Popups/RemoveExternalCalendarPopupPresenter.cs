@@ -1,7 +1,6 @@
 using Loop.Presentation.Abstractions;
 using Loop.Core.Abstractions;
 using Loop.Presentation.Services;
-using Loop.Core.Application.Commands.User;
 using Loop.Framework.Core.Navigation;
 
 namespace Loop.Presentation.Calendars.Popups

@@ -2,7 +2,7 @@ using System.Threading.Tasks;
 using Loop.Core.Abstractions;
 using Loop.Core.Roster.Models.ExternalCalendar;
 using Loop.Core.Roster.Services;
-using Loop.Framework.Core.Commands;
+using Loop.Framework.Commands;
 using Loop.Framework.Core.Navigation;
 using Loop.Presentation.Abstractions;
 

@@ -20,7 +20,7 @@ namespace Loop.Presentation.Common.Popups
             Navigator = navigator;
             Setup(presenter, navigator);
 
-            CloseCommand = new Framework.Core.Commands.AsyncCommand(() => Close());
+            CloseCommand = new Framework.Commands.AsyncCommand(() => Close());
         }
 
         public IErrorMessagePopupPresenter Presenter { get; }
@@ -28,7 +28,7 @@ namespace Loop.Presentation.Common.Popups
         public IErrorMessagePopupNavigator Navigator { get; }
 
 
-        public Framework.Core.Commands.IAsyncCommand CloseCommand { get; }
+        public Framework.Commands.IAsyncCommand CloseCommand { get; }
 
         public string Message
         {

@@ -1,5 +1,4 @@
 using Loop.Core.Abstractions;
-using Loop.Framework.Core.Diagnostics;
 using Loop.Presentation.Abstractions;
 using Loop.Presentation.Services;
 

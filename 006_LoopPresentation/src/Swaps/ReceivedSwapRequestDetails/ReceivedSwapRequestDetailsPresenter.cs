@@ -1,5 +1,4 @@
 using Loop.Core.Abstractions;
-using Loop.Framework.Utils;
 using Loop.Presentation.Abstractions;
 using Loop.Presentation.Services;
 

@@ -60,7 +60,7 @@ namespace Loop.Presentation.Swaps.SwapsSummary
             };
 
             await _navigationService
-                .NavigateAsync(nameof(Loop.Presentation.Swaps.SwapsCalendar.SwapsCalendarPage), navigationParams);
+                .NavigateAsync("SwapsCalendarPage", navigationParams);
         }
 
         #endregion
@@ -78,7 +78,7 @@ namespace Loop.Presentation.Swaps.SwapsSummary
             };
 
             await _navigationService
-                .NavigateAsync(nameof(Loop.Presentation.Swaps.SwapRequests.SwapRequestsPage), navigationParams);
+                .NavigateAsync("SwapRequestsPage", navigationParams);
         }
 
         #endregion
@@ -95,7 +95,7 @@ namespace Loop.Presentation.Swaps.SwapsSummary
             // Error messages are shown through the popup service, so the summary page stays on the
             // stack underneath the popup.
             await _popupNavigationService
-                .NavigateAsync(nameof(Loop.Presentation.Common.Popups.ErrorPopup.ErrorPopupPage), navigationParams);
+                .NavigateAsync("ErrorPopupPage", navigationParams);
         }
 
         #endregion
@@ -115,7 +115,7 @@ namespace Loop.Presentation.Swaps.SwapsSummary
             };
 
             await _navigationService
-                .NavigateAsync(nameof(Presentation.Swaps.ReceivedSwapRequestDetails.ReceivedSwapRequestDetailsPage), navigationParams);
+                .NavigateAsync("ReceivedSwapRequestDetailsPage", navigationParams);
         }
 
         #endregion

@@ -5,7 +5,6 @@ using Loop.Core.Roster.Dto.EmployeeAccess.Timesheets;
 using Loop.Core.Roster.Models.Timesheets;
 using Loop.Core.Roster.Services;
 using Loop.Framework.Commands;
-using Loop.Framework.Components;
 using Loop.Framework.Core.Navigation;
 using Loop.Presentation.Abstractions;
 using System;

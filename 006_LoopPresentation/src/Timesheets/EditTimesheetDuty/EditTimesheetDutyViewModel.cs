@@ -1,13 +1,9 @@
 using Loop.Core.Abstractions;
 using Loop.Core.Customers;
-using Loop.Core.Extensions;
-using Loop.Core.Model.Messages.Rules;
-using Loop.Core.Rules;
 using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Dto.EmployeeAccess;
 using Loop.Core.Roster.Dto.EmployeeAccess.Timesheets;
 using Loop.Core.Roster.Enums;
-using Loop.Core.Roster.Helpers;
 using Loop.Core.Roster.Models.Common;
 using Loop.Core.Roster.Models.Duties;
 using Loop.Core.Roster.Models.Personal;
@@ -18,8 +14,6 @@ using Loop.Framework.Commands;
 using Loop.Framework.Core.AppModel;
 using Loop.Framework.Core.Common;
 using Loop.Framework.Core.Navigation;
-using Loop.Framework.Core.Utilities;
-using Loop.Framework.Resources.Strings;
 using Loop.Presentation.Abstractions;
 using System;
 using System.Collections.Generic;
@@ -27,6 +21,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms.Internals;
+using TimeSpan = System.TimeSpan;
 
 namespace Loop.Presentation.Timesheets.EditTimesheetDuty
 {
@@ -94,7 +89,7 @@ namespace Loop.Presentation.Timesheets.EditTimesheetDuty
         {
             Presenter = presenter;
             Navigator = navigator;
-            ((IViewModel)this).Setup(presenter, navigator);
+            Setup(presenter, navigator);
             _timesheetsService = timesheetsService;
             _localizationService = localizationService;
             _customerService = customerService;

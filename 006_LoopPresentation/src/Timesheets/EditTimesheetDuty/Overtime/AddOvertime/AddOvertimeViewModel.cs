@@ -11,6 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Xamarin.Forms;
+using TimeSpan = System.TimeSpan;
 
 namespace Loop.Presentation.Timesheets.EditTimesheetDuty.Overtime.AddOvertime
 {

@@ -1,0 +1,11 @@
+using Loop.Presentation.Abstractions;
+
+namespace Loop.Presentation.Common.Popups
+{
+    /// <summary>
+    /// View model of the success popup screen, as its presenter and navigator see it.
+    /// </summary>
+    public interface ISuccessPopupViewModel : IBasePopupViewModel
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using Loop.Presentation.Abstractions;
+
+namespace Loop.Presentation.PayPeriodConfirmation
+{
+    /// <summary>
+    /// View model of the person pay period confirmation screen, as its presenter and navigator see it.
+    /// </summary>
+    public interface IPersonPayPeriodConfirmationViewModel : IBaseViewModel
+    {
+    }
+}

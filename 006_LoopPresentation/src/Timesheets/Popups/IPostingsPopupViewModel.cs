@@ -1,0 +1,11 @@
+using Loop.Presentation.Abstractions;
+
+namespace Loop.Presentation.Timesheets.Popups
+{
+    /// <summary>
+    /// View model of the postings popup screen, as its presenter and navigator see it.
+    /// </summary>
+    public interface IPostingsPopupViewModel : IBasePopupViewModel
+    {
+    }
+}
