@@ -22,6 +22,7 @@ namespace Loop.Presentation
         public static string ClearNavigationStack => nameof(ClearNavigationStack);
         public static string Confirmed => nameof(Confirmed);
         public static string Contracts => nameof(Contracts);
+        public static string Date => nameof(Date);
         public static string EditAllowance => nameof(EditAllowance);
         public static string EditOvertime => nameof(EditOvertime);
         public static string EndDate => nameof(EndDate);
@@ -51,9 +52,11 @@ namespace Loop.Presentation
         public static string PayPeriodConfirmationsHistoricalYears => nameof(PayPeriodConfirmationsHistoricalYears);
         public static string PayPeriodConfirmationsSelectedHistoricalMonth => nameof(PayPeriodConfirmationsSelectedHistoricalMonth);
         public static string PayPeriodConfirmationsSelectedHistoricalYear => nameof(PayPeriodConfirmationsSelectedHistoricalYear);
+        public static string PersonalRosterFilterSettings => nameof(PersonalRosterFilterSettings);
         public static string PreviousUnit => nameof(PreviousUnit);
         public static string SelectedCustomer => nameof(SelectedCustomer);
         public static string SelectedDate => nameof(SelectedDate);
+        public static string SelectedDuty => nameof(SelectedDuty);
         public static string SelectedFilterType => nameof(SelectedFilterType);
         public static string SelectedFilters => nameof(SelectedFilters);
         public static string SelectedKeyValue => nameof(SelectedKeyValue);
