@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Loop.Framework.AppModel;
-using Loop.Framework.Common;
 using Loop.Framework.Core.AppModel;
 using Loop.Framework.Core.Navigation;
 using Loop.Framework.Core.Threading;
