@@ -9,7 +9,10 @@
 // "method" may be "*" (any, the default); "*" in "path" matches any run of characters, "/" too;
 // a query in the pattern ("/x?skip=0&take=*") must be present in the request, other parameters
 // are ignored. "status" defaults to 200; "body" is sent as JSON, "text" as plain text; a 204 sends
-// nothing. Where several entries match, the one with the most literal characters wins, the first
+// nothing. Inside a body, { "$json": X } stands for the string that holds X's JSON text, as the
+// roster API's proxy sends its results. In the answer, {{day+N}} becomes the date N days from
+// today and {{monday+N}} the date N days from this week's Monday (yyyy-MM-dd; N may be negative
+// or left out), so the roster's weeks always hold items. Where several entries match, the one with the most literal characters wins, the first
 // one on a tie. Comments (//) and trailing commas are allowed in the file.
 using System;
 using System.Collections.Generic;
@@ -17,6 +20,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Text.Encodings.Web;
 using System.Text.Json;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
@@ -82,7 +86,7 @@ namespace ApiServer
                     }
                 }
 
-                var content = route?.Content;
+                var content = route?.Content == null ? null : Dates.Replace(route.Content, FillDate);
                 if (content != null && response.StatusCode != 204)
                 {
                     var bytes = Encoding.UTF8.GetBytes(content);
@@ -105,6 +109,16 @@ namespace ApiServer
                     Console.WriteLine("    " + body);
                 }
             }
+        }
+
+        private static readonly Regex Dates = new Regex(@"\{\{(day|monday)([+-]\d+)?\}\}");
+
+        private static string FillDate(Match match)
+        {
+            var today = DateTime.Today;
+            var start = match.Groups[1].Value == "day" ? today : today.AddDays(-(((int)today.DayOfWeek + 6) % 7));
+            var offset = match.Groups[2].Success ? int.Parse(match.Groups[2].Value) : 0;
+            return start.AddDays(offset).ToString("yyyy-MM-dd");
         }
 
         private static Dictionary<string, string> ParseQuery(string query)
@@ -188,7 +202,7 @@ namespace ApiServer
 
             if (entry.TryGetProperty("body", out var body))
             {
-                route.Content = body.GetRawText();
+                route.Content = Write(body);
                 route.ContentType = "application/json; charset=utf-8";
             }
             else if (entry.TryGetProperty("text", out var text))
@@ -197,6 +211,29 @@ namespace ApiServer
                 route.ContentType = "text/plain; charset=utf-8";
             }
             return route;
+        }
+
+        private static readonly JsonSerializerOptions Plain = new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
+
+        /// <summary>
+        /// The element's JSON text, with each { "$json": X } written as a string holding X's text.
+        /// </summary>
+        private static string Write(JsonElement element)
+        {
+            switch (element.ValueKind)
+            {
+                case JsonValueKind.Object:
+                    var properties = element.EnumerateObject().ToList();
+                    if (properties.Count == 1 && properties[0].Name == "$json")
+                    {
+                        return JsonSerializer.Serialize(Write(properties[0].Value), Plain);
+                    }
+                    return "{" + string.Join(",", properties.Select(p => JsonSerializer.Serialize(p.Name, Plain) + ":" + Write(p.Value))) + "}";
+                case JsonValueKind.Array:
+                    return "[" + string.Join(",", element.EnumerateArray().Select(Write)) + "]";
+                default:
+                    return element.GetRawText();
+            }
         }
 
         public bool Matches(string method, string path, Dictionary<string, string> query)
