@@ -1,7 +1,6 @@
 using System;
 using Loop.Core.Customers;
 using Loop.Core.Data;
-using Loop.Core.Roster.Models.Organisation;
 using Newtonsoft.Json;
 
 namespace Loop.Core.Roster

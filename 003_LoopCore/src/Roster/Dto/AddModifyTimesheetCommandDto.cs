@@ -2,7 +2,6 @@ using System;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using Newtonsoft.Json;
-using Loop.Core.Roster.Rest;
 using Loop.Core.Roster.Dto;
 
 

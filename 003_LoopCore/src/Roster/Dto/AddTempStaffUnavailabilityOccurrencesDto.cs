@@ -3,7 +3,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Linq;
 using Newtonsoft.Json;
-using Loop.Core.Roster.Rest;
 using Loop.Core.Roster.Dto;
 
 

@@ -3,6 +3,21 @@ using System.Collections.Generic;
 
 namespace Loop.Core.Roster.Dto
 {
+    public class DutyRequest
+    {
+        public DutyRequest() { }
+        public DutyRequest(string id = null)
+        {
+            Id = id;
+        }
+
+        /// <summary>
+        /// Serialised as lowercase "id", the same key EntityReference uses.
+        /// </summary>
+        [JsonProperty(PropertyName = "id")]
+        public string Id { get; set; }
+    }
+
     /// <summary>
     /// List of duty requests under "loopDutyRequest"; it is null rather than empty unless supplied.
     /// </summary>

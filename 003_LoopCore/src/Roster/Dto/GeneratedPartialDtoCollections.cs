@@ -11,23 +11,9 @@ namespace Loop.Core.Roster.Dto
     using Framework.Core.Sorting;
     using Framework.Core.Threading;
     using Loop.Core;
-    using Loop.Core.Dto.Documents;
-    using Loop.Core.Dto.InboxTasks;
-    using Loop.Core.Dto.Messaging;
-    using Loop.Core.Dto.Resources;
-    using Loop.Core.Dto.System;
     using Loop.Core.Http;
-    using Loop.Core.Notices.Dto;
-    using Loop.Core.Notifications;
-    using Loop.Core.OmniData.Common;
-    using Loop.Core.OmniData.Entities;
-    using Loop.Core.OmniData.Interfaces;
-    using Loop.Core.OmniData.Predicates;
-    using Loop.Core.Person;
     using Loop.Core.Roster.Dto;
     using Loop.Core.Services;
-    using Loop.Core.Services.Interfaces;
-    using Microsoft.AspNetCore.SignalR.Client;
     using Newtonsoft.Json;
     using System;
     using System.Collections.Generic;
@@ -661,7 +647,7 @@ namespace Loop.Core.Roster.Dto
 		/// <summary>
 		/// Json.NET reads and writes TimeSpan as text in the form "01:30:00".
 		/// </summary>
-		public Nullable<TimeSpan> LeadTimeDifference { get; set; }
+		public Nullable<System.TimeSpan> LeadTimeDifference { get; set; }
 		public string CancelReason { get; set; }
 
         public OnCallDutyDto()

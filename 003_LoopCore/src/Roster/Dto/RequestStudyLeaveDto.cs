@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Loop.Core.Activities.Dto;
 using Newtonsoft.Json;
 
 namespace Loop.Core.Roster.Dto

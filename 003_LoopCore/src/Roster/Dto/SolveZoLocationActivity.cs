@@ -1,6 +1,3 @@
-using Loop.Core.Converters;
-using Loop.Core.FileAccess;
-using Loop.Core.Tools;
 using Newtonsoft.Json;
 
 namespace Loop.Core.Roster.Dto

@@ -3,7 +3,6 @@ using Loop.Core.Roster.Dto.CloudStaffModels;
 using Loop.Core.Roster.Dto.EmployeeAccess;
 using Loop.Core.Roster.Models.Common;
 using Loop.Core.Roster.Models.Personal;
-using Loop.Core.Roster.Models.PersonPayPeriodConfirmations.DatesRangeGrouping;
 using Loop.Core.Roster.Models.Team;
 using Loop.Core.Features;
 using Loop.Core.Roster.Models.Calendar;

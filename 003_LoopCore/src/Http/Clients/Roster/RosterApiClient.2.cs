@@ -1,5 +1,4 @@
 using System.Net.Http;
-using Loop.Core.Http.Factory;
 using Microsoft.Extensions.Configuration;
 using Newtonsoft.Json;
 

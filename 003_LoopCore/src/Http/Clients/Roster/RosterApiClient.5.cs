@@ -11,7 +11,6 @@ namespace Loop.Core.Http.Clients.Roster
     using System.Threading.Tasks;
     using Loop.Core.Roster.Dto;
     using Http;
-    using Models;
     using Loop.Core.Roster.Dto.EmployeeAccess;
     using Loop.Core.Roster.Dto.EmployeeAccess.Swaps;
 

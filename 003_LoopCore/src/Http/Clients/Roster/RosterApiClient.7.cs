@@ -4,7 +4,6 @@ using System.Linq;
 using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
-using Loop.Core.Http.Clients.IdentityApi;
 using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Dto.Base;
 using Loop.Core.Roster.Dto.EmployeeAccess;

@@ -7,26 +7,10 @@ using System.Threading.Tasks;
 using Loop.Core.Abstractions;
 using Loop.Core.Common.Enums;
 using Loop.Core.Roster.Dto;
-using Loop.Core.Roster.Dto.CoverResult;
-using Loop.Core.Roster.Dto.CurrentRosterQuery;
-using Loop.Core.Roster.Dto.Days;
 using Loop.Core.Roster.Dto.EmployeeAccess;
 using Loop.Core.Roster.Dto.HealthRoster;
 using Loop.Core.Roster.Dto.HealthRoster.OData;
-using Loop.Core.Roster.Dto.Patterns;
-using Loop.Core.Roster.Dto.Publish;
-using Loop.Core.Roster.Dto.ReferenceData;
-using Loop.Core.Roster.Dto.Requests;
-using Loop.Core.Roster.Dto.RostersAndShifts;
-using Loop.Core.Roster.Dto.ShiftResult;
-using Loop.Core.Roster.Dto.ShiftStatus;
-using Loop.Core.Roster.Dto.Shifts;
-using Loop.Core.Roster.Dto.Shifts.Search;
-using Loop.Core.Roster.Dto.UserCommonData;
 using Newtonsoft.Json;
-using Loop.Core.Common.Ids;
-using Loop.Core.Common.Utils.Icu;
-using Loop.Core.Roster.Dto.LoopHolidayCalendar;
 
 
 namespace Loop.Core.Http.Clients.Roster

@@ -1,8 +1,5 @@
 #nullable enable
 
-using Loop.Core.Http.Clients.Loop;
-using Loop.Core.Http.Factory;
-using Loop.Core.Logging;
 using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Dto.Base;
 using Loop.Core.Roster.Dto.BankDuties;

@@ -8,7 +8,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using Loop.Core.Logging;
 
 namespace Loop.Core.Http.Clients.Roster
 {

@@ -5,9 +5,6 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using Loop.Core.Http.Clients;
-using Loop.Core.Http.Clients.Loop;
-using Loop.Core.Http.Factory;
-using Loop.Core.Logging;
 using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Dto.Base;
 

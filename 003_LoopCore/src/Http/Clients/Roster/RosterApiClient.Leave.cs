@@ -1,5 +1,4 @@
 #nullable enable
-using Loop.Core.Logging;
 using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Dto.Base;
 using Loop.Core.Roster.Dto.EmployeeAccess;

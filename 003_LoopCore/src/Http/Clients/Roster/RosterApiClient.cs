@@ -7,7 +7,6 @@ using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Dto.Base;
 using Loop.Core.Roster.Dto.EmployeeAccess;
 using Loop.Core.Roster.Models.CallOuts;
-using Loop.Core.Rostering;
 using Newtonsoft.Json;
 
 namespace Loop.Core.Http.Clients.Roster

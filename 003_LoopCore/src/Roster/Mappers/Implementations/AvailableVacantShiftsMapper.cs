@@ -1,6 +1,5 @@
 using Loop.Core.Features;
 using Loop.Core.Roster.Dto;
-using Loop.Core.Roster.Mappers.Interfaces;
 using Loop.Core.Roster.Models.RequestDuty;
 using Loop.Core.Utilities;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Dto.CallOuts;
-using Loop.Core.Roster.Mappers.Interfaces;
 using Loop.Core.Roster.Models.CallOuts;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,6 @@
 using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Dto.BankDuties;
 using Loop.Core.Roster.Dto.CloudStaffModels;
-using Loop.Core.Roster.Mappers.Interfaces;
 using Loop.Core.Roster.Models.BankDuties;
 using Loop.Core.Roster.Models.CloudStaff;
 using Loop.Core.Utilities;

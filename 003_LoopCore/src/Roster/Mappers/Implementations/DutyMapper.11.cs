@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Enums;
-using Loop.Core.Roster.Helpers;
 using Loop.Core.Roster.Models.BankDuties;
 using Loop.Core.Roster.Models.Common;
 using Loop.Core.Roster.Models.Personal;

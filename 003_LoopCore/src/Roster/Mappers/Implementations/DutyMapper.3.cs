@@ -6,7 +6,6 @@ using Loop.Core.Abstractions;
 using Loop.Core.Features;
 using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Enums;
-using Loop.Core.Roster.Interfaces;
 using Loop.Core.Roster.Models.Common;
 using Loop.Core.Roster.Models.Duties;
 using Loop.Core.Roster.Models.Personal;

@@ -2,17 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using Loop.Core.Approvals.Dto;
-using Loop.Core.Helpers;
-using Loop.Core.Helpers.Interfaces;
-using Loop.Core.Logging.Interfaces;
 using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Enums;
 using Loop.Core.Roster.Helper;
 using Loop.Core.Roster.Models.Common;
 using Loop.Core.Roster.Models.Duties;
 using Loop.Core.Roster.Models.Personal;
-using Loop.Core.Services.Interfaces;
 using Loop.Framework.Core.Interfaces;
 using Loop.Framework.Core.Interfaces.Senders;
 

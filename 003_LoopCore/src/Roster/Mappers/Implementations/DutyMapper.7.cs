@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using Loop.Core.Abstractions;
 using Loop.Core.Features;
-using Loop.Core.Roster.Commands.Rostering;
 using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Dto.CloudStaffModels;
 using Loop.Core.Roster.Enums;

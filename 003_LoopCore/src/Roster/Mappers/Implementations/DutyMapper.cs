@@ -2,13 +2,6 @@ using Loop.Core.Abstractions;
 using Loop.Core.Roster.Enums;
 using Loop.Core.Roster.Models;
 using Loop.Core.Roster.Services;
-using Loop.Core.Roster.ViewModels.Station.Duties;
-using Loop.Core.Roster.ViewModels.Station.Duties.DutyAllowances;
-using Loop.Core.Roster.ViewModels.Station.Duties.DutyLocations;
-using Loop.Core.Roster.ViewModels.Station.Duties.DutyNotes;
-using Loop.Core.Roster.ViewModels.Station.Duties.DutyPayFlags;
-using Loop.Core.Roster.ViewModels.Station.Duties.DutyRestPeriod;
-using Loop.Core.Roster.ViewModels.Station.Sectors;
 
 namespace Loop.Core.Roster.Mappers.Implementations
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Loop.Core.Abstractions;
-using Loop.Core.Enums;
 using Loop.Core.Features;
 using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Enums;

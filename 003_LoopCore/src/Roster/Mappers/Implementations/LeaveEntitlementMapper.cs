@@ -3,7 +3,6 @@ using Loop.Core.Customers;
 using Loop.Core.Features;
 using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Enums;
-using Loop.Core.Roster.Mappers.Interfaces;
 using Loop.Core.Roster.Models.Leave;
 using Loop.Core.Utilities;
 using System;

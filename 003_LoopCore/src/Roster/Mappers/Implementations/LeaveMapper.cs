@@ -1,7 +1,5 @@
 using Loop.Core.Roster.Dto;
-using Loop.Core.Roster.Mappers.Interfaces;
 using Loop.Core.Roster.Models.Leave;
-using Loop.Core.Roster.Models.NonEffective;
 using Loop.Core.Utilities;
 using System;
 using System.Collections.Generic;

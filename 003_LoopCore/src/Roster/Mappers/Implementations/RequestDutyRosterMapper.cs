@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Loop.Core.Abstractions;
 using Loop.Core.Roster.Dto;
-using Loop.Core.Roster.Mappers.Abstractions;
 using Loop.Core.Roster.Models.Common;
 using Loop.Core.Roster.Models.Duties;
 using Loop.Core.Roster.Models.RequestDuty;

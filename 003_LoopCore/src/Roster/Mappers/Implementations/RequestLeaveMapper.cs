@@ -1,5 +1,4 @@
 using Loop.Core.Roster.Dto;
-using Loop.Core.Roster.Mappers.Abstractions;
 using Loop.Core.Roster.Models.Duties;
 using Loop.Core.Roster.Models.Leave;
 using System.Collections.Generic;

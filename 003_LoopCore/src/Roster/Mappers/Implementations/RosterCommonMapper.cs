@@ -1,6 +1,6 @@
 using System;
 using Loop.Core.Abstractions;
-using Loop.Core.Roster.Dto.CloudStaffModels.Duty;
+using static Loop.Core.Roster.Dto.CloudStaffModels.Duty;
 using Loop.Core.Roster.Enums;
 
 namespace Loop.Core.Roster.Mappers.Implementations

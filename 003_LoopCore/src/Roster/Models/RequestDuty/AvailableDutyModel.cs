@@ -1,5 +1,4 @@
 using System;
-using Loop.Core.Roster.Dto.RequestDuty;
 using Loop.Core.Roster.Enums;
 using Loop.Core.Roster.Models.Common;
 using Loop.Framework.Core.Mvvm;

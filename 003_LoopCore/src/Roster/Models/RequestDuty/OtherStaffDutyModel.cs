@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Loop.Core.Roster.Dto.RequestDuty;
 using Loop.Core.Roster.Models.Common;
 using Loop.Core.Roster.Models.Duties;
 using Loop.Framework.Core.Common;

@@ -5,7 +5,6 @@ using Loop.Core.Abstractions;
 using Loop.Core.Common;
 using Loop.Core.Roster.Models.Calendar;
 using Loop.Core.Roster.Models.Common;
-using Loop.Core.Roster.Services.Abstractions;
 using Loop.Core.Utilities;
 
 namespace Loop.Core.Roster.Services.Implementations

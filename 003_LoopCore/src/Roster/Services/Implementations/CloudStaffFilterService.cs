@@ -1,6 +1,5 @@
 using Loop.Core.Data.Cache;
 using Loop.Core.Roster.Models.CloudStaff;
-using Loop.Core.Roster.Services.Abstractions;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

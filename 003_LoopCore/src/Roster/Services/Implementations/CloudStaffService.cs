@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Loop.Core.Customers;
-using Loop.Core.Extensions;
 using Loop.Core.Http;
 using Loop.Core.RequestHandlers;
 using Loop.Core.Roster.Dto;

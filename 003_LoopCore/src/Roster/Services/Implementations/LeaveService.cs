@@ -7,7 +7,6 @@ using Loop.Core.Customers;
 using Loop.Core.Http;
 using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Dto.Base;
-using Loop.Core.Roster.Dto.Request;
 using Loop.Core.Roster.Enums;
 using Loop.Core.Roster.Mappers;
 using Loop.Core.Roster.Models.Common;

@@ -5,7 +5,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Loop.Core.Customers;
 using Loop.Core.Http;
-using Loop.Core.Http.Base;
 using Loop.Core.RequestHandlers;
 using Loop.Core.Roster.Mappers;
 using Loop.Core.Roster.Models.Location;

@@ -9,7 +9,6 @@ using Loop.Core.Roster.Dto.EmployeeAccess;
 using Loop.Core.Roster.Mappers;
 using Loop.Core.Roster.Models.CallOuts;
 using Loop.Core.Roster.Models.Common;
-using Loop.Core.Roster.Models.CostCache;
 using Loop.Core.Roster.Models.Duties;
 using Loop.Core.Roster.Models.HealthRoster;
 using Loop.Core.Utilities;

@@ -8,7 +8,6 @@ using Loop.Core.Roster.Models.Common;
 using Loop.Core.Roster.Models.Duties;
 using Loop.Core.Roster.Models.PersonPayPeriodConfirmations;
 using Loop.Core.Roster.Models.Users;
-using Loop.Core.Roster.Services.Interfaces;
 using Loop.Core.Users;
 using System;
 using System.Collections.Generic;

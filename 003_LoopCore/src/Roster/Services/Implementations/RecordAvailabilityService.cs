@@ -6,14 +6,11 @@ using System.Threading.Tasks;
 using Loop.Core.Customers;
 using Loop.Core.Data.Cache;
 using Loop.Core.Http;
-using Loop.Core.Http.Mappers;
 using Loop.Core.RequestHandlers;
 using Loop.Core.Roster.Mappers;
 using Loop.Core.Roster.Models.RecordAvailability;
-using Loop.Core.Roster.Recruitment.Dto;
 using Loop.Core.Roster.Dto.EmployeeAccess;
 using Loop.Core.Roster.Services;
-using Loop.Core.Roster.Services.Mappers;
 using Microsoft.Extensions.Logging;
 
 namespace Loop.Core.Roster.Services.Implementations

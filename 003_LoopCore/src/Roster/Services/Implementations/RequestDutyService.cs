@@ -10,14 +10,12 @@ using Loop.Core.Http;
 using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Dto.Base;
 using Loop.Core.Roster.Enums;
-using Loop.Core.Roster.Locations.Services;
 using Loop.Core.Roster.Mappers;
 using Loop.Core.Roster.Models.Common;
 using Loop.Core.Roster.Models.Duties;
 using Loop.Core.Roster.Models.HealthRoster;
 using Loop.Core.Roster.Models.RequestDuty;
 using Loop.Core.RequestHandlers;
-using Loop.Core.Security;
 
 namespace Loop.Core.Roster.Services.Implementations
 {

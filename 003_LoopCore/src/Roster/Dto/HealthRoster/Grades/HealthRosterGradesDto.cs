@@ -43,4 +43,27 @@ namespace Loop.Core.Roster.Dto.HealthRoster.Grades
         
         public List<HealthRosterGradeTypeDto> value { get; set; }
     }
+
+    /// <summary>
+    /// One grade type row of the OData list; the other keys match the property names.
+    /// </summary>
+    public class HealthRosterGradeTypeDto
+    {
+        [JsonProperty("ID")]
+        public int Id { get; set; }
+
+        public string Code { get; set; }
+        public string Name { get; set; }
+        public string Description { get; set; }
+        public string ExternalReference { get; set; }
+        public int SortOrder { get; set; }
+        public int ComplianceGracePeriod { get; set; }
+        public bool UsedInHppdCalculation { get; set; }
+        public bool SetCancelDemandOnAddEditUnavailability { get; set; }
+        public bool IsTraining { get; set; }
+        public bool HideInRosterAnalysis { get; set; }
+        public bool CanSendDutiesToCloudStaff { get; set; }
+        public System.DateTimeOffset ValidFrom { get; set; }
+        public System.DateTimeOffset ValidTo { get; set; }
+    }
 }
