@@ -1,15 +1,6 @@
 namespace Loop.Core.Roster.Dto
 {
     using Framework.Core;
-    using Framework.Core.Contracts;
-    using Framework.Core.Dto;
-    using Framework.Core.Http;
-    using Framework.Core.Logging;
-    using Framework.Core.ODataOperations;
-    using Framework.Core.OmniData;
-    using Framework.Core.OmniData.Interfaces;
-    using Framework.Core.Sorting;
-    using Framework.Core.Threading;
     using Loop.Core;
     using Loop.Core.Http;
     using Loop.Core.Roster.Dto;

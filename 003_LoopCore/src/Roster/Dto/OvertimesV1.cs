@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using Loop.Framework.Core.Rest;
 
 namespace Loop.Core.Roster.Dto
 {

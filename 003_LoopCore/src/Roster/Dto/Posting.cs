@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Loop.Framework.Core.Rest;
 
 namespace Loop.Core.Roster.Dto
 {

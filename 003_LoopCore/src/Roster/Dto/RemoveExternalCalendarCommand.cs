@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using Newtonsoft.Json;
 using System.Runtime.Serialization;
-using Loop.Framework.Core.Rest;
 
 namespace Loop.Core.Roster.Dto
 {

@@ -4,7 +4,6 @@ using Loop.Core.Customers;
 using Loop.Core.RequestHandlers;
 using Loop.Core.Roster.Models.Staff;
 using Loop.Core.Roster.Models.Users;
-using Loop.Framework.Core.Services;
 
 namespace Loop.Core.Roster.Services
 {

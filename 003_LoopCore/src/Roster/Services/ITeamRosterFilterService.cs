@@ -1,7 +1,6 @@
 using Loop.Core.Roster.Models.Duties;
 using Loop.Core.Roster.Models.Team;
 using Loop.Core.Roster.Models.Unit;
-using Loop.Framework.Core.Services;
 
 using System.Collections.Generic;
 using System.Threading.Tasks;

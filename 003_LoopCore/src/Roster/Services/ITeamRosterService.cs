@@ -2,7 +2,6 @@ using Loop.Core.Customers;
 using Loop.Core.RequestHandlers;
 using Loop.Core.Roster.Models.Team;
 using Loop.Core.Roster.Models.Unit;
-using Loop.Framework.Core.Services;
 
 using System;
 using System.Threading;

@@ -1,6 +1,5 @@
 using Loop.Core.Customers;
 using Loop.Core.Roster.Models.BankDuties.UnitPreferences;
-using Loop.Framework.Core.Services;
 
 using System.Threading;
 using System.Threading.Tasks;

@@ -9,7 +9,6 @@ using Loop.Core.Roster.Dto.Base;
 using Loop.Core.Roster.Dto.EmployeeAccess;
 using Loop.Core.Roster.Dto.EmployeeAccess.Timesheets;
 using Loop.Core.Roster.Models.Personal;
-using Loop.Framework.Core.Domain;
 using Microsoft.Rest;
 using Microsoft.Rest.Serialization;
 using Newtonsoft.Json;

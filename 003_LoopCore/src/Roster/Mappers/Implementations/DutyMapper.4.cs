@@ -8,8 +8,6 @@ using Loop.Core.Roster.Helper;
 using Loop.Core.Roster.Models.Common;
 using Loop.Core.Roster.Models.Duties;
 using Loop.Core.Roster.Models.Personal;
-using Loop.Framework.Core.Interfaces;
-using Loop.Framework.Core.Interfaces.Senders;
 
 namespace Loop.Core.Roster.Mappers.Implementations
 {

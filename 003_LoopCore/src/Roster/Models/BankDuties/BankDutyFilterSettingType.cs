@@ -1,4 +1,3 @@
-using Loop.Framework.Core.Enums;
 
 namespace Loop.Core.Roster.Models.BankDuties
 {
