@@ -1,6 +1,7 @@
 using Loop.Core.Roster.Dto;
 using Loop.Core.Features;
 using Loop.Core.Roster.Models.Common;
+using AppFeatures = Loop.Core.Features.AppFeatures;
 
 namespace Loop.Core.Roster.Mappers
 {

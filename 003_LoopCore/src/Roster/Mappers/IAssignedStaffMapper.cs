@@ -4,6 +4,8 @@ using Loop.Core.Roster.Models.Common;
 using Loop.Core.Roster.Models.Duties;
 using Loop.Core.Roster.Models.Users;
 using System.Collections.Generic;
+using AppFeatures = Loop.Core.Features.AppFeatures;
+using AssignedPerson = Loop.Core.Roster.Models.Users.AssignedPerson;
 
 namespace Loop.Core.Roster.Mappers
 {

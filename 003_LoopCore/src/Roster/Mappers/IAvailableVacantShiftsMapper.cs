@@ -2,6 +2,7 @@ using Loop.Core.Features;
 using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Models.RequestDuty;
 using System.Collections.Generic;
+using AppFeatures = Loop.Core.Features.AppFeatures;
 
 namespace Loop.Core.Roster.Mappers
 {

@@ -5,6 +5,7 @@ using Loop.Core.Roster.Models.BankDuties;
 using Loop.Core.Roster.Models.CloudStaff;
 using Microsoft.Rest;
 using System.Collections.Generic;
+using Duty = Loop.Core.Roster.Dto.CloudStaffModels.Duty;
 
 namespace Loop.Core.Roster.Mappers
 {

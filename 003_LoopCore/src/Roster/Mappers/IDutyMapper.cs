@@ -7,6 +7,8 @@ using Loop.Core.Roster.Models.Duties;
 using Loop.Core.Roster.Models.HealthRoster;
 using Loop.Core.Roster.Models.Personal;
 using System.Collections.Generic;
+using AppFeatures = Loop.Core.Features.AppFeatures;
+using Duty = Loop.Core.Roster.Dto.CloudStaffModels.Duty;
 
 namespace Loop.Core.Roster.Mappers
 {

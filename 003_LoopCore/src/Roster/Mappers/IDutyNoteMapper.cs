@@ -1,6 +1,7 @@
 using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Models.Duties;
 using System.Collections.Generic;
+using DutyNote = Loop.Core.Roster.Models.Duties.DutyNote;
 
 namespace Loop.Core.Roster.Mappers
 {

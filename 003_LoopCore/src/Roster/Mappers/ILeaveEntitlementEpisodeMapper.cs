@@ -5,6 +5,7 @@ using Loop.Core.Roster.Models.HealthRoster;
 using Loop.Core.Roster.Models.Leave;
 using Loop.Core.Roster.Models.Personal;
 using System.Collections.Generic;
+using AppFeatures = Loop.Core.Features.AppFeatures;
 
 namespace Loop.Core.Roster.Mappers
 {

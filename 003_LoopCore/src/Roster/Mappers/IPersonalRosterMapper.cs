@@ -11,6 +11,7 @@ using Loop.Core.Roster.Models.Personal;
 using Loop.Core.Roster.Dto.CloudStaffModels;
 using Loop.Core.Roster.Models.Users;
 using AppFeatures = Loop.Core.Features.AppFeatures;
+using Duty = Loop.Core.Roster.Dto.CloudStaffModels.Duty;
 
 namespace Loop.Core.Roster.Mappers
 {

@@ -14,6 +14,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Loop.Core.Roster.Dto.EmployeeAccess;
 using Microsoft.Extensions.Configuration;
+using Duty = Loop.Core.Roster.Dto.CloudStaffModels.Duty;
 
 namespace Loop.Core.Http.Clients.Roster
 {

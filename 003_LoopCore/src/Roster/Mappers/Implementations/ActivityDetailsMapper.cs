@@ -4,6 +4,7 @@ using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Models.Common;
 using Loop.Core.Roster.Models.Duties;
 using System.Collections.ObjectModel;
+using AppFeatures = Loop.Core.Features.AppFeatures;
 
 namespace Loop.Core.Roster.Mappers.Implementations
 {

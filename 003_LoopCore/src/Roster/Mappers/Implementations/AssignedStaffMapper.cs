@@ -10,6 +10,8 @@ using Loop.Core.Roster.Models.Users;
 using Loop.Core.Users;
 using Loop.Core.Utilities;
 using Newtonsoft.Json;
+using AppFeatures = Loop.Core.Features.AppFeatures;
+using AssignedPerson = Loop.Core.Roster.Models.Users.AssignedPerson;
 
 namespace Loop.Core.Roster.Mappers.Implementations
 {

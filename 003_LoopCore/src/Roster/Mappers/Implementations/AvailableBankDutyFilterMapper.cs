@@ -5,6 +5,7 @@ using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Dto.Enum;
 using Loop.Core.Roster.Enums;
 using Loop.Core.Roster.Models.BankDuties;
+using TimeSpan = System.TimeSpan;
 
 namespace Loop.Core.Roster.Mappers.Implementations 
 {

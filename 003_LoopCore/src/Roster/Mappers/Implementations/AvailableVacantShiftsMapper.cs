@@ -4,6 +4,7 @@ using Loop.Core.Roster.Models.RequestDuty;
 using Loop.Core.Utilities;
 using System.Collections.Generic;
 using System.Linq;
+using AppFeatures = Loop.Core.Features.AppFeatures;
 
 namespace Loop.Core.Roster.Mappers.Implementations
 {

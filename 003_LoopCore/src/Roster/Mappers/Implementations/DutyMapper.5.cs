@@ -8,6 +8,7 @@ using Loop.Core.Roster.Models.Personal;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using AppFeatures = Loop.Core.Features.AppFeatures;
 
 namespace Loop.Core.Roster.Mappers.Implementations
 {

@@ -13,6 +13,7 @@ using Loop.Core.Roster.Models.Personal;
 using Loop.Core.Roster.Services;
 using Loop.Core.Roster.Utilities;
 using Loop.Core.Utilities;
+using AppFeatures = Loop.Core.Features.AppFeatures;
 
 namespace Loop.Core.Roster.Mappers.Implementations;
 

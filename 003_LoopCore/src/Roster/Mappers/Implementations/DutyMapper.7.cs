@@ -22,6 +22,7 @@ using DutyNote = Loop.Core.Roster.Models.Duties.DutyNote;
 using IconKey = Loop.Core.Roster.Models.Duties.IconKey;
 using NonEffectiveForPerson = Loop.Core.Roster.Models.Personal.NonEffectiveForPerson;
 using NonEffectiveForPersonDetails = Loop.Core.Roster.Models.Personal.NonEffectiveForPersonDetails;
+using AppFeatures = Loop.Core.Features.AppFeatures;
 
 
 namespace Loop.Core.Roster.Mappers.Implementations

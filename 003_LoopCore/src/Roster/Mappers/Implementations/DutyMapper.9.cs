@@ -16,6 +16,9 @@ using Loop.Core.Roster.Services;
 using Loop.Core.Utilities;
 using Microsoft.Extensions.Logging;
 using UnifiedRosterPackage = Loop.Core.Roster.Dto.UnifiedRosterPackage;
+using AppFeatures = Loop.Core.Features.AppFeatures;
+using Duty = Loop.Core.Roster.Dto.CloudStaffModels.Duty;
+using LocationDetails = Loop.Core.Roster.Models.Location.LocationDetails;
 
 namespace Loop.Core.Roster.Mappers.Implementations
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Models.Duties;
+using DutyNote = Loop.Core.Roster.Models.Duties.DutyNote;
 
 namespace Loop.Core.Roster.Mappers.Implementations
 {

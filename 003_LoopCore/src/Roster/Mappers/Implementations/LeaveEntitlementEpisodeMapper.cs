@@ -9,6 +9,7 @@ using Loop.Core.Roster.Enums;
 using Loop.Core.Roster.Models.Leave;
 using Loop.Core.Roster.Models.Personal;
 using Loop.Core.Utilities;
+using AppFeatures = Loop.Core.Features.AppFeatures;
 
 namespace Loop.Core.Roster.Mappers.Implementations
 {

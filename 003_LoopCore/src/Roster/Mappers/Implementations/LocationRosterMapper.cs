@@ -10,6 +10,9 @@ using Loop.Core.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using AppFeatures = Loop.Core.Features.AppFeatures;
+using TimeSpan = System.TimeSpan;
+using Activity = Loop.Core.Roster.Models.Location.Activity;
 
 namespace Loop.Core.Roster.Mappers.Implementations
 {

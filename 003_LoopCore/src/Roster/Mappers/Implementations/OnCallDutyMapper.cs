@@ -9,6 +9,8 @@ using Loop.Core.Roster.Models.CallOuts;
 using Loop.Core.Roster.Models.Common;
 using Loop.Core.Roster.Models.Duties;
 using Loop.Core.Roster.Services;
+using AppFeatures = Loop.Core.Features.AppFeatures;
+using TimeSpan = System.TimeSpan;
 
 namespace Loop.Core.Roster.Mappers.Implementations
 {

@@ -5,6 +5,7 @@ using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Models.Duties;
 using Loop.Core.Roster.Models.RequestDuty;
 using Loop.Framework.Core.Common;
+using AppFeatures = Loop.Core.Features.AppFeatures;
 
 namespace Loop.Core.Roster.Mappers.Implementations
 {

@@ -12,6 +12,7 @@ using Loop.Core.Roster.Models.Swaps;
 using Loop.Core.Roster.Models.Swaps.SwapsPotentialCandidates;
 using Loop.Core.Utilities;
 using Loop.Framework.Core.Common;
+using AppFeatures = Loop.Core.Features.AppFeatures;
 
 namespace Loop.Core.Roster.Mappers.Implementations
 {

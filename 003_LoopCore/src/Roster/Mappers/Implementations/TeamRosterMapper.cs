@@ -11,6 +11,7 @@ using Loop.Core.Roster.Models.Personal;
 using Loop.Core.Roster.Models.Team;
 using Loop.Core.Roster.Services;
 using Loop.Core.Utilities;
+using AppFeatures = Loop.Core.Features.AppFeatures;
 
 namespace Loop.Core.Roster.Mappers.Implementations
 {

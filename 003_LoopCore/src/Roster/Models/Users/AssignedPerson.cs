@@ -3,6 +3,7 @@ using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Models.Duties;
 using Loop.Core.Roster.Models.Location;
 using Loop.Framework.Core.Mvvm;
+using Activity = Loop.Core.Roster.Models.Location.Activity;
 
 namespace Loop.Core.Roster.Models.Users
 {
