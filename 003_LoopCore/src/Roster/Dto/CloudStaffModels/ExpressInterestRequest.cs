@@ -1,0 +1,10 @@
+namespace Loop.Core.Roster.Dto.CloudStaffModels
+{
+    public class ExpressInterestRequest
+    {
+    }
+
+    public class ConfirmTimesheetRequest
+    {
+    }
+}

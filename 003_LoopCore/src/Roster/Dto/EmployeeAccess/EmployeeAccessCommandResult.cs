@@ -1,0 +1,6 @@
+namespace Loop.Core.Roster.Dto.EmployeeAccess
+{
+    public class EmployeeAccessCommandResult
+    {
+    }
+}

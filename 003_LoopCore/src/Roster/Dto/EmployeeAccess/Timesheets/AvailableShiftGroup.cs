@@ -1,0 +1,14 @@
+namespace Loop.Core.Roster.Dto.EmployeeAccess.Timesheets
+{
+    public class AvailableShiftGroup
+    {
+    }
+
+    public class EditTimesheetUnavailabilityDto
+    {
+    }
+
+    public class AllowanceDto
+    {
+    }
+}

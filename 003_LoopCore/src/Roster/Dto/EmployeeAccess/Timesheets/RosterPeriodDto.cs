@@ -1,0 +1,14 @@
+namespace Loop.Core.Roster.Dto.EmployeeAccess.Timesheets
+{
+    public class RosterPeriodDto
+    {
+    }
+
+    public class HoursAssignmentsWeekDto
+    {
+    }
+
+    public class TimesheetPostingWeekModel
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Loop.Core.Roster.Models.BankDuties.UnitPreferences
+{
+    public class UnitPreferenceFilterSettings
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Loop.Core.Roster.Models.ExternalCalendar
+{
+    public class ExternalCalendarEventDutyModel
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace Loop.Core.Roster.Models.Grades
+{
+    public class Grade
+    {
+    }
+
+    public class GradeType
+    {
+    }
+}

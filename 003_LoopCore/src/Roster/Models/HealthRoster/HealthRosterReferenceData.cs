@@ -1,0 +1,10 @@
+namespace Loop.Core.Roster.Models.HealthRoster
+{
+    public class HealthRosterOrgUnit
+    {
+    }
+
+    public class HealthRosterStandardShift
+    {
+    }
+}

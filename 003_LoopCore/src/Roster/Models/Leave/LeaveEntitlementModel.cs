@@ -1,0 +1,14 @@
+namespace Loop.Core.Roster.Models.Leave
+{
+    public class LeaveEntitlementModel
+    {
+    }
+
+    public class LeavePerQuarterModel
+    {
+    }
+
+    public class RingChartModel
+    {
+    }
+}

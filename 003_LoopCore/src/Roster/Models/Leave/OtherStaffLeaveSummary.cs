@@ -1,0 +1,6 @@
+namespace Loop.Core.Roster.Models.Leave
+{
+    public class OtherStaffLeaveSummary
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace Loop.Core.Roster.Models.Swaps.SwapsPotentialCandidates
+{
+    public class PotentialSwapCandidate
+    {
+    }
+
+    public class SwapCandidateDutiesSetting
+    {
+    }
+}

@@ -1,0 +1,14 @@
+namespace Loop.Core.Roster.Models.Team
+{
+    public class TeamRosterFiltersModel
+    {
+    }
+
+    public class TeamRosterFilter
+    {
+    }
+
+    public class TeamRosterFilterItem
+    {
+    }
+}
