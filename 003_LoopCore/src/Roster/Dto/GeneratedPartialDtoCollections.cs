@@ -10,7 +10,6 @@ namespace Loop.Core.Roster.Dto
     using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Net.Http;
-    using Xamarin.Essentials;
     
 	public class SolveZoTimesheetEntrysSolveZoTimesheetEntrysV1
 	{

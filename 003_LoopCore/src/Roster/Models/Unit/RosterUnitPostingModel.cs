@@ -95,7 +95,7 @@ namespace Loop.Core.Roster.Models.Unit
 
             ValidUnitPostings = new ObservableCollection<RosterUnitPosting>(orderedValidUnits);
             DistinctValidUnits = new ObservableCollection<RosterUnitPosting>(
-                orderedValidUnits.DistinctBy(x => x.UnitId));
+                IEnumerableExtensions.DistinctBy(orderedValidUnits, x => x.UnitId));
 
             // Keeps the previous unit if still valid, matched by UnitId. Its first valid posting
             // in ValidFrom order is selected, not necessarily the exact earlier one.
