@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using Loop.Core.Abstractions;
 using Loop.Core.Features;
-using Loop.Core.Roster.Commands.Rostering;
 using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Dto.CloudStaffModels;
 using Loop.Core.Roster.Enums;
@@ -23,6 +22,7 @@ using DutyNote = Loop.Core.Roster.Models.Duties.DutyNote;
 using IconKey = Loop.Core.Roster.Models.Duties.IconKey;
 using NonEffectiveForPerson = Loop.Core.Roster.Models.Personal.NonEffectiveForPerson;
 using NonEffectiveForPersonDetails = Loop.Core.Roster.Models.Personal.NonEffectiveForPersonDetails;
+using AppFeatures = Loop.Core.Features.AppFeatures;
 
 
 namespace Loop.Core.Roster.Mappers.Implementations

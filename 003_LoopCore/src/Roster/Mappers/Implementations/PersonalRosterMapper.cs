@@ -1,7 +1,5 @@
 using Loop.Core.Abstractions;
-using Loop.Core.Common.Queries;
 using Loop.Core.Features;
-using Loop.Core.Models.Geometry;
 using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Dto.CloudStaffModels;
 using Loop.Core.Roster.Dto.EmployeeAccess;
@@ -10,16 +8,16 @@ using Loop.Core.Roster.Models.Calendar;
 using Loop.Core.Roster.Models.Common;
 using Loop.Core.Roster.Models.Duties;
 using Loop.Core.Roster.Models.ExternalCalendar;
-using Loop.Core.Roster.Models.Metadata;
 using Loop.Core.Roster.Models.Personal;
 using Loop.Core.Roster.Models.Users;
 using Loop.Core.Roster.Services;
-using Loop.Core.Roster.Shared;
 using Loop.Core.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using AppFeatures = Loop.Core.Features.AppFeatures;
+using Duty = Loop.Core.Roster.Dto.CloudStaffModels.Duty;
 
 namespace Loop.Core.Roster.Mappers.Implementations
 {
