@@ -12,8 +12,9 @@
 // nothing. Inside a body, { "$json": X } stands for the string that holds X's JSON text, as the
 // roster API's proxy sends its results. In the answer, {{day+N}} becomes the date N days from
 // today and {{monday+N}} the date N days from this week's Monday (yyyy-MM-dd; N may be negative
-// or left out), so the roster's weeks always hold items. Where several entries match, the one with the most literal characters wins, the first
-// one on a tie. Comments (//) and trailing commas are allowed in the file.
+// or left out), so the roster's weeks always hold items. Where several entries match, the one
+// with the most literal characters wins, the first one on a tie. Comments (//) and trailing commas
+// are allowed in the file.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -74,10 +75,21 @@ namespace ApiServer
                               .OrderByDescending(r => r.Weight)
                               .FirstOrDefault();
 
+            var status = route?.Status ?? 404;
+            lock (LogLock)
+            {
+                Console.WriteLine($"{DateTime.Now:HH:mm:ss} {request.HttpMethod} {request.Url.PathAndQuery} -> {status}"
+                                  + (route == null ? " (no match)" : $" ({route.Section}: {route.Pattern})"));
+                if (body.Length > 0)
+                {
+                    Console.WriteLine("    " + body);
+                }
+            }
+
             var response = context.Response;
             try
             {
-                response.StatusCode = route?.Status ?? 404;
+                response.StatusCode = status;
                 if (route != null)
                 {
                     foreach (var header in route.Headers)
@@ -87,7 +99,7 @@ namespace ApiServer
                 }
 
                 var content = route?.Content == null ? null : Dates.Replace(route.Content, FillDate);
-                if (content != null && response.StatusCode != 204)
+                if (content != null && status != 204)
                 {
                     var bytes = Encoding.UTF8.GetBytes(content);
                     response.ContentType = route.ContentType;
@@ -100,15 +112,6 @@ namespace ApiServer
                 response.Close();
             }
 
-            lock (LogLock)
-            {
-                Console.WriteLine($"{DateTime.Now:HH:mm:ss} {request.HttpMethod} {request.Url.PathAndQuery} -> {response.StatusCode}"
-                                  + (route == null ? " (no match)" : $" ({route.Section}: {route.Pattern})"));
-                if (body.Length > 0)
-                {
-                    Console.WriteLine("    " + body);
-                }
-            }
         }
 
         private static readonly Regex Dates = new Regex(@"\{\{(day|monday)([+-]\d+)?\}\}");
