@@ -1,8 +1,5 @@
 #nullable enable
 
-using Loop.Core.Http.Clients.Loop;
-using Loop.Core.Http.Factory;
-using Loop.Core.Logging;
 using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Dto.Base;
 using Loop.Core.Roster.Dto.BankDuties;
@@ -17,6 +14,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Loop.Core.Roster.Dto.EmployeeAccess;
 using Microsoft.Extensions.Configuration;
+using Duty = Loop.Core.Roster.Dto.CloudStaffModels.Duty;
 
 namespace Loop.Core.Http.Clients.Roster
 {

@@ -6,11 +6,11 @@ using Loop.Core.Abstractions;
 using Loop.Core.Features;
 using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Enums;
-using Loop.Core.Roster.Interfaces;
 using Loop.Core.Roster.Models.Common;
 using Loop.Core.Roster.Models.Duties;
 using Loop.Core.Roster.Models.Personal;
 using Loop.Core.Roster.Models.Team;
+using AppFeatures = Loop.Core.Features.AppFeatures;
 
 namespace Loop.Core.Roster.Mappers.Implementations
 {

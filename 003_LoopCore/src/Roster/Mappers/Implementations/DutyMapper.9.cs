@@ -5,21 +5,20 @@ using System.Linq;
 using Loop.Core.Features;
 using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Dto.CloudStaffModels;
-using Loop.Core.Roster.Dto.Config;
 using Loop.Core.Roster.Enums;
-using Loop.Core.Roster.Facades;
 using Loop.Core.Roster.Mappers;
 using Loop.Core.Roster.Models.Common;
 using Loop.Core.Roster.Models.Duties;
 using Loop.Core.Roster.Models.HealthRoster;
 using Loop.Core.Roster.Models.Location;
 using Loop.Core.Roster.Models.Personal;
-using Loop.Core.Roster.Models.Personal.Dates;
 using Loop.Core.Roster.Services;
-using Loop.Core.Roster.Services.Network;
 using Loop.Core.Utilities;
 using Microsoft.Extensions.Logging;
 using UnifiedRosterPackage = Loop.Core.Roster.Dto.UnifiedRosterPackage;
+using AppFeatures = Loop.Core.Features.AppFeatures;
+using Duty = Loop.Core.Roster.Dto.CloudStaffModels.Duty;
+using LocationDetails = Loop.Core.Roster.Models.Location.LocationDetails;
 
 namespace Loop.Core.Roster.Mappers.Implementations
 {
