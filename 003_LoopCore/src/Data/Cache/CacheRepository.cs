@@ -42,7 +42,8 @@ namespace Loop.Core.Data.Cache
             var table = await AsQueryable().ConfigureAwait(false);
             // Entries whose expiry equals the current tick are not deleted here, although
             // IsExpired counts them as expired.
-            var result = await table.Where(x => x.ExpirationDate.Ticks < DateTime.UtcNow.Ticks)
+            var now = DateTime.UtcNow;
+            var result = await table.Where(x => x.ExpirationDate < now)
                 .ToListAsync()
                 .ConfigureAwait(false);
             await DeleteAsync(result).ConfigureAwait(false);

@@ -1,0 +1,30 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Loop.Core.Data.Cache;
+using Loop.Core.Data.Repositories.Base;
+using Microsoft.Extensions.Configuration;
+
+namespace Loop.Tests.CoreBase
+{
+    /// <summary>
+    /// The app's own SQLite connection on a temporary file. The connection is shared by the whole
+    /// process, so tests use keys of their own.
+    /// </summary>
+    internal static class TestDatabase
+    {
+        private static readonly string FilePath = Path.Combine(Path.GetTempPath(), $"loop-tests-{Guid.NewGuid():N}.db3");
+
+        public static DbConnection Connection()
+        {
+            var configuration = new ConfigurationBuilder()
+                .AddInMemoryCollection(new Dictionary<string, string> { { "LocalDatabase:FileName", FilePath } })
+                .Build();
+            return new DbConnection(configuration);
+        }
+
+        public static CacheService CacheService() => new CacheService(new CacheRepository(Connection()));
+
+        public static string NewKey(string prefix = "test") => $"{prefix}-{Guid.NewGuid():N}";
+    }
+}
