@@ -3,13 +3,13 @@ using Loop.Core.Customers;
 using Loop.Core.Features;
 using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Enums;
-using Loop.Core.Roster.Mappers.Interfaces;
 using Loop.Core.Roster.Models.Leave;
 using Loop.Core.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Loop.Core.Roster.Models.HealthRoster;
+using AppFeatures = Loop.Core.Features.AppFeatures;
 
 namespace Loop.Core.Roster.Mappers.Implementations
 {
