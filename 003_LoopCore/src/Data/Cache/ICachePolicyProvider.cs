@@ -1,8 +1,5 @@
 using System;
 using Loop.Core.Roster.Models.ExternalCalendar;
-using Loop.Core.Roster.Models.Filters;
-using Loop.Core.Roster.Models.PayPeriodConfirmationHistorical;
-using Loop.Core.Roster.Models.SwapCandidateAvailability;
 
 namespace Loop.Core.Data.Cache
 {
