@@ -12,6 +12,7 @@ namespace Android.Content
         private static Java.Lang.Object Create(string name) => name switch
         {
             Context.InputMethodService => new Android.Views.InputMethods.InputMethodManager(),
+            Context.NotificationService => new Android.App.NotificationManager(),
             _ => null,
         };
     }

@@ -28,6 +28,9 @@ namespace Android.OS
 
         public Thread Thread => _thread;
 
+        /// <summary>Runs on this looper after each piece of counted work (the screen keeps its pages in step here).</summary>
+        internal event Action AfterWork;
+
         public bool IsCurrentThread => Thread.CurrentThread == _thread;
 
         /// <summary>Queues work; work that does not count (animation frames) does not keep the looper from being idle.</summary>
@@ -89,6 +92,14 @@ namespace Android.OS
                 {
                     if (counts)
                     {
+                        try
+                        {
+                            AfterWork?.Invoke();
+                        }
+                        catch (Exception e)
+                        {
+                            Console.Error.WriteLine(e);
+                        }
                         Interlocked.Exchange(ref _lastWork, Environment.TickCount64);
                         Interlocked.Decrement(ref _pending);
                     }
