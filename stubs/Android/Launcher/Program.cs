@@ -4,7 +4,7 @@
 // driven by commands on standard input (tap N, type N text, back, refresh, push FILE, quit).
 using System;
 using System.Collections.Generic;
-using System.Linq;
+using System.Reflection;
 using Android.App;
 using Firebase.Messaging;
 using Xamarin.Forms.Platform.Android;
@@ -24,7 +24,7 @@ for (var i = 0; i < args.Length; i++)
     }
 }
 
-var app = typeof(Loop.Droid.MainActivity).Assembly;
+var app = Assembly.Load("Loop.Droid");
 Screen.Push = json => FirebaseMessagingService.Deliver(RemoteMessage.FromJson(json)).Wait();
 ActivityHost.Launch(app, extras);
 Screen.Run(Console.In, Console.Out);

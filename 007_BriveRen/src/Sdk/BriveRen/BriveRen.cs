@@ -45,7 +45,7 @@ namespace Sdk.BriveRen
         /// A null options argument is replaced by a default Build, which also creates the bridge
         /// that ScreenContentChanged needs.
         /// </summary>
-        public static void Setup(string appKey, AlsatoOptions options, IAlsatoPhasesCallbackInterface alsatoPhasesCallback = null)
+        public static void Setup(string appKey, AlsatoOptions options = null, IAlsatoPhasesCallbackInterface alsatoPhasesCallback = null)
         {
             if (options == null)
             {
@@ -55,7 +55,7 @@ namespace Sdk.BriveRen
             NativeAlsato.Setup(AApplication.Context, appKey, options.nativeOptions, alsatoPhasesCallback);
         }
 
-        public static void StartSession(string visitorId, string accountId, Dictionary<string, object> visitorData, Dictionary<string, object> accountData)
+        public static void StartSession(string visitorId, string accountId, Dictionary<string, object> visitorData = null, Dictionary<string, object> accountData = null)
         {
             var accountOptions = DictionaryHelper.ConvertToNativeDictionary(accountData);
             var visitorOptions = DictionaryHelper.ConvertToNativeDictionary(visitorData);

@@ -2,6 +2,8 @@
 // managed objects standing for Java objects.
 using System;
 using System.Collections.Concurrent;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
 
 namespace Android.Runtime
@@ -47,24 +49,57 @@ namespace Android.Runtime
     {
     }
 
-    /// <summary>The table of live peers: a handle is a number standing for one managed object.</summary>
+    /// <summary>
+    /// The stand-in's JVM: a handle is a number standing for a Java object, which is either a
+    /// managed Java.Lang.Object itself or the stand-in class behind a bound Java class (found by
+    /// its JNI name in [Register]); a bound object's managed peer is kept beside it.
+    /// </summary>
     public static class JniRuntime
     {
+        private static readonly ConcurrentDictionary<IntPtr, object> javaObjects = new ConcurrentDictionary<IntPtr, object>();
         private static readonly ConcurrentDictionary<IntPtr, object> peers = new ConcurrentDictionary<IntPtr, object>();
+        private static readonly ConcurrentDictionary<string, IntPtr> classes = new ConcurrentDictionary<string, IntPtr>();
         private static long next;
 
-        public static IntPtr Register(object peer)
+        public static IntPtr Register(object javaObject)
         {
             var handle = new IntPtr(Interlocked.Increment(ref next));
-            peers[handle] = peer;
+            javaObjects[handle] = javaObject;
             return handle;
         }
 
         public static void Bind(IntPtr handle, object peer) => peers[handle] = peer;
 
-        public static object Peer(IntPtr handle) => handle != IntPtr.Zero && peers.TryGetValue(handle, out var peer) ? peer : null;
+        /// <summary>The managed object for a handle: the peer of a bound object, else the Java object itself.</summary>
+        public static object Peer(IntPtr handle) => handle == IntPtr.Zero ? null : peers.TryGetValue(handle, out var peer) ? peer : JavaObject(handle);
 
-        public static void Release(IntPtr handle) => peers.TryRemove(handle, out _);
+        public static object JavaObject(IntPtr handle) => handle != IntPtr.Zero && javaObjects.TryGetValue(handle, out var value) ? value : null;
+
+        public static void Release(IntPtr handle)
+        {
+            javaObjects.TryRemove(handle, out _);
+            peers.TryRemove(handle, out _);
+        }
+
+        internal static IntPtr ClassHandle(string jniName) => classes.GetOrAdd(jniName, name => Register(name));
+
+        /// <summary>The stand-in class that is the Java class of this JNI name.</summary>
+        public static Type JavaType(string jniName) => AppDomain.CurrentDomain.GetAssemblies()
+            .Where(a => !a.IsDynamic)
+            .SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null); } })
+            .FirstOrDefault(t => t.GetCustomAttribute<JavaClassAttribute>()?.Name == jniName);
+    }
+
+    /// <summary>Marks a stand-in class as the Java class of a JNI name.</summary>
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class JavaClassAttribute : Attribute
+    {
+        public JavaClassAttribute(string name)
+        {
+            Name = name;
+        }
+
+        public string Name { get; }
     }
 
     public static class ResourceIdManager

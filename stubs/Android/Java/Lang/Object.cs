@@ -7,18 +7,22 @@ namespace Java.Lang
 {
     public class Object : IJavaObject, IDisposable
     {
+        private readonly bool _ownJavaSide;
         private IntPtr _handle;
 
+        /// <summary>An object made from managed code is its own Java side (its handle is made on first use).</summary>
         public Object()
         {
+            _ownJavaSide = true;
         }
 
+        /// <summary>A peer of a Java object that exists, or (with a zero handle) whose Java side SetHandle gives.</summary>
         public Object(IntPtr handle, JniHandleOwnership transfer)
         {
             _handle = handle;
         }
 
-        public IntPtr Handle => _handle != IntPtr.Zero ? _handle : _handle = JniRuntime.Register(this);
+        public IntPtr Handle => _handle != IntPtr.Zero || !_ownJavaSide ? _handle : _handle = JniRuntime.Register(this);
 
         public virtual Java.Interop.JniPeerMembers JniPeerMembers => null;
 
