@@ -49,6 +49,18 @@ namespace Loop.Droid
 			{
 			}
 		}
+		
+		public partial class Style
+		{
+			static Style()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Style()
+			{
+			}
+		}
 	}
 }
 #pragma warning restore 1591
