@@ -329,7 +329,7 @@ namespace Loop.Core.Social.Groups
             // IDs of zero or below mean the post was not created, so nothing is uploaded.
             if (newPostId <= 0)
             {
-                return new CommandResult(_localizationService.Translate("PostNotExists"))
+                return new CommandResult(_localizationService.Translate("PostNotExists"), null)
                 {
                     IsSuccess = false,
                 };

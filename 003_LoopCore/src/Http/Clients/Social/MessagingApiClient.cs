@@ -41,7 +41,7 @@ namespace Loop.Core.Http.Clients.Social
             // When profileToReportId is null, string concatenation adds nothing, so the request
             // goes to "Safeguarding/ReportUser/" with the trailing slash and no id.
             await PostAsync(
-                    url: "Safeguarding/ReportUser/" + profileToReportId,
+                    path: "Safeguarding/ReportUser/" + profileToReportId,
                     reportMessage,
                     cancellationToken)
                 .ConfigureAwait(continueOnCapturedContext: false);
@@ -60,10 +60,10 @@ namespace Loop.Core.Http.Clients.Social
         {
             // Enum ToString sends the member name, not its number. Renaming an AbuseReportType
             // member therefore changes the value the server receives.
-            await PostAsync(url: "Safeguarding/ReportPost",
+            await PostAsync(path: "Safeguarding/ReportPost",
                     reportMessage,
                     cancellationToken,
-                    customParams: new Dictionary<string, string>
+                    queryStringParameters: new Dictionary<string, string>
                     {
                         { "abuserId", profileToReportId.ToString() },
                         { "postId", postId.ToString() },
@@ -78,8 +78,8 @@ namespace Loop.Core.Http.Clients.Social
         public async Task<NewThreadCreationDto> ContactStaff(string reportMessage, CancellationToken? cancellationToken = default)
         {
             return await PostAsync<string, NewThreadCreationDto>(
-                        url: "Safeguarding/ContactStaff",
-                        contentToSet: reportMessage,
+                        path: "Safeguarding/ContactStaff",
+                        data: reportMessage,
                         cancellationToken)
                     .ConfigureAwait(continueOnCapturedContext: false)
                 ;
@@ -106,7 +106,7 @@ namespace Loop.Core.Http.Clients.Social
                         "instantmessagethreads/putanonymousmessage",
                         instantMessage,
                         cancellationToken,
-                        customParams: new Dictionary<string, string>
+                        queryStringParameters: new Dictionary<string, string>
                         {
                             { "messagethreadid", messageThreadId.ToString() }
                         })
@@ -123,7 +123,7 @@ namespace Loop.Core.Http.Clients.Social
                         "instantmessagethreads/putanonymousimagemessage",
                         messageImage,
                         cancellationToken,
-                        customParams: new Dictionary<string, string>
+                        queryStringParameters: new Dictionary<string, string>
                         {
                             { "messagethreadid", messageThreadId.ToString() }
                         })
@@ -141,7 +141,7 @@ namespace Loop.Core.Http.Clients.Social
             return await GetAsync<List<InboxMessageThreadDto>>(
                         "InboxMessageThreads/GetMessageThreads",
                         cancellationToken,
-                        customParams: new Dictionary<string, string>
+                        queryStringParameters: new Dictionary<string, string>
                         {
                             { "pageNumber", skip.ToString() },
                             { "pageSize", take.ToString() }
@@ -161,7 +161,7 @@ namespace Loop.Core.Http.Clients.Social
             return await GetAsync<List<UserProfileSummary>>(
                         "MessageParticipants",
                         cancellationToken,
-                        customParams: new Dictionary<string, string>
+                        queryStringParameters: new Dictionary<string, string>
                         {
                             { "messagethreadid", messageThreadId.ToString() },
                             { "skip", skip.ToString() },
@@ -176,7 +176,7 @@ namespace Loop.Core.Http.Clients.Social
             return await GetAsync<ParticipantsInThreadSummaryDto>(
                         "MessageParticipants/ThreadParticipantsSummary",
                         cancellationToken,
-                        customParams: new Dictionary<string, string>
+                        queryStringParameters: new Dictionary<string, string>
                         {
                             { "messagethreadid", messageThreadId.ToString() }
                         })
@@ -193,7 +193,7 @@ namespace Loop.Core.Http.Clients.Social
             return await GetAsync<InstantMessageThreadSummary>(
                         "instantmessagethreads/get",
                         cancellationToken,
-                        customParams: new Dictionary<string, string>
+                        queryStringParameters: new Dictionary<string, string>
                         {
                             { "messagethreadid", messageThreadId.ToString() },
                             { "numberofmessages", numberOfMessages.ToString() }
@@ -213,7 +213,7 @@ namespace Loop.Core.Http.Clients.Social
             return await GetAsync<InstantMessageThreadSummary>(
                         "instantmessagethreads/getoldermessages",
                         cancellationToken,
-                        customParams: new Dictionary<string, string>
+                        queryStringParameters: new Dictionary<string, string>
                         {
                             { "messagethreadid", messageThreadId.ToString() },
                             { "oldestmessageid", oldestMessageId.ToString() },
@@ -232,7 +232,7 @@ namespace Loop.Core.Http.Clients.Social
                         "instantmessagethreads/putmessage",
                         instantMessage,
                         cancellationToken,
-                        customParams: new Dictionary<string, string>
+                        queryStringParameters: new Dictionary<string, string>
                         {
                             { "messagethreadid", messageThreadId.ToString() }
                         })
@@ -249,7 +249,7 @@ namespace Loop.Core.Http.Clients.Social
                         "instantmessagethreads/putimagemessage",
                         messageImage,
                         cancellationToken,
-                        customParams: new Dictionary<string, string>
+                        queryStringParameters: new Dictionary<string, string>
                         {
                             { "messagethreadid", messageThreadId.ToString() }
                         })
@@ -281,7 +281,7 @@ namespace Loop.Core.Http.Clients.Social
                         "instantmessagethreads/changetitle",
                         null,
                         cancellationToken,
-                        customParams: new Dictionary<string, string>
+                        queryStringParameters: new Dictionary<string, string>
                         {
                             { "messagethreadid", messageThreadId.ToString() },
                             { "newtitle", newTitle }
@@ -296,7 +296,7 @@ namespace Loop.Core.Http.Clients.Social
             await GetAsync(
                     "instantmessagethreads/read",
                     cancellationToken,
-                    customParams: new Dictionary<string, string>
+                    queryStringParameters: new Dictionary<string, string>
                     {
                         { "messagethreadid", messageThreadId.ToString() }
                     })
@@ -309,9 +309,9 @@ namespace Loop.Core.Http.Clients.Social
         public async Task<InstantMessageDetailsDto> GetInstantMessageDetails(int threadId, int messageId, CancellationToken? cancellationToken = default)
         {
             return await GetAsync<InstantMessageDetailsDto>(
-                        url: $"InstantMessageRead/{threadId}",
+                        path: $"InstantMessageRead/{threadId}",
                         cancellationToken,
-                        customParams: new Dictionary<string, string>
+                        queryStringParameters: new Dictionary<string, string>
                         {
                             {"messageId", messageId.ToString()}
                         })

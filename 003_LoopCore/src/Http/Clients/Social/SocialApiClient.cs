@@ -449,13 +449,13 @@ namespace Loop.Core.Http.Clients.Social
         public async Task AcceptConnection(int profileId, CancellationToken? cancellationToken = null)
         {
             // No body or query is sent, and the profile id in the path identifies the request.
-            await PutAsync($"Connection/AcceptConnection/{profileId}", cancellationToken, parameters: null).ConfigureAwait(false);
+            await PutAsync<object>($"Connection/AcceptConnection/{profileId}", null, cancellationToken).ConfigureAwait(false);
         }
 
         public async Task RejectConnection(int profileId, CancellationToken? cancellationToken = null)
         {
             // No body or query is sent, and the profile id in the path identifies the request.
-            await PutAsync($"Connection/RejectConnection/{profileId}", cancellationToken, parameters: null).ConfigureAwait(false);
+            await PutAsync<object>($"Connection/RejectConnection/{profileId}", null, cancellationToken).ConfigureAwait(false);
         }
 
         public async Task<List<ApiConnection>> GetConnectionsAsync(ConnectionStatus status, int pageNumber = 0, int take = 20, string startsWith = "", CancellationToken? cancellationToken = null)
@@ -764,11 +764,11 @@ namespace Loop.Core.Http.Clients.Social
         /// <returns></returns>
         public async Task<List<ApiGroup>> GetGroups(int skip = 0, int take = 20, string startsWith = "", CancellationToken? cancellationToken = null,  params GroupMembershipStatus[] statuses)
         {
-            // Combines the statuses as bit flags, starting from GroupMembershipStatus.Na so an
-            // empty array still yields a value. For example, passing Member and Invited sends the
-            // integer of (Member | Invited) in one "status" parameter. With no statuses at all,
-            // the value sent is the integer of Na alone, and nothing else is added on this side.
-            var status = statuses.Aggregate(GroupMembershipStatus.Na,
+            // Combines the statuses as bit flags, starting from no status (0) so an empty array
+            // still yields a value. For example, passing Member and Invited sends the integer of
+            // (Member | Invited) in one "status" parameter. With no statuses at all, the value
+            // sent is 0, and nothing else is added on this side.
+            var status = statuses.Aggregate(default(GroupMembershipStatus),
                 (thisStatus, nextStatus) => thisStatus | nextStatus);
             var parameters = new Dictionary<string, string>
             {

@@ -102,7 +102,7 @@ namespace Loop.Core.Social.AdminPanel.Groups
 
             if (!result.IsSuccess || result.Data == null)
             {
-                return new CommandResult(result.Errors) { IsSuccess = false };
+                return new CommandResult(result.Errors, null) { IsSuccess = false };
             }
 
             // The new comment goes in at the front, and the local comment count goes up, so the

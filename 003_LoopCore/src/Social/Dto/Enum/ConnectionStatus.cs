@@ -10,6 +10,9 @@ namespace Loop.Core.Social.Dto.Enum
         Pending = 4,
         Rejected = 8,
         Suggested = 16,
-        Blocked = 32
+        Blocked = 32,
+        // The names the app's lists use for the same statuses.
+        Connected = Approved,
+        Invited = Pending
     }
 }

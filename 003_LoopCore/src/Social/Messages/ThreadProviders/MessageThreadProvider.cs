@@ -5,7 +5,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Loop.Core.Social.Dto;
 using Loop.Core.Social.Messages.Sending;
-using Loop.Core.Utilities;
 
 namespace Loop.Core.Social.Messages.ThreadProviders
 {

@@ -20,7 +20,7 @@ namespace Loop.Core.Social.Pages.PageTimeline
         /// A null start post id asks for the first batch, and later batches pass the last id
         /// already seen.
         /// </summary>
-        Task<QueryResult<UserPagePostCollection>> GetPageTimelinePostsAsync(int pageId, int? startFromPostId, int numberOfPostsToFetch, int? customerId, CancellationToken? cancellationToken = null);
-        Task<QueryResult<UserPagePostDto>> GetPageTimelinePostAsync(int postId, int? customerId, CancellationToken? cancellationToken = null);
+        Task<QueryResult<UserPagePostCollection>> GetPageTimelinePostsAsync(int pageId, int? startFromPostId, int numberOfPostsToFetch, int? customerId = null, CancellationToken? cancellationToken = null);
+        Task<QueryResult<UserPagePostDto>> GetPageTimelinePostAsync(int postId, int? customerId = null, CancellationToken? cancellationToken = null);
     }
 }

@@ -101,7 +101,7 @@ namespace Loop.Core.Social.Pages.PageTimeline
 
             if (commentResult == null || !commentResult.IsSuccess || commentResult.Data == null)
             {
-                return new CommandResult(commentResult?.Errors) { IsSuccess = false };
+                return new CommandResult(commentResult?.Errors, null) { IsSuccess = false };
             }
 
             var newUserPagePostCommentDto = commentResult.Data;

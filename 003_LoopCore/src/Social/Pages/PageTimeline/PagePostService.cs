@@ -68,7 +68,7 @@ namespace Loop.Core.Social.Pages.PageTimeline
         {
             // A non-positive id means no post exists to attach to, so nothing is uploaded.
             if (newPostId <= 0)
-                return new CommandResult<bool>(false, _localizationService.Translate("PostNotExists"));
+                return new CommandResult<bool>(false, _localizationService.Translate("PostNotExists"), null);
 
             // Uploads run concurrently, one remote command per image; the query is deferred until
             // Task.WhenAll enumerates it.

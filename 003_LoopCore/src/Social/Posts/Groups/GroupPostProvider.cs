@@ -98,7 +98,7 @@ namespace Loop.Core.Social.Posts.Groups
 
             var postCommentResult = await _groupService.PostCommentAsync(PostId, customerId, moderatorMode, newCommentDto, cancellationToken).ConfigureAwait(false);
             if (postCommentResult == null || !postCommentResult.IsSuccess || postCommentResult.Data == null)
-                return new CommandResult(postCommentResult?.Errors) { IsSuccess = false };
+                return new CommandResult(postCommentResult?.Errors, null) { IsSuccess = false };
 
             // The author is filled in from the current user context rather than from the response,
             // so the new comment shows the poster at once.

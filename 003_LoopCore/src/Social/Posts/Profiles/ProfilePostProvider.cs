@@ -78,7 +78,7 @@ namespace Loop.Core.Social.Posts.Profiles
 
 			var result = await _profilePostsService.PostComment(PostId, newCommentRequestDto, cancellationToken).ConfigureAwait(false);
 			if (result == null || !result.IsSuccess)
-				return new CommandResult(result?.Errors) { IsSuccess = false };
+				return new CommandResult(result?.Errors, null) { IsSuccess = false };
 
 			if (result.Data != null)
 			{

@@ -163,7 +163,7 @@ namespace Loop.Core.Social.Posts.Profiles
 	    private async Task<CommandResult<bool>> PostAttachments(int newPostId, IEnumerable<AttachedImage> images, CancellationToken? cancellationToken = null)
 	    {
 		    if (newPostId <= 0)
-			    return new CommandResult<bool>(false,_localizationService.Translate("PostNotExists"));
+			    return new CommandResult<bool>(false, _localizationService.Translate("PostNotExists"), null);
 
 		    // All uploads start at once and run in parallel; none waits for another to finish.
 		    var startTasks = images?.Select(image => _commandHandler.HandleRemoteCommandAsync(() => _socialApiClient.AddAttachmentToProfilePostAsync(newPostId, image, cancellationToken)));

@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using Loop.Core.Abstractions;
+using Loop.Core.Http.Clients.Social;
+using Loop.Core.RequestHandlers;
+
+namespace Loop.Tests.CoreSocial
+{
+    /// <summary>
+    /// The real SocialApiClient and QueryHandler over an HttpMessageHandler that answers each
+    /// request from the routes a test gives (method and path, without the query), records every
+    /// request, and answers 404 where no route matches.
+    /// </summary>
+    public class SocialApiHost : HttpMessageHandler
+    {
+        private readonly Dictionary<string, Queue<(HttpStatusCode Status, string Body)>> _routes =
+            new Dictionary<string, Queue<(HttpStatusCode, string)>>(StringComparer.OrdinalIgnoreCase);
+
+        public SocialApiHost()
+        {
+            var httpClient = new HttpClient(this) { BaseAddress = new Uri("http://127.0.0.1/socialapi/") };
+            SocialApiClient = new SocialApiClient(httpClient);
+            QueryHandler = new QueryHandler(new OnlineConnectivity(), null, new KeyLocalization());
+        }
+
+        public SocialApiClient SocialApiClient { get; }
+
+        public QueryHandler QueryHandler { get; }
+
+        public List<(HttpMethod Method, string Path, IDictionary<string, string> Query, string Body)> Requests { get; } =
+            new List<(HttpMethod, string, IDictionary<string, string>, string)>();
+
+        /// <summary>
+        /// Answers of one route are given out in order; the last one repeats.
+        /// </summary>
+        public SocialApiHost On(HttpMethod method, string path, string body, HttpStatusCode status = HttpStatusCode.OK)
+        {
+            var key = method + " " + path;
+            if (!_routes.TryGetValue(key, out var answers))
+                _routes[key] = answers = new Queue<(HttpStatusCode, string)>();
+            answers.Enqueue((status, body));
+            return this;
+        }
+
+        public IEnumerable<(HttpMethod Method, string Path, IDictionary<string, string> Query, string Body)> RequestsTo(string path) =>
+            Requests.Where(r => string.Equals(r.Path, path, StringComparison.OrdinalIgnoreCase));
+
+        protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
+        {
+            var path = request.RequestUri.AbsolutePath.Substring("/socialapi/".Length);
+            var query = request.RequestUri.Query.TrimStart('?')
+                .Split('&', StringSplitOptions.RemoveEmptyEntries)
+                .Select(pair => pair.Split('='))
+                .ToDictionary(pair => WebUtility.UrlDecode(pair[0]), pair => WebUtility.UrlDecode(pair.Length > 1 ? pair[1] : ""));
+            var body = request.Content == null ? null : await request.Content.ReadAsStringAsync(cancellationToken);
+            Requests.Add((request.Method, path, query, body));
+
+            if (!_routes.TryGetValue(request.Method + " " + path, out var answers))
+                return new HttpResponseMessage(HttpStatusCode.NotFound) { Content = new StringContent("") };
+
+            var (status, text) = answers.Count > 1 ? answers.Dequeue() : answers.Peek();
+            return new HttpResponseMessage(status) { Content = new StringContent(text ?? "", Encoding.UTF8, "application/json") };
+        }
+
+        private class OnlineConnectivity : IConnectivityService
+        {
+            public bool IsInternetAvailable => true;
+            public Action ConnectivityChangedAction { get; set; }
+            public void SubscribeToConnectivityChanges() { }
+            public void UnSubscribeToConnectivityChanges() { }
+        }
+    }
+
+    /// <summary>
+    /// Answers every text key with the key itself.
+    /// </summary>
+    public class KeyLocalization : ILocalizationService
+    {
+        public System.Globalization.CultureInfo CultureInfo => System.Globalization.CultureInfo.InvariantCulture;
+        public System.Globalization.CultureInfo CurrentCulture => CultureInfo;
+        public void Initialize() { }
+        public void SetCultureInfo(string name) { }
+        public IEnumerable<System.Globalization.CultureInfo> GetSupportedCultures() => new[] { CultureInfo };
+        public string GetCultureDisplayName(string name) => name;
+        public string Translate(string key) => key;
+    }
+}
