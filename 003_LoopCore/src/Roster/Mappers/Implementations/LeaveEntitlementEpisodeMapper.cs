@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Loop.Core.Abstractions;
-using Loop.Core.Enums;
 using Loop.Core.Features;
 using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Enums;
 using Loop.Core.Roster.Models.Leave;
 using Loop.Core.Roster.Models.Personal;
 using Loop.Core.Utilities;
+using AppFeatures = Loop.Core.Features.AppFeatures;
 
 namespace Loop.Core.Roster.Mappers.Implementations
 {
