@@ -1,10 +1,10 @@
 using Loop.Core.Features;
 using Loop.Core.Roster.Dto;
-using Loop.Core.Roster.Mappers.Interfaces;
 using Loop.Core.Roster.Models.RequestDuty;
 using Loop.Core.Utilities;
 using System.Collections.Generic;
 using System.Linq;
+using AppFeatures = Loop.Core.Features.AppFeatures;
 
 namespace Loop.Core.Roster.Mappers.Implementations
 {
