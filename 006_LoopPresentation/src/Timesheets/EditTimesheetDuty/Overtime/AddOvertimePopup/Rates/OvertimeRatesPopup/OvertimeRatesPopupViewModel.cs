@@ -1,7 +1,6 @@
 using Loop.Core.Abstractions;
 using Loop.Core.Roster.Dto;
 using Loop.Framework.Commands;
-using Loop.Framework.Core.Navigation;
 using Loop.Presentation.Abstractions;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -12,16 +11,12 @@ namespace Loop.Presentation.Timesheets.EditTimesheetDuty.Overtime.AddOvertimePop
     /// Popup listing overtime rates; the list arrives as a navigation parameter and the chosen
     /// rate is returned through the navigator.
     /// </summary>
-    public class OvertimeRatesPopupViewModel : BasePopupViewModel, IOvertimeRatesPopupViewModel
+    public class OvertimeRatesPopupViewModel : ListPopupViewModel<OvertimeRate>, IOvertimeRatesPopupViewModel
     {
-        private IList<OvertimeRate> _overtimeRates;
-        private IAsyncCommand _cancelCommand;
-        private IAsyncCommand<OvertimeRate> _selectRateCommand;
-
         public OvertimeRatesPopupViewModel(
             ICancellationTokenManager cancellationTokenManager,
             IOvertimeRatesPopupPresenter presenter,
-            IOvertimeRatesPopupNavigator navigator) : base(cancellationTokenManager)
+            IOvertimeRatesPopupNavigator navigator) : base(cancellationTokenManager, NavigationParameterKeys.OvertimeRates)
         {
             Presenter = presenter;
             Navigator = navigator;
@@ -32,42 +27,18 @@ namespace Loop.Presentation.Timesheets.EditTimesheetDuty.Overtime.AddOvertimePop
         public IOvertimeRatesPopupPresenter Presenter { get; }
         public IOvertimeRatesPopupNavigator Navigator { get; }
 
-        public IList<OvertimeRate> OvertimeRates
+        public List<OvertimeRate> OvertimeRates
         {
-            get => _overtimeRates;
-            set => SetProperty(ref _overtimeRates, value);
+            get => Items;
+            set => Items = value;
         }
 
-        public IAsyncCommand CancelCommand => _cancelCommand ??= new AsyncCommand(Cancel);
+        public IAsyncCommand<OvertimeRate> SelectRateCommand => SelectCommand;
 
-        public IAsyncCommand<OvertimeRate> SelectRateCommand => _selectRateCommand ??= new AsyncCommand<OvertimeRate>(SelectRate);
+        protected override string ItemsPropertyName => nameof(OvertimeRates);
 
-        public override void OnNavigatedTo(INavigationParameters parameters)
-        {
-            if (parameters.TryGetValue(NavigationParameterKeys.OvertimeRates, out IList<OvertimeRate> rates))
-            {
-                OvertimeRates = rates;
-            }
-        }
+        protected override IBaseNavigator PopupNavigator => Navigator;
 
-        private async Task SelectRate(OvertimeRate rate)
-        {
-            CanNavigate = false;
-            IsBusy = true;
-
-            await Navigator.NavigateBack(rate);
-
-            CanNavigate = true;
-        }
-
-        private async Task Cancel()
-        {
-            CanNavigate = false;
-            IsBusy = true;
-
-            await Navigator.GoBack();
-
-            CanNavigate = true;
-        }
+        protected override Task NavigateBack(OvertimeRate item) => Navigator.NavigateBack(item);
     }
 }

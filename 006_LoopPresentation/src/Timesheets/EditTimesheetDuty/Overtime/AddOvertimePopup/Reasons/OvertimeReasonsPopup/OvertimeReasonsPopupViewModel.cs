@@ -1,7 +1,6 @@
 using Loop.Core.Abstractions;
 using Loop.Core.Roster.Dto;
 using Loop.Framework.Commands;
-using Loop.Framework.Core.Navigation;
 using Loop.Presentation.Abstractions;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -12,16 +11,12 @@ namespace Loop.Presentation.Timesheets.EditTimesheetDuty.Overtime.AddOvertimePop
     /// Popup listing overtime reasons; the list arrives as a navigation parameter and the chosen
     /// reason is returned through the navigator.
     /// </summary>
-    public class OvertimeReasonsPopupViewModel : BasePopupViewModel, IOvertimeReasonsPopupViewModel
+    public class OvertimeReasonsPopupViewModel : ListPopupViewModel<OvertimeReason>, IOvertimeReasonsPopupViewModel
     {
-        private IList<OvertimeReason> _overtimeReasons;
-        private IAsyncCommand _cancelCommand;
-        private IAsyncCommand<OvertimeReason> _selectReasonCommand;
-
         public OvertimeReasonsPopupViewModel(
             ICancellationTokenManager cancellationTokenManager,
             IOvertimeReasonsPopupPresenter presenter,
-            IOvertimeReasonsPopupNavigator navigator) : base(cancellationTokenManager)
+            IOvertimeReasonsPopupNavigator navigator) : base(cancellationTokenManager, NavigationParameterKeys.OvertimeReasons)
         {
             Presenter = presenter;
             Navigator = navigator;
@@ -32,42 +27,18 @@ namespace Loop.Presentation.Timesheets.EditTimesheetDuty.Overtime.AddOvertimePop
         public IOvertimeReasonsPopupPresenter Presenter { get; }
         public IOvertimeReasonsPopupNavigator Navigator { get; }
 
-        public IList<OvertimeReason> OvertimeReasons
+        public List<OvertimeReason> OvertimeReasons
         {
-            get => _overtimeReasons;
-            set => SetProperty(ref _overtimeReasons, value);
+            get => Items;
+            set => Items = value;
         }
 
-        public IAsyncCommand CancelCommand => _cancelCommand ??= new AsyncCommand(Cancel);
+        public IAsyncCommand<OvertimeReason> SelectReasonCommand => SelectCommand;
 
-        public IAsyncCommand<OvertimeReason> SelectReasonCommand => _selectReasonCommand ??= new AsyncCommand<OvertimeReason>(SelectReason);
+        protected override string ItemsPropertyName => nameof(OvertimeReasons);
 
-        public override void OnNavigatedTo(INavigationParameters parameters)
-        {
-            if (parameters.TryGetValue(NavigationParameterKeys.OvertimeReasons, out IList<OvertimeReason> reasons))
-            {
-                OvertimeReasons = reasons;
-            }
-        }
+        protected override IBaseNavigator PopupNavigator => Navigator;
 
-        private async Task SelectReason(OvertimeReason reason)
-        {
-            CanNavigate = false;
-            IsBusy = true;
-
-            await Navigator.NavigateBack(reason);
-
-            CanNavigate = true;
-        }
-
-        private async Task Cancel()
-        {
-            CanNavigate = false;
-            IsBusy = true;
-
-            await Navigator.GoBack();
-
-            CanNavigate = true;
-        }
+        protected override Task NavigateBack(OvertimeReason item) => Navigator.NavigateBack(item);
     }
 }
