@@ -38,7 +38,7 @@ namespace Loop.Core.Roster.Models.HealthRoster
 
     /// <summary>
     /// One numbered setting. The typed values read SettingValue, or SettingTypeValue when the
-    /// value is blank, and are null when the text does not parse as that type.
+    /// value is blank; text that does not parse as that type gives the type's default.
     /// </summary>
     public class HealthRosterSetting
     {
@@ -52,27 +52,19 @@ namespace Loop.Core.Roster.Models.HealthRoster
         private string Text => string.IsNullOrWhiteSpace(SettingValue) ? SettingTypeValue?.Trim() : SettingValue.Trim();
 
         /// <summary>
-        /// "true"/"false" in any case, or "1"/"0".
+        /// "true"/"false" in any case, or a number where anything but 0 is true.
         /// </summary>
-        public bool? SettingBoolValue
-        {
-            get
-            {
-                if (bool.TryParse(Text, out var value))
-                    return value;
-                if (int.TryParse(Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out var number))
-                    return number != 0;
-                return null;
-            }
-        }
+        public bool SettingBoolValue => bool.TryParse(Text, out var value)
+            ? value
+            : int.TryParse(Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out var number) && number != 0;
 
-        public int? SettingIntValue =>
-            int.TryParse(Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out var value) ? value : (int?)null;
+        public int SettingIntValue =>
+            int.TryParse(Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out var value) ? value : 0;
 
-        public double? SettingDoubleValue =>
-            double.TryParse(Text, NumberStyles.Float, CultureInfo.InvariantCulture, out var value) ? value : (double?)null;
+        public double SettingDoubleValue =>
+            double.TryParse(Text, NumberStyles.Float, CultureInfo.InvariantCulture, out var value) ? value : 0;
 
-        public DateTime? SettingDateTimeValue =>
-            DateTime.TryParse(Text, CultureInfo.InvariantCulture, DateTimeStyles.None, out var value) ? value : (DateTime?)null;
+        public DateTime SettingDateTimeValue =>
+            DateTime.TryParse(Text, CultureInfo.InvariantCulture, DateTimeStyles.None, out var value) ? value : default;
     }
 }
