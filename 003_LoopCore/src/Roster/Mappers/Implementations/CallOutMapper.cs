@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Loop.Core.Roster.Models.Duties;
 using System.Collections.ObjectModel;
+using DutyNote = Loop.Core.Roster.Models.Duties.DutyNote;
 
 namespace Loop.Core.Roster.Mappers.Implementations
 {

@@ -5,6 +5,7 @@ using Loop.Core.Roster.Models.Personal;
 using System.Collections.ObjectModel;
 using Loop.Core.Roster.Models.Duties;
 using Loop.Core.Roster.Helper;
+using DutyNote = Loop.Core.Roster.Models.Duties.DutyNote;
 
 namespace Loop.Core.Roster.Mappers.Implementations
 {

@@ -8,6 +8,7 @@ namespace Loop.Core.Roster.Mappers.Implementations
     using Loop.Core.Roster.Helper;
     using Loop.Core.Roster.Models.Duties;
     using Loop.Core.Roster.Models.Personal;
+    using DutyNote = Loop.Core.Roster.Models.Duties.DutyNote;
 
     public partial class DutyMapper : IDutyMapper
     {

@@ -11,6 +11,7 @@ using Loop.Core.Roster.Models.Duties;
 using Loop.Core.Roster.Models.Personal;
 using Loop.Core.Roster.Models.Team;
 using AppFeatures = Loop.Core.Features.AppFeatures;
+using DutyNote = Loop.Core.Roster.Models.Duties.DutyNote;
 
 namespace Loop.Core.Roster.Mappers.Implementations
 {

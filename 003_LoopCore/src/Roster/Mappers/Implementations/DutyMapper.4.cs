@@ -8,6 +8,7 @@ using Loop.Core.Roster.Helper;
 using Loop.Core.Roster.Models.Common;
 using Loop.Core.Roster.Models.Duties;
 using Loop.Core.Roster.Models.Personal;
+using DutyNote = Loop.Core.Roster.Models.Duties.DutyNote;
 
 namespace Loop.Core.Roster.Mappers.Implementations
 {

@@ -14,6 +14,7 @@ using Loop.Core.Roster.Services;
 using Loop.Core.Roster.Utilities;
 using Loop.Core.Utilities;
 using AppFeatures = Loop.Core.Features.AppFeatures;
+using DutyNote = Loop.Core.Roster.Models.Duties.DutyNote;
 
 namespace Loop.Core.Roster.Mappers.Implementations;
 

@@ -23,6 +23,7 @@ using IconKey = Loop.Core.Roster.Models.Duties.IconKey;
 using NonEffectiveForPerson = Loop.Core.Roster.Models.Personal.NonEffectiveForPerson;
 using NonEffectiveForPersonDetails = Loop.Core.Roster.Models.Personal.NonEffectiveForPersonDetails;
 using AppFeatures = Loop.Core.Features.AppFeatures;
+using GradeType = Loop.Core.Roster.Models.Grades.GradeType;
 
 
 namespace Loop.Core.Roster.Mappers.Implementations

@@ -19,6 +19,7 @@ using UnifiedRosterPackage = Loop.Core.Roster.Dto.UnifiedRosterPackage;
 using AppFeatures = Loop.Core.Features.AppFeatures;
 using Duty = Loop.Core.Roster.Dto.CloudStaffModels.Duty;
 using LocationDetails = Loop.Core.Roster.Models.Location.LocationDetails;
+using DutyNote = Loop.Core.Roster.Models.Duties.DutyNote;
 
 namespace Loop.Core.Roster.Mappers.Implementations
 {

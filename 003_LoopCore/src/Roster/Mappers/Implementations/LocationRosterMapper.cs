@@ -13,6 +13,8 @@ using System.Linq;
 using AppFeatures = Loop.Core.Features.AppFeatures;
 using TimeSpan = System.TimeSpan;
 using Activity = Loop.Core.Roster.Models.Location.Activity;
+using AssignedPerson = Loop.Core.Roster.Models.Users.AssignedPerson;
+using DutyNote = Loop.Core.Roster.Models.Duties.DutyNote;
 
 namespace Loop.Core.Roster.Mappers.Implementations
 {

@@ -17,6 +17,7 @@ using Loop.Core.Roster.Models.Duties;
 using Loop.Core.Roster.Models.Grades;
 using Loop.Core.Roster.Models.HealthRoster;
 using Loop.Core.Roster.Models.UnitPreferences;
+using GradeType = Loop.Core.Roster.Models.Grades.GradeType;
 
 namespace Loop.Core.Roster.Services.Implementations
 {

@@ -17,6 +17,7 @@ using Loop.Core.Roster.Models.Grades;
 using BankDuty = Loop.Core.Roster.Models.BankDuties.BankDuty;
 using BankDutyFilterOption = Loop.Core.Roster.Models.BankDuties.BankDutyFilterOption;
 using UserPreferencesDto = Loop.Core.Roster.Dto.BankDuties.UserPreferencesDto;
+using GradeType = Loop.Core.Roster.Models.Grades.GradeType;
 
 namespace Loop.Core.Roster.Services.Implementations
 {

@@ -20,6 +20,7 @@ using Loop.Core.Roster.Models.Personal;
 using Loop.Core.Roster.Models.Timesheets;
 using Loop.Core.RequestHandlers;
 using Loop.Core.Users;
+using NonEffectiveReasonGroup = Loop.Core.Roster.Enums.NonEffectiveReasonGroup;
 
 namespace Loop.Core.Roster.Services.Implementations
 {
