@@ -1,13 +1,7 @@
 using System;
-using Loop.Framework.Core.Management.System;
-using Loop.Framework.Management.Navigation;
-using Loop.Framework.Services.Navigation;
 using Loop.Framework.Core.Navigation;
 using Application = Xamarin.Forms.Application;
 using Color = Xamarin.Forms.Color;
-using Loop.App.ViewModels;
-using Loop.Presentation.Services;
-using Loop.Presentation.Extensibility;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 using Xamarin.Essentials;
 using Xamarin.Forms;
@@ -17,8 +11,6 @@ using Loop.App;
 
 namespace Loop.App.Pages
 {
-    using Constants = Loop.App.AppConstants;
-
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class BaseContentPage : ContentPage
     {

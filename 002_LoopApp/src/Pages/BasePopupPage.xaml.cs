@@ -1,6 +1,5 @@
 using Loop.App;
 using Loop.Framework.Core.Navigation;
-using Loop.Framework.Management.Navigation;
 using Rg.Plugins.Popup.Pages;
 using Xamarin.Essentials;
 using Xamarin.Forms;
