@@ -37,7 +37,7 @@ namespace Loop.App.Utilities
 
             if (ConverterType != null)
             {
-                if (ConverterType == TextConverterType.AllCapital)
+                if (ConverterType == TextConverterType.ToUpper)
                 {
                     result = result.ToUpper();
                 }
