@@ -1,19 +1,11 @@
-using System.Threading;
-using System.Threading.Tasks;
-using IdentityModel.OidcClient;
-using IdentityModel.OidcClient.Browser;
+using Auth0.OidcClient;
 
 namespace Loop.Core.Authentication
 {
     /// <summary>
     /// The sign-in server's client, as the platform provides it (the Auth0 client on Android).
     /// </summary>
-    public interface IAuthenticationClient
+    public interface IAuthenticationClient : IAuth0Client
     {
-        Task<LoginResult> LoginAsync(object extraParameters = null, CancellationToken cancellationToken = default);
-
-        Task<BrowserResultType> LogoutAsync(bool federated = false, object extraParameters = null, CancellationToken cancellationToken = default);
-
-        Task<IdentityModel.OidcClient.Results.UserInfoResult> GetUserInfoAsync(string accessToken);
     }
 }
