@@ -9,7 +9,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
 [assembly: ResolutionGroupName("XamarinArrow")]
-[assembly: ExportEffect(typeof(NonRelativeDragEffect), nameof(NonRelativeDragEffect))]
+[assembly: ExportEffect(typeof(Loop.Droid.Effects.NonRelativeDragEffect), nameof(Loop.Droid.Effects.NonRelativeDragEffect))]
 
 namespace Loop.Droid.Effects
 {

@@ -12,7 +12,6 @@ using Android.OS;
 using Android.Provider;
 using Android.Runtime;
 using Android.Util;
-using Android.Webkit;
 using Loop.App.Services;
 using Loop.Core.Social.Media;
 using Xamarin.Essentials;

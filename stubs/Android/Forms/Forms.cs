@@ -22,7 +22,7 @@ namespace Xamarin.Forms
         {
             lock (gate)
             {
-                Context = activity ?? Android.App.Application.Context;
+                Context = activity ?? global::Android.App.Application.Context;
                 if (IsInitialized)
                 {
                     return;
