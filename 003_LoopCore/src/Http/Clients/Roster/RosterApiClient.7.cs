@@ -367,8 +367,6 @@ namespace Loop.Core.Http.Clients.Roster
 
         public JsonSerializerSettings SerializationSettings { get; }
 
-        public JsonSerializerSettings DeserializationSettings { get; }
-
         public JsonSerializerSettings SerializationUnspecifiedTimeZoneSettings { get; }
 
         public JsonSerializerSettings DeserializationUnspecifiedTimeZoneSettings { get; }

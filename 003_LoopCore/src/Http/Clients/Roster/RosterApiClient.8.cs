@@ -21,7 +21,7 @@ namespace Loop.Core.Http.Clients.Roster
         /// Sends the OData query through the rostering service's "odata" endpoint rather than
         /// calling the OData service directly; the target service is named in the query string.
         /// </summary>
-        private async Task<T> ODataGetAsync<T>(string query, string service, CancellationToken cancellationToken = default)
+        private async Task<T> GetODataAsync<T>(string query, string service, CancellationToken cancellationToken = default)
         {
             var response = await GetAsync<ODataResponseObject>("odata", cancellationToken, new Dictionary<string, string>
             {
@@ -44,7 +44,7 @@ namespace Loop.Core.Http.Clients.Roster
         /// Returns the first customer details entry, or null when the response or its list is
         /// missing or empty.
         /// </summary>
-        public async Task<CustomerDetails> GetCustomerDetailsAsync(CancellationToken cancellationToken = default)
+        public async Task<CustomerDetails> GetCustomerDetails(CancellationToken cancellationToken = default)
         {
             var response = await GetAsync<CustomerDetailsResponse>("customerdetails", cancellationToken).ConfigureAwait(false);
 

@@ -53,4 +53,9 @@ namespace Loop.Core.Roster.Dto.EmployeeAccess
         public string TownCity { get; set; }
         public string PostCode { get; set; }
     }
+
+    public class VacantDutyDetailsDto
+    {
+        public VacantDutyDetails VacantDutyDetails { get; set; }
+    }
 }

@@ -8,13 +8,13 @@ using Loop.Core.Roster.Models.Common;
 using Loop.Core.Roster.Models.Duties;
 using Loop.Core.Roster.Models.Users;
 using Loop.Core.Users;
-using Loop.Core.Utilities;
 using Newtonsoft.Json;
 using AppFeatures = Loop.Core.Features.AppFeatures;
 using AssignedPerson = Loop.Core.Roster.Models.Users.AssignedPerson;
 
 namespace Loop.Core.Roster.Mappers.Implementations
 {
+    using Loop.Core.Utilities;
     public class AssignedStaffMapper : IAssignedStaffMapper
     {
         private readonly ILocalizationService _localizationService;

@@ -8,11 +8,11 @@ using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Enums;
 using Loop.Core.Roster.Models.Leave;
 using Loop.Core.Roster.Models.Personal;
-using Loop.Core.Utilities;
 using AppFeatures = Loop.Core.Features.AppFeatures;
 
 namespace Loop.Core.Roster.Mappers.Implementations
 {
+    using Loop.Core.Utilities;
     public class LeaveEntitlementEpisodeMapper : ILeaveEntitlementEpisodeMapper
     {
         private readonly IRosterIconMapper _rosterIconMapper;

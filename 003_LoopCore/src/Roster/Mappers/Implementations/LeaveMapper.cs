@@ -1,12 +1,12 @@
 using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Models.Leave;
-using Loop.Core.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace Loop.Core.Roster.Mappers.Implementations
 {
+    using Loop.Core.Utilities;
     public class LeaveMapper : ILeaveMapper
     {
         // Fields

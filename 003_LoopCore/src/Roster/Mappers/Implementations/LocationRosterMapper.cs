@@ -6,7 +6,6 @@ using Loop.Core.Roster.Models.Common;
 using Loop.Core.Roster.Models.Duties;
 using Loop.Core.Roster.Models.Location;
 using Loop.Core.Roster.Models.Users;
-using Loop.Core.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,6 +17,7 @@ using DutyNote = Loop.Core.Roster.Models.Duties.DutyNote;
 
 namespace Loop.Core.Roster.Mappers.Implementations
 {
+    using Loop.Core.Utilities;
 	public class LocationRosterMapper : ILocationRosterMapper
 	{
 		private readonly ILocalizationService _localizationService;

@@ -11,7 +11,6 @@ using Loop.Core.Roster.Models.ExternalCalendar;
 using Loop.Core.Roster.Models.Personal;
 using Loop.Core.Roster.Models.Users;
 using Loop.Core.Roster.Services;
-using Loop.Core.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -21,6 +20,7 @@ using Duty = Loop.Core.Roster.Dto.CloudStaffModels.Duty;
 
 namespace Loop.Core.Roster.Mappers.Implementations
 {
+    using Loop.Core.Utilities;
     public class PersonalRosterMapper : IPersonalRosterMapper
     {
         private readonly ICalendarService _calendarService;

@@ -10,12 +10,12 @@ using Loop.Core.Roster.Models.Duties;
 using Loop.Core.Roster.Models.Location;
 using Loop.Core.Roster.Models.Swaps;
 using Loop.Core.Roster.Models.Swaps.SwapsPotentialCandidates;
-using Loop.Core.Utilities;
 using Loop.Framework.Core.Common;
 using AppFeatures = Loop.Core.Features.AppFeatures;
 
 namespace Loop.Core.Roster.Mappers.Implementations
 {
+    using Loop.Core.Utilities;
     public class SwapMapper : ISwapMapper
     {
         private readonly IRosterIconMapper _iconMapper;

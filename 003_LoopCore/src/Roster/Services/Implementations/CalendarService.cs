@@ -5,10 +5,10 @@ using Loop.Core.Abstractions;
 using Loop.Core.Common;
 using Loop.Core.Roster.Models.Calendar;
 using Loop.Core.Roster.Models.Common;
-using Loop.Core.Utilities;
 
 namespace Loop.Core.Roster.Services.Implementations
 {
+    using Loop.Core.Utilities;
     public class CalendarService : ICalendarService
     {
         private const int WeeksInCalendarMonth = 6;

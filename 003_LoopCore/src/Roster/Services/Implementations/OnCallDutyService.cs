@@ -11,7 +11,6 @@ using Loop.Core.Roster.Models.CallOuts;
 using Loop.Core.Roster.Models.Common;
 using Loop.Core.Roster.Models.Duties;
 using Loop.Core.Roster.Models.HealthRoster;
-using Loop.Core.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -20,6 +19,7 @@ using System.Threading.Tasks;
 
 namespace Loop.Core.Roster.Services.Implementations
 {
+    using Loop.Core.Utilities;
     public class OnCallDutyService : IOnCallDutyService
     {
         /// <summary>

@@ -15,10 +15,10 @@ using System.Threading.Tasks;
 using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Models.Common;
 using Loop.Core.Roster.Models.Personal;
-using Loop.Core.Utilities;
 
 namespace Loop.Core.Roster.Services.Implementations
 {
+    using Loop.Core.Utilities;
     /// <summary>
     /// Loads the signed-in employee's roster details and derives their distinct postings, keeping
     /// the user context's person id in step with the last successful load.
