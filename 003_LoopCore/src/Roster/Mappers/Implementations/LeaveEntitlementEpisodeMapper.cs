@@ -114,7 +114,7 @@ namespace Loop.Core.Roster.Mappers.Implementations
             episode.IsPartialDay = nonEffectiveDetails?.IsPartialDay ?? false;
             episode.NonEffectiveTimeSheets = new ObservableCollection<NonEffectiveTimeSheetModel>(nonEffectiveDetails?.NonEffectiveTimeSheets ?? new List<NonEffectiveTimeSheetModel>());
             episode.NonEffectivePayrollState = nonEffectiveDetails?.NonEffectivePayrollState ?? NonEffectivePayrollState.Undetermined;
-            episode.Notes = new ObservableCollection<Duties.DutyNote>(nonEffectiveDetails?.Notes ?? new List<Duties.DutyNote>());
+            episode.Notes = new ObservableCollection<Models.Duties.DutyNote>(nonEffectiveDetails?.Notes ?? new List<Models.Duties.DutyNote>());
             episode.HasNotes = nonEffectiveDetails?.HasNotes ?? false;
             episode.Icons = new ObservableCollection<LeaveIconKey>(this._rosterIconMapper.GetLeaveIconKeys(episode));
             FormatWorkTime(episode, postingId);
@@ -197,7 +197,7 @@ namespace Loop.Core.Roster.Mappers.Implementations
             {
                 // && binds tighter than ||, so this reads HoursOnly, or DaysAndHours shown in
                 // hours. DaysOnly and DaysAndHours shown in days fall through to the day format.
-                if (episode.Units == LeaveEntitlementUnits.HoursOnly || episode.Units == LeaveEntitlementUnits.DaysAndHours && !episode.ShouldDisplayInDays)
+                if (episode.Units == LeaveEntitlementUnits.HoursOnly || episode.Units == LeaveEntitlementUnits.HoursAndDays && !episode.ShouldDisplayInDays)
                 {
                     episode.WorkTime = _rosterCommonMapper.FormatTimeDuration(0);
                 }
@@ -218,13 +218,13 @@ namespace Loop.Core.Roster.Mappers.Implementations
                 return;
             }
 
-            if (episode.Units == LeaveEntitlementUnits.DaysAndHours && episode.ShouldDisplayInDays)
+            if (episode.Units == LeaveEntitlementUnits.HoursAndDays && episode.ShouldDisplayInDays)
             {
                 episode.WorkTime = _rosterCommonMapper.FormatDayDurationWithDefaultNonEffectiveTime(totalContHoursPerDay, episode.DefaultUnavailabilityHours);
                 return;
             }
 
-            if (episode.Units == LeaveEntitlementUnits.DaysAndHours && !episode.ShouldDisplayInDays)
+            if (episode.Units == LeaveEntitlementUnits.HoursAndDays && !episode.ShouldDisplayInDays)
             {
                 episode.WorkTime = _rosterCommonMapper.FormatTimeDuration(totalContHoursPerDay);
                 return;

@@ -40,6 +40,11 @@ namespace Loop.Core.Roster.Models.BankDuties
         public TimeSpan ShiftEndTime { get; set; }
         public string ShiftStartTimeTitle { get; set; }
         public string ShiftEndTimeTitle { get; set; }
+
+        /// <summary>
+        /// The time as the service takes it, hours and minutes without padding: 07:05 is "7:5".
+        /// </summary>
+        public string GetFormattedShiftTime(TimeSpan time) => $"{time.Hours}:{time.Minutes}";
     }
 
     /// <summary>
@@ -63,8 +68,13 @@ namespace Loop.Core.Roster.Models.BankDuties
 
         public BankDutyFilterSettingType GetFilterSettingType() => Type;
 
-        public IEnumerable<string> GetSelectedOptions() =>
-            Options?.Where(x => x?.IsSelected == true).Select(x => x.Id).ToList() ?? new List<string>();
+        /// <summary>
+        /// The titles of the ticked options, joined with ", "; empty when none is ticked.
+        /// </summary>
+        public string Title => string.Join(", ", GetSelectedOptions().Select(x => x.Title));
+
+        public IEnumerable<BankDutyFilterOption> GetSelectedOptions() =>
+            Options?.Where(x => x?.IsSelected == true).ToList() ?? new List<BankDutyFilterOption>();
 
         /// <summary>
         /// Yes or No when just that option is ticked; Either when both or none are.
@@ -72,14 +82,14 @@ namespace Loop.Core.Roster.Models.BankDuties
         public YesNoEither GetYesNoEitherOption()
         {
             var selected = GetSelectedOptions().ToList();
-            return selected.Count == 1 && Enum.TryParse(selected[0], out YesNoEither option) ? option : YesNoEither.Either;
+            return selected.Count == 1 && Enum.TryParse(selected[0].Id, out YesNoEither option) ? option : YesNoEither.Either;
         }
 
         /// <summary>
         /// Yes when the Yes option is ticked; Either otherwise.
         /// </summary>
         public YesNoEither GetYesEitherOption() =>
-            GetSelectedOptions().Contains(YesNoEither.Yes.ToString()) ? YesNoEither.Yes : YesNoEither.Either;
+            GetSelectedOptions().Any(x => x.Id == YesNoEither.Yes.ToString()) ? YesNoEither.Yes : YesNoEither.Either;
     }
 
     public class BankDutyFilterOption : ObservableObject

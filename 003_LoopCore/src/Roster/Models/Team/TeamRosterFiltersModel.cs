@@ -59,6 +59,19 @@ namespace Loop.Core.Roster.Models.Team
         /// True while "Any" (or nothing) is chosen, so the filter lets every duty through.
         /// </summary>
         public bool IsDefaultOption => SelectedOption == null || SelectedOption.Id == DefaultOption?.Id;
+
+        public void SetDefaultOption() => SelectedOption = DefaultOption;
+
+        public void SetFilteredOptions(IEnumerable<TeamRosterFilterItem> options) => FilteredOptions = options;
+
+        /// <summary>
+        /// Leaves only the "Any" option, chosen, until the options are loaded again.
+        /// </summary>
+        public void ResetOptions()
+        {
+            Options = DefaultOption == null ? new List<TeamRosterFilterItem>() : new List<TeamRosterFilterItem> { DefaultOption };
+            SetDefaultOption();
+        }
     }
 
     /// <summary>
