@@ -150,7 +150,7 @@ namespace Xamarin.Forms.Platform.Android
             answer();
         }
 
-        /// <summary>Back as the device's back button gives it: a dialog closes first, then popups, modals and pages.</summary>
+        /// <summary>Back as the device's back button gives it to Forms: a dialog closes first, then modals and pages.</summary>
         internal static bool SendBackButtonPressed(FormsAppCompatActivity activity)
         {
             Dialog top;
@@ -167,10 +167,6 @@ namespace Xamarin.Forms.Platform.Android
             if (app == null)
             {
                 return false;
-            }
-            if (PopupBack())
-            {
-                return true;
             }
             var modals = app.NavigationProxy.ModalStack;
             if (modals.Count > 0)
@@ -214,11 +210,11 @@ namespace Xamarin.Forms.Platform.Android
             }
         }
 
-        /// <summary>The pages on top, outermost first: top popup, else top modal, else the main page, down to the shown page.</summary>
+        /// <summary>The pages under the popups, outermost first: the top modal, else the main page, down to the shown page.</summary>
         private static IEnumerable<Page> PageChain(Application app)
         {
             var modals = app.NavigationProxy.ModalStack;
-            var page = TopPopup() ?? (modals.Count > 0 ? modals[modals.Count - 1] : app.MainPage);
+            var page = modals.Count > 0 ? modals[modals.Count - 1] : app.MainPage;
             while (page != null)
             {
                 yield return page;

@@ -7,6 +7,7 @@ using System.Globalization;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Android.App;
+using Rg.Plugins.Popup.Pages;
 
 namespace Xamarin.Forms.Platform.Android
 {
@@ -37,6 +38,11 @@ namespace Xamarin.Forms.Platform.Android
             else if (dialog != null)
             {
                 RenderDialog(dialog, lines);
+            }
+            else if ((activity as FormsAppCompatActivity)?.FormsApplication != null && TopPopup() is PopupPage popup)
+            {
+                KeepPagesInStep();
+                RenderPopup(popup, lines);
             }
             else if ((activity as FormsAppCompatActivity)?.FormsApplication is Application app)
             {

@@ -6,9 +6,9 @@ namespace Android.Content
 {
     internal static class AppFolders
     {
-        public static string Files => Ensure(Path.Combine(Path.GetTempPath(), "loop-device", "files"));
+        public static string Files => Xamarin.Essentials.FileSystem.AppDataDirectory;
 
-        public static string Cache => Ensure(Path.Combine(Path.GetTempPath(), "loop-device", "cache"));
+        public static string Cache => Xamarin.Essentials.FileSystem.CacheDirectory;
 
         /// <summary>The device's shared pictures (the gallery that the media store lists).</summary>
         public static string Pictures => Ensure(Path.Combine(Files, "Pictures"));
