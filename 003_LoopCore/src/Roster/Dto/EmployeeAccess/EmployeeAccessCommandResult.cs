@@ -26,9 +26,11 @@ namespace Loop.Core.Roster.Dto.EmployeeAccess
     }
 
     /// <summary>
-    /// A record that a command changed; nothing reads its content.
+    /// A record that a command changed: its entity name and its ID.
     /// </summary>
     public class DomainEntityDto
     {
+        public int ID { get; set; }
+        public string QualifiedEntityName { get; set; }
     }
 }
