@@ -1,6 +1,8 @@
 using Android.Content;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Loop.App.Controls.BorderlessEditor), typeof(Loop.Droid.Renderers.BorderlessEditorRenderer))]
+
 namespace Loop.Droid.Renderers
 {
     public class BorderlessEditorRenderer : EditorRenderer

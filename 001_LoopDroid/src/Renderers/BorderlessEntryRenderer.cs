@@ -1,6 +1,8 @@
 using Android.Content;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Loop.App.Controls.BorderlessEntry), typeof(Loop.Droid.Renderers.BorderlessEntryRenderer))]
+
 namespace Loop.Droid.Renderers
 {
     public class BorderlessEntryRenderer : EntryRenderer

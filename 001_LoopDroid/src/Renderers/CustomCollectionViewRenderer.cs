@@ -5,6 +5,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using CollectionView = Xamarin.Forms.CollectionView;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Loop.App.Controls.CustomCollectionView), typeof(Loop.Droid.Renderers.CustomCollectionViewRenderer))]
+
 namespace Loop.Droid.Renderers
 {
     public class CustomCollectionViewRenderer : CollectionViewRenderer

@@ -8,6 +8,8 @@ using Android.Text;
 using Xamarin.Forms.Platform.Android;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.RadioButton), typeof(Loop.Droid.Renderers.CustomRadioButtonRenderer))]
+
 namespace Loop.Droid.Renderers
 {
     public class CustomRadioButtonRenderer : RadioButtonRenderer

@@ -4,6 +4,8 @@ using Android.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Loop.App.Controls.CustomTimePicker), typeof(Loop.Droid.Renderers.TimePickerCustomRenderer))]
+
 namespace Loop.Droid.Renderers
 {
     public class TimePickerCustomRenderer : TimePickerRenderer

@@ -33,7 +33,7 @@ namespace Xamarin.Forms
                 Device.SetIdiom(TargetIdiom.Phone);
                 Device.SetFlowDirection(FlowDirection.LeftToRight);
                 DependencyService.Register<ISystemResourcesProvider, Platform.Android.SystemResourcesProvider>();
-                Registrar.RegisterAll(new[] { typeof(ExportFontAttribute) });
+                Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute), typeof(ExportFontAttribute) });
                 IsInitialized = true;
             }
         }

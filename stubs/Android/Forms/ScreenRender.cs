@@ -153,7 +153,7 @@ namespace Xamarin.Forms.Platform.Android
 
             var taps = view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList();
             Action tapGesture = taps.Count == 0 || !view.IsEnabled ? null : () => taps.ForEach(t => t.SendTapped(view));
-            var line = Describe(view);
+            var line = ThroughRenderer(view, Describe(view));
             if (line != null)
             {
                 line.Depth = depth;

@@ -111,6 +111,8 @@ namespace Android.Views
 
         public virtual View FindFocus() => IsFocused ? this : null;
 
+        internal bool HasClickListeners => Click != null;
+
         public bool PerformClick()
         {
             Click?.Invoke(this, EventArgs.Empty);

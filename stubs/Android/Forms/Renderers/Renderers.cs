@@ -8,6 +8,18 @@ using Android.Graphics.Drawables;
 using Android.Views;
 using Android.Widget;
 
+namespace Xamarin.Forms
+{
+    /// <summary>Registers a renderer for a Forms element type (Forms.Init reads these).</summary>
+    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
+    public sealed class ExportRendererAttribute : HandlerAttribute
+    {
+        public ExportRendererAttribute(Type handler, Type target) : base(handler, target)
+        {
+        }
+    }
+}
+
 namespace Xamarin.Forms.Platform.Android
 {
     public class ElementChangedEventArgs<TElement> : EventArgs where TElement : Element
@@ -28,6 +40,12 @@ namespace Xamarin.Forms.Platform.Android
         VisualElement Element { get; }
 
         void SetElement(VisualElement element);
+    }
+
+    /// <summary>A renderer with a native control, which the text screen shows and acts through.</summary>
+    internal interface INativeControlRenderer
+    {
+        global::Android.Views.View NativeControl { get; }
     }
 
     public abstract class VisualElementRenderer<TElement> : ViewGroup, IVisualElementRenderer where TElement : VisualElement
@@ -64,13 +82,15 @@ namespace Xamarin.Forms.Platform.Android
         }
     }
 
-    public abstract class ViewRenderer<TView, TNativeView> : VisualElementRenderer<TView> where TView : View where TNativeView : global::Android.Views.View
+    public abstract class ViewRenderer<TView, TNativeView> : VisualElementRenderer<TView>, INativeControlRenderer where TView : View where TNativeView : global::Android.Views.View
     {
         protected ViewRenderer(Context context) : base(context)
         {
         }
 
         public TNativeView Control { get; private set; }
+
+        global::Android.Views.View INativeControlRenderer.NativeControl => Control;
 
         protected void SetNativeControl(TNativeView control)
         {
