@@ -1,7 +1,6 @@
 using Loop.Core.Abstractions;
 using Loop.Core.Common;
 using Loop.Core.Customers;
-using Loop.Core.Resources;
 using Loop.Core.Roster.Models.Calendar;
 using Loop.Core.Roster.Models.HealthRoster;
 using Loop.Core.Roster.Services;
