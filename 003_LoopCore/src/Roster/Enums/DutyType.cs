@@ -13,6 +13,11 @@ namespace Loop.Core.Roster.Enums
         DENIED = 8,
         PENDING = 9,
         VACANT = 10,
+        Vacant = VACANT,
+        ASSIGNED = 11,
+        CloudStaff = 12,
+        CloudStaffVacant = 13,
+        HalfLoaded = 14,
         /// <summary>
         /// The large value keeps Unknown well clear of the server's duty type range.
         /// </summary>

@@ -8,7 +8,6 @@ using Microsoft.Rest;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Linq;
-using AssignedShiftsPageType = Loop.Core.Roster.Models.CloudStaff.AssignedShiftsPageType;
 
 namespace Loop.Core.Roster.Mappers.Implementations
 {

@@ -72,12 +72,11 @@ namespace Loop.Core.Roster.Mappers.Implementations
                     ? _localizationService.Translate("PartialDay").ToUpper() :
                     _localizationService.Translate("FullDay").ToUpper();
 
-            // Only Unknown and Approved statuses set DutyIcons. Any other status leaves DutyIcons
+            // Only Requested and Approved statuses set DutyIcons. Any other status leaves DutyIcons
             // as the initializer left it.
             switch (nonEffectiveModel.NonEffectiveStatus)
             {
-                // An Unknown status is displayed with the REQUESTED icon.
-                case NonEffectiveStatus.Unknown:
+                case NonEffectiveStatus.Requested:
                     nonEffectiveModel.DutyIcons = new ObservableCollection<IconKey>(new List<IconKey>()
                     { _iconMapper.GetNonEffectiveIconKey(NonEffectiveIcon.REQUESTED)});
                     break;

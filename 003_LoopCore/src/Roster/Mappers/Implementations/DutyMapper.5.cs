@@ -25,17 +25,17 @@ namespace Loop.Core.Roster.Mappers.Implementations
 
         public List<NonEffectiveForPerson> MapNonEffective(IList<SolveZoNonEffectivesODataSolveZoNonEffectivesODataV1> nonEffective)
         {
-            return nonEffective?.Select(MapNonEffective)?.ToList() ?? new List<NonEffectiveForPerson>();
+            return nonEffective?.Select(MapNonEffectiveForPerson)?.ToList() ?? new List<NonEffectiveForPerson>();
         }
 
         public List<CancelledAssignmentForPerson> MapCancelledAssignments(IList<SolveZoDutyAssignmentsODataSolveZoDutyAssignmentsODataV1> cancelledAssignments)
         {
-            return cancelledAssignments?.Select(MapCancelledAssignment)?.ToList() ?? new List<CancelledAssignmentForPerson>();
+            return cancelledAssignments?.Select(MapCancelledAssignmentForPerson)?.ToList() ?? new List<CancelledAssignmentForPerson>();
         }
 
         public List<DeniedRequestForPerson> MapDeniedRequests(IList<SolveZoDutyRequestsODataSolveZoDutyRequestsODataV1> deniedDutyRequests)
         {
-            return deniedDutyRequests?.Select(MapDeniedRequest)?.ToList() ?? new List<DeniedRequestForPerson>();
+            return deniedDutyRequests?.Select(MapCancelledDutyRequest)?.ToList() ?? new List<DeniedRequestForPerson>();
         }
 
         /// <summary>
@@ -54,7 +54,7 @@ namespace Loop.Core.Roster.Mappers.Implementations
 
         public List<UnAvailabilityForPerson> MapUnAvailabilities(IList<SolveZoAvailabilitiesODataSolveZoAvailabilitiesV1> unAvailabilities)
         {
-            return unAvailabilities?.Select(MapUnAvailability)?.ToList() ?? new List<UnAvailabilityForPerson>();
+            return unAvailabilities?.Select(MapUnAavailability)?.ToList() ?? new List<UnAvailabilityForPerson>();
         }
 
         public List<PublicHoliday> MapPublicHolidays(IList<SolveZoPublicHolidaySolveZoPublicHolidayV1> solveZoPublicHolidays)

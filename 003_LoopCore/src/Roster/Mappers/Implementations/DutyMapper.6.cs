@@ -276,8 +276,8 @@ public partial class DutyMapper : IDutyMapper
                                                                                             .Select(x => 
                                                                                             new NonEffectiveTimeSheetModel
                                                                                             {
-                                                                                                Date = x.PayAgreementDate.DateTime,
-                                                                                                ContractedTime = x.ContractedTime
+                                                                                                ValidDate = x.ValidDate.GetValueOrDefault(),
+                                                                                                ContractedTime = x.ContractedTime.GetValueOrDefault()
                                                                                             }) ?? new List<NonEffectiveTimeSheetModel>());
             // The work time is the sum of ContractedTime across all timesheets. With no timesheets
             // the list is empty and the sum is zero.

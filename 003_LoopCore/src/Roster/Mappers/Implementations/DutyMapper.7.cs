@@ -14,10 +14,8 @@ using Loop.Core.Roster.Models.Grades;
 using Loop.Core.Roster.Models.HealthRoster;
 using Loop.Core.Roster.Models.Personal;
 using Loop.Core.Utilities;
-using AgencyDutyForPerson = Loop.Core.Roster.Models.Personal.AgencyDutyForPerson;
 using AssignedDutyForPerson = Loop.Core.Roster.Models.Personal.AssignedDutyForPerson;
 using CloudStaffAssignedDutyForPerson = Loop.Core.Roster.Models.Personal.CloudStaffAssignedDutyForPerson;
-using DutyDetails = Loop.Core.Roster.Dto.DutyDetails;
 using DutyNote = Loop.Core.Roster.Models.Duties.DutyNote;
 using IconKey = Loop.Core.Roster.Models.Duties.IconKey;
 using NonEffectiveForPerson = Loop.Core.Roster.Models.Personal.NonEffectiveForPerson;
@@ -86,9 +84,9 @@ namespace Loop.Core.Roster.Mappers.Implementations
             // collection becomes an empty list rather than null.
             nonEffectiveForPersonDetails.NonEffectiveTimeSheets = nonEffectiveDetails.Timesheets?.Select(x => new NonEffectiveTimeSheetModel
             {
-                TimesheetDate = x.TimesheetDate,
-                ContractedTime = x.ContractedTime,
-                ActualTime = x.ActualTime
+                PostingId = x.Posting?.Id,
+                ValidDate = x.ValidDate.GetValueOrDefault(),
+                ContractedTime = x.ContractedTime.GetValueOrDefault()
             }) ?? new List<NonEffectiveTimeSheetModel>();
             // Sums ContractedTime over the mapped timesheets; an empty timesheet list gives a sum
             // of zero, and HasWorkTime below then depends on whether the formatter returns blank

@@ -15,7 +15,6 @@ using Loop.Core.Roster.Models.Personal;
 using Loop.Core.Roster.Services;
 using Loop.Core.Utilities;
 using Microsoft.Extensions.Logging;
-using UnifiedRosterPackage = Loop.Core.Roster.Dto.UnifiedRosterPackage;
 using AppFeatures = Loop.Core.Features.AppFeatures;
 using Duty = Loop.Core.Roster.Dto.CloudStaffModels.Duty;
 using LocationDetails = Loop.Core.Roster.Models.Location.LocationDetails;
