@@ -13,7 +13,7 @@ using Loop.Core.RequestHandlers;
 namespace Loop.Tests.CoreSocial
 {
     /// <summary>
-    /// The real SocialApiClient and QueryHandler over an HttpMessageHandler that answers each
+    /// The real API clients and request handlers over an HttpMessageHandler that answers each
     /// request from the routes a test gives (method and path, without the query), records every
     /// request, and answers 404 where no route matches.
     /// </summary>
@@ -53,7 +53,9 @@ namespace Loop.Tests.CoreSocial
 
         protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
         {
-            var path = request.RequestUri.AbsolutePath.Substring("/socialapi/".Length);
+            // The path below the client's base address: its first segment names the API.
+            var path = request.RequestUri.AbsolutePath.TrimStart('/');
+            path = path.Substring(path.IndexOf('/') + 1);
             var query = request.RequestUri.Query.TrimStart('?')
                 .Split('&', StringSplitOptions.RemoveEmptyEntries)
                 .Select(pair => pair.Split('='))

@@ -863,7 +863,7 @@ namespace Loop.Core.Http.Clients.Social
             => await DeleteAsync($"GroupPosts/DeleteGroupPost/{postId}", cancellationToken).ConfigureAwait(false);
 
         public async Task ArchiveGroupPostCommentAsync(int commentId, int? customerId = null, CancellationToken? cancellationToken = null)
-            => await DeleteAsync($"GroupPosts/DeleteGroupPost/{commentId}", cancellationToken).ConfigureAwait(false);
+            => await DeleteAsync($"GroupPosts/DeleteGroupPostComment/{commentId}", cancellationToken).ConfigureAwait(false);
 
         public async Task ToggleGroupPostCommentingAsync(ToggleCommentingDto postToggleCommentingDto, CancellationToken? cancellationToken = null)
             => await PostAsync("GroupPosts/ToggleCommenting", postToggleCommentingDto, cancellationToken).ConfigureAwait(false);
