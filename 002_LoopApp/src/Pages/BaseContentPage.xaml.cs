@@ -2,7 +2,6 @@ using System;
 using Loop.Framework.Core.Navigation;
 using Application = Xamarin.Forms.Application;
 using Color = Xamarin.Forms.Color;
-using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
