@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using Loop.App.Resources;
 using Loop.Core.Abstractions;
 using Xamarin.Essentials;
@@ -9,9 +11,10 @@ namespace Loop.App.Services.Implementations
 {
     /// <summary>
     /// The app's language: the one the user chose, kept in preferences, or the device's when it is
-    /// supported, else English. Texts come from AppResources in that language.
+    /// supported, else English. Texts come from AppResources in that language. Synchronising
+    /// applies the stored choice again.
     /// </summary>
-    public class LocalizationService : ILocalizationService
+    public class LocalizationService : ILocalizationService, ILocalizationSyncService
     {
         private const string CultureKey = "app_culture";
         private static readonly string[] SupportedCultureNames = { "en" };
@@ -30,6 +33,18 @@ namespace Loop.App.Services.Implementations
         {
             Preferences.Set(CultureKey, name);
             Apply(name);
+        }
+
+        public Task ChangeCultureInfoAsync(string name, CancellationToken? cancellationToken = null)
+        {
+            SetCultureInfo(name);
+            return Task.CompletedTask;
+        }
+
+        public Task SyncCultureInfoAsync(CancellationToken cancellationToken)
+        {
+            Initialize();
+            return Task.CompletedTask;
         }
 
         public IEnumerable<CultureInfo> GetSupportedCultures() => SupportedCultureNames.Select(CultureInfo.GetCultureInfo);

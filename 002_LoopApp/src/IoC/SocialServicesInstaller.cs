@@ -1,0 +1,148 @@
+using Loop.Core.Social.AdminPanel.Groups;
+using Loop.Core.Social.AdminPanel.Pages;
+using Loop.Core.Social.AdminPanel.Profiles;
+using Loop.Core.Social.AdminPanel;
+using Loop.Core.Social.Connections;
+using Loop.Core.Social.EmailVerification;
+using Loop.Core.Social.Feeds.ProfileTimeline;
+using Loop.Core.Social.Feeds.Timeline;
+using Loop.Core.Social.Groups.Attachments.Files;
+using Loop.Core.Social.Groups.Attachments.Images;
+using Loop.Core.Social.Groups.CreateGroup;
+using Loop.Core.Social.Groups.EditGroup;
+using Loop.Core.Social.Groups;
+using Loop.Core.Social.Images;
+using Loop.Core.Social.LinkAccounts;
+using Loop.Core.Social.MainMenu;
+using Loop.Core.Social.Messages.NewMessageThread;
+using Loop.Core.Social.Messages.Notifications;
+using Loop.Core.Social.Messages.Sending;
+using Loop.Core.Social.Messages.ThreadProviders;
+using Loop.Core.Social.Messages;
+using Loop.Core.Social.MuteSettings;
+using Loop.Core.Social.Notifications;
+using Loop.Core.Social.Pages.Attachments.Files;
+using Loop.Core.Social.Pages.Attachments.Images;
+using Loop.Core.Social.Pages.CreatePage;
+using Loop.Core.Social.Pages.EditPage;
+using Loop.Core.Social.Pages.PageLikes;
+using Loop.Core.Social.Pages.PageTimeline.Factories;
+using Loop.Core.Social.Pages.PageTimeline;
+using Loop.Core.Social.Pages;
+using Loop.Core.Social.PostedAttachments.Files;
+using Loop.Core.Social.PostedAttachments.Images;
+using Loop.Core.Social.PostedAttachments.Sorting;
+using Loop.Core.Social.Posts.Groups;
+using Loop.Core.Social.Posts.Pages;
+using Loop.Core.Social.Posts.Profiles;
+using Loop.Core.Social.Posts;
+using Loop.Core.Social.Reporting.Anonymous;
+using Loop.Core.Social.Search;
+using Loop.Core.Social.TermsAndPrivacy;
+using Loop.Core.Social.Timeline.Implementations;
+using Loop.Core.Social.Timeline;
+using Loop.Core.Social.UserProfiles;
+using Loop.Core.Social.UserSelection;
+using Loop.Core.Social.Users;
+using Microsoft.Extensions.DependencyInjection;
+
+namespace Loop.App.IoC
+{
+    /// <summary>
+    /// Registers the social services of Loop.Core: timelines, groups, pages, posts, connections,
+    /// messages, notifications, profiles and search.
+    /// </summary>
+    public static class SocialServicesInstaller
+    {
+        public static void ConfigureSocialServices(this IServiceCollection services)
+        {
+            services.AddSingleton<IAdminPanelService, AdminPanelService>();
+            services.AddSingleton<IAdminGroupTimelineService, AdminGroupTimelineService>();
+            services.AddTransient<IAdminGroupProvider, AdminGroupProvider>();
+            services.AddTransient<IAdminGroupPostProvider, AdminGroupPostProvider>();
+            services.AddSingleton<IAdminGroupPostsService, AdminGroupPostsService>();
+            services.AddSingleton<IAdminPageTimelineService, AdminPageTimelineService>();
+            services.AddSingleton<IAdminPagePostsService, AdminPagePostsService>();
+            services.AddSingleton<IAdminProfileTimelineService, AdminProfileTimelineService>();
+            services.AddSingleton<IAdminProfilePostsService, AdminProfilePostsService>();
+            services.AddTransient<ITimelineProvider, TimelineProvider>();
+            services.AddSingleton<ITimelineService, TimelineService>();
+            services.AddSingleton<IProfileTimelineService, ProfileTimelineService>();
+            services.AddSingleton<IEmailVerificationService, EmailVerificationService>();
+            services.AddSingleton<IUserSelectionService, UserSelectionService>();
+            services.AddSingleton<IGroupService, GroupService>();
+            services.AddTransient<IGroupProvider, GroupProvider>();
+            services.AddSingleton<IGroupTimelineService, GroupTimelineService>();
+            services.AddSingleton<IGroupsFactory, GroupsFactory>();
+            services.AddSingleton<IEditGroupService, EditGroupService>();
+            services.AddSingleton<ICreateGroupService, CreateGroupService>();
+            services.AddTransient<IGroupFilesProvider, GroupFilesProvider>();
+            services.AddSingleton<IGroupFilesProviderFactory, GroupFilesProviderFactory>();
+            services.AddTransient<IGroupImagesProvider, GroupImagesProvider>();
+            services.AddSingleton<IGroupImagesProviderFactory, GroupImagesProviderFactory>();
+            services.AddTransient<IAdminInfoProvider, AdminInfoProvider>();
+            services.AddSingleton<INotificationService, NotificationService>();
+            services.AddSingleton<IUserProfileService, UserProfileService>();
+            services.AddTransient<IOwnedPagesProvider, OwnedPagesProvider>();
+            services.AddSingleton<IPagesService, PagesService>();
+            services.AddTransient<ILikedPagesProvider, LikedPagesProvider>();
+            services.AddTransient<IModeratorPagesProvider, ModeratorPagesProvider>();
+            services.AddSingleton<ICreatePageService, CreatePageService>();
+            services.AddSingleton<IPageLikeSetter, PageLikeSetter>();
+            services.AddSingleton<IPageLikesService, PageLikesService>();
+            services.AddSingleton<IEditPageService, EditPageService>();
+            services.AddTransient<IPageFilesProvider, PageFilesProvider>();
+            services.AddTransient<IPageImagesProvider, PageImagesProvider>();
+            services.AddSingleton<IPageImagesProviderFactory, PageImagesProviderFactory>();
+            services.AddTransient<IAdminPagePostProvider, AdminPagePostProvider>();
+            services.AddTransient<IPagePostProvider, PagePostProvider>();
+            services.AddSingleton<IPagePostCommentLikesService, PagePostCommentLikesService>();
+            services.AddSingleton<IPagePostService, PagePostService>();
+            services.AddSingleton<IPageTimelineService, PageTimelineService>();
+            services.AddTransient<IPageProvider, PageProvider>();
+            services.AddSingleton<INewUserPagePostDtoFactory, NewUserPagePostDtoFactory>();
+            services.AddSingleton<INewUserPagePostCommentDtoFactory, NewUserPagePostCommentDtoFactory>();
+            services.AddSingleton<IAcceptTermsAndPrivacyRequestDtoFactory, AcceptTermsAndPrivacyRequestDtoFactory>();
+            services.AddSingleton<ITermsAndPrivacyPolicyService, TermsAndPrivacyPolicyService>();
+            services.AddSingleton<IReadMessageSectionFactory, ReadMessageSectionFactory>();
+            services.AddSingleton<IMessageThreadService, MessageThreadService>();
+            services.AddSingleton<INotReadMessageSectionFactory, NotReadMessageSectionFactory>();
+            services.AddSingleton<IThreadService, ThreadService>();
+            services.AddSingleton<IMessageDetailSectionsFactory, MessageDetailSectionsFactory>();
+            services.AddTransient<IMessageThreadProvider, MessageThreadProvider>();
+            services.AddSingleton<IMessageThreadProviderFactory, MessageThreadProviderFactory>();
+            services.AddSingleton<IMessageReadTransformer, MessageReadTransformer>();
+            services.AddSingleton<IInstantMessageFactory, InstantMessageFactory>();
+            services.AddSingleton<INewMessageSender, NewMessageSender>();
+            services.AddSingleton<IMessagingNotificationCenter, MessagingNotificationCenter>();
+            services.AddSingleton<INewMessageThreadRecipientsSuggester, NewMessageThreadRecipientsSuggester>();
+            services.AddTransient<INewMessageThreadBuilder, NewMessageThreadBuilder>();
+            services.AddSingleton<INewThreadCreationRequestDtoFactory, NewThreadCreationRequestDtoFactory>();
+            services.AddSingleton<INewMessageThreadBuilderFactory, NewMessageThreadBuilderFactory>();
+            services.AddSingleton<IMessageThreadCreator, MessageThreadCreator>();
+            services.AddSingleton<IQuickSearchService, QuickSearchService>();
+            services.AddSingleton<IBaseTimelineService, BaseTimelineService>();
+            services.AddSingleton<IMuteSettingsService, MuteSettingsService>();
+            services.AddSingleton<IUsersService, UsersService>();
+            services.AddSingleton<ILinkAccountsDtoFactory, LinkAccountsDtoFactory>();
+            services.AddSingleton<ILinkAccountsService, LinkAccountsService>();
+            services.AddSingleton<IImageUploadService, ImageUploadService>();
+            services.AddSingleton<IAnonymousReportService, AnonymousReportService>();
+            services.AddSingleton<ISortOptionFactory, SortOptionFactory>();
+            services.AddTransient<IPostedFilesSortOptionsProvider, PostedFilesSortOptionsProvider>();
+            services.AddTransient<IPostedImagesSortOptionsProvider, PostedImagesSortOptionsProvider>();
+            services.AddSingleton<IGroupPostsService, GroupPostsService>();
+            services.AddSingleton<IGroupPostCommentLikesService, GroupPostCommentLikesService>();
+            services.AddTransient<IGroupPostProvider, GroupPostProvider>();
+            services.AddSingleton<INewGroupPostCommentDtoFactory, NewGroupPostCommentDtoFactory>();
+            services.AddSingleton<IPagePostsService, PagePostsService>();
+            services.AddSingleton<IProfilePostCommentLikesService, ProfilePostCommentLikesService>();
+            services.AddTransient<IAdminProfilePostProvider, AdminProfilePostProvider>();
+            services.AddSingleton<IProfilePostsService, ProfilePostsService>();
+            services.AddTransient<IProfilePostProvider, ProfilePostProvider>();
+            services.AddSingleton<INewProfilePostCommentDtoFactory, NewProfilePostCommentDtoFactory>();
+            services.AddSingleton<IConnectionsService, ConnectionsService>();
+            services.AddSingleton<IConnectionsFactory, ConnectionsFactory>();
+        }
+    }
+}
