@@ -408,7 +408,7 @@ namespace Loop.Core.Http
         /// Feature toggles are fetched with a caller-supplied query string. The caller decides
         /// which toggles are requested.
         /// </summary>
-        Task<FeatureToggles> GetFeatureToggles(string query, CancellationToken cancellationToken = default);
+        Task<FeatureToggles> GetFeatureToggles(string query = null, CancellationToken cancellationToken = default);
 
         /// <summary>
         /// Takes only a start date. The span of the returned location roster is decided by the
@@ -451,7 +451,7 @@ namespace Loop.Core.Http
         /// Cancel reasons are selected by query. Reasons offered when withdrawing a duty should
         /// come from here.
         /// </summary>
-        Task<CancelDutyReasonsDto> GetCancelDutyReasonsAsync(string query, CancellationToken cancellationToken = default);
+        Task<CancelDutyReasonsDto> GetCancelDutyReasonsAsync(string query = null, CancellationToken cancellationToken = default);
 
         /// <summary>
         /// Availability type options are selected by query and feed the temp staff availability

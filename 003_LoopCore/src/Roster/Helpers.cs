@@ -14,5 +14,15 @@ namespace Loop.Core.Roster
         {
             return string.IsNullOrWhiteSpace(base64) ? null : Convert.FromBase64String(base64);
         }
+
+        /// <summary>
+        /// Runs the action on the value and hands the same value back, so a list can be filled
+        /// inside an expression.
+        /// </summary>
+        public static T Do<T>(this T value, Action<T> action)
+        {
+            action(value);
+            return value;
+        }
     }
 }

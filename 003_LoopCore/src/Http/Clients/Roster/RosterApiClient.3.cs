@@ -158,7 +158,7 @@ namespace Loop.Core.Http.Clients.Roster
             return await this.GetODataAsync<HealthRosterGradesDto>("Grades", GetRosterODataService(RosterServiceEnum.ReferenceData), cancellationToken.GetValueOrDefault()).ConfigureAwait(false);
         }
 
-        public async Task<CancelDutyReasonsDto> GetCancelDutyReasonsAsync(string query, CancellationToken cancellationToken = default)
+        public async Task<CancelDutyReasonsDto> GetCancelDutyReasonsAsync(string query = null, CancellationToken cancellationToken = default)
         {
             if (string.IsNullOrWhiteSpace(query))
             {
@@ -181,7 +181,7 @@ namespace Loop.Core.Http.Clients.Roster
 
             return await this.GetODataAsync<AvailabilityTypeOptions>(query, GetRosterODataService(RosterServiceEnum.LoopRostering), cancellationToken).ConfigureAwait(false);
         }
-        public async Task<FeatureToggles> GetFeatureToggles(string query, CancellationToken cancellationToken = default)
+        public async Task<FeatureToggles> GetFeatureToggles(string query = null, CancellationToken cancellationToken = default)
         {
             if (string.IsNullOrWhiteSpace(query))
             {

@@ -9,5 +9,6 @@ namespace Loop.Core.Roster.Models.Leave
         AnnualRate,
         FixedAmount,
         EarnedBalance,
+        Allocated,
     }
 }

@@ -150,7 +150,7 @@ namespace Loop.Core.Roster.Services.Implementations
 		public IEnumerable<ExternalCalendarEventDutyModel> TransformEvents(Calendar calendar, DateTime from, DateTime to)
 		{
 			var calendarProperties = calendar.Properties["externalCalendarProperties"].Value as ExternalCalendarModel;
-			var occurrencies = calendar.GetOccurrences(from, to);
+			var occurrencies = calendar.GetOccurrences(new CalDateTime(from)).TakeWhileBefore(new CalDateTime(to));
 			var externalCalendarEvents = new List<ExternalCalendarEventDutyModel>();
 
 			foreach (var occurrence in occurrencies)
@@ -161,24 +161,24 @@ namespace Loop.Core.Roster.Services.Implementations
 					// Steps through each day the occurrence spans. An occurrence ending at or
 					// before its start produces no entries.
 					for (var startDate = occurrence.Period.StartTime.Value;
-						 startDate < occurrence.Period.EndTime.Value;
+						 startDate < occurrence.Period.EffectiveEndTime.Value;
 						 startDate = startDate.AddDays(1))
 					{
-						// Keeps the event's own time zone when it has one, so the OccursAt check
+						// Keeps the event's own time zone when it has one, so the check below
 						// compares in the same zone as the event.
 						CalDateTime dateTime = calenderEvent.Start.TzId == null
 							? new CalDateTime(startDate)
 							: new CalDateTime(startDate, calenderEvent.Start.TzId);
 
 						// If it occurs on the start of this day
-						if (calenderEvent.OccursAt(dateTime))
+						if (calenderEvent.GetOccurrences(dateTime).TakeWhile(o => o.Period.StartTime <= dateTime).Any(o => o.Period.StartTime == dateTime))
 						{
 							var duration = new TimeSpan();
 							var eventDate = startDate;
 							// Emits one entry per started day of the event's duration. For
 							// example, 36 hours gives two entries: day 0 and day 1. A zero
 							// duration gives none.
-							while (duration < calenderEvent.Duration)
+							while (duration < calenderEvent.EffectiveDuration.ToTimeSpan(calenderEvent.Start))
 							{
 								externalCalendarEvents.Add(MapEvent(calenderEvent, calendarProperties, eventDate));
 								duration = duration.Add(TimeSpan.FromDays(1));

@@ -148,7 +148,7 @@ namespace Loop.Core.Roster.Services.Implementations
                     return list;
                 }).ToList();
 
-            return _queryHandler.FromResult(onCallDutiesGrouped);
+            return _queryHandler.FromResult<IEnumerable<GroupedDutyModel>>(onCallDutiesGrouped);
         }
         public async Task<QueryResult<IEnumerable<GroupedOnCallDuty>>> GetGroupedOnCallDutiesAsync(Customer customer, int month, int year, CancellationToken? cancellationToken = null)
         {
@@ -170,7 +170,7 @@ namespace Loop.Core.Roster.Services.Implementations
                 })
                 .ToList();
 
-            return _queryHandler.FromResult(onCallDutiesGrouped);
+            return _queryHandler.FromResult<IEnumerable<GroupedOnCallDuty>>(onCallDutiesGrouped);
         }
 
         public async Task<QueryResult<IEnumerable<OnCallDuty>>> GetOnCallDutiesAsync(Customer customer, DateTime from, CancellationToken? cancellationToken = null, bool calloutAsIndividualDuty = false)

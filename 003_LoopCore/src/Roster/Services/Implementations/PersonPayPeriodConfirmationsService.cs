@@ -98,7 +98,7 @@ namespace Loop.Core.Roster.Services.Implementations
             {
                 var rosterDto = await GetPersonPayPeriodConfirmationsRoster(customer, from, to, validApprovalStatus, cancellationToken ?? new CancellationToken());
 
-                var rosterItems = _personPayPeriodConfirmationsMapper.MapPersonPayPeriodConfirmationsRoster(postingId, rosterDto, userDetails, from, customer.AppFeatures);
+                var rosterItems = _personPayPeriodConfirmationsMapper.MapPersonPayPeriodConfirmationsRoster(postingId, rosterDto, userDetails, from, customer.AppFeatures, null, true);
 
                 return rosterItems;
 

@@ -53,14 +53,14 @@ namespace Loop.Core.Roster.Services.Implementations
         /// </summary>
         public PersonalRosterFilter GetFilterSettings() => new PersonalRosterFilter
         {
-            ShowBookedDutiesAndUnAvailabilities = _settingsService.Get<bool>(ShowBookedDutiesAndUnAvailabilitiesKey, ShowBookedDutiesAndUnAvailabilitiesDefault, PersonalRosterFilterSettingsSharedKey),
-            ShowAvailabilitiesExcludingBank = _settingsService.Get<bool>(ShowAvailabilitiesExcludingBankKey, ShowAvailabilitiesExcludingBankDefault, PersonalRosterFilterSettingsSharedKey),
-            ShowCancelledDuties = _settingsService.Get<bool>(ShowCancelledDutiesKey, ShowCancelledDutiesDefault, PersonalRosterFilterSettingsSharedKey),
-            ShowStaffLeavePercentage = _settingsService.Get<bool>(ShowStaffLeavePercentageKey, ShowStaffLeavePercentageDefault, PersonalRosterFilterSettingsSharedKey),
-            ShowDeclinedDutyRequests = _settingsService.Get<bool>(ShowDeclinedDutyRequestsKey, ShowDeclinedDutyRequestsDefault, PersonalRosterFilterSettingsSharedKey),
-            ShowWeekNumbers = _settingsService.Get<bool>(ShowWeekNumbersKey, ShowWeekNumbersDefault, PersonalRosterFilterSettingsSharedKey),
-            ShowAvailableBankDuties = _settingsService.Get<bool>(ShowAvailableBankDutiesKey, ShowAvailableBankDutiesDefault, PersonalRosterFilterSettingsSharedKey),
-            ShowActivityName = _settingsService.Get<bool>(ShowActivityNameKey, ShowActivityNameDefault, PersonalRosterFilterSettingsSharedKey)
+            ShowBookedDutiesAndUnAvailabilities = _settingsService.Get(ShowBookedDutiesAndUnAvailabilitiesKey, ShowBookedDutiesAndUnAvailabilitiesDefault, PersonalRosterFilterSettingsSharedKey),
+            ShowAvailabilitiesExcludingBank = _settingsService.Get(ShowAvailabilitiesExcludingBankKey, ShowAvailabilitiesExcludingBankDefault, PersonalRosterFilterSettingsSharedKey),
+            ShowCancelledDuties = _settingsService.Get(ShowCancelledDutiesKey, ShowCancelledDutiesDefault, PersonalRosterFilterSettingsSharedKey),
+            ShowStaffLeavePercentage = _settingsService.Get(ShowStaffLeavePercentageKey, ShowStaffLeavePercentageDefault, PersonalRosterFilterSettingsSharedKey),
+            ShowDeclinedDutyRequests = _settingsService.Get(ShowDeclinedDutyRequestsKey, ShowDeclinedDutyRequestsDefault, PersonalRosterFilterSettingsSharedKey),
+            ShowWeekNumbers = _settingsService.Get(ShowWeekNumbersKey, ShowWeekNumbersDefault, PersonalRosterFilterSettingsSharedKey),
+            ShowAvailableBankDuties = _settingsService.Get(ShowAvailableBankDutiesKey, ShowAvailableBankDutiesDefault, PersonalRosterFilterSettingsSharedKey),
+            ShowActivityName = _settingsService.Get(ShowActivityNameKey, ShowActivityNameDefault, PersonalRosterFilterSettingsSharedKey)
         };
 
         /// <summary>

@@ -425,7 +425,7 @@ namespace Loop.Core.Roster.Services.Implementations
                     }).ConfigureAwait(false);
                     break;
                 case RosterItemType.NonEffective:
-                    result = await _queryHandler.HandleRemoteQueryAsync(async () =>
+                    result = await _queryHandler.HandleRemoteQueryAsync<IRosterItem>(async () =>
                     {
                         var result = await _rosterApiClient.GetNonEffectiveDetails(rosterItem.Id, cancellationToken.GetValueOrDefault()).ConfigureAwait(false);
                         return _dutyMapper.MapNonEffectiveDetails(rosterItem, result?.GetActualResult());

@@ -109,7 +109,7 @@ namespace Loop.Core.Roster.Services.Implementations
                 // including when the handler result itself is null, FromResult builds the returned
                 // CommandResult from the wrapper. Every command method ends with this same
                 // fallback.
-                return addAvailabilityCommand?.Data ?? _commandHandler.FromResult(addAvailabilityCommand);
+                return addAvailabilityCommand?.Data ?? _commandHandler.FromResult<CommandResult<bool>, bool>(addAvailabilityCommand);
             }
             
             var addAvailabilityOdataCommand = await _commandHandler.HandleRemoteCommandAsync(async () =>
@@ -123,7 +123,7 @@ namespace Loop.Core.Roster.Services.Implementations
             }).ConfigureAwait(false);
             // Older-version path. The same mapped command is sent to the Odata endpoint, and the
             // result goes through the same fallback as above.
-            return addAvailabilityOdataCommand?.Data ?? _commandHandler.FromResult(addAvailabilityOdataCommand);
+            return addAvailabilityOdataCommand?.Data ?? _commandHandler.FromResult<CommandResult<bool>, bool>(addAvailabilityOdataCommand);
         }
 
         public async Task<CommandResult<bool>> EditAvailabilityAsync(Customer customer, EditAvailabilityCommandDto editAvailabilityCommand, CancellationToken? cancellationToken = null)
@@ -137,7 +137,7 @@ namespace Loop.Core.Roster.Services.Implementations
                     return _rosterCommandMapper.MapCommandResult(response);
                 }).ConfigureAwait(false);
 
-                return editAvailabilityCommandResult?.Data ?? _commandHandler.FromResult(editAvailabilityCommandResult);
+                return editAvailabilityCommandResult?.Data ?? _commandHandler.FromResult<CommandResult<bool>, bool>(editAvailabilityCommandResult);
             }
             
             var editAvailabilityCommandOdataResult = await _commandHandler.HandleRemoteCommandAsync(async () =>
@@ -147,7 +147,7 @@ namespace Loop.Core.Roster.Services.Implementations
                 return _rosterCommandMapper.MapCommandResult(response);
             }).ConfigureAwait(false);
 
-            return editAvailabilityCommandOdataResult?.Data ?? _commandHandler.FromResult(editAvailabilityCommandOdataResult);
+            return editAvailabilityCommandOdataResult?.Data ?? _commandHandler.FromResult<CommandResult<bool>, bool>(editAvailabilityCommandOdataResult);
         }
 
         /// <summary>
@@ -165,7 +165,7 @@ namespace Loop.Core.Roster.Services.Implementations
                     return _rosterCommandMapper.MapCommandResult(response);
                 }).ConfigureAwait(false);
 
-                return editUnavailabilityCommandResult?.Data ?? _commandHandler.FromResult(editUnavailabilityCommandResult);
+                return editUnavailabilityCommandResult?.Data ?? _commandHandler.FromResult<CommandResult<bool>, bool>(editUnavailabilityCommandResult);
             }
             
             var editUnavailabilityCommandOdataResult = await _commandHandler.HandleRemoteCommandAsync(async () =>
@@ -175,7 +175,7 @@ namespace Loop.Core.Roster.Services.Implementations
                 return _rosterCommandMapper.MapCommandResult(response);
             }).ConfigureAwait(false);
 
-            return editUnavailabilityCommandOdataResult?.Data ?? _commandHandler.FromResult(editUnavailabilityCommandOdataResult);
+            return editUnavailabilityCommandOdataResult?.Data ?? _commandHandler.FromResult<CommandResult<bool>, bool>(editUnavailabilityCommandOdataResult);
         }
 
         /// <summary>
@@ -193,7 +193,7 @@ namespace Loop.Core.Roster.Services.Implementations
                     return _rosterCommandMapper.MapCommandResult(response);
                 }).ConfigureAwait(false);
 
-                return deleteAvailabilityCommandResult?.Data ?? _commandHandler.FromResult(deleteAvailabilityCommandResult);
+                return deleteAvailabilityCommandResult?.Data ?? _commandHandler.FromResult<CommandResult<bool>, bool>(deleteAvailabilityCommandResult);
             }
             
             var deleteAvailabilityCommandOdataResult = await _commandHandler.HandleRemoteCommandAsync(async () =>
@@ -203,7 +203,7 @@ namespace Loop.Core.Roster.Services.Implementations
                 return _rosterCommandMapper.MapCommandResult(response);
             }).ConfigureAwait(false);
 
-            return deleteAvailabilityCommandOdataResult?.Data ?? _commandHandler.FromResult(deleteAvailabilityCommandOdataResult);
+            return deleteAvailabilityCommandOdataResult?.Data ?? _commandHandler.FromResult<CommandResult<bool>, bool>(deleteAvailabilityCommandOdataResult);
         }
         
         /// <summary>
@@ -222,7 +222,7 @@ namespace Loop.Core.Roster.Services.Implementations
                     return _rosterCommandMapper.MapCommandResult(response);
                 }).ConfigureAwait(false);
 
-                return deleteUnAvailabilityCommandResult?.Data ?? _commandHandler.FromResult(deleteUnAvailabilityCommandResult);
+                return deleteUnAvailabilityCommandResult?.Data ?? _commandHandler.FromResult<CommandResult<bool>, bool>(deleteUnAvailabilityCommandResult);
             }
             
             
@@ -233,7 +233,7 @@ namespace Loop.Core.Roster.Services.Implementations
                 return _rosterCommandMapper.MapCommandResult(response);
             }).ConfigureAwait(false);
 
-            return deleteUnAvailabilityCommandOdataResult?.Data ?? _commandHandler.FromResult(deleteUnAvailabilityCommandOdataResult);
+            return deleteUnAvailabilityCommandOdataResult?.Data ?? _commandHandler.FromResult<CommandResult<bool>, bool>(deleteUnAvailabilityCommandOdataResult);
         }
 
         /// <summary>
@@ -253,7 +253,7 @@ namespace Loop.Core.Roster.Services.Implementations
                         .ConfigureAwait(false);
                     return _rosterCommandMapper.MapCommandResult(response);
                 }).ConfigureAwait(false);
-                return addUnAvailabilityCommand?.Data ?? _commandHandler.FromResult(addUnAvailabilityCommand);
+                return addUnAvailabilityCommand?.Data ?? _commandHandler.FromResult<CommandResult<bool>, bool>(addUnAvailabilityCommand);
             }
 
             var addUnAvailabilityCommandResult = await _commandHandler.HandleRemoteCommandAsync(async () =>
@@ -264,7 +264,7 @@ namespace Loop.Core.Roster.Services.Implementations
                     .ConfigureAwait(false);
                 return _rosterCommandMapper.MapCommandResult(response);
             }).ConfigureAwait(false);
-            return addUnAvailabilityCommandResult?.Data ?? _commandHandler.FromResult(addUnAvailabilityCommandResult);
+            return addUnAvailabilityCommandResult?.Data ?? _commandHandler.FromResult<CommandResult<bool>, bool>(addUnAvailabilityCommandResult);
         }
     }
 }

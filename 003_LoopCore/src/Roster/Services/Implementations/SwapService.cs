@@ -427,7 +427,7 @@ namespace Loop.Core.Roster.Services.Implementations
                 // each other's entries. For example, a policy key "F", customer 42 and unit 7 give
                 // "F_42_7". Settings are therefore kept per customer and per unit.
                 var key = $"{settings.Key}_{customer.Id}_{unitId}";
-                await _cacheService.AddAsync(key, savedFilters);
+                await _cacheService.AddAsync(key, savedFilters, settings.ExpirationTimeSpan);
             }
         }
 

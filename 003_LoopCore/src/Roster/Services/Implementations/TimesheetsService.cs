@@ -223,14 +223,13 @@ namespace Loop.Core.Roster.Services.Implementations
             QueryResult<IRosterItem> result;
             switch (rosterItem.RosterItemType)
             {
-                case RosterItemType.Duty:
-                case RosterItemType.Activity:
-                    result = await _queryHandler.HandleRemoteQueryAsync(async () =>
+                case RosterItemType.AssignedDuty:
+                    result = await _queryHandler.HandleRemoteQueryAsync<IRosterItem>(async () =>
                     {
                         var dutyDetailsDto = await _rosterApiClient.GetTimesheetAssignedDutyDetails(rosterItem.Id, cancellationToken ?? CancellationToken.None).ConfigureAwait(false);
                         // Booking and removal actions from the general roster view do not apply to
                         // timesheet details, so those flags are switched off after mapping.
-                        var mappedDuty = _dutyMapper.MapAssignedDutyDetails(rosterItem, dutyDetailsDto, customer.AppFeatures, healthRosterSettings?.Data, featureToggles, packageName, withDetailsFlagSet: true);
+                        var mappedDuty = _dutyMapper.MapAssignedDutyDetails(rosterItem, dutyDetailsDto, customer.AppFeatures, healthRosterSettings?.Data, featureToggles, packageName, isTimesheet: true);
                         ((DutyModel)mappedDuty).CanAddTimesheet = false;
                         ((DutyModel)mappedDuty).CanCancelBooking = false;
                         ((DutyModel)mappedDuty).CanRequestBeRemoved = false;
@@ -263,7 +262,7 @@ namespace Loop.Core.Roster.Services.Implementations
                     }
                     break;
                 case RosterItemType.NonEffective:
-                    result = await _queryHandler.HandleRemoteQueryAsync(async () =>
+                    result = await _queryHandler.HandleRemoteQueryAsync<IRosterItem>(async () =>
                     {
                         var nonEffectiveDetailsDto = await _rosterApiClient.GetTimesheetNonEffectiveDetails(rosterItem.Id, cancellationToken ?? CancellationToken.None).ConfigureAwait(false);
                         var mappedNonEffective = _dutyMapper.MapNonEffectiveDetails(rosterItem, nonEffectiveDetailsDto) as NonEffectiveForPerson;

@@ -35,7 +35,7 @@ namespace Loop.Core.Roster.Dto.EmployeeAccess.Timesheets
     {
         public List<LoopDutyAssignmentsLoopDutyAssignment> Duties { get; set; }
         public List<LoopNonEffective> NonEffectives { get; set; }
-        public int? NetTimeLeftInMinutes { get; set; }
+        public string NetTimeLeftInMinutes { get; set; }
     }
 
     /// <summary>
@@ -43,7 +43,7 @@ namespace Loop.Core.Roster.Dto.EmployeeAccess.Timesheets
     /// </summary>
     public class TimesheetPostingWeekModel
     {
-        public int? NetTimeLeft { get; set; }
+        public string NetTimeLeft { get; set; }
         public List<IRosterItem> Duties { get; set; }
         public List<NonEffectiveForPerson> NonEffectives { get; set; }
     }
