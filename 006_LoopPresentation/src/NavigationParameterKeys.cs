@@ -22,6 +22,7 @@ namespace Loop.Presentation
         public static string ClearNavigationStack => nameof(ClearNavigationStack);
         public static string Confirmed => nameof(Confirmed);
         public static string Contracts => nameof(Contracts);
+        public static string CreateMessageThreadForRecipient => nameof(CreateMessageThreadForRecipient);
         public static string Date => nameof(Date);
         public static string EditAllowance => nameof(EditAllowance);
         public static string EditOvertime => nameof(EditOvertime);
@@ -33,6 +34,7 @@ namespace Loop.Presentation
         public static string IsAgreed => nameof(IsAgreed);
         public static string IsAllowance => nameof(IsAllowance);
         public static string IsAllowanceEditableAndRemovable => nameof(IsAllowanceEditableAndRemovable);
+        public static string IsNavigatedFromHistoricalTab => nameof(IsNavigatedFromHistoricalTab);
         public static string IsNavigatedFromRequestDuty => nameof(IsNavigatedFromRequestDuty);
         public static string IsOvertime => nameof(IsOvertime);
         public static string IsOvertimeEditableAndRemovable => nameof(IsOvertimeEditableAndRemovable);
@@ -52,6 +54,7 @@ namespace Loop.Presentation
         public static string PayPeriodConfirmationsHistoricalYears => nameof(PayPeriodConfirmationsHistoricalYears);
         public static string PayPeriodConfirmationsSelectedHistoricalMonth => nameof(PayPeriodConfirmationsSelectedHistoricalMonth);
         public static string PayPeriodConfirmationsSelectedHistoricalYear => nameof(PayPeriodConfirmationsSelectedHistoricalYear);
+        public static string PersonPayPeriodConfirmationID => nameof(PersonPayPeriodConfirmationID);
         public static string PersonalRosterFilterSettings => nameof(PersonalRosterFilterSettings);
         public static string PreviousUnit => nameof(PreviousUnit);
         public static string SelectedCustomer => nameof(SelectedCustomer);
@@ -62,6 +65,7 @@ namespace Loop.Presentation
         public static string SelectedKeyValue => nameof(SelectedKeyValue);
         public static string SelectedPosting => nameof(SelectedPosting);
         public static string SelectedPostingId => nameof(SelectedPostingId);
+        public static string SelectedPostingTitle => nameof(SelectedPostingTitle);
         public static string SelectedPostingWeek => nameof(SelectedPostingWeek);
         public static string SelectedSwapBasket => nameof(SelectedSwapBasket);
         public static string SessionBalances => nameof(SessionBalances);
@@ -75,5 +79,8 @@ namespace Loop.Presentation
         public static string SwapStatus => nameof(SwapStatus);
         public static string Title => nameof(Title);
         public static string UnavailabilityReason => nameof(UnavailabilityReason);
+        public static string UserProfileId => nameof(UserProfileId);
+        public static string WorkContractName => nameof(WorkContractName);
+        public static string WorkContractsByPosting => nameof(WorkContractsByPosting);
     }
 }

@@ -7,7 +7,7 @@ namespace Loop.Presentation.PayPeriodConfirmation.Popups
     /// <summary>
     /// Opens the error popup when agreeing fails.
     /// </summary>
-    public interface IPersonPayPeriodConfirmationAgreePopupNavigator : IBaseNavigator
+    public interface IPersonPayPeriodConfirmationAgreePopupNavigator : IBasePopupNavigator
     {
         Task NavigateToErrorPoPupPage(IEnumerable<string> errors, string title);
     }

@@ -7,7 +7,7 @@ namespace Loop.Presentation.PayPeriodConfirmation.Popups
     /// <summary>
     /// Returns the chosen month to the calling page.
     /// </summary>
-    public interface ISelectMonthForHistoricalPayPeriodConfirmationsPopupNavigator : IBaseNavigator
+    public interface ISelectMonthForHistoricalPayPeriodConfirmationsPopupNavigator : IBasePopupNavigator
     {
         Task NavigateBack(RosterMonthModel historicalMonth);
     }

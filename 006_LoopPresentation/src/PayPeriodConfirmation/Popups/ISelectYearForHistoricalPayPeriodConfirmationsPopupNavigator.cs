@@ -7,7 +7,7 @@ namespace Loop.Presentation.PayPeriodConfirmation.Popups
     /// <summary>
     /// Returns the chosen year to the calling page.
     /// </summary>
-    public interface ISelectYearForHistoricalPayPeriodConfirmationsPopupNavigator : IBaseNavigator
+    public interface ISelectYearForHistoricalPayPeriodConfirmationsPopupNavigator : IBasePopupNavigator
     {
         Task NavigateBack(RosterYearModel historicalYear);
     }

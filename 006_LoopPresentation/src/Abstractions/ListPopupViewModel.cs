@@ -1,15 +1,15 @@
 using Loop.Core.Abstractions;
 using Loop.Framework.Commands;
 using Loop.Framework.Core.Navigation;
-using Loop.Presentation.Abstractions;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
-namespace Loop.Presentation.Timesheets.EditTimesheetDuty
+namespace Loop.Presentation.Abstractions
 {
     /// <summary>
-    /// A rate or reason popup of the add overtime and add allowance pages: it lists the items that
-    /// arrive under one navigation key and returns the item picked through its navigator.
+    /// A popup that lists the items arriving under one navigation key and returns the item picked
+    /// through its navigator: the rates and reasons of overtime and allowances, the historical
+    /// months and years of pay period confirmations.
     /// </summary>
     public abstract class ListPopupViewModel<TItem> : BasePopupViewModel
     {
