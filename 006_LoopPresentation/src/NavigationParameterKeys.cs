@@ -38,6 +38,7 @@ namespace Loop.Presentation
         public static string IsNavigatedFromRequestDuty => nameof(IsNavigatedFromRequestDuty);
         public static string IsOvertime => nameof(IsOvertime);
         public static string IsOvertimeEditableAndRemovable => nameof(IsOvertimeEditableAndRemovable);
+        public static string IsSwapCandidate => nameof(IsSwapCandidate);
         public static string LoadedSwapDutyAssignments => nameof(LoadedSwapDutyAssignments);
         public static string Messages => nameof(Messages);
         public static string NonEffectiveForPerson => nameof(NonEffectiveForPerson);
@@ -54,6 +55,7 @@ namespace Loop.Presentation
         public static string PayPeriodConfirmationsHistoricalYears => nameof(PayPeriodConfirmationsHistoricalYears);
         public static string PayPeriodConfirmationsSelectedHistoricalMonth => nameof(PayPeriodConfirmationsSelectedHistoricalMonth);
         public static string PayPeriodConfirmationsSelectedHistoricalYear => nameof(PayPeriodConfirmationsSelectedHistoricalYear);
+        public static string PersonName => nameof(PersonName);
         public static string PersonPayPeriodConfirmationID => nameof(PersonPayPeriodConfirmationID);
         public static string PersonalRosterFilterSettings => nameof(PersonalRosterFilterSettings);
         public static string PreviousUnit => nameof(PreviousUnit);
@@ -72,9 +74,11 @@ namespace Loop.Presentation
         public static string ShouldNavigateBack => nameof(ShouldNavigateBack);
         public static string ShouldRefresh => nameof(ShouldRefresh);
         public static string StartDate => nameof(StartDate);
+        public static string SwapBasketDetails => nameof(SwapBasketDetails);
         public static string SwapBasketId => nameof(SwapBasketId);
         public static string SwapCandidateId => nameof(SwapCandidateId);
         public static string SwapNote => nameof(SwapNote);
+        public static string SwapRequestAction => nameof(SwapRequestAction);
         public static string SwapRequestTab => nameof(SwapRequestTab);
         public static string SwapStatus => nameof(SwapStatus);
         public static string Title => nameof(Title);
