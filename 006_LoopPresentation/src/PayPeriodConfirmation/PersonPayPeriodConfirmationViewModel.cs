@@ -383,19 +383,8 @@ namespace Loop.Presentation.PayPeriodConfirmation
 
 		private void ClearNavigationStack()
 		{
-			// With no reachable stack the count falls back to 2, so the loop below runs zero
-			// times.
-			var navigationStackCount = Application.Current?.MainPage?.Navigation?.NavigationStack?.Count ?? 2; 
-
-			// This removes every page except the root (index 0) and the current top page. For a
-			// count of 5 it removes indices 3, 2 and 1 in that order. Going from high to low keeps
-			// the indices that are still to be removed from shifting.
-			for (var i = 2; i < navigationStackCount; i++)
-			{
-				Application.Current?.MainPage?.Navigation?.RemovePage(Application.Current?.MainPage?.Navigation?.NavigationStack?[(navigationStackCount) - i]);
-			}
-
-        }
+			NavigationStack.ClearBetweenRootAndTop();
+		}
 
 		public override async Task RefreshAsync()
 		{

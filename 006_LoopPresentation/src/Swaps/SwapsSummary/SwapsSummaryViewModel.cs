@@ -169,15 +169,7 @@ namespace Loop.Presentation.Swaps.SwapsSummary
                 {
                     if (isRootPage)
                     {
-                        // Keeps the two bottom pages and removes everything above them, working
-                        // downwards from just below the top page. For example, with 5 pages it
-                        // removes the pages at indexes 3 and then 2. When the count is unknown it
-                        // defaults to 2, which removes nothing.
-                        var stackCount = Xamarin.Forms.Application.Current?.MainPage?.Navigation?.NavigationStack?.Count ?? 2;
-                        for (int i = 2; i < stackCount; i++)
-                        {
-                            Xamarin.Forms.Application.Current?.MainPage?.Navigation?.RemovePage(Xamarin.Forms.Application.Current?.MainPage?.Navigation?.NavigationStack?[stackCount - i]);
-                        }
+                        NavigationStack.ClearBetweenRootAndTop();
                     }
                 }
 
