@@ -18,10 +18,10 @@ namespace Loop.Core.Data.Repositories.Base
 
         public DbConnection(IConfiguration configuration)
         {
-            // If the LocalDatabase:FileName setting is missing, only the Documents folder path is
+            // If the LocalDatabase:FileName setting is missing, only the app-data folder path is
             // produced.
             _databasePath = System.IO.Path.Combine(
-                System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments),
+                Xamarin.Essentials.FileSystem.AppDataDirectory,
                 configuration["LocalDatabase:FileName"]);
         }
 
