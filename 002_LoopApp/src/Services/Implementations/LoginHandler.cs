@@ -16,17 +16,14 @@ namespace Loop.App.Services.Implementations
     {
         private readonly INavigationService _navigationService;
         private readonly INotificationNavigator _notificationNavigator;
-        private readonly IUnreadNotificationCountUpdater _unreadNotificationCountUpdater;
         private readonly IUserContext _userContext;
 
         public LoginHandler(INavigationService navigationService,
             INotificationNavigator notificationNavigator,
-            IUnreadNotificationCountUpdater unreadNotificationCountUpdater,
             IUserContext userContext)
         {
             _navigationService = navigationService;
             _notificationNavigator = notificationNavigator;
-            _unreadNotificationCountUpdater = unreadNotificationCountUpdater;
             _userContext = userContext;
         }
 
@@ -34,7 +31,6 @@ namespace Loop.App.Services.Implementations
         {
             _userContext.LoggedIn = true;
             await _notificationNavigator.NavigateToHome(notification as IPushNotification);
-            _unreadNotificationCountUpdater.SafeUpdateNotificationsUnreadCount().SafeFireAndForget();
         }
 
         public async Task LoginUnconnectedAsync()
