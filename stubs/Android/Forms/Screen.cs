@@ -187,6 +187,10 @@ namespace Xamarin.Forms.Platform.Android
         /// </summary>
         private static void KeepPagesInStep()
         {
+            if (TopPopup() is Page popup && !popup.IsPlatformEnabled)
+            {
+                EnablePlatform(popup);
+            }
             var app = CurrentApp;
             var now = app == null ? new List<Page>() : PageChain(app).ToList();
             if (now.SequenceEqual(chain))
@@ -351,7 +355,15 @@ namespace Xamarin.Forms.Platform.Android
             lock (outputGate)
             {
                 List<Line> lines = null;
-                Looper.MainLooper.Run(() => lines = Render());
+                try
+                {
+                    Looper.MainLooper.Run(() => lines = Render());
+                }
+                catch (Exception e)
+                {
+                    output.WriteLine($"! the screen could not be drawn: {e}");
+                    return;
+                }
                 var text = string.Join(Environment.NewLine, lines.Select(l => l.ToString()));
                 if (!force && text == lastPrinted)
                 {
