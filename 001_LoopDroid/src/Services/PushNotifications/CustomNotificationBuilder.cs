@@ -10,8 +10,8 @@ namespace Loop.Droid.Services.PushNotifications
         {
             var notification = message.GetNotification();
 
-            var title = notification?.Title;
-            var body = notification?.Body;
+            string title = null;
+            string body = null;
             string nid = null;
             string metadata = null;
 
@@ -19,6 +19,10 @@ namespace Loop.Droid.Services.PushNotifications
             message.Data?.TryGetValue("body", out body);
             message.Data?.TryGetValue("nid", out nid);
             message.Data?.TryGetValue("metadata", out metadata);
+
+            // The data's title and body win; the notification part fills in what the data lacks.
+            title ??= notification?.Title;
+            body ??= notification?.Body;
 
             var item = NotificationMapper.Instance.Map(nid, title, body, metadata);
 
