@@ -95,9 +95,9 @@ namespace Loop.Framework
 
             if (PageNavigationService.NavigationSource == PageNavigationSource.DevicePhysicalBack)
             {
-                // Only hardware back sets this target. App_ModalPopping reads it and then clears
-                // it.
-                _previousPage = PageUtilities.GetOnNavigatedToTarget(e.Modal, MainPage, true);
+                PageUtilities.HandleSystemGoBack(e.Modal, _previousPage);
+                // Cleared so the same target is not handled again on a later back press.
+                _previousPage = null;
             }
         }
 
@@ -105,9 +105,9 @@ namespace Loop.Framework
         {
             if (PageNavigationService.NavigationSource == PageNavigationSource.DevicePhysicalBack)
             {
-                PageUtilities.HandleSystemGoBack(e.Modal, _previousPage);
-                // Cleared so the same target is not handled again on a later back press.
-                _previousPage = null;
+                // Only hardware back sets this target, while the modal is still on the stack.
+                // App_ModalPopped, which follows, reads it and then clears it.
+                _previousPage = PageUtilities.GetOnNavigatedToTarget(e.Modal, MainPage, true);
             }
         }
 

@@ -44,6 +44,12 @@ namespace Rg.Plugins.Popup.Pages
         }
 
         /// <summary>
+        /// Not handled: the back button closes the popup (see Popup.SendBackPressed). A popup is
+        /// not a modal page, so the page's own handling, which pops a modal, does not apply.
+        /// </summary>
+        protected override bool OnBackButtonPressed() => false;
+
+        /// <summary>
         /// What the platform calls for a tap outside the content: raises BackgroundClicked and,
         /// when CloseWhenBackgroundIsClicked, removes the popup from the stack.
         /// </summary>

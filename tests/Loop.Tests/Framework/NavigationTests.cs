@@ -67,6 +67,22 @@ namespace Loop.Tests.Framework
         }
 
         [Fact]
+        public async Task The_device_back_button_on_a_modal_page_navigates_back_to_the_page_below()
+        {
+            var app = await FrameworkApp.StartAsync();
+            await app.Navigation.NavigateAsync($"/{nameof(NavigationPage)}/{FrameworkApp.Home}");
+            var home = ViewModelOf(app.CurrentPage);
+            await app.Navigation.NavigateAsync(FrameworkApp.Detail, useModalNavigation: true);
+            var modal = ViewModelOf(app.CurrentPage);
+
+            await app.OnMainThread(() => app.MainPage.Navigation.PopModalAsync());
+
+            Assert.Equal(new[] { "Initialize", "To:New", "From", "Destroy" }, modal.Calls);
+            Assert.Equal("To:Back", home.Calls.Last());
+            Assert.Same(app.MainPage.Navigation.NavigationStack[0], app.CurrentPage);
+        }
+
+        [Fact]
         public async Task A_popup_route_opens_a_popup_above_the_page_and_back_closes_it()
         {
             var app = await FrameworkApp.StartAsync();
