@@ -11,7 +11,8 @@ namespace Loop.Framework.Core.Navigation
     public static class PageUtilities
     {
         /// <summary>
-        /// Calls the action on the view when it is a T and on its binding context when that is a T.
+        /// Calls the action on the view when it is a T and on its own view model when that is a T
+        /// (a binding context inherited from the parent belongs to the parent).
         /// </summary>
         public static void InvokeViewAndViewModelAction<T>(object view, Action<T> action) where T : class
         {
@@ -20,7 +21,7 @@ namespace Loop.Framework.Core.Navigation
                 action(viewAsT);
             }
 
-            if (view is BindableObject bindable && bindable.BindingContext is T viewModelAsT && !ReferenceEquals(viewModelAsT, view))
+            if (OwnViewModel(view) is T viewModelAsT)
             {
                 action(viewModelAsT);
             }
@@ -33,10 +34,21 @@ namespace Loop.Framework.Core.Navigation
                 await action(viewAsT);
             }
 
-            if (view is BindableObject bindable && bindable.BindingContext is T viewModelAsT && !ReferenceEquals(viewModelAsT, view))
+            if (OwnViewModel(view) is T viewModelAsT)
             {
                 await action(viewModelAsT);
             }
+        }
+
+        private static object OwnViewModel(object view)
+        {
+            if (!(view is BindableObject bindable) || bindable.BindingContext == null || ReferenceEquals(bindable.BindingContext, view))
+            {
+                return null;
+            }
+
+            var inherited = view is Element element && ReferenceEquals(element.Parent?.BindingContext, bindable.BindingContext);
+            return inherited ? null : bindable.BindingContext;
         }
 
         /// <summary>
