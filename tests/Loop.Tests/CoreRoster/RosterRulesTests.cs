@@ -46,17 +46,6 @@ namespace Loop.Tests.CoreRoster
             }
         }
 
-        private class KeyTranslation : ILocalizationService
-        {
-            public CultureInfo CultureInfo => CultureInfo.InvariantCulture;
-            public CultureInfo CurrentCulture => CultureInfo.InvariantCulture;
-            public void Initialize() { }
-            public void SetCultureInfo(string name) { }
-            public IEnumerable<CultureInfo> GetSupportedCultures() => new[] { CultureInfo.InvariantCulture };
-            public string GetCultureDisplayName(string name) => name;
-            public string Translate(string key) => key;
-        }
-
         private static RosterApiClient Client(FixedAnswer handler) =>
             new RosterApiClient(new HttpClient(handler) { BaseAddress = new Uri("http://127.0.0.1/rosteringapi/") });
 
