@@ -70,7 +70,12 @@ namespace Loop.Tests.CoreBase
             Assert.Equal("call 2", (await _cache.GetAsync<List<string>>(blob.Key))[0]);
         }
 
-        private class Connectivity : IConnectivityService
+        internal class Online : Connectivity
+        {
+            public Online() => IsInternetAvailable = true;
+        }
+
+        internal class Connectivity : IConnectivityService
         {
             public bool IsInternetAvailable { get; set; }
             public Action ConnectivityChangedAction { get; set; }
@@ -78,7 +83,7 @@ namespace Loop.Tests.CoreBase
             public void UnSubscribeToConnectivityChanges() { }
         }
 
-        private class KeyLocalization : ILocalizationService
+        internal class KeyLocalization : ILocalizationService
         {
             public CultureInfo CultureInfo => CultureInfo.InvariantCulture;
             public CultureInfo CurrentCulture => CultureInfo.InvariantCulture;
