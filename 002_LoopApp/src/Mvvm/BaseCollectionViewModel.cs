@@ -11,13 +11,11 @@ namespace Loop.App.Mvvm
     /// A screen with a list loaded page by page: pull to refresh, loading more at the end of the
     /// list and searching all load through GetItemsAsync.
     /// </summary>
-    public abstract class BaseCollectionViewModel : BaseViewModel, IRefreshViewModel
+    public abstract class BaseCollectionViewModel : BaseViewModel
     {
-        private bool _isRefreshing;
         private bool _isEmpty;
         private int _remainingItemsThreshold = -1;
         private string _searchTerm = string.Empty;
-        private IAsyncCommand _refreshCommand;
         private IAsyncCommand _remainingItemsThresholdReachedCommand;
         private IAsyncCommand<string> _searchItemsCommand;
 
@@ -40,12 +38,6 @@ namespace Loop.App.Mvvm
         /// </summary>
         public int NumberOfItemsToFetch { get; set; } = 20;
 
-        public bool IsRefreshing
-        {
-            get => _isRefreshing;
-            set => SetProperty(ref _isRefreshing, value);
-        }
-
         public bool IsEmpty
         {
             get => _isEmpty;
@@ -67,8 +59,6 @@ namespace Loop.App.Mvvm
             set => SetProperty(ref _searchTerm, value);
         }
 
-        public IAsyncCommand RefreshCommand => _refreshCommand ??= new AsyncCommand(RefreshAsync);
-
         public IAsyncCommand RemainingItemsThresholdReachedCommand => _remainingItemsThresholdReachedCommand ??= new AsyncCommand(
             () => GetItemsAsync(), () => !IsBusy).ObservesProperty(() => IsBusy);
 
@@ -82,7 +72,7 @@ namespace Loop.App.Mvvm
         /// <summary>
         /// Loads the first page again.
         /// </summary>
-        protected virtual async Task RefreshAsync()
+        protected override async Task RefreshAsync()
         {
             IsRefreshing = true;
             NumberOfItemsToSkip = 0;

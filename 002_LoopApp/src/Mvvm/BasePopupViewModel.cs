@@ -14,6 +14,7 @@ namespace Loop.App.Mvvm
         private bool _isBusy;
         private bool _canNavigate = true;
         private IAsyncCommand _cancelCommand;
+        private IAsyncCommand<INavigationParameters> _confirmCommand;
 
         protected BasePopupViewModel(IPopupNavigationService popupNavigationService, ILocalizationService localizationService)
         {
@@ -42,6 +43,11 @@ namespace Loop.App.Mvvm
 
         public IAsyncCommand CancelCommand => _cancelCommand ??= new AsyncCommand(CloseAsync, () => CanNavigate).ObservesProperty(() => CanNavigate);
 
+        /// <summary>
+        /// Accepts what the popup asks; the popup's view model says what that does.
+        /// </summary>
+        public IAsyncCommand<INavigationParameters> ConfirmCommand => _confirmCommand ??= new AsyncCommand<INavigationParameters>(ConfirmAsync, _ => CanNavigate).ObservesProperty(() => CanNavigate);
+
         public virtual void OnNavigatedTo(INavigationParameters parameters)
         {
         }
@@ -49,6 +55,11 @@ namespace Loop.App.Mvvm
         public virtual void OnNavigatedFrom(INavigationParameters parameters)
         {
         }
+
+        /// <summary>
+        /// Closes the popup, handing the parameters to the page below.
+        /// </summary>
+        protected virtual Task ConfirmAsync(INavigationParameters navigationParameters) => CloseAsync(navigationParameters);
 
         /// <summary>
         /// Closes this popup, handing the parameters to the page below.

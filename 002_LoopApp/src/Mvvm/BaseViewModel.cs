@@ -12,15 +12,17 @@ namespace Loop.App.Mvvm
     /// The base of the app's screens: navigation, translations, connectivity, busy state and one
     /// cancellation token per operation, cancelled when the screen is destroyed.
     /// </summary>
-    public abstract class BaseViewModel : BindableBase, INavigationAware, IDestructible, IConnectivityAware, IVisualState
+    public abstract class BaseViewModel : BindableBase, INavigationAware, IDestructible, IConnectivityAware, IVisualState, IRefreshViewModel
     {
         private bool _isBusy;
         private bool _canNavigate = true;
         private bool _needsRefresh;
+        private bool _isRefreshing;
         private string _title;
         private IAsyncCommand _baseNavigateBackCommand;
         private IAsyncCommand _baseUnconditionalNavigateBackCommand;
         private IAsyncCommand<string> _baseNavigateToCommand;
+        private IAsyncCommand _refreshCommand;
 
         protected BaseViewModel(INavigationService navigationService,
             ILocalizationService localizationService,
@@ -58,6 +60,17 @@ namespace Loop.App.Mvvm
             get => _needsRefresh;
             set => SetProperty(ref _needsRefresh, value);
         }
+
+        public bool IsRefreshing
+        {
+            get => _isRefreshing;
+            set => SetProperty(ref _isRefreshing, value);
+        }
+
+        /// <summary>
+        /// Reloads the screen, as pulling to refresh does.
+        /// </summary>
+        public IAsyncCommand RefreshCommand => _refreshCommand ??= new AsyncCommand(RefreshAsync);
 
         /// <summary>
         /// False while a navigation started here is running, so a second tap does not navigate
@@ -120,6 +133,11 @@ namespace Loop.App.Mvvm
         {
             CancellationTokenManager.DestroyCancellationTokens();
         }
+
+        /// <summary>
+        /// Reloads what the screen shows; a screen that can reload overrides it.
+        /// </summary>
+        protected virtual Task RefreshAsync() => Task.CompletedTask;
 
         protected CancellationToken GetCancellationToken(string name) => CancellationTokenManager.GetCancellationToken(name);
 
