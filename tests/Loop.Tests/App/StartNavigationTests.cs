@@ -8,7 +8,6 @@ using Loop.Core.Services;
 using Loop.Core.Settings;
 using Loop.Core.Users;
 using Loop.Framework.Core.Navigation;
-using Loop.Framework.Essentials.Implementations;
 using Microsoft.Extensions.Configuration;
 using Xunit;
 
@@ -21,12 +20,7 @@ namespace Loop.Tests.App
     public class StartNavigationTests
     {
         private readonly RecordingNavigationService _navigation = new RecordingNavigationService();
-        private readonly UserContext _user = new UserContext(new SettingsService(new PreferencesImplementation()), null, null);
-
-        public StartNavigationTests()
-        {
-            _user.Clear();
-        }
+        private readonly UserContext _user = new UserContext(new MemorySettings(), null, null);
 
         private async Task<(string Route, INavigationParameters Parameters)> StartAsync(IPushNotification push = null)
         {
