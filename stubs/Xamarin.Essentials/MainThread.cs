@@ -42,7 +42,7 @@ namespace Xamarin.Essentials
                 return funcTask();
             }
 
-            var completion = new TaskCompletionSource<T>();
+            var completion = new TaskCompletionSource<T>(TaskCreationOptions.RunContinuationsAsynchronously);
             BeginInvokeOnMainThread(async () =>
             {
                 try

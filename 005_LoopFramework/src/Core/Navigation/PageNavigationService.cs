@@ -213,7 +213,7 @@ namespace Loop.Framework.Core.Navigation
             await PushFollowingAsync(pages);
             ApplicationProvider.MainPage = root;
 
-            oldPages.ForEach(x => PageUtilities.OnNavigatedFrom(PageUtilities.GetDisplayedPage(x), newParameters));
+            oldPages.ForEach(x => PageUtilities.OnNavigatedFrom(x, newParameters));
             PageUtilities.OnNavigatedTo(root, newParameters);
             oldPages.ForEach(PageUtilities.DestroyPage);
         }
@@ -342,7 +342,7 @@ namespace Loop.Framework.Core.Navigation
             var mainThread = MainThreadHelper.Instance;
             if (mainThread != null && !mainThread.IsMainThread)
             {
-                var completion = new TaskCompletionSource<INavigationResult>();
+                var completion = new TaskCompletionSource<INavigationResult>(TaskCreationOptions.RunContinuationsAsynchronously);
                 mainThread.BeginInvokeOnMainThread(async () => completion.SetResult(await RunNavigationAsync(route, navigation)));
                 return await completion.Task;
             }

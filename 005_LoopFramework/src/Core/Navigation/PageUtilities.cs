@@ -129,11 +129,22 @@ namespace Loop.Framework.Core.Navigation
             DestroyPage(previousPage);
         }
 
+        /// <summary>
+        /// Calls OnNavigatedFrom on the page, then on the page it shows when it is a container.
+        /// </summary>
         public static void OnNavigatedFrom(Page page, INavigationParameters parameters)
         {
-            if (page != null)
+            if (page == null)
             {
-                InvokeViewAndViewModelAction<INavigatedAware>(page, x => x.OnNavigatedFrom(parameters));
+                return;
+            }
+
+            InvokeViewAndViewModelAction<INavigatedAware>(page, x => x.OnNavigatedFrom(parameters));
+
+            var displayed = GetChildDisplayedPage(page);
+            if (displayed != null)
+            {
+                OnNavigatedFrom(displayed, parameters);
             }
         }
 
