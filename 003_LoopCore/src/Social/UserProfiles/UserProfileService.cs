@@ -104,9 +104,9 @@ namespace Loop.Core.Social.UserProfiles
 
         public async Task<QueryResult<UserProfileDto>> GetUserProfileAsync(int userId, bool forceRefresh = false, CancellationToken? cancellationToken = null)
         {
-            // forceRefresh bypasses the cache entirely. Otherwise the remote call is tried first
-            // and the cached profile under this user's policy is used as a fallback.
-            var dataSource = forceRefresh ? DataSource.RemoteOnly : DataSource.RemoteWithLocalFallback;
+            // forceRefresh asks the server. Otherwise the profile cached under this user's policy
+            // is used while it is fresh, and the server only when it is not.
+            var dataSource = forceRefresh ? DataSource.Remote : DataSource.Local;
             return await _queryHandler.HandleAsync(() => _socialApiClient.GetUserProfile(userId, cancellationToken),
                     _cachePolicyProvider.UserProfile(userId), dataSource)
                 .ConfigureAwait(false);

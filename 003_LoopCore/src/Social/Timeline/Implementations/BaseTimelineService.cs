@@ -249,12 +249,12 @@ namespace Loop.Core.Social.Timeline.Implementations
             // The provider's list must be updated before filtering, because the filter below reads
             // _timelineProvider.Posts.
             _timelineProvider.TryRemovePost(postToRemove.PostType, postToRemove.PostId);
-            // A model is kept only when no provider post matches both its PostId and PostType, so
+            // A model is kept only while a provider post matches both its PostId and PostType, so
             // the same id under another type does not count as a match. If the provider's Posts is
-            // null, the comparison null == false is false and the result is empty. A null allPosts
+            // null, the comparison null == true is false and the result is empty. A null allPosts
             // gives null.
             return allPosts?.Where(c => _timelineProvider.Posts?.Select(x => new { x.PostId, x.PostType })
-                                            .Any(p => p.PostId == c.PostId && p.PostType == c.PostType) == false)
+                                            .Any(p => p.PostId == c.PostId && p.PostType == c.PostType) == true)
                 .ToList();
         }
 
@@ -315,7 +315,7 @@ namespace Loop.Core.Social.Timeline.Implementations
             // The match rules are the same as for profile removal: null Posts gives an empty list.
             _pageProvider.TryRemovePost(postToRemove.PostType, postToRemove.PostId);
             return allPosts?.Where(c => _pageProvider.Posts?.Select(x => new { x.PostId, x.PostType })
-                                            .Any(p => p.PostId == c.PostId && p.PostType == c.PostType) == false)
+                                            .Any(p => p.PostId == c.PostId && p.PostType == c.PostType) == true)
                 .ToList();
         }
 
@@ -424,14 +424,14 @@ namespace Loop.Core.Social.Timeline.Implementations
                 await _adminGroupPostProvider.ArchivePostAsync(postToRemove.PostId, customerId, cancellationToken);
                 _adminGroupProvider.TryRemovePost(postToRemove.PostType, postToRemove.PostId);
                 return allPosts?.Where(c => _adminGroupProvider.Posts?.Select(x => new { x.PostId, x.PostType })
-                                                .Any(p => p.PostId == c.PostId && p.PostType == c.PostType) == false)
+                                                .Any(p => p.PostId == c.PostId && p.PostType == c.PostType) == true)
                     .ToList();
             }
 
             await _groupPostProvider.ArchivePostAsync(postToRemove.PostId, customerId, cancellationToken);
             _groupProvider.TryRemovePost(postToRemove.PostType, postToRemove.PostId);
             return allPosts?.Where(c => _groupProvider.Posts?.Select(x => new { x.PostId, x.PostType })
-                                            .Any(p => p.PostId == c.PostId && p.PostType == c.PostType) == false)
+                                            .Any(p => p.PostId == c.PostId && p.PostType == c.PostType) == true)
                 .ToList();
         }
 
