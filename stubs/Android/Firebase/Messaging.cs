@@ -35,9 +35,7 @@ namespace Firebase.Messaging
             {
                 return instance;
             }
-            var type = AppDomain.CurrentDomain.GetAssemblies()
-                .Where(a => !a.IsDynamic)
-                .SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null); } })
+            var type = Android.Runtime.LoadedTypes.All()
                 .FirstOrDefault(t => typeof(FirebaseMessagingService).IsAssignableFrom(t) && t.GetCustomAttributes<IntentFilterAttribute>().Any(f => f.Actions.Contains(MessagingEvent)));
             if (type == null)
             {

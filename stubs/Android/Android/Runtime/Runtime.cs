@@ -84,10 +84,7 @@ namespace Android.Runtime
         internal static IntPtr ClassHandle(string jniName) => classes.GetOrAdd(jniName, name => Register(name));
 
         /// <summary>The stand-in class that is the Java class of this JNI name.</summary>
-        public static Type JavaType(string jniName) => AppDomain.CurrentDomain.GetAssemblies()
-            .Where(a => !a.IsDynamic)
-            .SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null); } })
-            .FirstOrDefault(t => t.GetCustomAttribute<JavaClassAttribute>()?.Name == jniName);
+        public static Type JavaType(string jniName) => LoadedTypes.All().FirstOrDefault(t => t.GetCustomAttribute<JavaClassAttribute>()?.Name == jniName);
     }
 
     /// <summary>Marks a stand-in class as the Java class of a JNI name.</summary>
