@@ -29,6 +29,21 @@ namespace Loop.Core.Roster.Models.Common
         
         CloudStaffAssignedDuty,
 
-        ExternalCalendarEvent
+        ExternalCalendarEvent,
+
+        // Other names the views use: the same kinds of item under the names above, then kinds
+        // that nothing here creates.
+        Duty = AssignedDuty,
+        Unavailability = NonEffective,
+        UnAvailabilityForPerson = UnAvailability,
+        RequestedDuty = Pending,
+        ExternalDuty = ExternalCalendarEvent,
+        Requested = ExternalCalendarEvent + 1,
+        Leave,
+        ActivityTimeBookingCodeOrPublic,
+        TradingBoard,
+        HistoricalCancelledDuty,
+        SelfBooking,
+        SelfBookingWithNoReason
     }
 }

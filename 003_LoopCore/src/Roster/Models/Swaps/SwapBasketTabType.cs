@@ -10,6 +10,8 @@ namespace Loop.Core.Roster.Models.Swaps
         Declined,
         Approved,
         Rejected,
-        Removed
+        Removed,
+        Outgoing,
+        SentRequests
     }
 }

@@ -3,6 +3,7 @@ namespace Loop.Core.Roster.Models.Common.Tabs
     public enum SwapRequestsTab
     {
         SentRequests,
-        ReceivedRequests
+        ReceivedRequests,
+        Active
     }
 }
