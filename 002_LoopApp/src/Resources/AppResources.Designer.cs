@@ -5023,5 +5023,78 @@ namespace Loop.App.Resources {
                 return ResourceManager.GetString("YouWillNowSeeShiftsFromOtherOrganisationsWhenLookingForAvailableBankShifts", resourceCulture);
             }
         }
+        // screens-social: timeline, notifications, photos and messages.
+        /// <summary>
+        ///   Looks up a localized string similar to Comment actions.
+        /// </summary>
+        public static string CommentActions {
+            get {
+                return ResourceManager.GetString("CommentActions", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Mark all as read.
+        /// </summary>
+        public static string MarkAllAsRead {
+            get {
+                return ResourceManager.GetString("MarkAllAsRead", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Notifications.
+        /// </summary>
+        public static string Notifications {
+            get {
+                return ResourceManager.GetString("Notifications", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Remove message.
+        /// </summary>
+        public static string RemoveMessage {
+            get {
+                return ResourceManager.GetString("RemoveMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Remove message message.
+        /// </summary>
+        public static string RemoveMessageMessage {
+            get {
+                return ResourceManager.GetString("RemoveMessageMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Report comment.
+        /// </summary>
+        public static string ReportComment {
+            get {
+                return ResourceManager.GetString("ReportComment", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Sort by.
+        /// </summary>
+        public static string SortBy {
+            get {
+                return ResourceManager.GetString("SortBy", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Remove as admin.
+        /// </summary>
+        public static string RemoveAsAdmin {
+            get {
+                return ResourceManager.GetString("RemoveAsAdmin", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Remove from chat.
+        /// </summary>
+        public static string RemoveFromChat {
+            get {
+                return ResourceManager.GetString("RemoveFromChat", resourceCulture);
+            }
+        }
     }
 }

@@ -1,7 +1,5 @@
-using Loop.App.Services.Navigation;
 using Loop.App.Utilities;
 using Loop.App.ViewModels;
-using Loop.Framework.Runtime;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using FFImageLoading.Forms;
