@@ -17,7 +17,7 @@ namespace Loop.Tests.CoreBase
 {
     public class AuthenticationServiceTests
     {
-        private readonly MemoryStores _stores = new MemoryStores();
+        private readonly MemorySettings _stores = new MemorySettings();
         private readonly AuthenticationStorage _storage;
 
         public AuthenticationServiceTests()
@@ -83,37 +83,6 @@ namespace Loop.Tests.CoreBase
 
             Assert.Null(await _storage.GetAccessTokenAsync());
             Assert.Null(await _storage.GetTokenExpiration());
-        }
-
-        /// <summary>
-        /// Secure storage and settings kept in memory.
-        /// </summary>
-        private class MemoryStores : ISecureStorageService, ISettingsService
-        {
-            private readonly Dictionary<string, object> _values = new Dictionary<string, object>();
-
-            public Task<string> GetAsync(string key) => Task.FromResult(_values.TryGetValue(key, out var value) ? (string)value : null);
-            public Task SetAsync(string key, string value) { _values[key] = value; return Task.CompletedTask; }
-            public bool Remove(string key) => _values.Remove(key);
-            public void RemoveAll() => _values.Clear();
-
-            public bool ContainsKey(string key, string sharedName = "") => _values.ContainsKey(sharedName + key);
-            public void ClearAll(string sharedName = "") { foreach (var key in _values.Keys.Where(k => k.StartsWith(sharedName)).ToList()) _values.Remove(key); }
-            public void Remove(string key, string sharedName = "") => _values.Remove(sharedName + key);
-            public DateTime Get(string key, DateTime defaultValue, string sharedName = "") => _values.TryGetValue(sharedName + key, out var value) ? (DateTime)value : defaultValue;
-            public void Set(string key, DateTime value, string sharedName = "") => _values[sharedName + key] = value;
-            public string Get(string key, string defaultValue = "", string sharedName = "") => throw new NotSupportedException();
-            public bool Get(string key, bool defaultValue = false, string sharedName = "") => throw new NotSupportedException();
-            public int Get(string key, int defaultValue = -1, string sharedName = "") => throw new NotSupportedException();
-            public double Get(string key, double defaultValue = -1, string sharedName = "") => throw new NotSupportedException();
-            public float Get(string key, float defaultValue = -1f, string sharedName = "") => throw new NotSupportedException();
-            public long Get(string key, long defaultValue = -1L, string sharedName = "") => throw new NotSupportedException();
-            public void Set(string key, string value, string sharedName = "") => throw new NotSupportedException();
-            public void Set(string key, bool value, string sharedName = "") => throw new NotSupportedException();
-            public void Set(string key, int value, string sharedName = "") => throw new NotSupportedException();
-            public void Set(string key, double value, string sharedName = "") => throw new NotSupportedException();
-            public void Set(string key, float value, string sharedName = "") => throw new NotSupportedException();
-            public void Set(string key, long value, string sharedName = "") => throw new NotSupportedException();
         }
     }
 }
