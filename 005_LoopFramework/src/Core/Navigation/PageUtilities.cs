@@ -132,38 +132,20 @@ namespace Loop.Framework.Core.Navigation
         /// <summary>
         /// Calls OnNavigatedFrom on the page, then on the page it shows when it is a container.
         /// </summary>
-        public static void OnNavigatedFrom(Page page, INavigationParameters parameters)
-        {
-            if (page == null)
-            {
-                return;
-            }
-
-            InvokeViewAndViewModelAction<INavigatedAware>(page, x => x.OnNavigatedFrom(parameters));
-
-            var displayed = GetChildDisplayedPage(page);
-            if (displayed != null)
-            {
-                OnNavigatedFrom(displayed, parameters);
-            }
-        }
+        public static void OnNavigatedFrom(Page page, INavigationParameters parameters) =>
+            InvokeOnDisplayedPages(page, x => x.OnNavigatedFrom(parameters));
 
         /// <summary>
         /// Calls OnNavigatedTo on the page, then on the page it shows when it is a container.
         /// </summary>
-        public static void OnNavigatedTo(Page page, INavigationParameters parameters)
+        public static void OnNavigatedTo(Page page, INavigationParameters parameters) =>
+            InvokeOnDisplayedPages(page, x => x.OnNavigatedTo(parameters));
+
+        private static void InvokeOnDisplayedPages(Page page, Action<INavigatedAware> action)
         {
-            if (page == null)
+            for (; page != null; page = GetChildDisplayedPage(page))
             {
-                return;
-            }
-
-            InvokeViewAndViewModelAction<INavigatedAware>(page, x => x.OnNavigatedTo(parameters));
-
-            var displayed = GetChildDisplayedPage(page);
-            if (displayed != null)
-            {
-                OnNavigatedTo(displayed, parameters);
+                InvokeViewAndViewModelAction(page, action);
             }
         }
 
