@@ -141,7 +141,6 @@ namespace Xamarin.Forms.Platform.Android
                 dialog.Choices.Add((args.Accept, () => Close(dialog, () => args.SetResult(dialog.Input))));
                 ShowDialog(dialog);
             });
-            MessagingCenter.Subscribe<Page, bool>(subscriber, Page.BusySetSignalName, (page, busy) => { });
         }
 
         private static void Close(Dialog dialog, Action answer)

@@ -100,7 +100,7 @@ namespace Xamarin.Forms.Platform.Android
 
         private static void RenderPage(Page page, int depth, List<Line> lines)
         {
-            foreach (var item in page.ToolbarItems.Where(i => i.IsEnabled || true))
+            foreach (var item in page.ToolbarItems)
             {
                 var controller = (IMenuItemController)item;
                 lines.Add(new Line { Depth = depth, Text = $"toolbar: {Flat(item.Text ?? Source(item.IconImageSource))}", Tap = controller.IsEnabled ? controller.Activate : null });
@@ -136,6 +136,10 @@ namespace Xamarin.Forms.Platform.Android
                     RenderPage(container.CurrentPage, depth, lines);
                     break;
                 default:
+                    if (page.IsBusy)
+                    {
+                        lines.Add(new Line { Depth = depth, Text = "(busy...)" });
+                    }
                     foreach (var child in ((IElementController)page).LogicalChildren.OfType<View>())
                     {
                         RenderView(child, depth, lines);
