@@ -1,4 +1,3 @@
-using Loop.Framework.Presentation.Utilities;
 using Newtonsoft.Json;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
