@@ -5023,5 +5023,22 @@ namespace Loop.App.Resources {
                 return ResourceManager.GetString("YouWillNowSeeShiftsFromOtherOrganisationsWhenLookingForAvailableBankShifts", resourceCulture);
             }
         }
+        // Sign-in, registration, account association, unconnected, home shell and common popups.
+        /// <summary>
+        ///   Looks up a localized string similar to Take photo.
+        /// </summary>
+        public static string TakePhoto {
+            get {
+                return ResourceManager.GetString("TakePhoto", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Choose from gallery.
+        /// </summary>
+        public static string ChooseFromGallery {
+            get {
+                return ResourceManager.GetString("ChooseFromGallery", resourceCulture);
+            }
+        }
     }
 }

@@ -1,0 +1,13 @@
+using Xamarin.Forms.Xaml;
+
+namespace Loop.App.Pages.Common.Popups
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class CommonSuccessPopupPage : BasePopupPage
+    {
+        public CommonSuccessPopupPage()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using Xamarin.Forms.Xaml;
+
+namespace Loop.App.Pages.Common
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ValidationErrorPopupPage : BasePopupPage
+    {
+        public ValidationErrorPopupPage()
+        {
+            InitializeComponent();
+        }
+    }
+}
