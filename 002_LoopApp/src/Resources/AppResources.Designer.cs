@@ -5040,5 +5040,13 @@ namespace Loop.App.Resources {
                 return ResourceManager.GetString("ChooseFromGallery", resourceCulture);
             }
         }
+        /// <summary>
+        ///   Looks up a localized string similar to Enter your user name and password.
+        /// </summary>
+        public static string EnterUserNameAndPassword {
+            get {
+                return ResourceManager.GetString("EnterUserNameAndPassword", resourceCulture);
+            }
+        }
     }
 }
