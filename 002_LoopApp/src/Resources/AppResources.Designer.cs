@@ -5048,5 +5048,77 @@ namespace Loop.App.Resources {
                 return ResourceManager.GetString("EnterUserNameAndPassword", resourceCulture);
             }
         }
+        /// <summary>
+        ///   Looks up a localized string similar to Connect to your organisation to see the newsfeed of your colleagues, groups and pages..
+        /// </summary>
+        public static string UnconnectedTimelineMessage {
+            get {
+                return ResourceManager.GetString("UnconnectedTimelineMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Connect to your organisation to see your roster, request leave and book duties..
+        /// </summary>
+        public static string UnconnectedRosterMessage {
+            get {
+                return ResourceManager.GetString("UnconnectedRosterMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Connect to your organisation to message your colleagues..
+        /// </summary>
+        public static string UnconnectedMessagesMessage {
+            get {
+                return ResourceManager.GetString("UnconnectedMessagesMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Connect to your organisation to get notifications about your roster, messages and posts..
+        /// </summary>
+        public static string UnconnectedNotificationsMessage {
+            get {
+                return ResourceManager.GetString("UnconnectedNotificationsMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Connect to your organisation to follow its pages..
+        /// </summary>
+        public static string UnconnectedPagesMessage {
+            get {
+                return ResourceManager.GetString("UnconnectedPagesMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Connect to your organisation to find and connect with your colleagues..
+        /// </summary>
+        public static string UnconnectedPeopleMessage {
+            get {
+                return ResourceManager.GetString("UnconnectedPeopleMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Connect to your organisation to use this..
+        /// </summary>
+        public static string UnconnectedPopupMessage {
+            get {
+                return ResourceManager.GetString("UnconnectedPopupMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Roster.
+        /// </summary>
+        public static string Roster {
+            get {
+                return ResourceManager.GetString("Roster", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Notifications.
+        /// </summary>
+        public static string Notifications {
+            get {
+                return ResourceManager.GetString("Notifications", resourceCulture);
+            }
+        }
     }
 }
