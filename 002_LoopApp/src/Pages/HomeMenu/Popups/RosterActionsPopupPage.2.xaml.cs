@@ -10,7 +10,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Pages.HomeMenu.Popups;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class RosterActionsPopupPage : BasePopupPage
 {
     /// <summary>
