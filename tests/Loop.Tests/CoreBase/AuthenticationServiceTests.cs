@@ -17,12 +17,12 @@ namespace Loop.Tests.CoreBase
 {
     public class AuthenticationServiceTests
     {
-        private readonly MemorySettings _stores = new MemorySettings();
+        private readonly Loop.Tests.App.MemorySettings _settings = new Loop.Tests.App.MemorySettings();
         private readonly AuthenticationStorage _storage;
 
         public AuthenticationServiceTests()
         {
-            _storage = new AuthenticationStorage(_stores, _stores);
+            _storage = new AuthenticationStorage(new MemorySecureStorage(), _settings);
         }
 
         private (AuthenticationService Service, StubHttpHandler Server) Service(HttpStatusCode status, string body)

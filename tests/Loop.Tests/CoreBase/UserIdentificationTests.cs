@@ -13,14 +13,14 @@ namespace Loop.Tests.CoreBase
     [Collection(nameof(TestDatabase))]
     public class UserIdentificationTests
     {
-        private readonly MemorySettings _settings = new MemorySettings();
+        private readonly Loop.Tests.App.MemorySettings _settings = new Loop.Tests.App.MemorySettings();
         private readonly CustomerStorage _customers = new CustomerStorage(TestDatabase.CacheService());
 
         private (UserIdentificationService Service, UserContext Context) Service(HttpStatusCode status, string body)
         {
             var http = new StubHttpHandler(_ => new HttpResponseMessage(status) { Content = new StringContent(body) });
             var social = new SocialApiClient(new HttpClient(http) { BaseAddress = new Uri("http://127.0.0.1/social/") });
-            var context = new UserContext(_settings, _settings, _customers);
+            var context = new UserContext(_settings, new MemorySecureStorage(), _customers);
             var queryHandler = new QueryHandler(new QueryHandlerTests.Online(), TestDatabase.CacheService(), new QueryHandlerTests.KeyLocalization());
             return (new UserIdentificationService(context, social, queryHandler), context);
         }
