@@ -1,40 +1,16 @@
-using Loop.App.Mvvm;
-using Loop.App.Utilities;
 using Loop.Core.Abstractions;
 using Loop.Framework.Core.Navigation;
 
 namespace Loop.App.ViewModels.Messages.Popups
 {
     /// <summary>
-    /// Tells that a chat takes no replies (such as a survey chat), with the title and message its opener passes.
+    /// Tells that a chat takes no replies, such as a survey chat.
     /// </summary>
-    public class ChatNoReplyPopupViewModel : BasePopupViewModel
+    public class ChatNoReplyPopupViewModel : MessagePopupViewModel
     {
-        private string _title;
-        private string _message;
-
         public ChatNoReplyPopupViewModel(IPopupNavigationService popupNavigationService, ILocalizationService localizationService)
             : base(popupNavigationService, localizationService)
         {
-        }
-
-        public string Title
-        {
-            get => _title;
-            set => SetProperty(ref _title, value);
-        }
-
-        public string Message
-        {
-            get => _message;
-            set => SetProperty(ref _message, value);
-        }
-
-        public override void OnNavigatedTo(INavigationParameters parameters)
-        {
-            base.OnNavigatedTo(parameters);
-            Title = parameters.GetValue<string>(NavigationParameterKeys.Title);
-            Message = parameters.GetValue<string>(NavigationParameterKeys.Message);
         }
     }
 }

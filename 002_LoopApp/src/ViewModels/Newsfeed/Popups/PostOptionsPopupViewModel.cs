@@ -50,14 +50,24 @@ namespace Loop.App.ViewModels.Newsfeed.Popups
         public IAsyncCommand<string> SelectOptionCommand => _selectOptionCommand ??= new AsyncCommand<string>(
             SelectOptionAsync, _ => CanNavigate).ObservesProperty(() => CanNavigate);
 
+        /// <summary>
+        /// The key under which the chosen option goes back to the opener.
+        /// </summary>
+        protected virtual string SelectedOptionKey => NavigationParameterKeys.PostActionType;
+
         public override void OnNavigatedTo(INavigationParameters parameters)
         {
             base.OnNavigatedTo(parameters);
 
+            SetAvailableOptions(parameters);
+            _textToCopy = parameters.GetValue<string>(NavigationParameterKeys.TextToCopy);
+        }
+
+        protected virtual void SetAvailableOptions(INavigationParameters parameters)
+        {
             IsRemoveAvailable = parameters.GetValue<bool>(NavigationParameterKeys.CanRemovePost);
             IsReportAvailable = parameters.GetValue<bool>(NavigationParameterKeys.CanReportPost);
             IsIgnoreAvailable = parameters.GetValue<bool>(NavigationParameterKeys.PageCanBeIgnored);
-            _textToCopy = parameters.GetValue<string>(NavigationParameterKeys.TextToCopy);
         }
 
         private async Task SelectOptionAsync(string optionName)
@@ -74,7 +84,7 @@ namespace Loop.App.ViewModels.Newsfeed.Popups
                 return;
             }
 
-            await CloseAsync(new NavigationParameters { { NavigationParameterKeys.PostActionType, option } });
+            await CloseAsync(new NavigationParameters { { SelectedOptionKey, option } });
         }
     }
 }
