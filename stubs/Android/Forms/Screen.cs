@@ -141,7 +141,6 @@ namespace Xamarin.Forms.Platform.Android
                 dialog.Choices.Add((args.Accept, () => Close(dialog, () => args.SetResult(dialog.Input))));
                 ShowDialog(dialog);
             });
-            MessagingCenter.Subscribe<Page, bool>(subscriber, Page.BusySetSignalName, (page, busy) => { });
         }
 
         private static void Close(Dialog dialog, Action answer)
@@ -187,6 +186,10 @@ namespace Xamarin.Forms.Platform.Android
         /// </summary>
         private static void KeepPagesInStep()
         {
+            if (TopPopup() is Page popup && !popup.IsPlatformEnabled)
+            {
+                EnablePlatform(popup);
+            }
             var app = CurrentApp;
             var now = app == null ? new List<Page>() : PageChain(app).ToList();
             if (now.SequenceEqual(chain))
@@ -351,7 +354,15 @@ namespace Xamarin.Forms.Platform.Android
             lock (outputGate)
             {
                 List<Line> lines = null;
-                Looper.MainLooper.Run(() => lines = Render());
+                try
+                {
+                    Looper.MainLooper.Run(() => lines = Render());
+                }
+                catch (Exception e)
+                {
+                    output.WriteLine($"! the screen could not be drawn: {e}");
+                    return;
+                }
                 var text = string.Join(Environment.NewLine, lines.Select(l => l.ToString()));
                 if (!force && text == lastPrinted)
                 {
