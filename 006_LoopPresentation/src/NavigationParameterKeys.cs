@@ -19,6 +19,7 @@ namespace Loop.Presentation
         public static string AssignmentUnit => nameof(AssignmentUnit);
         public static string AvailableShift => nameof(AvailableShift);
         public static string Baskets => nameof(Baskets);
+        public static string CanDeleteAccount => nameof(CanDeleteAccount);
         public static string ClearNavigationStack => nameof(ClearNavigationStack);
         public static string Confirmed => nameof(Confirmed);
         public static string Contracts => nameof(Contracts);
