@@ -27,7 +27,15 @@ namespace Loop.Tests.CoreSocial
             var httpClient = new HttpClient(this) { BaseAddress = new Uri("http://127.0.0.1/socialapi/") };
             SocialApiClient = new SocialApiClient(httpClient);
             QueryHandler = new QueryHandler(new OnlineConnectivity(), null, new KeyLocalization());
+            CommandHandler = new CommandHandler(new OnlineConnectivity(), new KeyLocalization());
         }
+
+        /// <summary>
+        /// An HttpClient of another API, answered by the same routes.
+        /// </summary>
+        public HttpClient ClientFor(string api) => new HttpClient(this) { BaseAddress = new Uri($"http://127.0.0.1/{api}/") };
+
+        public CommandHandler CommandHandler { get; }
 
         public SocialApiClient SocialApiClient { get; }
 
