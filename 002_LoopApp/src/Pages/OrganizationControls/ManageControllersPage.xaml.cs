@@ -5,7 +5,6 @@ namespace Loop.App.Pages.OrganizationControls
     using Loop.App.ViewModels.OrganizationControls;
     using Loop.Framework.Behaviors;
     using Loop.Framework.Commands;
-    using Loop.Framework.Core.Base.ViewModels;
     using Loop.Framework.Core.Common;
 
     using Microsoft.Extensions.Logging;

@@ -1,5 +1,4 @@
 namespace Loop.App.Pages.OrganizationControls {
-    using App.ViewModels.OrganizationControls;
     using Xamarin.Forms.Xaml;
 
     [XamlCompilation(XamlCompilationOptions.Compile)]

@@ -1,0 +1,14 @@
+using Xamarin.Forms.Xaml;
+
+namespace Loop.App.Pages.OrganizationControls
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class BlockPeoplePage : BaseContentPage
+    {
+        public BlockPeoplePage()
+        {
+            // Builds the compiled XAML; row taps reach the view model through Self.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using Loop.App.Utilities;
+using Loop.Core.Abstractions;
+using Loop.Framework.Commands;
+using Loop.Framework.Core.Navigation;
+
+namespace Loop.App.ViewModels.OrganizationControls.Popups
+{
+    /// <summary>
+    /// The options on a blocked person: unblocking them.
+    /// </summary>
+    public class UnblockPeopleOptionsPopupViewModel : UserOptionsPopupViewModel
+    {
+        public UnblockPeopleOptionsPopupViewModel(IPopupNavigationService popupNavigationService, ILocalizationService localizationService)
+            : base(popupNavigationService, localizationService)
+        {
+        }
+
+        public IAsyncCommand UnblockPersonCommand => ActionCommand;
+
+        protected override string ActionKey => NavigationParameterKeys.UnblockPerson;
+    }
+}
