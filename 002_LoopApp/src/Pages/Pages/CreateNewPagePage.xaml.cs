@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Pages.Pages
 {
-    using Xamarin.CommunityToolkit.Extensions;
 
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CreateNewPagePage : BaseContentPage

@@ -1,7 +1,5 @@
 namespace Loop.App.Pages.Pages
 {
-    using Behaviors;
-    using Commands;
     using Common;
     using Controls;
     using Effects;
@@ -12,12 +10,9 @@ namespace Loop.App.Pages.Pages
     using ViewModels.Pages;
     using Views.Common;
     using Views.Users;
-    using Xamarin.CommunityToolkit.Extensions;
-    using Xamarin.Essentials.Interfaces;
     using Xamarin.Forms;
     using Xamarin.Forms.Xaml;
 
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PageFollowersPage : BaseContentPage
     {
         #region Fields
@@ -26,24 +21,6 @@ namespace Loop.App.Pages.Pages
         private CustomTabbedNavigation PageFollowersTabs;
         private SearchBar FollowersSearchControl;
         private SearchBar AdminsSearchControl;
-
-        #endregion
-
-        #region Constructors
-
-        public PageFollowersPage(PageFollowersViewModel vm, ISettingsService settingsService, ILoopTranslationManager translationManager, IServiceProvider serviceProvider
-            , IPopupService popupService)
-            : base(vm, settingsService, translationManager, serviceProvider, popupService)
-        {
-            // Must run before the collection setup calls, which rely on the controls it creates.
-            InitializeComponent();
-
-            // Follower's Collection Setup.
-            ConfigureFollowersCollectionView();
-
-            // Admin's Collection Setup.
-            ConfigureAdminsCollectionView();
-        }
 
         #endregion
 

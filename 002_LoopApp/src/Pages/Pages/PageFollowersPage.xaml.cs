@@ -4,6 +4,8 @@ namespace Loop.App.Pages.Pages
 
     using Loop.Presentation;
     using System.Collections.Generic;
+    using Loop.App.Views.Common;
+    using Loop.App.Views.Users;
     using Xamarin.Forms;
     using Xamarin.Forms.Xaml;
     [XamlCompilation(XamlCompilationOptions.Compile)]
@@ -25,6 +27,22 @@ namespace Loop.App.Pages.Pages
             localizationService.Translate("All"),
             localizationService.Translate("Admins")
         };
+        }
+
+        /// <summary>
+        /// A follower or admin row; a tap hands the row to the view model's select command.
+        /// </summary>
+        private object LoadFollowerDataTemplate()
+        {
+            var tap = new TapGestureRecognizer();
+            tap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("BindingContext.SelectFollowerCommand", source: this));
+            tap.SetBinding(TapGestureRecognizer.CommandParameterProperty, ".");
+            var row = new StackLayout
+            {
+                Children = { new AdminSummaryView(), new ListSeparatorLineView { Margin = new Thickness(75, 0, 0, 0) } }
+            };
+            row.GestureRecognizers.Add(tap);
+            return row;
         }
     }
 }

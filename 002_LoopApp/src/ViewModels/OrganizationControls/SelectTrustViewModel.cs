@@ -90,23 +90,19 @@ namespace Loop.App.ViewModels.OrganizationControls
         private async Task NextAsync()
         {
             var selectedTrusts = Trusts.Where(x => x.IsSelected).Select(x => x.Id).ToArray();
-            CanNavigate = false;
             if (!selectedTrusts.Any())
             {
                 await _popupNavigationService.NavigateAsync(NavigationRoutes.PageSelectTrustWarningPopup, new NavigationParameters
                 {
                     { NavigationParameterKeys.Message, LocalizationService.Translate("SelectAtLeastOneTrust") }
                 });
-            }
-            else
-            {
-                await NavigateAsync(_nextPage, new NavigationParameters
-                {
-                    { NavigationParameterKeys.SelectedTrusts, selectedTrusts }
-                });
+                return;
             }
 
-            CanNavigate = true;
+            await NavigateAsync(_nextPage, new NavigationParameters
+            {
+                { NavigationParameterKeys.SelectedTrusts, selectedTrusts }
+            });
         }
     }
 }

@@ -1,8 +1,3 @@
-using Loop.App.Pages.Factories;
-using Loop.Core.Application.DataTransferObjects;
-using Loop.Core.Application.Services;
-using Loop.Framework.Services.Abstracts;
-using Loop.Presentation.Pages.DTRs;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -17,6 +17,10 @@ namespace Loop.App.ViewModels.OrganizationControls.Popups
 
         public IAsyncCommand BlockPersonCommand => ActionCommand;
 
-        protected override string ActionKey => NavigationParameterKeys.BlockPerson;
+        protected override ConfirmationPopupActionType ActionType => ConfirmationPopupActionType.BlockPerson;
+
+        protected override string ActionTitleKey => "BlockPerson";
+
+        protected override string ActionMessageKey => "BlockPersonConfirmationFormat";
     }
 }

@@ -17,6 +17,10 @@ namespace Loop.App.ViewModels.OrganizationControls.Popups
 
         public IAsyncCommand RemoveControllerCommand => ActionCommand;
 
-        protected override string ActionKey => NavigationParameterKeys.RemoveController;
+        protected override ConfirmationPopupActionType ActionType => ConfirmationPopupActionType.RemoveController;
+
+        protected override string ActionTitleKey => "RemoveController";
+
+        protected override string ActionMessageKey => "RemoveControllerConfirmationFormat";
     }
 }

@@ -17,6 +17,10 @@ namespace Loop.App.ViewModels.OrganizationControls.Popups
 
         public IAsyncCommand RemoveModeratorCommand => ActionCommand;
 
-        protected override string ActionKey => NavigationParameterKeys.RemoveModerator;
+        protected override ConfirmationPopupActionType ActionType => ConfirmationPopupActionType.RemoveModerator;
+
+        protected override string ActionTitleKey => "RemoveModerator";
+
+        protected override string ActionMessageKey => "RemoveModeratorConfirmationFormat";
     }
 }

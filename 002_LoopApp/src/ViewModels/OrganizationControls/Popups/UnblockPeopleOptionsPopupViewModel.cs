@@ -17,6 +17,10 @@ namespace Loop.App.ViewModels.OrganizationControls.Popups
 
         public IAsyncCommand UnblockPersonCommand => ActionCommand;
 
-        protected override string ActionKey => NavigationParameterKeys.UnblockPerson;
+        protected override ConfirmationPopupActionType ActionType => ConfirmationPopupActionType.UnblockPerson;
+
+        protected override string ActionTitleKey => "UnblockPerson";
+
+        protected override string ActionMessageKey => "UnblockPersonConfirmationFormat";
     }
 }

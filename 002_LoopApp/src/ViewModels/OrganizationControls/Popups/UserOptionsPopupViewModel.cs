@@ -9,9 +9,9 @@ using Loop.Framework.Core.Navigation;
 namespace Loop.App.ViewModels.OrganizationControls.Popups
 {
     /// <summary>
-    /// The options an admin screen offers on one person: the action closes the popup with the
-    /// action's key and the person, for the screen below to send; the person's profile may be
-    /// viewed.
+    /// The options an admin screen offers on one person. The action asks for confirmation first;
+    /// once confirmed, this popup closes with the action's key and the person, for the screen below
+    /// to send. The person's profile may be viewed.
     /// </summary>
     public abstract class UserOptionsPopupViewModel : BasePopupViewModel
     {
@@ -30,17 +30,47 @@ namespace Loop.App.ViewModels.OrganizationControls.Popups
             ViewProfileAsync, () => CanNavigate).ObservesProperty(() => CanNavigate);
 
         /// <summary>
-        /// The key under which the person is handed back.
+        /// The action; the confirmation popup hands the person back under its name.
         /// </summary>
-        protected abstract string ActionKey { get; }
+        protected abstract ConfirmationPopupActionType ActionType { get; }
+
+        /// <summary>
+        /// The resource keys of the confirmation's title and message; its button says the title.
+        /// </summary>
+        protected abstract string ActionTitleKey { get; }
+
+        protected abstract string ActionMessageKey { get; }
 
         protected IAsyncCommand ActionCommand => _actionCommand ??= new AsyncCommand(
-            () => CloseAsync(new NavigationParameters { { ActionKey, _user } }), () => CanNavigate).ObservesProperty(() => CanNavigate);
+            ConfirmActionAsync, () => CanNavigate).ObservesProperty(() => CanNavigate);
 
-        public override void OnNavigatedTo(INavigationParameters parameters)
+        public override async void OnNavigatedTo(INavigationParameters parameters)
         {
-            _user = parameters.GetValue<UserProfileSummary>(NavigationParameterKeys.UserProfile);
-            RaisePropertyChanged(nameof(DisplayName));
+            if (parameters.GetNavigationMode() == NavigationMode.New)
+            {
+                _user = parameters.GetValue<UserProfileSummary>(NavigationParameterKeys.UserProfile);
+                RaisePropertyChanged(nameof(DisplayName));
+            }
+            else if (parameters.ContainsKey(ActionType.ToString()))
+            {
+                // Confirmed: the screen below gets the person under the action's key.
+                await CloseAsync(parameters);
+            }
+        }
+
+        private async Task ConfirmActionAsync()
+        {
+            CanNavigate = false;
+            var title = LocalizationService.Translate(ActionTitleKey);
+            await PopupNavigationService.NavigateAsync(NavigationRoutes.ActionCancelConfirmationPopup, new NavigationParameters
+            {
+                { NavigationParameterKeys.Connection, _user },
+                { NavigationParameterKeys.ActionType, ActionType },
+                { NavigationParameterKeys.ActionTitle, title },
+                { NavigationParameterKeys.ActionMessage, string.Format(LocalizationService.Translate(ActionMessageKey), DisplayName) },
+                { NavigationParameterKeys.ActionName, title }
+            });
+            CanNavigate = true;
         }
 
         private async Task ViewProfileAsync()

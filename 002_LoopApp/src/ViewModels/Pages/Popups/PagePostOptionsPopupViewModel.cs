@@ -10,7 +10,6 @@ using Loop.Core.Social.Dto;
 using Loop.Core.Social.Pages.PageTimeline;
 using Loop.Framework.Commands;
 using Loop.Framework.Core.Navigation;
-using Loop.Framework.Core.Validations;
 using Xamarin.Essentials;
 
 namespace Loop.App.ViewModels.Pages.Popups
@@ -197,7 +196,7 @@ namespace Loop.App.ViewModels.Pages.Popups
 
             var navigationParameters = new NavigationParameters
             {
-                { NavigationParameterKeys.ReportTypeKey, AbuseReportType.Post },
+                { NavigationParameterKeys.ReportTypeKey, AbuseReportType.PagePost },
                 { NavigationParameterKeys.ReportId, _pagePost.PostId }
             };
             await PopupNavigationService.NavigateAsync(NavigationRoutes.ReportUser, navigationParameters);

@@ -4,7 +4,6 @@ using Loop.App.Utilities;
 using Loop.Core.Abstractions;
 using Loop.Framework.Commands;
 using Loop.Framework.Core.Navigation;
-using Loop.Framework.Core.Validations;
 
 namespace Loop.App.ViewModels.Pages.Popups
 {

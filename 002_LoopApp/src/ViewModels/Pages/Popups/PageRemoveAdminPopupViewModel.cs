@@ -24,8 +24,15 @@ namespace Loop.App.ViewModels.Pages.Popups
             await NavigateAsync(),
             () => CanNavigate);
 
-        public override void OnNavigatedTo(INavigationParameters navigationParameters)
+        public override async void OnNavigatedTo(INavigationParameters navigationParameters)
         {
+            // The confirmation on top closes with Remove: it is handed on to the page below.
+            if (navigationParameters.ContainsKey(NavigationParameterKeys.Remove))
+            {
+                await PopupNavigationService.GoBackAsync(navigationParameters);
+                return;
+            }
+
             Title = navigationParameters.GetValue<string>(NavigationParameterKeys.Title);
         }
 

@@ -5,7 +5,6 @@ using Loop.Core.Abstractions;
 using Loop.Core.Users;
 using Loop.Framework.Commands;
 using Loop.Framework.Core.Navigation;
-using Loop.Framework.Core.Validations;
 
 namespace Loop.App.ViewModels.Pages.Popups
 {
@@ -50,7 +49,7 @@ namespace Loop.App.ViewModels.Pages.Popups
             // For the Trusts menu type the user first picks a trust. The selection screen gets the
             // same admin info and is told to continue to ModeratingPages. Any other type opens
             // ModeratingPages directly, passing SingleCustomerId as the TrustId.
-            if (_userAdminInfo.MainMenuItemType.Equals(Loop.Core.Common.Enums.MainMenuItemType.Trusts))
+            if (_userAdminInfo.MainMenuItemType.Equals(Loop.Core.Common.Enums.MainMenuItemType.MultipleCustomerAdmin))
             {
                 var navigationParameters = new NavigationParameters()
                 {

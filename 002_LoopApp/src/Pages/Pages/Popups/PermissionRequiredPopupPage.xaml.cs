@@ -1,0 +1,13 @@
+using Xamarin.Forms.Xaml;
+
+namespace Loop.App.Pages.Pages.Popups
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class PermissionRequiredPopupPage : BasePopupPage
+    {
+        public PermissionRequiredPopupPage()
+        {
+            InitializeComponent();
+        }
+    }
+}
