@@ -46,9 +46,9 @@ namespace Loop.App.Models.Groups
 
 		public bool CanBeRemovedFromGroup(bool adminTabSelected)
 		{
-			// Removal is allowed only when the role on the selected tab has origin Added. Any
+			// Removal is allowed only when the role on the selected tab has origin Manual. Any
 			// other origin cannot be removed here.
-			return adminTabSelected ? AdminOrigin == GroupUserOriginType.Added : MemberOrigin == GroupUserOriginType.Added;
+			return adminTabSelected ? AdminOrigin == GroupUserOriginType.Manual : MemberOrigin == GroupUserOriginType.Manual;
 		}
 	}
 }

@@ -1,7 +1,9 @@
 using Loop.App.Controls;
 using Loop.App.Effects;
 using Loop.App.Styling;
+using System.Collections.Generic;
 using Loop.App.Views.Common;
+using Loop.App.Views.Users;
 using Loop.Framework.Behaviors;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
@@ -10,6 +12,19 @@ namespace Loop.App.Pages.Groups
 {
     public partial class GroupMembersPage : BaseContentPage
     {
+        private GroupMembersPage Self;
+        private CustomTabbedNavigation GroupMembersTabs;
+        private SearchBar MembersSearchControl;
+        private SearchBar AdminsSearchControl;
+
+        public GroupMembersPage()
+        {
+            InitializeComponent();
+
+            // The tabs are listed in order: the members first, then the admins.
+            GroupMembersTabs.TabList = new List<string> { Translate("Members"), Translate("Admins") };
+        }
+
         /// <summary>
         /// Resources are assigned to the page before any lookup, so page-level keys like
         /// TabButtonStyle resolve.
@@ -223,6 +238,29 @@ namespace Loop.App.Pages.Groups
                 return value;
             }
             return null;
+        }
+
+        /// <summary>
+        /// Builds a member's row for the members' and admins' lists; a tap hands the member to the
+        /// view model's select command.
+        /// </summary>
+        private sealed class cge
+        {
+            internal GroupMembersPage root;
+            internal object[] parentValues;
+
+            internal object LoadDataTemplate()
+            {
+                var tap = new TapGestureRecognizer();
+                tap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("BindingContext.SelectMemberCommand", source: root));
+                tap.SetBinding(TapGestureRecognizer.CommandParameterProperty, ".");
+                var row = new StackLayout
+                {
+                    Children = { new AdminSummaryView(), new ListSeparatorLineView { Margin = new Thickness(75, 0, 0, 0) } }
+                };
+                row.GestureRecognizers.Add(tap);
+                return row;
+            }
         }
 
         private static string Translate(string key)

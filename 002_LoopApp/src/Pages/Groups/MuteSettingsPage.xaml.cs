@@ -10,6 +10,17 @@ namespace Loop.App.Pages.Groups
 {
 	public partial class MuteSettingsPage : BaseContentPage
 	{
+		Switch SwitchWeekend;
+		Switch SwitchWeekdays;
+		CustomTimePicker PickerStart;
+		CustomTimePicker PickerEnd;
+		Label ValidationMessageLabel;
+
+		public MuteSettingsPage ()
+		{
+			InitializeComponent ();
+		}
+
 		/// <summary>
 		/// Builds the page in code: named controls, page styles, then a grid laid out in rows.
 		/// Every style must be added to Resources before the first FindResource call that asks for

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Loop.Core.Abstractions;
-using Loop.Core.Groups;
 using Loop.Core.RequestHandlers;
 using Loop.Core.Social.Dto;
 using Loop.Core.Social.Groups;
@@ -17,6 +16,7 @@ using Loop.Framework.Commands;
 using Loop.Framework.Core.Common;
 using Loop.Framework.Core.Navigation;
 using Xamarin.Forms;
+using AutomationProperties = Loop.App.Utilities.AutomationProperties;
 
 namespace Loop.App.ViewModels.Groups
 {
@@ -102,9 +102,9 @@ namespace Loop.App.ViewModels.Groups
         public override async void OnNavigatedTo(INavigationParameters parameters)
         {
             _searchType = parameters.GetValue<GroupUserSearchType>(NavigationParameterKeys.GroupUsersSearchType);
-            // NonAdmins means picking from members who are not admins yet, so the page is titled
+            // GroupAdmins means picking from members who are not admins yet, so the page is titled
             // for adding admins.
-            Title = _searchType == GroupUserSearchType.NonAdmins
+            Title = _searchType == GroupUserSearchType.GroupAdmins
                         ? LocalizationService.Translate("AddGroupAdmins")
                         : LocalizationService.Translate("AddGroupMembers");
 
@@ -217,7 +217,7 @@ namespace Loop.App.ViewModels.Groups
             QueryResult<List<ApiProfileSummary>> groupMembersResponse;
 
 
-            if (_searchType == GroupUserSearchType.NonAdmins)
+            if (_searchType == GroupUserSearchType.GroupAdmins)
             {
                 groupMembersResponse = await _groupService.GetGroupNonAdminsAsync(_groupId,
                                                                               NumberOfItemsToSkip,
@@ -319,8 +319,8 @@ namespace Loop.App.ViewModels.Groups
             {
                 List<int> ids = SelectedGroupMembers.Select(x => x.Id).ToList();
 
-                // NonAdmins picks get the admin invite; otherwise they get the member invite.
-                QueryResult<bool> inviteResult = _searchType == GroupUserSearchType.NonAdmins ? await _groupService.InviteAdminsToGroupAsync(_groupId, ids, GetCancellationToken(nameof(OnSavePressedAsync)))
+                // GroupAdmins picks get the admin invite; otherwise they get the member invite.
+                QueryResult<bool> inviteResult = _searchType == GroupUserSearchType.GroupAdmins ? await _groupService.InviteAdminsToGroupAsync(_groupId, ids, GetCancellationToken(nameof(OnSavePressedAsync)))
                                                                                         : await _groupService.InviteMembersToGroupAsync(_groupId, ids, GetCancellationToken(nameof(OnSavePressedAsync)));
 
                 if (inviteResult.IsSuccess && inviteResult.Data)

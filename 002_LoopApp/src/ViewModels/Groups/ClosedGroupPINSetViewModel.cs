@@ -1,6 +1,5 @@
 using Loop.App.Mvvm;
 using Loop.Core.Abstractions;
-using Loop.Core.Groups;
 using Loop.Core.RequestHandlers;
 using Loop.Core.Social.Dto;
 using Loop.Core.Social.Dto.Enum;
@@ -79,7 +78,7 @@ namespace Loop.App.ViewModels.Groups
                     _isSuggested = isSuggested;
                 }
 
-                // An explicit automated flag wins. Otherwise only AutomaticLocal groups count as
+                // An explicit automated flag wins. Otherwise only HrSync groups count as
                 // not manual, which needs Group to have been passed.
                 if (parameters.TryGetValue(NavigationParameterKeys.IsAutomatedGroup, out bool isAutomated))
                 {
@@ -87,7 +86,7 @@ namespace Loop.App.ViewModels.Groups
                 }
                 else
                 {
-                    IsManual = !(Group.OriginType == OriginType.AutomaticLocal);
+                    IsManual = !(Group.OriginType == OriginType.HrSync);
                 }
             }
         }

@@ -12,7 +12,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Loop.Framework.Core.Utilities.Extensions;
 using Loop.Core.RequestHandlers;
 
 namespace Loop.App.ViewModels.Groups

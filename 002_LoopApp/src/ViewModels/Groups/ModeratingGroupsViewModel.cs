@@ -6,13 +6,11 @@ using Loop.App.Mvvm;
 using Loop.App.Utilities;
 using Loop.Core;
 using Loop.Core.Abstractions;
-using Loop.Core.Dto.Enums;
 using Loop.Core.Social.AdminPanel;
 using Loop.Core.Social.Dto;
 using Loop.Framework.Commands;
 using Loop.Framework.Core.Common;
 using Loop.Framework.Core.Navigation;
-using Loop.Localization;
 
 namespace Loop.App.ViewModels.Groups
 {

@@ -8,7 +8,6 @@ using Loop.Core.Social.Dto;
 using Loop.Core.Utilities;
 using Loop.Framework.Commands;
 using Loop.Framework.Core.Navigation;
-using Loop.Localization;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Command = Xamarin.Forms.Command;

@@ -11,7 +11,6 @@ using Loop.Core.Social.Groups;
 using Loop.Framework.Commands;
 using Loop.Framework.Core.Common;
 using Loop.Framework.Core.Navigation;
-using Loop.Localization;
 
 namespace Loop.App.ViewModels.Groups
 {

@@ -1,7 +1,6 @@
 using Loop.App.Mvvm;
 using Loop.Core.Abstractions;
 using Loop.Framework.Core.Navigation;
-using Loop.Localization;
 
 namespace Loop.App.ViewModels.Groups.Popups
 {

@@ -1,5 +1,3 @@
-using System.Threading.Tasks;
-using Loop.App.Mvvm;
 using Loop.App.Utilities;
 using Loop.Core.Abstractions;
 using Loop.Framework.Commands;
@@ -12,9 +10,8 @@ namespace Loop.App.ViewModels.Pages.Popups
     /// insights for an admin; deleting it for whoever may. Deleting asks for confirmation; once
     /// confirmed, this popup closes with the page's id for the newsfeed below to delete it.
     /// </summary>
-    public class PageDetailsOptionsPopupViewModel : BasePopupViewModel
+    public class PageDetailsOptionsPopupViewModel : ActionsPopupViewModel
     {
-        private int _pageId;
         private bool _isAdmin;
         private bool _canDeletePage;
         private IAsyncCommand _navigateToPhotosCommand;
@@ -41,35 +38,24 @@ namespace Loop.App.ViewModels.Pages.Popups
         }
 
         public IAsyncCommand NavigateToPhotosCommand => _navigateToPhotosCommand ??= NavigateCommand(NavigationRoutes.ImagesCollection,
-            (NavigationParameterKeys.ShowPageImages, true));
+            p => p.Add(NavigationParameterKeys.ShowPageImages, true));
 
         public IAsyncCommand NavigateToFollowersCommand => _navigateToFollowersCommand ??= NavigateCommand(NavigationRoutes.PageFollowers,
-            (NavigationParameterKeys.IsAdmin, true));
+            p => p.Add(NavigationParameterKeys.IsAdmin, true));
 
         public IAsyncCommand NavigateToSettingsCommand => _navigateToSettingsCommand ??= NavigateCommand(NavigationRoutes.PageSettings);
 
         public IAsyncCommand NavigateToInsightsCommand => _navigateToInsightsCommand ??= NavigateCommand(NavigationRoutes.Insights);
 
-        public IAsyncCommand NavigateToDeletePageCommand => _navigateToDeletePageCommand ??= NavigateCommand(NavigationRoutes.ActionCancelConfirmationPopup,
-            (NavigationParameterKeys.ActionType, ConfirmationPopupActionType.DeletePage),
-            (NavigationParameterKeys.ActionTitle, LocalizationService.Translate("DeletePage")),
-            (NavigationParameterKeys.ActionMessage, LocalizationService.Translate("DeletePageConfirmation")),
-            (NavigationParameterKeys.ActionName, LocalizationService.Translate("Delete")));
+        public IAsyncCommand NavigateToDeletePageCommand => _navigateToDeletePageCommand ??= ConfirmCommand(
+            ConfirmationPopupActionType.DeletePage, "DeletePage", "DeletePageConfirmation", "Delete");
 
-        public override async void OnNavigatedTo(INavigationParameters parameters)
+        protected override string IdKey => NavigationParameterKeys.SelectedPageId;
+
+        protected override string[] AnswerKeys => new[] { NavigationParameterKeys.DeletePage };
+
+        protected override void ReadParameters(INavigationParameters parameters)
         {
-            if (parameters.GetNavigationMode() != NavigationMode.New)
-            {
-                // The confirmation hands back the page to delete: the newsfeed below does it.
-                if (parameters.ContainsKey(NavigationParameterKeys.DeletePage))
-                {
-                    await CloseAsync(parameters);
-                }
-
-                return;
-            }
-
-            _pageId = parameters.GetValue<int>(NavigationParameterKeys.SelectedPageId);
             IsAdmin = parameters.GetValue<bool>(NavigationParameterKeys.IsAdmin);
             var isTrustPage = parameters.GetValue<bool>(NavigationParameterKeys.IsTrustPage);
             var isTrustPageAdmin = parameters.GetValue<bool>(NavigationParameterKeys.IsOrganisationPageAdmin)
@@ -80,26 +66,5 @@ namespace Loop.App.ViewModels.Pages.Popups
             CanDeletePage = !parameters.GetValue<bool>(NavigationParameterKeys.IsDefaultPage)
                             && (parameters.GetValue<bool>(NavigationParameterKeys.IsPageCreatedByCurrentUser) || (isTrustPage && isTrustPageAdmin));
         }
-
-        /// <summary>
-        /// Opens the route for this page (the confirmation holds it as its item); a page route
-        /// closes this popup on its way.
-        /// </summary>
-        private IAsyncCommand NavigateCommand(string route, params (string Key, object Value)[] extras) => new AsyncCommand(async () =>
-        {
-            CanNavigate = false;
-            var parameters = new NavigationParameters
-            {
-                { NavigationParameterKeys.SelectedPageId, _pageId },
-                { NavigationParameterKeys.Connection, _pageId }
-            };
-            foreach (var (key, value) in extras)
-            {
-                parameters.Add(key, value);
-            }
-
-            await PopupNavigationService.NavigateAsync(route, parameters);
-            CanNavigate = true;
-        }, () => CanNavigate).ObservesProperty(() => CanNavigate);
     }
 }

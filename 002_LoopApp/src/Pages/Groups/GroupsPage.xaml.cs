@@ -1,0 +1,13 @@
+using Xamarin.Forms.Xaml;
+
+namespace Loop.App.Pages.Groups
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class GroupsPage : BaseContentPage
+    {
+        public GroupsPage()
+        {
+            InitializeComponent();
+        }
+    }
+}

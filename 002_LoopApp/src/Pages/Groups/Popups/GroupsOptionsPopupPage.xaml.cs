@@ -1,0 +1,13 @@
+using Xamarin.Forms.Xaml;
+
+namespace Loop.App.Pages.Groups.Popups
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class GroupsOptionsPopupPage : BasePopupPage
+    {
+        public GroupsOptionsPopupPage()
+        {
+            InitializeComponent();
+        }
+    }
+}
