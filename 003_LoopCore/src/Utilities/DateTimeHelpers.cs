@@ -58,7 +58,9 @@ namespace Loop.Core.Utilities
             return endDate.Date == yearLater.AddDays(-1) || endDate.Date == yearLater;
         }
 
-        public static bool IsInFuture(DateTime date) => date > DateTime.Now;
+        public static bool IsInFuture(this DateTime date) => date > DateTime.Now;
+
+        public static bool IsCurrentYear(this DateTime date) => date.Year == DateTime.Now.Year;
 
         public static bool IsBetweenOrEqual(DateTime date, DateTime startDate, DateTime endDate)
             => date >= startDate && date <= endDate;
@@ -151,6 +153,12 @@ namespace Loop.Core.Utilities
                 ? new TimeSpan(int.Parse(match.Groups[1].Value), int.Parse(match.Groups[2].Value), 0)
                 : TimeSpan.Zero;
         }
+
+        /// <summary>
+        /// "13:30:00" (a time span as the API sends it) gives "13:30"; text that is no time span gives null.
+        /// </summary>
+        public static string GetTimeFromTimeSpanString(this string timeSpanString)
+            => TimeSpan.TryParse(timeSpanString, CultureInfo.InvariantCulture, out var time) ? time.ToString(@"hh\:mm") : null;
 
         /// <summary>
         /// Puts the colon into typed digits ("130" becomes "1:30", "0130" becomes "01:30") and tells

@@ -85,7 +85,7 @@ namespace Loop.Core.Roster.Services.Implementations
 
 					},
 					_cachePolicyProvider.ExternalCalendarsEvents(),
-					refresh ? DataSource.Remote : DataSource.Any).ConfigureAwait(false);
+					refresh ? DataSource.Remote : DataSource.Local).ConfigureAwait(false);
 		}
 
 		/// <summary>

@@ -64,7 +64,7 @@ namespace Loop.Core.Roster.Services.Implementations
 					return _healthRosterReferenceDataMapper.MapPublicHolidays(response.PublicHolidays);
 				}
 			}, _cacheRequestProvider.HealthRosterPublicHolidays(),
-					refresh ? DataSource.Remote : DataSource.Any)
+					refresh ? DataSource.Remote : DataSource.Local)
 				.ConfigureAwait(false);
 		}
 

@@ -78,7 +78,7 @@ namespace Loop.Core.Roster.Services.Implementations {
                 var gradeTypesDto = await _rosterApiClient.GetGradeTypesAsync(cancellationToken.GetValueOrDefault()).ConfigureAwait(false);
                 // A null response reaches the mapper as a null list rather than failing here.
                 return _healthRosterReferenceDataMapper.MapGradeTypes((gradeTypesDto?.value));
-            }, _cacheRequestProvider.HealthRosterGradeTypes(), refresh ? DataSource.Remote : DataSource.CacheThenRemote).ConfigureAwait(false);
+            }, _cacheRequestProvider.HealthRosterGradeTypes(), refresh ? DataSource.Remote : DataSource.Local).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -88,7 +88,7 @@ namespace Loop.Core.Roster.Services.Implementations {
             return await _queryHandler.HandleAsync(async () => {
                 var gradesDto = await _rosterApiClient.GetGradesAsync(cancellationToken.GetValueOrDefault()).ConfigureAwait(false);
                 return _healthRosterReferenceDataMapper.MapGrades((gradesDto?.value));
-            }, _cacheRequestProvider.HealthRosterGrades(), refresh ? DataSource.Remote : DataSource.CacheThenRemote).ConfigureAwait(false);
+            }, _cacheRequestProvider.HealthRosterGrades(), refresh ? DataSource.Remote : DataSource.Local).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -106,7 +106,7 @@ namespace Loop.Core.Roster.Services.Implementations {
                 var cancelReasonsDto = await _rosterApiClient.GetCancelDutyReasonsAsync(cancellationToken: cancellationToken.GetValueOrDefault()).ConfigureAwait(false);
 
                 return _healthRosterReferenceDataMapper.MapCancelDutyReasons(cancelReasonsDto);
-            }, _cacheRequestProvider.HealthRosterCancelReasons(), refresh ? DataSource.Remote : DataSource.CacheThenRemote).ConfigureAwait(false);
+            }, _cacheRequestProvider.HealthRosterCancelReasons(), refresh ? DataSource.Remote : DataSource.Local).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -118,7 +118,7 @@ namespace Loop.Core.Roster.Services.Implementations {
             return await _queryHandler.HandleAsync(async () => {
                 FeatureToggles featureToggles = await _rosterApiClient.GetFeatureToggles(cancellationToken: cancellationToken.GetValueOrDefault()).ConfigureAwait(false);
                 return _healthRosterReferenceDataMapper.MapCanEnterSicknessLeaveFeatureToggle(featureToggles);
-            }, _cacheRequestProvider.HealthRosterFeatureToggles(), refresh ? DataSource.Remote : DataSource.CacheThenRemote).ConfigureAwait(false);
+            }, _cacheRequestProvider.HealthRosterFeatureToggles(), refresh ? DataSource.Remote : DataSource.Local).ConfigureAwait(false);
         }
 
         public async Task ClearCachedDutyCancelReasonsAsync() {
@@ -128,7 +128,7 @@ namespace Loop.Core.Roster.Services.Implementations {
         public async Task<QueryResult<FeatureToggles>> GetFeatureToggles(bool refresh, CancellationToken? cancellationToken = default) {
             return await _queryHandler.HandleAsync(async () => {
                 return await _rosterApiClient.GetFeatureToggles(cancellationToken: cancellationToken.GetValueOrDefault()).ConfigureAwait(false);
-            }, _cacheRequestProvider.HealthRosterFeatureToggles(), refresh ? DataSource.Remote : DataSource.CacheThenRemote).ConfigureAwait(false);
+            }, _cacheRequestProvider.HealthRosterFeatureToggles(), refresh ? DataSource.Remote : DataSource.Local).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -149,7 +149,7 @@ namespace Loop.Core.Roster.Services.Implementations {
             return await _queryHandler.HandleAsync(async () => {
                 FeatureToggles featureToggles = await _rosterApiClient.GetFeatureToggles(cancellationToken: cancellationToken.GetValueOrDefault()).ConfigureAwait(false);
                 return _healthRosterReferenceDataMapper.CalloutsAsIndividualAssignments(featureToggles);
-            }, _cacheRequestProvider.HealthRosterFeatureToggles(), refresh ? DataSource.Remote : DataSource.CacheThenRemote).ConfigureAwait(false);
+            }, _cacheRequestProvider.HealthRosterFeatureToggles(), refresh ? DataSource.Remote : DataSource.Local).ConfigureAwait(false);
         }
     }
 }

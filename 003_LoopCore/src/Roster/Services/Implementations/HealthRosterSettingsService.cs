@@ -46,7 +46,7 @@ namespace Loop.Core.Roster.Services.Implementations {
 
                 // A null response, or one without settings, reaches the mapper as null.
                 return _healthRosterSettingsMapper.MapHealthRosterSettings(healthRosterSettingsDto?.HealthRosterSettings);
-            }, _cacheRequestProvider.HealthRosterSettings(), refresh ? DataSource.Remote : DataSource.CacheThenRemote).ConfigureAwait(false);
+            }, _cacheRequestProvider.HealthRosterSettings(), refresh ? DataSource.Remote : DataSource.Local).ConfigureAwait(false);
         }
     }
 }

@@ -61,7 +61,7 @@ namespace Loop.Core.Roster.Services.Implementations
                     return _availabilitiesMapper.MapTempStaffAvailabilities(
                         response, customer);
                 }, _cacheRequestProvider.PersonTempStaffAvailabilities(from, to),
-                    refresh ? DataSource.Remote : DataSource.Cache).ConfigureAwait(false);
+                    refresh ? DataSource.Remote : DataSource.Local).ConfigureAwait(false);
             }
             
             return await _queryHandler.HandleAsync(async () =>
@@ -72,7 +72,7 @@ namespace Loop.Core.Roster.Services.Implementations
                 return _availabilitiesMapper.MapTempStaffAvailabilities(
                     response?.GetActualResult(), customer);
             }, _cacheRequestProvider.PersonTempStaffAvailabilities(from, to),
-                refresh ? DataSource.Remote : DataSource.Cache).ConfigureAwait(false);
+                refresh ? DataSource.Remote : DataSource.Local).ConfigureAwait(false);
         }
 
         public async Task<List<AvailabilityTypeOption>> GetAvailabilityTypesAsync(Customer customer, CancellationToken? cancellationToken = null)

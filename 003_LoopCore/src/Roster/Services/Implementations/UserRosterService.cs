@@ -62,7 +62,7 @@ namespace Loop.Core.Roster.Services.Implementations
                     return _userRosterMapper.MapUserDetails(apiResult?.GetActualResult());
                 },
                 _cacheRequestProvider.HealthRosterUserDetails(),
-                refresh ? DataSource.RemoteLoadAndStore : DataSource.LocalOrRemote
+                refresh ? DataSource.Remote : DataSource.Local
             );
 
             // The person id is only overwritten by a successful load with data, so a failed or
