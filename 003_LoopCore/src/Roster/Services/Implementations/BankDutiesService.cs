@@ -255,9 +255,9 @@ namespace Loop.Core.Roster.Services.Implementations
                 return _rosterCommandMapper.MapCommandResult(result);
             }).ConfigureAwait(false);
 
-            // A null handler result or null Data becomes an explicit false result, so callers
+            // Without Data the handler's failure (message and exception) is returned, so callers
             // never get null here.
-            return commandResult?.Data ?? _commandHandler.FromResult(false);
+            return commandResult?.Data ?? _commandHandler.FromResult<CommandResult<bool>, bool>(commandResult);
         }
 
         public async Task<CommandResult<bool>> SubmitExpressInterestRequestAsync(Customer customer, BankDuty bankDuty, CancellationToken? cancellationToken = null)
@@ -271,7 +271,7 @@ namespace Loop.Core.Roster.Services.Implementations
                 return _rosterCommandMapper.MapCommandResult(result);
             }).ConfigureAwait(false);
 
-            return commandResult?.Data ?? _commandHandler.FromResult(false);
+            return commandResult?.Data ?? _commandHandler.FromResult<CommandResult<bool>, bool>(commandResult);
         }
 
         public async Task<CommandResult<bool>> RemoveExpressInterestRequestAsync(Customer customer, BankDuty bankDuty, CancellationToken? cancellationToken = null)
@@ -285,7 +285,7 @@ namespace Loop.Core.Roster.Services.Implementations
                 return _rosterCommandMapper.MapCommandResult(result);
             }).ConfigureAwait(false);
 
-            return commandResult?.Data ?? _commandHandler.FromResult(false);
+            return commandResult?.Data ?? _commandHandler.FromResult<CommandResult<bool>, bool>(commandResult);
         }
 
         public async Task<CommandResult<bool>> BookBlockAsync(Customer customer, BankDuty bankDuty, CancellationToken? cancellationToken = null)
@@ -299,7 +299,7 @@ namespace Loop.Core.Roster.Services.Implementations
                 return _rosterCommandMapper.MapCommandResult(result);
             }).ConfigureAwait(false);
 
-            return commandResult?.Data ?? _commandHandler.FromResult(false);
+            return commandResult?.Data ?? _commandHandler.FromResult<CommandResult<bool>, bool>(commandResult);
         }
 
         public async Task<CommandResult<bool>> ExpressInterestBlockAsync(Customer customer, BankDuty bankDuty, CancellationToken? cancellationToken = null)
@@ -313,7 +313,7 @@ namespace Loop.Core.Roster.Services.Implementations
                 return _rosterCommandMapper.MapCommandResult(result);
             }).ConfigureAwait(false);
 
-            return commandResult?.Data ?? _commandHandler.FromResult(false);
+            return commandResult?.Data ?? _commandHandler.FromResult<CommandResult<bool>, bool>(commandResult);
         }
 
         public async Task<CommandResult<bool>> RemoveExpressInterestBlockAsync(Customer customer, BankDuty bankDuty, CancellationToken? cancellationToken = null)
@@ -327,7 +327,7 @@ namespace Loop.Core.Roster.Services.Implementations
                 return _rosterCommandMapper.MapCommandResult(result);
             }).ConfigureAwait(false);
 
-            return commandResult?.Data ?? _commandHandler.FromResult(false);
+            return commandResult?.Data ?? _commandHandler.FromResult<CommandResult<bool>, bool>(commandResult);
         }
 
         public async Task<CommandResult<bool>> CancelDutyAssignmentWithReasonAsync(Customer customer, DutyModel bankDuty, CancelDutyReason cancelDutyReason, CancellationToken? cancellationToken = null)
@@ -341,7 +341,7 @@ namespace Loop.Core.Roster.Services.Implementations
                 return _rosterCommandMapper.MapCommandResult(result);
             }).ConfigureAwait(false);
 
-            return commandResult?.Data ?? _commandHandler.FromResult(false);
+            return commandResult?.Data ?? _commandHandler.FromResult<CommandResult<bool>, bool>(commandResult);
         }
 
         /// <summary>

@@ -241,7 +241,7 @@ namespace Loop.Core.Roster.Services.Implementations
     CancellationToken? cancellationToken = default)
         {
             // The mapped command result is wrapped by the handler. If the handler returns nothing,
-            // the caller gets a false command result rather than null.
+            // the caller gets the handler's failure rather than null.
             var result = await _commandHandler.HandleRemoteCommandAsync(async () =>
             {
                 var requestDto = _cloudStaffMapper.MapOptInRequest(
@@ -250,7 +250,7 @@ namespace Loop.Core.Roster.Services.Implementations
 
                 return commandResult;
             });
-            return result?.Data ?? _commandHandler.FromResult(false);
+            return result?.Data ?? _commandHandler.FromResult<CommandResult<bool>, bool>(result);
         }
 
         public async Task<OptOutCommandResponse> OptOutAsync(

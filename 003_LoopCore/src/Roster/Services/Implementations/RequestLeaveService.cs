@@ -163,13 +163,13 @@ _rosterApiClient.GetAssignedDutiesForPeriod(startDate, endDate, cancellationToke
 
         public async Task<CommandResult<bool>> SubmitLeaveRequestAsync(Customer customer, RequestLeaveInfo requestLeaveInfo, LeaveType leaveType, CancellationToken? cancellationToken = default)
         {
-            // The person id of the logged-in user is required; without one, a false result is
+            // The person id of the logged-in user is required; without one, a failed result is
             // returned and nothing is sent.
             var loggedInUserResult = await _userRosterService.GetUserDetailsAsync(false, customer, cancellationToken).ConfigureAwait(false);
 
             if (string.IsNullOrWhiteSpace(loggedInUserResult?.Data?.PersonId))
             {
-                return _commandHandler.FromResult(false);
+                return new CommandResult<bool>(loggedInUserResult?.ErrorMessage, loggedInUserResult?.Exception);
             }
 
             // This sets PersonId on the caller's object, so the change is visible after the call

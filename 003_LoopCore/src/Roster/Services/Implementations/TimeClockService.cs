@@ -41,9 +41,8 @@ namespace Loop.Core.Roster.Services.Implementations
                 return _rosterCommandMapper.MapCommandResult(result);
             }).ConfigureAwait(false);
 
-            // When the handler returns no inner result, a false result is returned instead of
-            // null.
-            return commandResult?.Data ?? _commandHandler.FromResult(false);
+            // When the handler returns no inner result, its failure is returned instead of null.
+            return commandResult?.Data ?? _commandHandler.FromResult<CommandResult<bool>, bool>(commandResult);
         }
 
         public async Task<QueryResult<PersonAttendanceEvent>> LatestAttendanceEvent(Customer customer, DateTime dateTime, CancellationToken? cancellationToken = null)

@@ -107,9 +107,8 @@ namespace Loop.Core.Roster.Services.Implementations
                 var response = await _rosterApiClient.AddTimesheet(command, cancellationToken ?? CancellationToken.None).ConfigureAwait(false);
                 return _rosterCommandMapper.MapCommandResult(response);
             }).ConfigureAwait(false);
-            // The handler may return null. FromResult(false) makes sure callers always get a
-            // CommandResult.
-            return result?.Data ?? _commandHandler.FromResult(false);
+            // Without Data the handler's failure is returned, so callers always get a CommandResult.
+            return result?.Data ?? _commandHandler.FromResult<CommandResult<bool>, bool>(result);
         }
 
         public async Task<List<RosterPeriodDto>> GetTimesheetRosterPeriods(CancellationToken? cancellationToken = null)
