@@ -6,9 +6,9 @@ using System.Net.Http;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
-using Loop.Core.Abstractions;
 using Loop.Core.Http.Clients.Social;
 using Loop.Core.RequestHandlers;
+using Loop.Tests.CoreBase;
 
 namespace Loop.Tests.CoreSocial
 {
@@ -26,8 +26,8 @@ namespace Loop.Tests.CoreSocial
         {
             var httpClient = new HttpClient(this) { BaseAddress = new Uri("http://127.0.0.1/socialapi/") };
             SocialApiClient = new SocialApiClient(httpClient);
-            QueryHandler = new QueryHandler(new OnlineConnectivity(), null, new KeyLocalization());
-            CommandHandler = new CommandHandler(new OnlineConnectivity(), new KeyLocalization());
+            QueryHandler = new QueryHandler(new QueryHandlerTests.Online(), null, new QueryHandlerTests.KeyLocalization());
+            CommandHandler = new CommandHandler(new QueryHandlerTests.Online(), new QueryHandlerTests.KeyLocalization());
         }
 
         /// <summary>
@@ -77,27 +77,5 @@ namespace Loop.Tests.CoreSocial
             var (status, text) = answers.Count > 1 ? answers.Dequeue() : answers.Peek();
             return new HttpResponseMessage(status) { Content = new StringContent(text ?? "", Encoding.UTF8, "application/json") };
         }
-
-        private class OnlineConnectivity : IConnectivityService
-        {
-            public bool IsInternetAvailable => true;
-            public Action ConnectivityChangedAction { get; set; }
-            public void SubscribeToConnectivityChanges() { }
-            public void UnSubscribeToConnectivityChanges() { }
-        }
-    }
-
-    /// <summary>
-    /// Answers every text key with the key itself.
-    /// </summary>
-    public class KeyLocalization : ILocalizationService
-    {
-        public System.Globalization.CultureInfo CultureInfo => System.Globalization.CultureInfo.InvariantCulture;
-        public System.Globalization.CultureInfo CurrentCulture => CultureInfo;
-        public void Initialize() { }
-        public void SetCultureInfo(string name) { }
-        public IEnumerable<System.Globalization.CultureInfo> GetSupportedCultures() => new[] { CultureInfo };
-        public string GetCultureDisplayName(string name) => name;
-        public string Translate(string key) => key;
     }
 }

@@ -10,6 +10,7 @@ using Loop.Core.Services;
 using Loop.Core.Social.Timeline.Implementations;
 using Loop.Core.Users;
 using Loop.Framework.Essentials.Implementations;
+using Loop.Tests.CoreBase;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace Loop.Tests.CoreSocial
@@ -28,7 +29,7 @@ namespace Loop.Tests.CoreSocial
             services.AddSingleton<INotificationApiClient>(new NotificationApiClient(api.ClientFor(NotificationApiClient.NotificationsApiSuffix)));
             services.AddSingleton<IQueryHandler>(api.QueryHandler);
             services.AddSingleton<ICommandHandler>(api.CommandHandler);
-            services.AddSingleton<ILocalizationService>(new KeyLocalization());
+            services.AddSingleton<ILocalizationService>(new QueryHandlerTests.KeyLocalization());
             services.AddSingleton<IUserContext>(new UserContext(new SettingsService(new PreferencesImplementation()),
                 new SecureStorageService(new SecureStorageImplementation()), new CustomerStorage(null)));
 
