@@ -5120,5 +5120,142 @@ namespace Loop.App.Resources {
                 return ResourceManager.GetString("Notifications", resourceCulture);
             }
         }
+        // screens-people
+        /// <summary>
+        ///   Looks up a localized string similar to About.
+        /// </summary>
+        public static string About {
+            get {
+                return ResourceManager.GetString("About", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Anonymous report.
+        /// </summary>
+        public static string AnonymousReport {
+            get {
+                return ResourceManager.GetString("AnonymousReport", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Report a concern without giving your name.
+        /// </summary>
+        public static string AnonymousReportSecondaryLabel {
+            get {
+                return ResourceManager.GetString("AnonymousReportSecondaryLabel", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Opt out of cloud staff.
+        /// </summary>
+        public static string CloudStaffOptOut {
+            get {
+                return ResourceManager.GetString("CloudStaffOptOut", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Direct report.
+        /// </summary>
+        public static string DirectReport {
+            get {
+                return ResourceManager.GetString("DirectReport", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Send a report to the staff who handle reports.
+        /// </summary>
+        public static string DirectReportSecondaryLabel {
+            get {
+                return ResourceManager.GetString("DirectReportSecondaryLabel", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Language.
+        /// </summary>
+        public static string Language {
+            get {
+                return ResourceManager.GetString("Language", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Leave.
+        /// </summary>
+        public static string Leave {
+            get {
+                return ResourceManager.GetString("Leave", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to More.
+        /// </summary>
+        public static string More {
+            get {
+                return ResourceManager.GetString("More", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Pay period confirmation.
+        /// </summary>
+        public static string PayPeriodConfirmation {
+            get {
+                return ResourceManager.GetString("PayPeriodConfirmation", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Privacy policy.
+        /// </summary>
+        public static string PrivacyPolicy {
+            get {
+                return ResourceManager.GetString("PrivacyPolicy", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Profile settings.
+        /// </summary>
+        public static string ProfileSettings {
+            get {
+                return ResourceManager.GetString("ProfileSettings", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Write what you want to report before sending it..
+        /// </summary>
+        public static string ReportEmptyMessage {
+            get {
+                return ResourceManager.GetString("ReportEmptyMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Swaps.
+        /// </summary>
+        public static string Swaps {
+            get {
+                return ResourceManager.GetString("Swaps", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Useful links.
+        /// </summary>
+        public static string UsefulLinks {
+            get {
+                return ResourceManager.GetString("UsefulLinks", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to There are no useful links for your organisations..
+        /// </summary>
+        public static string UsefulLinksEmptyMessage {
+            get {
+                return ResourceManager.GetString("UsefulLinksEmptyMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Version {0}.
+        /// </summary>
+        public static string VersionFormat {
+            get {
+                return ResourceManager.GetString("VersionFormat", resourceCulture);
+            }
+        }
     }
 }

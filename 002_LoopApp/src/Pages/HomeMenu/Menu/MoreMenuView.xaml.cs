@@ -1,8 +1,5 @@
-using Loop.App.Extensions;
-using Loop.App.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using AppMenu = Loop.App.Models.Menu;
 
 namespace Loop.App.Pages.HomeMenu.Menu
 {
@@ -11,8 +8,9 @@ namespace Loop.App.Pages.HomeMenu.Menu
     {
         public MoreMenuView()
         {
-            // Loads the XAML layout; skipping it leaves the view empty.
-            InitializeComponent();
+            // Builds the child elements from the compiled XAML; named elements stay null until
+            // this runs.
+            InitializeComponent ();
         }
     }
 }

@@ -1,0 +1,13 @@
+using Xamarin.Forms.Xaml;
+
+namespace Loop.App.Pages.Menu
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ReportMenuPage : BaseContentPage
+    {
+        public ReportMenuPage()
+        {
+            InitializeComponent();
+        }
+    }
+}
