@@ -5120,7 +5120,7 @@ namespace Loop.App.Resources {
                 return ResourceManager.GetString("Notifications", resourceCulture);
             }
         }
-        // screens-people
+        // screens-people: people, profile, menu and reports.
         /// <summary>
         ///   Looks up a localized string similar to About.
         /// </summary>
@@ -5255,6 +5255,8 @@ namespace Loop.App.Resources {
         public static string VersionFormat {
             get {
                 return ResourceManager.GetString("VersionFormat", resourceCulture);
+            }
+        }
         // screens-social: timeline, notifications, photos and messages.
         /// <summary>
         ///   Looks up a localized string similar to Comment actions.
