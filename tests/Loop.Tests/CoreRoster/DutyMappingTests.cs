@@ -12,6 +12,7 @@ using Loop.Core.Roster.Models.Duties;
 using Loop.Core.Roster.Models.Personal;
 using Loop.Core.Roster.Models.Users;
 using Loop.Core.Roster.Services.Implementations;
+using Loop.Tests.CoreBase;
 using Xunit;
 using AppFeatures = Loop.Core.Features.AppFeatures;
 
@@ -50,7 +51,7 @@ namespace Loop.Tests.CoreRoster
                 }
             };
             var features = Features(f => f.EolWorkerCanCancelDuties.IsEnabled = true);
-            var mapper = new PersonalRosterMapper(null, RosterMappers.Duty(), new RosterCommonMapper(new KeyTranslation()), new RosterItemAppFeatureService(), new KeyTranslation());
+            var mapper = new PersonalRosterMapper(null, RosterMappers.Duty(), new RosterCommonMapper(new QueryHandlerTests.KeyLocalization()), new RosterItemAppFeatureService(), new QueryHandlerTests.KeyLocalization());
 
             var items = mapper.MapPersonalRosterForWeek(roster, new RosterUserDetails { FirstName = "Ann", Surname = "Lee", PersonId = "77" }, Day, null, features, null, true).ToList();
 
@@ -134,7 +135,7 @@ namespace Loop.Tests.CoreRoster
                     CandidateOriginalDutyAssignment = Side("Candidate")
                 }
             };
-            var mapper = new SwapMapper(new PlainIcons(), new KeyTranslation());
+            var mapper = new SwapMapper(new PlainIcons(), new QueryHandlerTests.KeyLocalization());
 
             var sent = mapper.MapSwapBasketDetails(dto);
             var received = mapper.MapSwapBasketDetails(dto, 3, isReceiving: true);

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
-using Loop.Core.Abstractions;
 using Loop.Core.Features;
 using Loop.Core.Roster.Enums;
 using Loop.Core.Roster.Mappers;
@@ -14,23 +12,10 @@ using Loop.Core.Roster.Models.Location;
 using Loop.Core.Roster.Models.Personal;
 using Loop.Core.Roster.Services.Implementations;
 using Loop.Core.Services;
+using Loop.Tests.CoreBase;
 
 namespace Loop.Tests.CoreRoster
 {
-    /// <summary>
-    /// Test stand-ins for the roster mappers' collaborators.
-    /// </summary>
-    internal class KeyTranslation : ILocalizationService
-    {
-        public CultureInfo CultureInfo => CultureInfo.InvariantCulture;
-        public CultureInfo CurrentCulture => CultureInfo.InvariantCulture;
-        public void Initialize() { }
-        public void SetCultureInfo(string name) { }
-        public IEnumerable<CultureInfo> GetSupportedCultures() => new[] { CultureInfo.InvariantCulture };
-        public string GetCultureDisplayName(string name) => name;
-        public string Translate(string key) => key;
-    }
-
     /// <summary>
     /// Hands out bare icon keys and sets no icons.
     /// </summary>
@@ -61,7 +46,7 @@ namespace Loop.Tests.CoreRoster
         /// </summary>
         public static DutyMapper Duty()
         {
-            var translation = new KeyTranslation();
+            var translation = new QueryHandlerTests.KeyLocalization();
             var common = new RosterCommonMapper(translation);
             return new DutyMapper(translation, new PlainIcons(), common, new DutyAllowanceMapper(common), new DutyLocationMapper(),
                 new DutyNoteMapper(), new DutyOvertimeMapper(common), new DutyPayFlagMapper(), new DutyRestPeriodMapper(), null,

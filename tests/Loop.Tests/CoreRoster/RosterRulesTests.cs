@@ -18,6 +18,7 @@ using Loop.Core.Roster.Models.HealthRoster;
 using Loop.Core.Roster.Models.Leave;
 using Loop.Core.Utilities;
 using Newtonsoft.Json;
+using Loop.Tests.CoreBase;
 using Xunit;
 
 namespace Loop.Tests.CoreRoster
@@ -74,7 +75,7 @@ namespace Loop.Tests.CoreRoster
         [Fact]
         public void LeaveEntitlementsInHoursAreSummedFromMinutesAndActiveComeFirst()
         {
-            var mapper = new LeaveEntitlementMapper(new KeyTranslation(), new DutyNoteMapper());
+            var mapper = new LeaveEntitlementMapper(new QueryHandlerTests.KeyLocalization(), new DutyNoteMapper());
             var entitlements = new List<LoopEntitlement>
             {
                 new LoopEntitlement(entitlement: new EntityReference("0"), start: DateTime.Today.AddYears(-2), end: DateTime.Today.AddYears(-1),

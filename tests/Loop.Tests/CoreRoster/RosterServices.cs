@@ -28,11 +28,11 @@ namespace Loop.Tests.CoreRoster
         {
             var services = new ServiceCollection();
             var client = new RosterApiClient(api.ClientFor(RosterApiClient.ApiSuffix));
-            var localization = new KeyLocalization();
+            var localization = new QueryHandlerTests.KeyLocalization();
             services.AddSingleton<IRosterApiClient>(client);
             services.AddSingleton<IRosterApiProvideCustomerHeaderClient>(client);
             services.AddSingleton<ICacheService>(TestDatabase.CacheService());
-            services.AddSingleton<IQueryHandler>(p => new QueryHandler(new QueryHandlerTests.Connectivity { IsInternetAvailable = true },
+            services.AddSingleton<IQueryHandler>(p => new QueryHandler(new QueryHandlerTests.Online(),
                 p.GetRequiredService<ICacheService>(), localization));
             services.AddSingleton<ICommandHandler>(api.CommandHandler);
             services.AddSingleton<ILocalizationService>(localization);
