@@ -1,0 +1,68 @@
+using System;
+using System.Threading.Tasks;
+using Loop.App.Services.Implementations;
+using Loop.Core.Abstractions;
+using Loop.Core.Services;
+using Loop.Droid.Services;
+using Loop.Framework;
+using Loop.Framework.Core.Navigation;
+using Loop.Presentation.Services;
+using Loop.Tests.CoreSocial;
+using Loop.Tests.Framework;
+using Microsoft.Extensions.DependencyInjection;
+using Rg.Plugins.Popup.Pages;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using PopupStack = Rg.Plugins.Popup.Services.PopupNavigation;
+
+namespace Loop.Tests.Presentation
+{
+    /// <summary>
+    /// The framework's navigation on the headless Forms platform, with the presentation screens a
+    /// test registers (a plain page or popup for each route, the real view model, presenter and
+    /// navigator) and the services their presenters take. A host page underneath records what the
+    /// screens hand back.
+    /// </summary>
+    public class PresentationApp : BaseApp
+    {
+        public const string Host = "PresentationTestHost";
+
+        private PresentationApp(IServiceProvider services)
+        {
+            Services = services;
+            InitializeFrameworkServices(services);
+        }
+
+        public IServiceProvider Services { get; }
+
+        public RecordingViewModel HostViewModel => (RecordingViewModel)MainPage.Navigation.NavigationStack[0].BindingContext;
+
+        public object CurrentViewModel => (PopupStack.Instance.PopupStack.Count > 0 ? PopupStack.Instance.PopupStack[^1] : CurrentPage).BindingContext;
+
+        public static async Task<PresentationApp> StartAsync(Action<IServiceCollection> registerScreens)
+        {
+            Forms.Init(Android.App.Application.Context, null);
+
+            var services = new ServiceCollection();
+            InstallFrameworkServices(services);
+            services.RegisterForNavigation<NavigationPage>(nameof(NavigationPage));
+            services.RegisterForNavigation<ContentPage, RecordingViewModel>(Host);
+            services.AddTransient<ICancellationTokenManager, CancellationTokenManager>();
+            services.AddSingleton<ILocalizationService, KeyLocalization>();
+            services.AddSingleton<IConnectivityService, ConnectivityService>();
+            services.AddSingleton<IDeviceService>(new DeviceService(null));
+            services.AddSingleton<IToastService, ToastService>();
+            registerScreens(services);
+
+            var app = await MainThread.InvokeOnMainThreadAsync(() => new PresentationApp(services.BuildServiceProvider()));
+            await app.OnMainThread(() => app.Services.GetRequiredService<INavigationService>().NavigateAsync($"/{nameof(NavigationPage)}/{Host}"));
+            return app;
+        }
+
+        public Task OnMainThread(Func<Task> action) => MainThread.InvokeOnMainThreadAsync(action);
+
+        public class Popup : PopupPage
+        {
+        }
+    }
+}
