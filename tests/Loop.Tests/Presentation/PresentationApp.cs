@@ -7,7 +7,6 @@ using Loop.Droid.Services;
 using Loop.Framework;
 using Loop.Framework.Core.Navigation;
 using Loop.Presentation.Services;
-using Loop.Tests.CoreSocial;
 using Loop.Tests.Framework;
 using Microsoft.Extensions.DependencyInjection;
 using Rg.Plugins.Popup.Pages;
@@ -48,7 +47,7 @@ namespace Loop.Tests.Presentation
             services.RegisterForNavigation<NavigationPage>(nameof(NavigationPage));
             services.RegisterForNavigation<ContentPage, RecordingViewModel>(Host);
             services.AddTransient<ICancellationTokenManager, CancellationTokenManager>();
-            services.AddSingleton<ILocalizationService, KeyLocalization>();
+            services.AddSingleton<ILocalizationService, LocalizationService>();
             services.AddSingleton<IConnectivityService, ConnectivityService>();
             services.AddSingleton<IDeviceService>(new DeviceService(null));
             services.AddSingleton<IToastService, ToastService>();
