@@ -16,6 +16,7 @@ using PopupStack = Rg.Plugins.Popup.Services.PopupNavigation;
 
 namespace Loop.Tests.Presentation
 {
+    [Collection(nameof(PresentationApp))]
     public class AddAllowanceTests
     {
         private static readonly AllowanceRate UnitsRate = new AllowanceRate { Id = 4, Code = "CALL", IsEnteredInUnits = true, MinUnits = 1, MaxUnits = 3 };

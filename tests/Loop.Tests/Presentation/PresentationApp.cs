@@ -12,6 +12,7 @@ using Microsoft.Extensions.DependencyInjection;
 using Rg.Plugins.Popup.Pages;
 using Xamarin.Essentials;
 using Xamarin.Forms;
+using Xunit;
 using PopupStack = Rg.Plugins.Popup.Services.PopupNavigation;
 
 namespace Loop.Tests.Presentation
@@ -24,6 +25,15 @@ namespace Loop.Tests.Presentation
     /// </summary>
     public class PresentationApp : BaseApp
     {
+        /// <summary>
+        /// The popup stack and the main page are the process's own, so the tests that open screens
+        /// run on their own, after the others.
+        /// </summary>
+        [CollectionDefinition(nameof(PresentationApp), DisableParallelization = true)]
+        public class Screens
+        {
+        }
+
         public const string Host = "PresentationTestHost";
 
         private PresentationApp(IServiceProvider services)
