@@ -284,11 +284,16 @@ namespace Loop.App.Pages.Unconnected
 		private object FindResource(string key)
 		{
 			if (Resources != null && Resources.TryGetValue(key, out var value))
-				return value;
+				return Platform(value);
 			if (Application.Current != null && Application.Current.Resources != null && Application.Current.Resources.TryGetValue(key, out value))
-				return value;
+				return Platform(value);
 			throw new KeyNotFoundException($"Resource '{key}' not found.");
 		}
+
+		/// <summary>
+		/// A per-platform resource (the fonts) gives this platform's value, as it does in XAML.
+		/// </summary>
+		private static object Platform(object value) => value is OnPlatform<string> onPlatform ? (string)onPlatform : value;
 
 		/// <summary>
 		/// Resolves the translation eagerly with no service provider, so the text is fixed at build
