@@ -28,7 +28,6 @@ using Loop.Tests.CoreBase;
 using Loop.Tests.CoreSocial;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
-using MemorySettings = Loop.Tests.CoreBase.MemorySettings;
 
 namespace Loop.Tests.Auth
 {
@@ -51,12 +50,11 @@ namespace Loop.Tests.Auth
                 { "Authentication:ClientId", "loop-app" },
                 { "Authentication:Scope", "openid profile email offline_access" },
             }).Build());
-            var settings = new MemorySettings();
 
             var services = new ServiceCollection();
             services.AddSingleton<IAppConfiguration>(configuration);
-            services.AddSingleton<ISettingsService>(settings);
-            services.AddSingleton<ISecureStorageService>(settings);
+            services.AddSingleton<ISettingsService>(new MemorySettings());
+            services.AddSingleton<ISecureStorageService>(new MemorySecureStorage());
             services.AddSingleton<INavigationService>(Navigation);
             services.AddSingleton<IPopupNavigationService>(Navigation);
             services.AddSingleton<ISocialApiClient>(Social.SocialApiClient);
