@@ -60,7 +60,7 @@ namespace Loop.Tests.Auth
             services.AddSingleton<ISocialApiClient>(Social.SocialApiClient);
             services.AddSingleton<IQueryHandler>(Social.QueryHandler);
             services.AddSingleton<ICacheService>(_ => TestDatabase.CacheService());
-            services.AddSingleton<ILocalizationService, KeyLocalization>();
+            services.AddSingleton<ILocalizationService, QueryHandlerTests.KeyLocalization>();
             services.AddSingleton<IConnectivityService, QueryHandlerTests.Online>();
             services.AddSingleton<ICommandHandler, CommandHandler>();
             services.AddTransient<ICancellationTokenManager, CancellationTokenManager>();
