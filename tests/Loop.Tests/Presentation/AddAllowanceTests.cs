@@ -25,23 +25,19 @@ namespace Loop.Tests.Presentation
         private static Task<PresentationApp> StartAsync() => PresentationApp.StartAsync(services =>
         {
             services.AddSingleton<IRosterCommonMapper, RosterCommonMapper>();
-            services.RegisterForNavigation<ContentPage, AddAllowanceViewModel>(NavigationRoutes.AddAllowance);
-            services.AddTransient<IAddAllowancePresenter, AddAllowancePresenter>();
-            services.AddTransient<IAddAllowanceNavigator, AddAllowanceNavigator>();
-            services.RegisterForNavigation<PresentationApp.Popup, ErrorMessagePopupViewModel>("ErrorMessagePopup");
-            services.AddTransient<IErrorMessagePopupPresenter, ErrorMessagePopupPresenter>();
-            services.AddTransient<IErrorMessagePopupNavigator, ErrorMessagePopupNavigator>();
+            PresentationApp.AddScreen<ContentPage, AddAllowanceViewModel, IAddAllowancePresenter, AddAllowancePresenter, IAddAllowanceNavigator, AddAllowanceNavigator>(services, NavigationRoutes.AddAllowance);
+            PresentationApp.AddScreen<PresentationApp.Popup, ErrorMessagePopupViewModel, IErrorMessagePopupPresenter, ErrorMessagePopupPresenter, IErrorMessagePopupNavigator, ErrorMessagePopupNavigator>(services, "ErrorMessagePopup");
         });
 
         private static async Task<AddAllowanceViewModel> OpenAsync(PresentationApp app, bool areReasonsVisible)
         {
-            await app.OnMainThread(() => app.Services.GetRequiredService<INavigationService>().NavigateAsync(NavigationRoutes.AddAllowance, new NavigationParameters
+            await app.NavigateAsync(NavigationRoutes.AddAllowance, new NavigationParameters
             {
                 { NavigationParameterKeys.AllowanceRates, new List<AllowanceRate> { UnitsRate } },
                 { NavigationParameterKeys.AllowanceReasons, new List<AllowanceReason> { Reason } },
                 { NavigationParameterKeys.AreAllowanceReasonsVisible, areReasonsVisible },
                 { NavigationParameterKeys.EditAllowance, null }
-            }));
+            });
             var viewModel = (AddAllowanceViewModel)app.CurrentViewModel;
             viewModel.OnNavigatedTo(new NavigationParameters { { NavigationParameterKeys.AllowanceRate, UnitsRate } });
             return viewModel;

@@ -70,6 +70,41 @@ namespace Loop.Tests.Presentation
 
         public Task OnMainThread(Func<Task> action) => MainThread.InvokeOnMainThreadAsync(action);
 
+        /// <summary>
+        /// Runs a command as a tap does and waits until the screen shows its outcome: the framework's
+        /// commands run their work without handing back a task.
+        /// </summary>
+        public async Task TapAsync(System.Windows.Input.ICommand command, Func<bool> done, object parameter = null)
+        {
+            await MainThread.InvokeOnMainThreadAsync(() => command.Execute(parameter));
+            for (var waited = 0; !await MainThread.InvokeOnMainThreadAsync(done) && waited < 5000; waited += 20)
+            {
+                await Task.Delay(20);
+            }
+
+            Assert.True(await MainThread.InvokeOnMainThreadAsync(done), "The command did not finish");
+        }
+
+        public Task NavigateAsync(string route, INavigationParameters parameters) =>
+            OnMainThread(() => Services.GetRequiredService<INavigationService>().NavigateAsync(route, parameters));
+
+        /// <summary>
+        /// A screen as the presentation installer registers it: the page and view model under the
+        /// route, the presenter and the navigator under their interfaces.
+        /// </summary>
+        public static void AddScreen<TPage, TViewModel, TPresenter, TPresenterImplementation, TNavigator, TNavigatorImplementation>(IServiceCollection services, string route)
+            where TPage : Page
+            where TViewModel : class
+            where TPresenter : class
+            where TPresenterImplementation : class, TPresenter
+            where TNavigator : class
+            where TNavigatorImplementation : class, TNavigator
+        {
+            services.RegisterForNavigation<TPage, TViewModel>(route);
+            services.AddTransient<TPresenter, TPresenterImplementation>();
+            services.AddTransient<TNavigator, TNavigatorImplementation>();
+        }
+
         public class Popup : PopupPage
         {
         }
