@@ -19,6 +19,8 @@ using Loop.Core.Http;
 using Loop.Core.RequestHandlers;
 using Loop.Core.Services;
 using Loop.Core.Settings;
+using Loop.Core.Social.EmailVerification;
+using Loop.Core.Social.LinkAccounts;
 using Loop.Core.Social.MainMenu;
 using Loop.Core.Users;
 using Loop.Droid.Services;
@@ -83,6 +85,10 @@ namespace Loop.Tests.Auth
             services.AddSingleton<ILogoutHandler, LogoutHandler>();
             services.AddSingleton<IAppAnalytics, AppAnalytics>();
             services.AddSingleton<IAppEventAnalytics, AppEventAnalytics>();
+            services.AddSingleton<IEmailVerificationService, EmailVerificationService>();
+            services.AddSingleton<ILinkAccountsDtoFactory, LinkAccountsDtoFactory>();
+            services.AddSingleton<ILinkAccountsService, LinkAccountsService>();
+            services.AddLogging();
             Services = services.BuildServiceProvider();
 
             User.Clear();
@@ -93,6 +99,11 @@ namespace Loop.Tests.Auth
         public SocialApiHost Social { get; } = new SocialApiHost();
 
         public IServiceProvider Services { get; }
+
+        /// <summary>
+        /// The API stand-in's address, for links the app opens itself.
+        /// </summary>
+        public static string ApiServerAddress => $"http://127.0.0.1:{ApiServerPort.Value}";
 
         public IUserContext User => Services.GetRequiredService<IUserContext>();
 
@@ -182,7 +193,7 @@ namespace Loop.Tests.Auth
             }
 
             var data = Path.Combine(root, "stubs", "ApiServer", "sample-data.json");
-            new Thread(() => ApiServer.Program.Main(new[] { "--port", port.ToString(), "--data", data })) { IsBackground = true }.Start();
+            new Thread(() => global::ApiServer.Program.Main(new[] { "--port", port.ToString(), "--data", data })) { IsBackground = true }.Start();
 
             using var http = new HttpClient();
             for (var attempt = 0; attempt < 100; attempt++)

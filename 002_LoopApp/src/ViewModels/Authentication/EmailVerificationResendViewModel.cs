@@ -40,7 +40,8 @@ namespace Loop.App.ViewModels.Authentication
             try
             {
                 var result = await _emailVerificationService.ResendVerificationEmailAsync(GetCancellationToken(nameof(ResendEmailAsync)));
-                if (result.IsSuccess)
+                // The server's answer says itself whether the email went out.
+                if (result.IsSuccess && result.Data?.IsSuccess == true)
                 {
                     await _popupNavigationService.NavigateAsync(NavigationRoutes.EmailVerificationSent);
                 }
@@ -48,7 +49,7 @@ namespace Loop.App.ViewModels.Authentication
                 {
                     await _popupNavigationService.NavigateAsync(NavigationRoutes.ErrorPopup, new NavigationParameters
                     {
-                        { NavigationParameterKeys.Messages, result.Errors }
+                        { NavigationParameterKeys.Messages, result.IsSuccess ? result.Data?.Errors : result.Errors }
                     });
                 }
             }
