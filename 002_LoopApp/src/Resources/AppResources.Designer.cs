@@ -5257,6 +5257,134 @@ namespace Loop.App.Resources {
                 return ResourceManager.GetString("VersionFormat", resourceCulture);
             }
         }
+        /// <summary>
+        ///   Looks up a localized string similar to Block.
+        /// </summary>
+        public static string Block {
+            get {
+                return ResourceManager.GetString("Block", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Block {0}? They won't be able to see your profile or contact you..
+        /// </summary>
+        public static string BlockConnectionMessageFormat {
+            get {
+                return ResourceManager.GetString("BlockConnectionMessageFormat", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Cancel request.
+        /// </summary>
+        public static string CancelRequest {
+            get {
+                return ResourceManager.GetString("CancelRequest", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Connections.
+        /// </summary>
+        public static string Connections {
+            get {
+                return ResourceManager.GetString("Connections", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Connection requests.
+        /// </summary>
+        public static string PendingConnections {
+            get {
+                return ResourceManager.GetString("PendingConnections", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to You have no connection requests..
+        /// </summary>
+        public static string PendingConnectionsEmptyMessage {
+            get {
+                return ResourceManager.GetString("PendingConnectionsEmptyMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to People who want to connect with you.
+        /// </summary>
+        public static string PeopleWhoWantToConnect {
+            get {
+                return ResourceManager.GetString("PeopleWhoWantToConnect", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to People you asked to connect with.
+        /// </summary>
+        public static string PeopleYouAskedToConnect {
+            get {
+                return ResourceManager.GetString("PeopleYouAskedToConnect", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to People you may know.
+        /// </summary>
+        public static string PeopleYouMayKnow {
+            get {
+                return ResourceManager.GetString("PeopleYouMayKnow", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Remove {0} from your connections?.
+        /// </summary>
+        public static string RemoveConnectionMessageFormat {
+            get {
+                return ResourceManager.GetString("RemoveConnectionMessageFormat", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to You asked {0} to connect. Cancel the request?.
+        /// </summary>
+        public static string RequestedConnectionMessageFormat {
+            get {
+                return ResourceManager.GetString("RequestedConnectionMessageFormat", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Requests sent.
+        /// </summary>
+        public static string RequestedConnections {
+            get {
+                return ResourceManager.GetString("RequestedConnections", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to You have no requests waiting for an answer..
+        /// </summary>
+        public static string RequestedConnectionsEmptyMessage {
+            get {
+                return ResourceManager.GetString("RequestedConnectionsEmptyMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Search connections.
+        /// </summary>
+        public static string SearchConnections {
+            get {
+                return ResourceManager.GetString("SearchConnections", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Suggested connections.
+        /// </summary>
+        public static string SuggestedConnections {
+            get {
+                return ResourceManager.GetString("SuggestedConnections", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to There are no suggestions for you yet..
+        /// </summary>
+        public static string SuggestedConnectionsEmptyMessage {
+            get {
+                return ResourceManager.GetString("SuggestedConnectionsEmptyMessage", resourceCulture);
+            }
+        }
         // screens-social: timeline, notifications, photos and messages.
         /// <summary>
         ///   Looks up a localized string similar to Comment actions.

@@ -4,6 +4,7 @@ using Loop.Core.Abstractions;
 using Loop.Core.Social.Connections;
 using Loop.Core.Social.Dto;
 using Loop.Core.Social.Dto.Enum;
+using Loop.Core.Social.UserProfiles;
 using Loop.Framework.Commands;
 using Loop.Framework.Core.Common;
 using Loop.Framework.Core.Navigation;
@@ -26,6 +27,7 @@ namespace Loop.App.ViewModels.Connections
 		private ApiConnection _selectedConnection;
 		private IAsyncCommand _navigateToSearchConnectionsCommand;
 		private IAsyncCommand<ApiConnection> _userSelectedCommand;
+		private IAsyncCommand<ApiConnection> _showConnectionOptionsCommand;
 
 		#endregion
 
@@ -73,12 +75,25 @@ namespace Loop.App.ViewModels.Connections
 				item => !IsBusy).
 				ObservesProperty(() => IsBusy));
 
+		/// <summary>
+		/// Gets the command that opens the actions on a connection (message, remove, block)
+		/// </summary>
+		public IAsyncCommand<ApiConnection> ShowConnectionOptionsCommand =>
+			_showConnectionOptionsCommand ??
+			(_showConnectionOptionsCommand = new AsyncCommand<ApiConnection>(connection =>
+				PopupNavigationService.NavigateAsync(NavigationRoutes.ApprovedConnectionOptionsPopup,
+					new NavigationParameters { { NavigationParameterKeys.Connection, connection } }),
+				item => CanNavigate && !IsBusy).
+				ObservesProperty(() => CanNavigate).
+				ObservesProperty(() => IsBusy));
+
         #endregion
 
         #region Injected Services
 
 		protected readonly IConnectionsService ConnectionsService;
 		protected readonly IPopupNavigationService PopupNavigationService;
+		protected readonly IUserProfileService UserProfileService;
 
 		#endregion
 
@@ -89,7 +104,8 @@ namespace Loop.App.ViewModels.Connections
 										IConnectivityService connectivityService, 
 										ICancellationTokenManager cancellationTokenManager, 
 										IConnectionsService connectionsService, 
-										IPopupNavigationService popupNavigationService) :
+										IPopupNavigationService popupNavigationService,
+										IUserProfileService userProfileService) :
 
 										base(navigationService, 
 											localizationService, 
@@ -98,6 +114,8 @@ namespace Loop.App.ViewModels.Connections
         {
 			ConnectionsService = connectionsService;
 			PopupNavigationService = popupNavigationService;
+			UserProfileService = userProfileService;
+			CancellationTokenManager.AddCancellationToken(nameof(RemoveOrBlockConnectionAsync));
 			// Created here so bindings never see a null list before the first load finishes.
 			Connections = new ObservableRangeCollection<ApiConnection>();
 		}
@@ -126,6 +144,16 @@ namespace Loop.App.ViewModels.Connections
 						NumberOfItemsToSkip = 0;
 						await GetItemsAsync(true);
 					}
+				}
+
+				// Coming back from the remove or block confirmation popup
+				if (parameters.TryGetValue(NavigationParameterKeys.RemoveConnection, out ApiConnection removed))
+				{
+					await RemoveOrBlockConnectionAsync(removed, false);
+				}
+				else if (parameters.TryGetValue(NavigationParameterKeys.BlockConnection, out ApiConnection blocked))
+				{
+					await RemoveOrBlockConnectionAsync(blocked, true);
 				}
 			}
 			else
@@ -189,6 +217,32 @@ namespace Loop.App.ViewModels.Connections
         #endregion
 
         #region Private Methods
+
+		/// <summary>
+		/// Removes the connection, or blocks the person, and drops them from the list once the
+		/// server agrees; the screen this one returns to reloads then
+		/// </summary>
+		/// <param name="connection">The connection</param>
+		/// <param name="block">True to block the person, false to remove the connection</param>
+		/// <returns>Task</returns>
+		private async Task RemoveOrBlockConnectionAsync(ApiConnection connection, bool block)
+		{
+			IsBusy = true;
+
+			var token = GetCancellationToken(nameof(RemoveOrBlockConnectionAsync));
+			var response = block
+				? await UserProfileService.BlockProfileAsync(connection.ConnectedProfileID, token)
+				: await ConnectionsService.RemoveConnectionAsync(connection.ConnectedProfileID, token);
+
+			if (response.IsSuccess)
+			{
+				NeedsRefresh = true;
+				Connections.Remove(connection);
+				IsEmpty = !Connections.Any();
+			}
+
+			IsBusy = false;
+		}
 
 		/// <summary>
 		/// Navigates to the search connections screen

@@ -58,7 +58,8 @@ namespace Loop.App.ViewModels.Connections
 												connectivityService, 
 												cancellationTokenManager, 
 												connectionsService,
-												popupNavigationService)
+												popupNavigationService,
+												userProfileService)
         {
 			_userProfileService = userProfileService;
 			// Registers the token name so GetCancellationToken(nameof(UnblockConnectionAsync)) can

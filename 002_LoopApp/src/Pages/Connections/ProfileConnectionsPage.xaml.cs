@@ -1,0 +1,13 @@
+using Xamarin.Forms.Xaml;
+
+namespace Loop.App.Pages.Connections
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ProfileConnectionsPage : BaseContentPage
+    {
+        public ProfileConnectionsPage()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Loop.App.Views.Connections
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class BlockedConnectionDataTemplate : DataTemplate
+    {
+        public BlockedConnectionDataTemplate()
+        {
+            InitializeComponent();
+        }
+    }
+}
