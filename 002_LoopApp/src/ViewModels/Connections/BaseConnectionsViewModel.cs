@@ -1,6 +1,7 @@
 using Loop.App.Mvvm;
 using Loop.App.Utilities;
 using Loop.Core.Abstractions;
+using Loop.Core.RequestHandlers;
 using Loop.Core.Social.Connections;
 using Loop.Core.Social.Dto;
 using Loop.Core.Social.Dto.Enum;
@@ -8,6 +9,7 @@ using Loop.Core.Social.UserProfiles;
 using Loop.Framework.Commands;
 using Loop.Framework.Core.Common;
 using Loop.Framework.Core.Navigation;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Threading.Tasks;
@@ -214,6 +216,49 @@ namespace Loop.App.ViewModels.Connections
 			IsEmpty = !Connections.Any();
 			IsBusy = false;
 		}
+        #endregion
+
+        #region Protected Methods
+
+		/// <summary>
+		/// A command on one connection of the list, run while nothing else runs; the list's
+		/// emptiness is updated after it
+		/// </summary>
+		/// <param name="action">What the command does with the connection</param>
+		/// <returns>The command</returns>
+		protected IAsyncCommand<ApiConnection> ConnectionCommand(System.Func<ApiConnection, Task> action)
+		{
+			return new AsyncCommand<ApiConnection>(async connection =>
+				{
+					await action(connection);
+					IsEmpty = !Connections.Any();
+				},
+				_ => CanNavigate && !IsBusy).
+				ObservesProperty(() => CanNavigate).
+				ObservesProperty(() => IsBusy);
+		}
+
+		/// <summary>
+		/// Puts a loaded page of connections in the list: in place of the list on a refresh, after
+		/// it otherwise
+		/// </summary>
+		/// <param name="connections">The loaded page</param>
+		/// <param name="refresh">True when the page replaces the list</param>
+		protected void ShowLoadedConnections(QueryResult<List<ApiConnection>> connections, bool refresh)
+		{
+			if (connections.IsSuccess && connections.Data != null)
+			{
+				if (refresh)
+					Connections.ReplaceRange(connections.Data);
+				else
+					Connections.AddRange(connections.Data);
+
+				SetRemainingItemsThreshold(connections.Data);
+			}
+
+			IsEmpty = !Connections.Any();
+		}
+
         #endregion
 
         #region Private Methods

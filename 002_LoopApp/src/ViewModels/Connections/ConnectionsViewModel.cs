@@ -42,13 +42,11 @@ namespace Loop.App.ViewModels.Connections
 
         public ObservableRangeCollection<ConnectionGroup> GroupedConnections { get; } = new ObservableRangeCollection<ConnectionGroup>();
 
-        public IAsyncCommand<ApiConnection> AcceptConnectionCommand => _acceptConnectionCommand ??= new AsyncCommand<ApiConnection>(
-            connection => _pendingConnectionsModel.AcceptConnectionRequestAsync(connection, GetCancellationToken(nameof(AcceptConnectionCommand))),
-            _ => !IsBusy).ObservesProperty(() => IsBusy);
+        public IAsyncCommand<ApiConnection> AcceptConnectionCommand => _acceptConnectionCommand ??= ConnectionCommand(
+            connection => _pendingConnectionsModel.AcceptConnectionRequestAsync(connection, GetCancellationToken(nameof(AcceptConnectionCommand))));
 
-        public IAsyncCommand<ApiConnection> RejectConnectionCommand => _rejectConnectionCommand ??= new AsyncCommand<ApiConnection>(
-            connection => _pendingConnectionsModel.RejectConnectionRequestAsync(connection, GetCancellationToken(nameof(AcceptConnectionCommand))),
-            _ => !IsBusy).ObservesProperty(() => IsBusy);
+        public IAsyncCommand<ApiConnection> RejectConnectionCommand => _rejectConnectionCommand ??= ConnectionCommand(
+            connection => _pendingConnectionsModel.RejectConnectionRequestAsync(connection, GetCancellationToken(nameof(AcceptConnectionCommand))));
 
         /// <summary>
         /// Opens the whole list of the group whose status is the parameter.

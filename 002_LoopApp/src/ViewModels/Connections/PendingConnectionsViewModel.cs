@@ -37,20 +37,10 @@ namespace Loop.App.ViewModels.Connections
             CancellationTokenManager.AddCancellationToken(nameof(AcceptConnectionCommand));
         }
 
-        public IAsyncCommand<ApiConnection> AcceptConnectionCommand => _acceptConnectionCommand ??= new AsyncCommand<ApiConnection>(
-            async connection =>
-            {
-                await _pendingConnectionsModel.AcceptConnectionRequestAsync(connection, GetCancellationToken(nameof(AcceptConnectionCommand)));
-                IsEmpty = !Connections.Any();
-            },
-            _ => !IsBusy).ObservesProperty(() => IsBusy);
+        public IAsyncCommand<ApiConnection> AcceptConnectionCommand => _acceptConnectionCommand ??= ConnectionCommand(
+            connection => _pendingConnectionsModel.AcceptConnectionRequestAsync(connection, GetCancellationToken(nameof(AcceptConnectionCommand))));
 
-        public IAsyncCommand<ApiConnection> RejectConnectionCommand => _rejectConnectionCommand ??= new AsyncCommand<ApiConnection>(
-            async connection =>
-            {
-                await _pendingConnectionsModel.RejectConnectionRequestAsync(connection, GetCancellationToken(nameof(AcceptConnectionCommand)));
-                IsEmpty = !Connections.Any();
-            },
-            _ => !IsBusy).ObservesProperty(() => IsBusy);
+        public IAsyncCommand<ApiConnection> RejectConnectionCommand => _rejectConnectionCommand ??= ConnectionCommand(
+            connection => _pendingConnectionsModel.RejectConnectionRequestAsync(connection, GetCancellationToken(nameof(AcceptConnectionCommand))));
     }
 }

@@ -50,17 +50,7 @@ namespace Loop.App.ViewModels.Connections
             var connections = await ConnectionsService.GetProfileConnectionsAsync(_profileId, skip, NumberOfItemsToFetch, SearchTerm,
                 GetCancellationToken(nameof(GetItemsAsync)));
 
-            if (connections.IsSuccess && connections.Data != null)
-            {
-                if (refresh)
-                    Connections.ReplaceRange(connections.Data);
-                else
-                    Connections.AddRange(connections.Data);
-
-                SetRemainingItemsThreshold(connections.Data);
-            }
-
-            IsEmpty = !Connections.Any();
+            ShowLoadedConnections(connections, refresh);
             IsBusy = false;
         }
     }

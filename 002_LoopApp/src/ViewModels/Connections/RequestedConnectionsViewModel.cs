@@ -30,9 +30,8 @@ namespace Loop.App.ViewModels.Connections
             ConnectionStatus = ConnectionStatus.Requested;
         }
 
-        public IAsyncCommand<ApiConnection> CheckRequestedConnectionStatusCommand => _checkRequestedConnectionStatusCommand ??= new AsyncCommand<ApiConnection>(
+        public IAsyncCommand<ApiConnection> CheckRequestedConnectionStatusCommand => _checkRequestedConnectionStatusCommand ??= ConnectionCommand(
             connection => PopupNavigationService.NavigateAsync(NavigationRoutes.RequestedConnectionPopup,
-                new NavigationParameters { { NavigationParameterKeys.Connection, connection } }),
-            _ => CanNavigate && !IsBusy).ObservesProperty(() => CanNavigate).ObservesProperty(() => IsBusy);
+                new NavigationParameters { { NavigationParameterKeys.Connection, connection } }));
     }
 }

@@ -47,20 +47,20 @@ namespace Loop.App.ViewModels.Connections
             ConnectionStatus = ConnectionStatus.Approved;
         }
 
-        public IAsyncCommand<ApiConnection> AcceptConnectionCommand => _acceptConnectionCommand ??= Command(
+        public IAsyncCommand<ApiConnection> AcceptConnectionCommand => _acceptConnectionCommand ??= ConnectionCommand(
             connection => _pendingConnectionsModel.AcceptConnectionRequestAsync(connection, GetCancellationToken(nameof(SearchConnectionsViewModel))));
 
-        public IAsyncCommand<ApiConnection> RejectConnectionCommand => _rejectConnectionCommand ??= Command(
+        public IAsyncCommand<ApiConnection> RejectConnectionCommand => _rejectConnectionCommand ??= ConnectionCommand(
             connection => _pendingConnectionsModel.RejectConnectionRequestAsync(connection, GetCancellationToken(nameof(SearchConnectionsViewModel))));
 
-        public IAsyncCommand<ApiConnection> SendConnectionRequestCommand => _sendConnectionRequestCommand ??= Command(
+        public IAsyncCommand<ApiConnection> SendConnectionRequestCommand => _sendConnectionRequestCommand ??= ConnectionCommand(
             connection => _suggestedConnectionsModel.SendConnectionRequestAsync(connection, GetCancellationToken(nameof(SearchConnectionsViewModel))));
 
-        public IAsyncCommand<ApiConnection> CheckRequestedConnectionStatusCommand => _checkRequestedConnectionStatusCommand ??= Command(
+        public IAsyncCommand<ApiConnection> CheckRequestedConnectionStatusCommand => _checkRequestedConnectionStatusCommand ??= ConnectionCommand(
             connection => PopupNavigationService.NavigateAsync(NavigationRoutes.RequestedConnectionPopup,
                 new NavigationParameters { { NavigationParameterKeys.Connection, connection } }));
 
-        public IAsyncCommand<ApiConnection> UnblockConnectionCommand => _unblockConnectionCommand ??= Command(
+        public IAsyncCommand<ApiConnection> UnblockConnectionCommand => _unblockConnectionCommand ??= ConnectionCommand(
             connection => PopupNavigationService.NavigateAsync(NavigationRoutes.ActionCancelConfirmationPopup, new NavigationParameters
             {
                 { NavigationParameterKeys.Connection, connection },
@@ -106,27 +106,8 @@ namespace Loop.App.ViewModels.Connections
             IsBusy = true;
             var connections = await ConnectionsService.GetBlockedConnectionsAsync(refresh ? 0 : NumberOfItemsToSkip, NumberOfItemsToFetch,
                 SearchTerm, GetCancellationToken(nameof(GetItemsAsync)));
-            if (connections.IsSuccess && connections.Data != null)
-            {
-                if (refresh)
-                    Connections.ReplaceRange(connections.Data);
-                else
-                    Connections.AddRange(connections.Data);
-
-                SetRemainingItemsThreshold(connections.Data);
-            }
-
-            IsEmpty = !Connections.Any();
+            ShowLoadedConnections(connections, refresh);
             IsBusy = false;
-        }
-
-        private IAsyncCommand<ApiConnection> Command(System.Func<ApiConnection, Task> action)
-        {
-            return new AsyncCommand<ApiConnection>(async connection =>
-            {
-                await action(connection);
-                IsEmpty = !Connections.Any();
-            }, _ => CanNavigate && !IsBusy).ObservesProperty(() => CanNavigate).ObservesProperty(() => IsBusy);
         }
     }
 }

@@ -36,12 +36,7 @@ namespace Loop.App.ViewModels.Connections
             CancellationTokenManager.AddCancellationToken(nameof(SendConnectionRequestCommand));
         }
 
-        public IAsyncCommand<ApiConnection> SendConnectionRequestCommand => _sendConnectionRequestCommand ??= new AsyncCommand<ApiConnection>(
-            async connection =>
-            {
-                await _suggestedConnectionsModel.SendConnectionRequestAsync(connection, GetCancellationToken(nameof(SendConnectionRequestCommand)));
-                IsEmpty = !Connections.Any();
-            },
-            _ => !IsBusy).ObservesProperty(() => IsBusy);
+        public IAsyncCommand<ApiConnection> SendConnectionRequestCommand => _sendConnectionRequestCommand ??= ConnectionCommand(
+            connection => _suggestedConnectionsModel.SendConnectionRequestAsync(connection, GetCancellationToken(nameof(SendConnectionRequestCommand))));
     }
 }
