@@ -9,6 +9,13 @@ namespace Loop.App.Views.Timeline
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PostCommentView : ContentView
     {
+        public static readonly BindableProperty ShowProfileCommandProperty = CommandProperty(nameof(ShowProfileCommand));
+        public static readonly BindableProperty OptionsCommandProperty = CommandProperty(nameof(OptionsCommand));
+        public static readonly BindableProperty LikeCommandProperty = CommandProperty(nameof(LikeCommand));
+        public static readonly BindableProperty ShowCommentLikesCommandProperty = CommandProperty(nameof(ShowCommentLikesCommand));
+        public static readonly BindableProperty CommentImageSelectedCommandProperty = CommandProperty(nameof(CommentImageSelectedCommand));
+        public static readonly BindableProperty HyperlinkPressedCommandProperty = CommandProperty(nameof(HyperlinkPressedCommand));
+
         /// <summary>
         /// The host screen supplies each command below, usually through binding.
         /// </summary>
@@ -96,5 +103,8 @@ namespace Loop.App.Views.Timeline
             get { return (IAsyncCommand<string>)GetValue(HyperlinkPressedCommandProperty); }
             set { SetValue(HyperlinkPressedCommandProperty, value); }
         }
+
+        private static BindableProperty CommandProperty(string name) =>
+            BindableProperty.Create(name, typeof(System.Windows.Input.ICommand), typeof(PostCommentView));
     }
 }
