@@ -5185,5 +5185,101 @@ namespace Loop.App.Resources {
                 return ResourceManager.GetString("RemoveFromChat", resourceCulture);
             }
         }
+        /// <summary>
+        ///   Looks up a localized string similar to Add photo.
+        /// </summary>
+        public static string AddPhoto {
+            get {
+                return ResourceManager.GetString("AddPhoto", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Comment.
+        /// </summary>
+        public static string Comment {
+            get {
+                return ResourceManager.GetString("Comment", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Comments.
+        /// </summary>
+        public static string Comments {
+            get {
+                return ResourceManager.GetString("Comments", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Create post.
+        /// </summary>
+        public static string CreatePost {
+            get {
+                return ResourceManager.GetString("CreatePost", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Likes.
+        /// </summary>
+        public static string Likes {
+            get {
+                return ResourceManager.GetString("Likes", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to No comments.
+        /// </summary>
+        public static string NoComments {
+            get {
+                return ResourceManager.GetString("NoComments", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Post.
+        /// </summary>
+        public static string Post {
+            get {
+                return ResourceManager.GetString("Post", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Post is empty.
+        /// </summary>
+        public static string PostIsEmpty {
+            get {
+                return ResourceManager.GetString("PostIsEmpty", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Remove link preview.
+        /// </summary>
+        public static string RemoveLinkPreview {
+            get {
+                return ResourceManager.GetString("RemoveLinkPreview", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Show previous comments.
+        /// </summary>
+        public static string ShowPreviousComments {
+            get {
+                return ResourceManager.GetString("ShowPreviousComments", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Like.
+        /// </summary>
+        public static string Like {
+            get {
+                return ResourceManager.GetString("Like", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Unlike.
+        /// </summary>
+        public static string Unlike {
+            get {
+                return ResourceManager.GetString("Unlike", resourceCulture);
+            }
+        }
     }
 }
