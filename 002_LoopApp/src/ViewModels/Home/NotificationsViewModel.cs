@@ -14,6 +14,7 @@ using Loop.Framework.Commands;
 using Loop.Framework.Core.Common;
 using Loop.Framework.Core.Extensions;
 using Loop.Framework.Core.Navigation;
+using Xamarin.Forms.Internals;
 
 namespace Loop.App.ViewModels.Home
 {
