@@ -5120,6 +5120,271 @@ namespace Loop.App.Resources {
                 return ResourceManager.GetString("Notifications", resourceCulture);
             }
         }
+        // screens-people: people, profile, menu and reports.
+        /// <summary>
+        ///   Looks up a localized string similar to About.
+        /// </summary>
+        public static string About {
+            get {
+                return ResourceManager.GetString("About", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Anonymous report.
+        /// </summary>
+        public static string AnonymousReport {
+            get {
+                return ResourceManager.GetString("AnonymousReport", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Report a concern without giving your name.
+        /// </summary>
+        public static string AnonymousReportSecondaryLabel {
+            get {
+                return ResourceManager.GetString("AnonymousReportSecondaryLabel", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Opt out of cloud staff.
+        /// </summary>
+        public static string CloudStaffOptOut {
+            get {
+                return ResourceManager.GetString("CloudStaffOptOut", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Direct report.
+        /// </summary>
+        public static string DirectReport {
+            get {
+                return ResourceManager.GetString("DirectReport", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Send a report to the staff who handle reports.
+        /// </summary>
+        public static string DirectReportSecondaryLabel {
+            get {
+                return ResourceManager.GetString("DirectReportSecondaryLabel", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Language.
+        /// </summary>
+        public static string Language {
+            get {
+                return ResourceManager.GetString("Language", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Leave.
+        /// </summary>
+        public static string Leave {
+            get {
+                return ResourceManager.GetString("Leave", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to More.
+        /// </summary>
+        public static string More {
+            get {
+                return ResourceManager.GetString("More", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Pay period confirmation.
+        /// </summary>
+        public static string PayPeriodConfirmation {
+            get {
+                return ResourceManager.GetString("PayPeriodConfirmation", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Privacy policy.
+        /// </summary>
+        public static string PrivacyPolicy {
+            get {
+                return ResourceManager.GetString("PrivacyPolicy", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Profile settings.
+        /// </summary>
+        public static string ProfileSettings {
+            get {
+                return ResourceManager.GetString("ProfileSettings", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Write what you want to report before sending it..
+        /// </summary>
+        public static string ReportEmptyMessage {
+            get {
+                return ResourceManager.GetString("ReportEmptyMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Swaps.
+        /// </summary>
+        public static string Swaps {
+            get {
+                return ResourceManager.GetString("Swaps", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Useful links.
+        /// </summary>
+        public static string UsefulLinks {
+            get {
+                return ResourceManager.GetString("UsefulLinks", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to There are no useful links for your organisations..
+        /// </summary>
+        public static string UsefulLinksEmptyMessage {
+            get {
+                return ResourceManager.GetString("UsefulLinksEmptyMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Version {0}.
+        /// </summary>
+        public static string VersionFormat {
+            get {
+                return ResourceManager.GetString("VersionFormat", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Block.
+        /// </summary>
+        public static string Block {
+            get {
+                return ResourceManager.GetString("Block", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Block {0}? They won't be able to see your profile or contact you..
+        /// </summary>
+        public static string BlockConnectionMessageFormat {
+            get {
+                return ResourceManager.GetString("BlockConnectionMessageFormat", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Cancel request.
+        /// </summary>
+        public static string CancelRequest {
+            get {
+                return ResourceManager.GetString("CancelRequest", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Connections.
+        /// </summary>
+        public static string Connections {
+            get {
+                return ResourceManager.GetString("Connections", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Connection requests.
+        /// </summary>
+        public static string PendingConnections {
+            get {
+                return ResourceManager.GetString("PendingConnections", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to You have no connection requests..
+        /// </summary>
+        public static string PendingConnectionsEmptyMessage {
+            get {
+                return ResourceManager.GetString("PendingConnectionsEmptyMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to People who want to connect with you.
+        /// </summary>
+        public static string PeopleWhoWantToConnect {
+            get {
+                return ResourceManager.GetString("PeopleWhoWantToConnect", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to People you asked to connect with.
+        /// </summary>
+        public static string PeopleYouAskedToConnect {
+            get {
+                return ResourceManager.GetString("PeopleYouAskedToConnect", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to People you may know.
+        /// </summary>
+        public static string PeopleYouMayKnow {
+            get {
+                return ResourceManager.GetString("PeopleYouMayKnow", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Remove {0} from your connections?.
+        /// </summary>
+        public static string RemoveConnectionMessageFormat {
+            get {
+                return ResourceManager.GetString("RemoveConnectionMessageFormat", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to You asked {0} to connect. Cancel the request?.
+        /// </summary>
+        public static string RequestedConnectionMessageFormat {
+            get {
+                return ResourceManager.GetString("RequestedConnectionMessageFormat", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Requests sent.
+        /// </summary>
+        public static string RequestedConnections {
+            get {
+                return ResourceManager.GetString("RequestedConnections", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to You have no requests waiting for an answer..
+        /// </summary>
+        public static string RequestedConnectionsEmptyMessage {
+            get {
+                return ResourceManager.GetString("RequestedConnectionsEmptyMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Search connections.
+        /// </summary>
+        public static string SearchConnections {
+            get {
+                return ResourceManager.GetString("SearchConnections", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Suggested connections.
+        /// </summary>
+        public static string SuggestedConnections {
+            get {
+                return ResourceManager.GetString("SuggestedConnections", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to There are no suggestions for you yet..
+        /// </summary>
+        public static string SuggestedConnectionsEmptyMessage {
+            get {
+                return ResourceManager.GetString("SuggestedConnectionsEmptyMessage", resourceCulture);
+            }
+        }
         // screens-social: timeline, notifications, photos and messages.
         /// <summary>
         ///   Looks up a localized string similar to Comment actions.
@@ -5183,6 +5448,102 @@ namespace Loop.App.Resources {
         public static string RemoveFromChat {
             get {
                 return ResourceManager.GetString("RemoveFromChat", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Add photo.
+        /// </summary>
+        public static string AddPhoto {
+            get {
+                return ResourceManager.GetString("AddPhoto", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Comment.
+        /// </summary>
+        public static string Comment {
+            get {
+                return ResourceManager.GetString("Comment", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Comments.
+        /// </summary>
+        public static string Comments {
+            get {
+                return ResourceManager.GetString("Comments", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Create post.
+        /// </summary>
+        public static string CreatePost {
+            get {
+                return ResourceManager.GetString("CreatePost", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Likes.
+        /// </summary>
+        public static string Likes {
+            get {
+                return ResourceManager.GetString("Likes", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to No comments.
+        /// </summary>
+        public static string NoComments {
+            get {
+                return ResourceManager.GetString("NoComments", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Post.
+        /// </summary>
+        public static string Post {
+            get {
+                return ResourceManager.GetString("Post", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Post is empty.
+        /// </summary>
+        public static string PostIsEmpty {
+            get {
+                return ResourceManager.GetString("PostIsEmpty", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Remove link preview.
+        /// </summary>
+        public static string RemoveLinkPreview {
+            get {
+                return ResourceManager.GetString("RemoveLinkPreview", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Show previous comments.
+        /// </summary>
+        public static string ShowPreviousComments {
+            get {
+                return ResourceManager.GetString("ShowPreviousComments", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Like.
+        /// </summary>
+        public static string Like {
+            get {
+                return ResourceManager.GetString("Like", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Unlike.
+        /// </summary>
+        public static string Unlike {
+            get {
+                return ResourceManager.GetString("Unlike", resourceCulture);
             }
         }
     }
