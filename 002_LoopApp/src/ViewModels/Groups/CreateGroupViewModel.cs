@@ -101,12 +101,7 @@ namespace Loop.App.ViewModels.Groups
         }
 
         public IAsyncCommand AddPhotoCommand => _addPhotoCommand ??= new AsyncCommand(
-            async () => { await _popupNavigationService.NavigateAsync(NavigationRoutes.MediaOptionsPopup, new NavigationParameters
-            {
-                { NavigationParameterKeys.Title, GroupName },
-                { NavigationParameterKeys.MaximumCountOfPhotos, 1 }
-            }); },
-            () => CanNavigate).ObservesProperty(() => CanNavigate);
+            () => _popupNavigationService.ChoosePhotoAsync(GroupName), () => CanNavigate).ObservesProperty(() => CanNavigate);
 
         /// <summary>
         /// Picks the members, or the admins, from the organisations' people.
@@ -141,19 +136,7 @@ namespace Loop.App.ViewModels.Groups
                 return;
             }
 
-            if (parameters.TryGetValue(NavigationParameterKeys.PhotosGallery, out List<MediaAsset> images) && images?.Any() == true)
-            {
-                GroupImage = images.First();
-            }
-
-            if (parameters.TryGetValue(NavigationParameterKeys.CapturePhoto, out bool capturePhoto) && capturePhoto)
-            {
-                var capture = await _cameraService.CapturePhotoAsync();
-                if (capture.IsSuccess)
-                {
-                    GroupImage = capture.MediaAsset;
-                }
-            }
+            GroupImage = await parameters.ChosenPhotoAsync(_cameraService) ?? GroupImage;
 
             if (parameters.TryGetValue(NavigationParameterKeys.SelectedGroupUsers, out List<UserProfileSummaryModel> users) && users != null)
             {
@@ -189,11 +172,7 @@ namespace Loop.App.ViewModels.Groups
 
             if (!result.IsSuccess || result.Data == null)
             {
-                await _popupNavigationService.NavigateAsync(NavigationRoutes.ErrorPopup, new NavigationParameters
-                {
-                    { NavigationParameterKeys.Messages, result.Errors?.ToList() },
-                    { NavigationParameterKeys.ShouldNavigateBack, false }
-                });
+                await _popupNavigationService.ShowErrorsAsync(result.Errors);
                 return;
             }
 

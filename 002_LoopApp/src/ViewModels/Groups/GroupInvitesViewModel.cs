@@ -99,11 +99,7 @@ namespace Loop.App.ViewModels.Groups
 
             if (!result.IsSuccess)
             {
-                await _popupNavigationService.NavigateAsync(NavigationRoutes.ErrorPopup, new NavigationParameters
-                {
-                    { NavigationParameterKeys.Messages, result.Errors?.ToList() },
-                    { NavigationParameterKeys.ShouldNavigateBack, false }
-                });
+                await _popupNavigationService.ShowErrorsAsync(result.Errors);
                 return;
             }
 

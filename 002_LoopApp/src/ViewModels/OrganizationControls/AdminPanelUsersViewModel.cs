@@ -3,6 +3,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Loop.App.Mvvm;
 using Loop.App.Utilities;
+using Loop.App.ViewModels.Groups;
 using Loop.Core.Abstractions;
 using Loop.Core.RequestHandlers;
 using Loop.Core.Social.AdminPanel;
@@ -153,11 +154,7 @@ namespace Loop.App.ViewModels.OrganizationControls
             }
 
             var errors = result.Data?.Errors?.ToList();
-            await PopupNavigationService.NavigateAsync(NavigationRoutes.ErrorPopup, new NavigationParameters
-            {
-                { NavigationParameterKeys.Messages, errors != null && errors.Any() ? errors : result.Errors?.ToList() },
-                { NavigationParameterKeys.ShouldNavigateBack, false }
-            });
+            await PopupNavigationService.ShowErrorsAsync(errors != null && errors.Any() ? errors : result.Errors);
         }
     }
 }

@@ -5,6 +5,7 @@ using Loop.App.Models.Pages;
 using Loop.App.Mvvm;
 using Loop.App.Services;
 using Loop.App.Utilities;
+using Loop.App.ViewModels.Groups;
 using Loop.Core.Abstractions;
 using Loop.Core.Social.Dto;
 using Loop.Core.Social.Media;
@@ -70,15 +71,15 @@ namespace Loop.App.ViewModels.Pages
         public bool IsPhotoSelected => PageImage != null;
 
         public IAsyncCommand AddPhotoCommand => _addPhotoCommand ??= new AsyncCommand(
-            async () => { await _popupNavigationService.NavigateAsync(NavigationRoutes.MediaOptionsPopup, new NavigationParameters
-            {
-                { NavigationParameterKeys.Title, PageName },
-                { NavigationParameterKeys.MaximumCountOfPhotos, 1 }
-            }); },
-            () => CanNavigate).ObservesProperty(() => CanNavigate);
+            () => _popupNavigationService.ChoosePhotoAsync(PageName), () => CanNavigate).ObservesProperty(() => CanNavigate);
 
         public IAsyncCommand TakePhotoCommand => _takePhotoCommand ??= new AsyncCommand(
-            TakePhotoAsync, () => CanNavigate).ObservesProperty(() => CanNavigate);
+            async () =>
+            {
+                var capture = await _cameraService.CapturePhotoAsync();
+                PageImage = capture.IsSuccess ? capture.MediaAsset : PageImage;
+            },
+            () => CanNavigate).ObservesProperty(() => CanNavigate);
 
         public IAsyncCommand NavigateToAdminPageCommand => _navigateToAdminPageCommand ??= new AsyncCommand(
             async () => { await NavigateAsync(NavigationRoutes.AddPageAdmins, new NavigationParameters
@@ -100,28 +101,11 @@ namespace Loop.App.ViewModels.Pages
                 return;
             }
 
-            if (parameters.TryGetValue(NavigationParameterKeys.PhotosGallery, out List<MediaAsset> images) && images?.Any() == true)
-            {
-                PageImage = images.First();
-            }
-
-            if (parameters.TryGetValue(NavigationParameterKeys.CapturePhoto, out bool capturePhoto) && capturePhoto)
-            {
-                await TakePhotoAsync();
-            }
+            PageImage = await parameters.ChosenPhotoAsync(_cameraService) ?? PageImage;
 
             if (parameters.TryGetValue(NavigationParameterKeys.SelectedAdmins, out List<AdminCell> admins) && admins != null)
             {
                 _admins = admins;
-            }
-        }
-
-        private async Task TakePhotoAsync()
-        {
-            var capture = await _cameraService.CapturePhotoAsync();
-            if (capture.IsSuccess)
-            {
-                PageImage = capture.MediaAsset;
             }
         }
 
@@ -145,11 +129,7 @@ namespace Loop.App.ViewModels.Pages
 
             if (!result.IsSuccess || result.Data == null)
             {
-                await _popupNavigationService.NavigateAsync(NavigationRoutes.ErrorPopup, new NavigationParameters
-                {
-                    { NavigationParameterKeys.Messages, result.Errors?.ToList() },
-                    { NavigationParameterKeys.ShouldNavigateBack, false }
-                });
+                await _popupNavigationService.ShowErrorsAsync(result.Errors);
                 return;
             }
 

@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using Loop.App.Models.Pages;
 using Loop.App.Mvvm;
 using Loop.App.Utilities;
+using Loop.App.ViewModels.Groups;
 using Loop.Core.Abstractions;
 using Loop.Core.Social.Dto;
 using Loop.Core.Social.Pages;
@@ -228,11 +229,7 @@ namespace Loop.App.ViewModels.Pages
 
             if (!result.IsSuccess)
             {
-                await _popupNavigationService.NavigateAsync(NavigationRoutes.ErrorPopup, new NavigationParameters
-                {
-                    { NavigationParameterKeys.Messages, result.Errors?.ToList() },
-                    { NavigationParameterKeys.ShouldNavigateBack, false }
-                });
+                await _popupNavigationService.ShowErrorsAsync(result.Errors);
             }
 
             await LoadAdminsAsync();

@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using Loop.App.Mvvm;
 using Loop.App.Services;
 using Loop.App.Utilities;
+using Loop.App.ViewModels.Groups;
 using Loop.Core.Abstractions;
 using Loop.Core.Social.Dto;
 using Loop.Core.Social.Media;
@@ -82,12 +83,7 @@ namespace Loop.App.ViewModels.Pages
         public bool IsDoneButtonEnabled => _isNewName || IsNewPhoto;
 
         public IAsyncCommand EditPhotoCommand => _editPhotoCommand ??= new AsyncCommand(
-            async () => { await _popupNavigationService.NavigateAsync(NavigationRoutes.MediaOptionsPopup, new NavigationParameters
-            {
-                { NavigationParameterKeys.Title, PageName },
-                { NavigationParameterKeys.MaximumCountOfPhotos, 1 }
-            }); },
-            () => CanNavigate).ObservesProperty(() => CanNavigate);
+            () => _popupNavigationService.ChoosePhotoAsync(PageName), () => CanNavigate).ObservesProperty(() => CanNavigate);
 
         public IAsyncCommand EditNameCommand => _editNameCommand ??= new AsyncCommand(
             async () => { await NavigateAsync(NavigationRoutes.EditName, new NavigationParameters
@@ -111,20 +107,11 @@ namespace Loop.App.ViewModels.Pages
                 return;
             }
 
-            if (parameters.TryGetValue(NavigationParameterKeys.PhotosGallery, out List<MediaAsset> images) && images?.Any() == true)
+            var photo = await parameters.ChosenPhotoAsync(_cameraService);
+            if (photo != null)
             {
-                Photo = images.First();
+                Photo = photo;
                 IsNewPhoto = true;
-            }
-
-            if (parameters.TryGetValue(NavigationParameterKeys.CapturePhoto, out bool capturePhoto) && capturePhoto)
-            {
-                var capture = await _cameraService.CapturePhotoAsync();
-                if (capture.IsSuccess)
-                {
-                    Photo = capture.MediaAsset;
-                    IsNewPhoto = true;
-                }
             }
 
             if (parameters.TryGetValue(NavigationParameterKeys.EditName, out string editedName))
@@ -190,11 +177,7 @@ namespace Loop.App.ViewModels.Pages
 
             if (!result.IsSuccess)
             {
-                await _popupNavigationService.NavigateAsync(NavigationRoutes.ErrorPopup, new NavigationParameters
-                {
-                    { NavigationParameterKeys.Messages, result.Errors?.ToList() },
-                    { NavigationParameterKeys.ShouldNavigateBack, false }
-                });
+                await _popupNavigationService.ShowErrorsAsync(result.Errors);
                 return;
             }
 

@@ -2,6 +2,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Loop.App.Mvvm;
 using Loop.App.Utilities;
+using Loop.App.ViewModels.Groups;
 using Loop.Core.Abstractions;
 using Loop.Core.Customers;
 using Loop.Core.Social.Dto;
@@ -132,11 +133,7 @@ namespace Loop.App.ViewModels.Groups.Popups
                 return;
             }
 
-            await PopupNavigationService.NavigateAsync(NavigationRoutes.ErrorPopup, new NavigationParameters
-            {
-                { NavigationParameterKeys.Messages, result.Errors?.ToList() },
-                { NavigationParameterKeys.ShouldNavigateBack, false }
-            });
+            await PopupNavigationService.ShowErrorsAsync(result.Errors);
         }
     }
 }
