@@ -1,12 +1,10 @@
 using System.Linq;
 using System.Threading.Tasks;
 using Loop.App.Models.Users;
-using Loop.App.Mvvm;
 using Loop.App.Utilities;
 using Loop.Core.Abstractions;
 using Loop.Core.Customers;
 using Loop.Framework.Commands;
-using Loop.Framework.Core.Common;
 using Loop.Framework.Core.Navigation;
 
 namespace Loop.App.ViewModels.OrganizationControls
@@ -15,14 +13,11 @@ namespace Loop.App.ViewModels.OrganizationControls
     /// Picks the organisations a new group or page is for; Next opens the screen the caller names
     /// with them, or warns when none is picked.
     /// </summary>
-    public class SelectTrustViewModel : BaseViewModel
+    public class SelectTrustViewModel : TrustsViewModel
     {
-        private string _nextPage;
         private bool _isCaptionVisible;
-        private ObservableRangeCollection<CustomerTrustCell> _trusts = new ObservableRangeCollection<CustomerTrustCell>();
         private IAsyncCommand<CustomerTrustCell> _selectTrustCommand;
         private IAsyncCommand _nextCommand;
-        private readonly ICustomerService _customerService;
         private readonly IPopupNavigationService _popupNavigationService;
 
         public SelectTrustViewModel(INavigationService navigationService,
@@ -31,18 +26,11 @@ namespace Loop.App.ViewModels.OrganizationControls
             ICancellationTokenManager cancellationTokenManager,
             ICustomerService customerService,
             IPopupNavigationService popupNavigationService)
-            : base(navigationService, localizationService, connectivityService, cancellationTokenManager)
+            : base(navigationService, localizationService, connectivityService, cancellationTokenManager, customerService)
         {
-            _customerService = customerService;
             _popupNavigationService = popupNavigationService;
             // The page reads the title once, when it gets this view model.
             Title = LocalizationService.Translate("Organisations");
-        }
-
-        public ObservableRangeCollection<CustomerTrustCell> Trusts
-        {
-            get => _trusts;
-            set => SetProperty(ref _trusts, value);
         }
 
         public bool IsCaptionVisible
@@ -61,30 +49,12 @@ namespace Loop.App.ViewModels.OrganizationControls
         public IAsyncCommand NextCommand => _nextCommand ??= new AsyncCommand(
             NextAsync, () => CanNavigate).ObservesProperty(() => CanNavigate);
 
-        public override async void OnNavigatedTo(INavigationParameters parameters)
-        {
-            base.OnNavigatedTo(parameters);
-            if (parameters.GetNavigationMode() == NavigationMode.New)
-            {
-                _nextPage = parameters.GetValue<string>(NavigationParameterKeys.NextPageToNavigateTo);
-                await LoadTrustsAsync();
-            }
-        }
+        protected override bool IsOffered(Customer customer) => true;
 
-        protected override async Task RefreshAsync()
+        protected override async Task LoadTrustsAsync()
         {
-            IsRefreshing = true;
-            await LoadTrustsAsync();
-            IsRefreshing = false;
-        }
-
-        private async Task LoadTrustsAsync()
-        {
-            IsBusy = true;
-            var customers = await _customerService.GetUserCustomersAsync();
-            Trusts.ReplaceRange(customers?.Select(x => new CustomerTrustCell(x)) ?? Enumerable.Empty<CustomerTrustCell>());
+            await base.LoadTrustsAsync();
             IsCaptionVisible = Trusts.Any();
-            IsBusy = false;
         }
 
         private async Task NextAsync()
@@ -99,7 +69,7 @@ namespace Loop.App.ViewModels.OrganizationControls
                 return;
             }
 
-            await NavigateAsync(_nextPage, new NavigationParameters
+            await NavigateAsync(NextPage, new NavigationParameters
             {
                 { NavigationParameterKeys.SelectedTrusts, selectedTrusts }
             });
