@@ -1,12 +1,15 @@
 using Loop.App.Mvvm;
 using Loop.App.Utilities;
 using Loop.Core.Abstractions;
+using Loop.Core.RequestHandlers;
 using Loop.Core.Social.Connections;
 using Loop.Core.Social.Dto;
 using Loop.Core.Social.Dto.Enum;
+using Loop.Core.Social.UserProfiles;
 using Loop.Framework.Commands;
 using Loop.Framework.Core.Common;
 using Loop.Framework.Core.Navigation;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Threading.Tasks;
@@ -26,6 +29,7 @@ namespace Loop.App.ViewModels.Connections
 		private ApiConnection _selectedConnection;
 		private IAsyncCommand _navigateToSearchConnectionsCommand;
 		private IAsyncCommand<ApiConnection> _userSelectedCommand;
+		private IAsyncCommand<ApiConnection> _showConnectionOptionsCommand;
 
 		#endregion
 
@@ -73,12 +77,25 @@ namespace Loop.App.ViewModels.Connections
 				item => !IsBusy).
 				ObservesProperty(() => IsBusy));
 
+		/// <summary>
+		/// Gets the command that opens the actions on a connection (message, remove, block)
+		/// </summary>
+		public IAsyncCommand<ApiConnection> ShowConnectionOptionsCommand =>
+			_showConnectionOptionsCommand ??
+			(_showConnectionOptionsCommand = new AsyncCommand<ApiConnection>(connection =>
+				PopupNavigationService.NavigateAsync(NavigationRoutes.ApprovedConnectionOptionsPopup,
+					new NavigationParameters { { NavigationParameterKeys.Connection, connection } }),
+				item => CanNavigate && !IsBusy).
+				ObservesProperty(() => CanNavigate).
+				ObservesProperty(() => IsBusy));
+
         #endregion
 
         #region Injected Services
 
 		protected readonly IConnectionsService ConnectionsService;
 		protected readonly IPopupNavigationService PopupNavigationService;
+		protected readonly IUserProfileService UserProfileService;
 
 		#endregion
 
@@ -89,7 +106,8 @@ namespace Loop.App.ViewModels.Connections
 										IConnectivityService connectivityService, 
 										ICancellationTokenManager cancellationTokenManager, 
 										IConnectionsService connectionsService, 
-										IPopupNavigationService popupNavigationService) :
+										IPopupNavigationService popupNavigationService,
+										IUserProfileService userProfileService) :
 
 										base(navigationService, 
 											localizationService, 
@@ -98,6 +116,8 @@ namespace Loop.App.ViewModels.Connections
         {
 			ConnectionsService = connectionsService;
 			PopupNavigationService = popupNavigationService;
+			UserProfileService = userProfileService;
+			CancellationTokenManager.AddCancellationToken(nameof(RemoveOrBlockConnectionAsync));
 			// Created here so bindings never see a null list before the first load finishes.
 			Connections = new ObservableRangeCollection<ApiConnection>();
 		}
@@ -126,6 +146,16 @@ namespace Loop.App.ViewModels.Connections
 						NumberOfItemsToSkip = 0;
 						await GetItemsAsync(true);
 					}
+				}
+
+				// Coming back from the remove or block confirmation popup
+				if (parameters.TryGetValue(NavigationParameterKeys.RemoveConnection, out ApiConnection removed))
+				{
+					await RemoveOrBlockConnectionAsync(removed, false);
+				}
+				else if (parameters.TryGetValue(NavigationParameterKeys.BlockConnection, out ApiConnection blocked))
+				{
+					await RemoveOrBlockConnectionAsync(blocked, true);
 				}
 			}
 			else
@@ -188,7 +218,76 @@ namespace Loop.App.ViewModels.Connections
 		}
         #endregion
 
+        #region Protected Methods
+
+		/// <summary>
+		/// A command on one connection of the list, run while nothing else runs; the list's
+		/// emptiness is updated after it
+		/// </summary>
+		/// <param name="action">What the command does with the connection</param>
+		/// <returns>The command</returns>
+		protected IAsyncCommand<ApiConnection> ConnectionCommand(System.Func<ApiConnection, Task> action)
+		{
+			return new AsyncCommand<ApiConnection>(async connection =>
+				{
+					await action(connection);
+					IsEmpty = !Connections.Any();
+				},
+				_ => CanNavigate && !IsBusy).
+				ObservesProperty(() => CanNavigate).
+				ObservesProperty(() => IsBusy);
+		}
+
+		/// <summary>
+		/// Puts a loaded page of connections in the list: in place of the list on a refresh, after
+		/// it otherwise
+		/// </summary>
+		/// <param name="connections">The loaded page</param>
+		/// <param name="refresh">True when the page replaces the list</param>
+		protected void ShowLoadedConnections(QueryResult<List<ApiConnection>> connections, bool refresh)
+		{
+			if (connections.IsSuccess && connections.Data != null)
+			{
+				if (refresh)
+					Connections.ReplaceRange(connections.Data);
+				else
+					Connections.AddRange(connections.Data);
+
+				SetRemainingItemsThreshold(connections.Data);
+			}
+
+			IsEmpty = !Connections.Any();
+		}
+
+        #endregion
+
         #region Private Methods
+
+		/// <summary>
+		/// Removes the connection, or blocks the person, and drops them from the list once the
+		/// server agrees; the screen this one returns to reloads then
+		/// </summary>
+		/// <param name="connection">The connection</param>
+		/// <param name="block">True to block the person, false to remove the connection</param>
+		/// <returns>Task</returns>
+		private async Task RemoveOrBlockConnectionAsync(ApiConnection connection, bool block)
+		{
+			IsBusy = true;
+
+			var token = GetCancellationToken(nameof(RemoveOrBlockConnectionAsync));
+			var response = block
+				? await UserProfileService.BlockProfileAsync(connection.ConnectedProfileID, token)
+				: await ConnectionsService.RemoveConnectionAsync(connection.ConnectedProfileID, token);
+
+			if (response.IsSuccess)
+			{
+				NeedsRefresh = true;
+				Connections.Remove(connection);
+				IsEmpty = !Connections.Any();
+			}
+
+			IsBusy = false;
+		}
 
 		/// <summary>
 		/// Navigates to the search connections screen
