@@ -15,7 +15,6 @@ using Loop.Core.Roster.Models.Common;
 using Loop.Core.Roster.Models.Personal;
 using Loop.Core.Roster.Models.RecordAvailability;
 using Loop.Core.Roster.Services;
-using Loop.Core.Tasks.Models.Tasks;
 using Loop.Core.Users;
 using Loop.Core.Utilities;
 using Loop.Framework.Commands;
@@ -121,7 +120,7 @@ namespace Loop.App.ViewModels.RecordAvailability
                 StartTime = value.Start;
                 EndTime   = value.End;
 
-                if(value.Type == AvailabilityType.Available.ToString())
+                if(value.Type == AvailabilityType.Custom.ToString())
                 {
                     CanEdit = true;
                 }
@@ -328,7 +327,7 @@ namespace Loop.App.ViewModels.RecordAvailability
                     // Computed after SetAvailabilityData because it reads the selection that call
                     // made.
                     IsEditUnavailability = IsEdit && SelectedAvailabilityType?.Type ==
-                                           AvailabilityType.UnAvailable.ToString();
+                                           AvailabilityType.Unavailable.ToString();
 
                     if(IsEdit)
                     {
@@ -336,7 +335,7 @@ namespace Loop.App.ViewModels.RecordAvailability
                         // types popup no longer offers it. A selection that already holds that
                         // option keeps it. If no such option exists, Remove receives null and
                         // returns false.
-                        AvailabilityTypes.Remove(AvailabilityTypes.FirstOrDefault(x => x.Type == AvailabilityType.UnAvailable.ToString()));
+                        AvailabilityTypes.Remove(AvailabilityTypes.FirstOrDefault(x => x.Type == AvailabilityType.Unavailable.ToString()));
                     }
                 } else
                 {
@@ -374,7 +373,7 @@ namespace Loop.App.ViewModels.RecordAvailability
                 {
                     // List.Find returns null when no UnAvailable option exists, and the setter
                     // then leaves the previous selection in place.
-                    SelectedAvailabilityType = AvailabilityTypes.Find(x => x.Type == AvailabilityType.UnAvailable.ToString());
+                    SelectedAvailabilityType = AvailabilityTypes.Find(x => x.Type == AvailabilityType.Unavailable.ToString());
 
                     Date      = unAvailability.StartDate;
                     StartTime = unAvailability.StartDate.TimeOfDay;
@@ -428,7 +427,7 @@ namespace Loop.App.ViewModels.RecordAvailability
 
         private async Task GetAvailabilityTypesAsync()
         {
-            var types = await _recordAvailabilityService.GetAvailabilityTypesAsync(_selectedCustomer, cancellationToken: GetCancellationToken());
+            var types = await _recordAvailabilityService.GetAvailabilityTypesAsync(_selectedCustomer, cancellationToken: GetCancellationToken(nameof(GetAvailabilityTypesAsync)));
 
             // A null result becomes an empty list, so the Count, Where and Remove calls later
             // never run on null.
@@ -439,13 +438,13 @@ namespace Loop.App.ViewModels.RecordAvailability
             // the list are renamed in place.
             if(_selectedCustomer.AppFeatures.AlternativeLogoOnLogin.IsEnabled)
             {
-                foreach(var locumType in AvailabilityTypes.Where(item => item.Type == AvailabilityType.UnAvailable.ToString()))
+                foreach(var locumType in AvailabilityTypes.Where(item => item.Type == AvailabilityType.Unavailable.ToString()))
                 {
                     locumType.Name = _localizationService.Translate("NoLocum");
                 }
             } else
             {
-                foreach(var bankType in AvailabilityTypes.Where(item => item.Type == AvailabilityType.UnAvailable.ToString()))
+                foreach(var bankType in AvailabilityTypes.Where(item => item.Type == AvailabilityType.Unavailable.ToString()))
                 {
                     bankType.Name = _localizationService.Translate("NoBank");
                 }
@@ -474,7 +473,7 @@ namespace Loop.App.ViewModels.RecordAvailability
             // instead. The UnAvailable type string decides which service call is used.
             if(IsEdit)
             {
-                if(SelectedAvailabilityType?.Type == AvailabilityType.UnAvailable.ToString())
+                if(SelectedAvailabilityType?.Type == AvailabilityType.Unavailable.ToString())
                 {
                     // The unavailability edit DTO uses StartDateTime and EndDateTime and carries
                     // no type id.
@@ -490,7 +489,7 @@ namespace Loop.App.ViewModels.RecordAvailability
                     var response = await _recordAvailabilityService.EditUnavailabilityAsync(
                                                                                             _selectedCustomer,
                                                                                             editUnavailabilityCommandDto,
-                                                                                            cancellationToken: GetCancellationToken());
+                                                                                            cancellationToken: GetCancellationToken(nameof(AddAvailabilityAsync)));
 
                     if(response.IsSuccess)
                     {
@@ -528,7 +527,7 @@ namespace Loop.App.ViewModels.RecordAvailability
                         var response = await _recordAvailabilityService.EditAvailabilityAsync(
                                                                                                _selectedCustomer,
                                                                                                editAvailabilityCommandDto,
-                                                                                               cancellationToken: GetCancellationToken());
+                                                                                               cancellationToken: GetCancellationToken(nameof(AddAvailabilityAsync)));
 
                         if(response.IsSuccess)
                         {
@@ -574,11 +573,11 @@ namespace Loop.App.ViewModels.RecordAvailability
                                                     TempStaffDefaultAvailabilityName = SelectedAvailabilityType?.Name
                                                 };
 
-                if(SelectedAvailabilityType?.Type == AvailabilityType.UnAvailable.ToString())
+                if(SelectedAvailabilityType?.Type == AvailabilityType.Unavailable.ToString())
                 {
                     var response = await _recordAvailabilityService.AddUnAvailabilityAsync(_selectedCustomer,
                                                                                            addAvailabilityCommandDto,
-                                                                                           cancellationToken: GetCancellationToken());
+                                                                                           cancellationToken: GetCancellationToken(nameof(AddAvailabilityAsync)));
 
                     // Both success and failure popups receive the DTO under Message; the failure
                     // popup also receives the service errors under ErrorMessage.
@@ -609,7 +608,7 @@ namespace Loop.App.ViewModels.RecordAvailability
                 {
                     var response = await _recordAvailabilityService.AddAvailabilityAsync(_selectedCustomer,
                                                                                          addAvailabilityCommandDto,
-                                                                                         cancellationToken: GetCancellationToken());
+                                                                                         cancellationToken: GetCancellationToken(nameof(AddAvailabilityAsync)));
 
                     if(response.IsSuccess)
                     {
@@ -678,7 +677,7 @@ namespace Loop.App.ViewModels.RecordAvailability
 
             // Which delete call runs depends on the selection at confirmation time, not on the
             // DTO. Both branches send the same Id.
-            if(SelectedAvailabilityType?.Type == AvailabilityType.UnAvailable.ToString())
+            if(SelectedAvailabilityType?.Type == AvailabilityType.Unavailable.ToString())
             {
                 var deleteAvailabilityCommandDto = new DeleteAvailabilityCommandDto
                                                    {
@@ -687,7 +686,7 @@ namespace Loop.App.ViewModels.RecordAvailability
 
                 var response = await _recordAvailabilityService.DeleteUnAvailabilityAsync(_selectedCustomer,
                                                                                           deleteAvailabilityCommandDto,
-                                                                                          cancellationToken: GetCancellationToken());
+                                                                                          cancellationToken: GetCancellationToken(nameof(ConfirmDeleteAvailabilityAsync)));
 
                 if(response.IsSuccess)
                 {
@@ -715,7 +714,7 @@ namespace Loop.App.ViewModels.RecordAvailability
 
                 var response = await _recordAvailabilityService.DeleteAvailabilityAsync(_selectedCustomer,
                                                                                         deleteAvailabilityCommandDto,
-                                                                                        cancellationToken: GetCancellationToken());
+                                                                                        cancellationToken: GetCancellationToken(nameof(ConfirmDeleteAvailabilityAsync)));
 
                 if(response.IsSuccess)
                 {

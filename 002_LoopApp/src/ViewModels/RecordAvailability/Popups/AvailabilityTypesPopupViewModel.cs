@@ -19,6 +19,7 @@ namespace Loop.App.ViewModels.RecordAvailability.Popups
     public class AvailabilityTypesPopupViewModel : BasePopupViewModel, IInitializeAsync, ICollectionViewAware
     {
         private bool _isSingleSelection;
+        private string _title;
         private ObservableRangeCollection<AvailabilityTypeOption> _options;
 
         private IAsyncCommand<AvailabilityTypeOption> _selectOptionCommand;
@@ -33,6 +34,12 @@ namespace Loop.App.ViewModels.RecordAvailability.Popups
         }
 
         public ICollectionViewContainer CollectionViewContainer { get; set; }
+
+        public string Title
+        {
+            get => _title;
+            set => SetProperty(ref _title, value);
+        }
 
         public ObservableRangeCollection<AvailabilityTypeOption> Options
         {
