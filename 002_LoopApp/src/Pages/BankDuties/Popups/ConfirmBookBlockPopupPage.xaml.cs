@@ -1,4 +1,3 @@
-using Rg.Plugins.Popup.Animations;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Enums;
 using Xamarin.Forms;

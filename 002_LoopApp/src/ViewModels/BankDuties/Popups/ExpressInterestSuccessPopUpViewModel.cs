@@ -4,7 +4,6 @@ using Loop.App.Utilities;
 using Loop.Core.Abstractions;
 using Loop.Core.Roster.Models.BankDuties;
 using Loop.Framework.Core.Navigation;
-using Microsoft.AppCenter.Analytics;
 
 namespace Loop.App.ViewModels.BankDuties.Popups
 {

@@ -1,17 +1,14 @@
 using System.Linq;
 using System.Threading.Tasks;
-using Loop.App.Common.DependencyInjection;
 using Loop.App.Utilities;
 using Loop.Core.Abstractions;
 using Loop.Core.Roster.Models.UnitPreferences;
 using Loop.Core.Roster.Services;
 using Loop.Core.Roster.Dto.EmployeeAccess;
-using Loop.Core.Roster.Views.BankDuties.Popups;
 using Loop.Framework.Commands;
 using Loop.Framework.Core.Common;
 using Loop.Framework.Core.Navigation;
 using Loop.Presentation.Abstractions;
-using Loop.Presentation.Abstractions.Ioc.DependencyInjectionBase;
 using Xamarin.Forms;
 
 namespace Loop.App.ViewModels.BankDuties.Popups
