@@ -64,6 +64,7 @@ namespace Loop.Tests.Presentation
             registerScreens(services);
 
             var app = await MainThread.InvokeOnMainThreadAsync(() => new PresentationApp(services.BuildServiceProvider()));
+            await app.OnMainThread(() => PopupStack.Instance.PopAllAsync());
             await app.OnMainThread(() => app.Services.GetRequiredService<INavigationService>().NavigateAsync($"/{nameof(NavigationPage)}/{Host}"));
             return app;
         }
@@ -77,12 +78,20 @@ namespace Loop.Tests.Presentation
         public async Task TapAsync(System.Windows.Input.ICommand command, Func<bool> done, object parameter = null)
         {
             await MainThread.InvokeOnMainThreadAsync(() => command.Execute(parameter));
+            await UntilAsync(done);
+        }
+
+        /// <summary>
+        /// Waits, for five seconds at most, until the screen's asynchronous work shows its outcome.
+        /// </summary>
+        public async Task UntilAsync(Func<bool> done)
+        {
             for (var waited = 0; !await MainThread.InvokeOnMainThreadAsync(done) && waited < 5000; waited += 20)
             {
                 await Task.Delay(20);
             }
 
-            Assert.True(await MainThread.InvokeOnMainThreadAsync(done), "The command did not finish");
+            Assert.True(await MainThread.InvokeOnMainThreadAsync(done), "The screen did not finish");
         }
 
         public Task NavigateAsync(string route, INavigationParameters parameters) =>
