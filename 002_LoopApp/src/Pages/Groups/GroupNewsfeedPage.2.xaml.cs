@@ -1,19 +1,8 @@
-using Loop.App.Common.Consts;
-using Loop.App.Common.Effects.Gestures;
-using Loop.App.Common.Extensions;
-using Loop.App.Effects.ZoomIn;
 using Loop.App.Pages.Connections;
-using Loop.App.Pages.Media;
 using Loop.App.ViewModels.Groups;
-using Loop.App.ViewModels.Posts;
-using Loop.App.ViewModels.Project.Actions;
 using Loop.Framework.Core.Common;
-using Loop.Framework.Extensions;
-using Loop.Framework.Messages;
 using FFImageLoading.Forms;
 using Loop.Core.Social.Timeline.Models;
-using Loop.Framework.Core.Domain;
-using Loop.Framework.Forms.Adapters;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -66,7 +55,8 @@ namespace Loop.App.Pages.Groups
 
             var postsView = new CollectionView
             {
-                Header = CreateGroupInfo()
+                Header = CreateGroupInfo(),
+                ItemTemplate = CreateTimelinePostTemplate()
             };
             postsView.SetBinding(ItemsView.ItemsSourceProperty, nameof(GroupNewsfeedViewModel.TimelinePosts));
             postsView.SetBinding(ItemsView.RemainingItemsThresholdProperty, nameof(GroupNewsfeedViewModel.RemainingItemsThreshold));

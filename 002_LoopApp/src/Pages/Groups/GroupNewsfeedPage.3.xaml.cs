@@ -2,12 +2,8 @@
 using FFImageLoading.Forms;
 using Loop.App.ViewModels.Groups;
 using Loop.Core.Social.Groups;
-using Loop.Core.Social.Profile.Commands;
 using Loop.Core.Social.Timeline.Models;
-using Loop.Core.Social.Timeline.Queries;
 using SkiaSharp;
-using SkiaSharp.Views.Forms;
-using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.CommunityToolkit.UI.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

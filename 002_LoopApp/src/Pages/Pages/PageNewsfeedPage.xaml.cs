@@ -6,14 +6,19 @@ using Loop.Core.Social.Timeline.Models;
 using Microsoft.Extensions.Logging;
 using Xamarin.Forms;
 using Xamarin.CommunityToolkit.UI.Views;
-using Rg.Plugins.Popup.Extensions;
-using Loop.App.Services.Interfaces;
 using Newtonsoft.Json;
 
 namespace Loop.App.Pages.Pages
 {
+    [Xamarin.Forms.Xaml.XamlCompilation(Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
     public partial class PageNewsfeedPage : BaseContentPage
     {
+        public PageNewsfeedPage()
+        {
+            InitializeComponent();
+            PostsView.ItemTemplate = CreateTimelinePostTemplate();
+        }
+
         /// <summary>
         /// Builds the item template for the newsfeed list. Each post card gets its commands from
         /// the page's view model, so the cards carry no command logic of their own.

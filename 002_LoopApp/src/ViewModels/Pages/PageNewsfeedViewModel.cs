@@ -8,6 +8,7 @@ using Loop.Core.Social.Pages.EditPage;
 using Loop.Core.Social.Pages.PageTimeline;
 using Loop.Core.Social.Timeline;
 using Loop.Core.Social.Timeline.Models;
+using Loop.Core.Social.Dto;
 using Loop.Core.Users;
 using Loop.Framework.Commands;
 using Loop.Framework.Core.Common;
@@ -50,6 +51,7 @@ namespace Loop.App.ViewModels.Pages
         private IAsyncCommand _showInformationPopupCommand;
         private IAsyncCommand _showOptionsCommand;
         private IAsyncCommand _contactUsCommand;
+        private IAsyncCommand<IFeedPost> _showPostOptionsCommand;
         private IEnumerable<string> _trusts = new List<string>();
 
         private readonly IPageProvider _pageProvider;
@@ -215,6 +217,12 @@ namespace Loop.App.ViewModels.Pages
         /// <summary>
         /// Options is gated on CanNavigate instead, which other navigations clear while they run.
         /// </summary>
+        /// <summary>
+        /// A page's posts have their own options; their answers come back to OnNavigatedTo.
+        /// </summary>
+        public new IAsyncCommand<IFeedPost> ShowPostOptionsCommand => _showPostOptionsCommand ?? (_showPostOptionsCommand = new AsyncCommand<IFeedPost>(
+            ShowPagePostOptionsAsync, _ => CanNavigate).ObservesProperty(() => CanNavigate));
+
         public IAsyncCommand ShowOptionsCommand => _showOptionsCommand ?? (_showOptionsCommand = new AsyncCommand(async () =>
             {
                 await ShowOptionsAsync();
@@ -365,7 +373,7 @@ namespace Loop.App.ViewModels.Pages
                 { NavigationParameterKeys.TimelineId, TimelineId },
                 { NavigationParameterKeys.TimelineType, TimelineType.Page},
                 { NavigationParameterKeys.Page, page},
-            });
+            }, allowRepeat: true);
 
             CanNavigate = true;
         }
@@ -434,6 +442,23 @@ namespace Loop.App.ViewModels.Pages
                 {NavigationParameterKeys.AdminsThread, true}
             };
             await NavigateAsync(NavigationRoutes.Chat, navigationParams);
+        }
+
+        private async Task ShowPagePostOptionsAsync(IFeedPost post)
+        {
+            SelectedPost = post;
+            await PopupNavigationService.NavigateAsync(NavigationRoutes.PagePostOptionsPopup, new NavigationParameters
+            {
+                { NavigationParameterKeys.FeedPost, post },
+                { NavigationParameterKeys.IsAdmin, IsMyPage },
+                { NavigationParameterKeys.IsAuthor, FeedPostContent.IsAuthor(post) },
+                { NavigationParameterKeys.PageCanBeIgnored, FeedPostContent.IsPageSuggestion(post) },
+                { NavigationParameterKeys.IsPremiumAdmin, IsPremiumAdmin },
+                { NavigationParameterKeys.IsTrustPage, IsTrustPage },
+                { NavigationParameterKeys.IsOrganisationPageAdmin, IsOrganisationPageAdmin },
+                { NavigationParameterKeys.IsModeratorMode, IsModeratorMode },
+                { NavigationParameterKeys.AreCommentsDisabled, FeedPostContent.CommentsDisabled(post) }
+            });
         }
 
         private async Task ShowOptionsAsync()
