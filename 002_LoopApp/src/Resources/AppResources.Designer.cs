@@ -175,6 +175,486 @@ namespace Loop.App.Resources {
                 return ResourceManager.GetString("AddGroupAdmins", resourceCulture);
             }
         }
+        /// <summary>
+        ///   Looks up a localized string similar to Accept.
+        /// </summary>
+        public static string Accept {
+            get {
+                return ResourceManager.GetString("Accept", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Add controllers.
+        /// </summary>
+        public static string AddControllers {
+            get {
+                return ResourceManager.GetString("AddControllers", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Add moderators.
+        /// </summary>
+        public static string AddModerators {
+            get {
+                return ResourceManager.GetString("AddModerators", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to This group is kept up to date from your organisation; ask its admin for the PIN..
+        /// </summary>
+        public static string AutomatedGroupPinInfo {
+            get {
+                return ResourceManager.GetString("AutomatedGroupPinInfo", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Block people.
+        /// </summary>
+        public static string BlockPeople {
+            get {
+                return ResourceManager.GetString("BlockPeople", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Block {0}? They will no longer be able to use Loop in this organisation..
+        /// </summary>
+        public static string BlockPersonConfirmationFormat {
+            get {
+                return ResourceManager.GetString("BlockPersonConfirmationFormat", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to A closed group is joined with its PIN. Only its members see its posts..
+        /// </summary>
+        public static string ClosedGroupInfo {
+            get {
+                return ResourceManager.GetString("ClosedGroupInfo", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Contact us.
+        /// </summary>
+        public static string ContactUs {
+            get {
+                return ResourceManager.GetString("ContactUs", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Create.
+        /// </summary>
+        public static string Create {
+            get {
+                return ResourceManager.GetString("Create", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Create group.
+        /// </summary>
+        public static string CreateGroup {
+            get {
+                return ResourceManager.GetString("CreateGroup", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Decline.
+        /// </summary>
+        public static string Decline {
+            get {
+                return ResourceManager.GetString("Decline", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Delete group.
+        /// </summary>
+        public static string DeleteGroup {
+            get {
+                return ResourceManager.GetString("DeleteGroup", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Are you sure you want to delete this group?.
+        /// </summary>
+        public static string DeleteGroupConfirmation {
+            get {
+                return ResourceManager.GetString("DeleteGroupConfirmation", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Are you sure you want to delete this page?.
+        /// </summary>
+        public static string DeletePageConfirmation {
+            get {
+                return ResourceManager.GetString("DeletePageConfirmation", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Discard.
+        /// </summary>
+        public static string Discard {
+            get {
+                return ResourceManager.GetString("Discard", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Discard changes.
+        /// </summary>
+        public static string DiscardChanges {
+            get {
+                return ResourceManager.GetString("DiscardChanges", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Your changes have not been saved. Leave without saving them?.
+        /// </summary>
+        public static string DiscardChangesMessage {
+            get {
+                return ResourceManager.GetString("DiscardChangesMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to You are no longer connected to {0}..
+        /// </summary>
+        public static string DisconnectedFromOrganisationFormat {
+            get {
+                return ResourceManager.GetString("DisconnectedFromOrganisationFormat", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Edit page name.
+        /// </summary>
+        public static string EditPageName {
+            get {
+                return ResourceManager.GetString("EditPageName", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Edit photo.
+        /// </summary>
+        public static string EditPhoto {
+            get {
+                return ResourceManager.GetString("EditPhoto", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Enter the group PIN.
+        /// </summary>
+        public static string EnterGroupPin {
+            get {
+                return ResourceManager.GetString("EnterGroupPin", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Follow.
+        /// </summary>
+        public static string Follow {
+            get {
+                return ResourceManager.GetString("Follow", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Group.
+        /// </summary>
+        public static string Group {
+            get {
+                return ResourceManager.GetString("Group", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Group insights.
+        /// </summary>
+        public static string GroupInsights {
+            get {
+                return ResourceManager.GetString("GroupInsights", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Group invites.
+        /// </summary>
+        public static string GroupInvites {
+            get {
+                return ResourceManager.GetString("GroupInvites", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Group PIN.
+        /// </summary>
+        public static string GroupPin {
+            get {
+                return ResourceManager.GetString("GroupPin", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Group settings.
+        /// </summary>
+        public static string GroupSettings {
+            get {
+                return ResourceManager.GetString("GroupSettings", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Info.
+        /// </summary>
+        public static string Info {
+            get {
+                return ResourceManager.GetString("Info", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Join.
+        /// </summary>
+        public static string Join {
+            get {
+                return ResourceManager.GetString("Join", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Leave group.
+        /// </summary>
+        public static string LeaveGroup {
+            get {
+                return ResourceManager.GetString("LeaveGroup", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Are you sure you want to leave this group?.
+        /// </summary>
+        public static string LeaveGroupConfirmation {
+            get {
+                return ResourceManager.GetString("LeaveGroupConfirmation", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Liked pages.
+        /// </summary>
+        public static string LikedPages {
+            get {
+                return ResourceManager.GetString("LikedPages", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Moderating groups.
+        /// </summary>
+        public static string ModeratingGroups {
+            get {
+                return ResourceManager.GetString("ModeratingGroups", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Mute settings.
+        /// </summary>
+        public static string MuteSettings {
+            get {
+                return ResourceManager.GetString("MuteSettings", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Name required.
+        /// </summary>
+        public static string NameRequired {
+            get {
+                return ResourceManager.GetString("NameRequired", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Please enter a name..
+        /// </summary>
+        public static string NameRequiredMessage {
+            get {
+                return ResourceManager.GetString("NameRequiredMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to No posts yet.
+        /// </summary>
+        public static string NoPostsYet {
+            get {
+                return ResourceManager.GetString("NoPostsYet", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Organisations.
+        /// </summary>
+        public static string Organisations {
+            get {
+                return ResourceManager.GetString("Organisations", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Page name.
+        /// </summary>
+        public static string PageName {
+            get {
+                return ResourceManager.GetString("PageName", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Permission required.
+        /// </summary>
+        public static string PermissionRequired {
+            get {
+                return ResourceManager.GetString("PermissionRequired", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Are you sure you want to remove this admin?.
+        /// </summary>
+        public static string RemoveAdminConfirmation {
+            get {
+                return ResourceManager.GetString("RemoveAdminConfirmation", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Remove {0} from the controllers?.
+        /// </summary>
+        public static string RemoveControllerConfirmationFormat {
+            get {
+                return ResourceManager.GetString("RemoveControllerConfirmationFormat", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to They stay a member of the group..
+        /// </summary>
+        public static string RemoveFromAdminsInfo {
+            get {
+                return ResourceManager.GetString("RemoveFromAdminsInfo", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Remove from group.
+        /// </summary>
+        public static string RemoveFromGroup {
+            get {
+                return ResourceManager.GetString("RemoveFromGroup", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Are you sure you want to remove this person?.
+        /// </summary>
+        public static string RemoveMemberConfirmation {
+            get {
+                return ResourceManager.GetString("RemoveMemberConfirmation", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Remove {0} from the moderators?.
+        /// </summary>
+        public static string RemoveModeratorConfirmationFormat {
+            get {
+                return ResourceManager.GetString("RemoveModeratorConfirmationFormat", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Are you sure you want to remove this post?.
+        /// </summary>
+        public static string RemovePostConfirmation {
+            get {
+                return ResourceManager.GetString("RemovePostConfirmation", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Select at least one organisation..
+        /// </summary>
+        public static string SelectAtLeastOneTrust {
+            get {
+                return ResourceManager.GetString("SelectAtLeastOneTrust", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Suggested groups.
+        /// </summary>
+        public static string SuggestedGroups {
+            get {
+                return ResourceManager.GetString("SuggestedGroups", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Unblock {0}?.
+        /// </summary>
+        public static string UnblockPersonConfirmationFormat {
+            get {
+                return ResourceManager.GetString("UnblockPersonConfirmationFormat", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Unfollow.
+        /// </summary>
+        public static string Unfollow {
+            get {
+                return ResourceManager.GetString("Unfollow", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to View groups as moderator.
+        /// </summary>
+        public static string ViewGroupsAsModerator {
+            get {
+                return ResourceManager.GetString("ViewGroupsAsModerator", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to View pages as moderator.
+        /// </summary>
+        public static string ViewPagesAsModerator {
+            get {
+                return ResourceManager.GetString("ViewPagesAsModerator", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Weekdays.
+        /// </summary>
+        public static string Weekdays {
+            get {
+                return ResourceManager.GetString("Weekdays", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Weekends.
+        /// </summary>
+        public static string Weekends {
+            get {
+                return ResourceManager.GetString("Weekends", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Write something.
+        /// </summary>
+        public static string WriteSomething {
+            get {
+                return ResourceManager.GetString("WriteSomething", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Wrong PIN.
+        /// </summary>
+        public static string WrongPin {
+            get {
+                return ResourceManager.GetString("WrongPin", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to The PIN you entered is not correct. Please try again..
+        /// </summary>
+        public static string WrongPinMessage {
+            get {
+                return ResourceManager.GetString("WrongPinMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to You are an admin of this group.
+        /// </summary>
+        public static string YouAreAdminOfThisGroup {
+            get {
+                return ResourceManager.GetString("YouAreAdminOfThisGroup", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to You are an admin of this page.
+        /// </summary>
+        public static string YouAreAdminOfThisPage {
+            get {
+                return ResourceManager.GetString("YouAreAdminOfThisPage", resourceCulture);
+            }
+        }
                 /// <summary>
         ///   Looks up a localized string similar to Add group members.
         /// </summary>

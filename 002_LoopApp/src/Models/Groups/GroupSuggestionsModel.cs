@@ -36,7 +36,7 @@ namespace Loop.App.Models.Groups
             var result = await _groupService.JoinGroup(group.Id, string.Empty, cancellationToken);
             if (result.IsSuccess && result.Data == false)
             {
-                return new QueryResult<bool?>(false, result.DataSource, "JoinGroupRefused", null);
+                return new QueryResult<bool?>(false, result.DataSource, "The group did not let the user join.", null);
             }
 
             if (result.IsSuccess && _suggestions != null)
