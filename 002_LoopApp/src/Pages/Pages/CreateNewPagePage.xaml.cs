@@ -4,14 +4,11 @@ using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Pages.Pages
 {
-
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CreateNewPagePage : BaseContentPage
     {
         public CreateNewPagePage()
         {
-            // MediaAssetToImageSourceConverter must come from application resources, or loading
-            // throws.
             InitializeComponent();
         }
     }
