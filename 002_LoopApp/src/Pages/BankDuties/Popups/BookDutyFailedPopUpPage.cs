@@ -10,7 +10,6 @@ using Loop.App.Utilities;
 namespace Loop.App.Pages.BankDuties.Popups
 {
     [XamlCompilation (XamlCompilationOptions.Compile)]
-    [XamlFilePath ("Pages/BankDuties/Popups/BookDutyFailedPopUpPage.xaml")]
 	public partial class BookDutyFailedPopUpPage : BasePopupPage
 	{
 		/// <summary>

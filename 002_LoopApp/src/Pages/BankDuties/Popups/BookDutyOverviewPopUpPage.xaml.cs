@@ -1,8 +1,15 @@
 using Loop.App.ViewModels.BankDuties.Popups;
+using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 namespace Loop.App.Pages.BankDuties.Popups {
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class BookDutyOverviewPopUpPage : BasePopupPage {
+        public BookDutyOverviewPopUpPage() {
+            InitializeComponent();
+            // The notes show through the note template of the page's other part.
+            BindableLayout.SetItemTemplate(NotesContainer, CreateDutyNoteTemplate());
+        }
+
         /// <summary>
         /// Loads this page's XAML at runtime and then binds the named elements to fields, so the
         /// lookups must come after the load.
