@@ -1,11 +1,12 @@
-using Loop.App.Common;
 using Loop.App.Controls;
 using Loop.App.Converters;
+using Loop.App.Views.BankDuties;
 using Loop.App.Styling;
 using Loop.App.ViewModels.BankDuties;
 using Loop.App.ViewModels.BankDuties.Abstraction;
 using Loop.App.Views.Common;
 using Loop.Core.Roster.Models.Duties;
+using Loop.Core.Roster.Models.UnitPreferences;
 using Loop.App.Pages;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
@@ -20,6 +21,67 @@ namespace Loop.App.Pages.BankDuties
         private CustomTabbedNavigation AvailableBankDutiesTabs;
         private CollectionView AvailableBankDutiesCollectionView;
         private CollectionView UnitPreferencesCollectionView;
+
+        public AvailableBankDutiesPage()
+        {
+            InitializeComponent();
+        }
+
+        public void ScrollToBottom()
+        {
+            if (AvailableBankDutiesCollectionView.ItemsSource is System.Collections.IList items && items.Count > 0)
+            {
+                AvailableBankDutiesCollectionView.ScrollTo(items.Count - 1, position: ScrollToPosition.End);
+            }
+        }
+
+        /// <summary>
+        /// One day of duties: its heading (shown once a day) and the duty, which opens when tapped.
+        /// </summary>
+        private object LoadGroupedBankDutyTemplate()
+        {
+            var header = new BankDutyGroupedHeaderView();
+            header.SetBinding(BankDutyGroupedHeaderView.IsHeaderVisibleProperty, nameof(GroupedDutyModel.IsHeaderVisible));
+            header.SetBinding(IsVisibleProperty, nameof(GroupedDutyModel.IsHeaderVisible));
+            header.SetBinding(BankDutyGroupedHeaderView.TitleProperty, new Binding(nameof(GroupedDutyModel.Date), converter: (IValueConverter)FindStaticResource("LocalizedLongDateWithDayConverter")));
+            header.SetBinding(BankDutyGroupedHeaderView.SubTitleProperty, nameof(GroupedDutyModel.SubTitle));
+
+            var dutyView = new BankDutyView();
+            dutyView.SetBinding(BindingContextProperty, nameof(GroupedDutyModel.RosterItem));
+
+            var layout = new StackLayout { Spacing = 0, Children = { header, dutyView } };
+            var tap = new TapGestureRecognizer();
+            tap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("BindingContext.SelectBankDutyCommand", source: this));
+            tap.SetBinding(TapGestureRecognizer.CommandParameterProperty, nameof(GroupedDutyModel.RosterItem));
+            dutyView.GestureRecognizers.Add(tap);
+            return layout;
+        }
+
+        /// <summary>
+        /// One unit and the user's preference for it, which a user allowed to change it picks from
+        /// a popup.
+        /// </summary>
+        private object LoadUnitPreferenceTemplate()
+        {
+            var unitLabel = new Label { Margin = new Thickness(12), FontSize = 16 };
+            unitLabel.SetBinding(Label.TextProperty, nameof(UnitPreferenceModel.OrgUnitName));
+
+            var picker = new ButtonPickerWithParameterView { Margin = new Thickness(12), FontSize = 16, HorizontalOptions = LayoutOptions.End };
+            picker.SetBinding(ButtonPickerView.TitleSpan1Property, nameof(UnitPreferenceModel.UnitPreferenceName));
+            picker.SetBinding(ButtonPickerWithParameterView.SelectUnitCommandProperty, new Binding("BindingContext.SelectUnitStatusCommand", source: this));
+            picker.SetBinding(IsVisibleProperty, new Binding("BindingContext.CanUserModifyUnitPreference", source: this));
+
+            var preferenceLabel = new Label { Margin = new Thickness(12), FontSize = 16, HorizontalOptions = LayoutOptions.End };
+            preferenceLabel.SetBinding(Label.TextProperty, nameof(UnitPreferenceModel.UnitPreferenceName));
+            preferenceLabel.SetBinding(IsVisibleProperty, new Binding("BindingContext.CanUserModifyUnitPreference", converter: (IValueConverter)FindStaticResource("InverseBoolConverter"), source: this));
+
+            return new StackLayout
+            {
+                BackgroundColor = Color.White,
+                Spacing = 0,
+                Children = { unitLabel, picker, preferenceLabel, new ListSeparatorLineView() }
+            };
+        }
 
         /// <summary>
         /// Both title bars and both list views share row 0 or row 2; their inverse or separate

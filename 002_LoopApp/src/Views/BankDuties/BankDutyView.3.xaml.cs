@@ -3,8 +3,6 @@ using Xamarin.Forms;
 
 namespace Loop.App.Views.BankDuties
 {
-    [global::Xamarin.Forms.Xaml.XamlCompilationAttribute(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
-    [global::Xamarin.Forms.Xaml.XamlFilePathAttribute("Views/BankDuties/BankDutyView.xaml")]
     public partial class BankDutyView : global::Xamarin.Forms.ContentView
     {
         private global::Xamarin.Forms.DataTemplate CreateDutyNoteTemplate()

@@ -1,9 +1,7 @@
-using Loop.App.Extensions;
 using Loop.Core.Roster.Models.BankDuties;
 
 namespace Loop.App.Views.BankDuties {
 
-	[global::Xamarin.Forms.Xaml.XamlCompilation(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
 	[global::Xamarin.Forms.Xaml.XamlFilePath(@"Views/BankDuties/BankDutyView.xaml")]
     public partial class BankDutyView : global::Xamarin.Forms.ContentView {
         
