@@ -13,15 +13,19 @@ namespace Loop.App.Pages.BankDuties
         {            
             this.InitializeComponent();
 
+            // Only the iOS renderer reads this setting, and it applies only when the page is
+            // pushed modally.
+            this.On<Xamarin.Forms.PlatformConfiguration.iOS>().SetModalPresentationStyle(UIModalPresentationStyle.PageSheet);
+
             // Paths resolve against the page's BindingContext, so these bindings take effect
             // whenever the view model is assigned, before or after construction.
-            GradeSearchBar.SetBinding(SearchBar.TextProperty, "BankDutyFilterSettings.ShiftGrade.SearchQuery");
+            GradeSearchBar.SetBinding(Xamarin.Forms.SearchBar.TextProperty, "BankDutyFilterSettings.ShiftGrade.SearchQuery");
 
-            GradeTap.GestureRecognizers.Add(CreateFilterSettingTap(BankDutyFilterSettingType.Grade));
+            GradeTap.GestureRecognizers.Add(CreateFilterSettingTap(BankDutyFilterSettingType.GradeType));
 
             GradeText.SetBinding(Label.TextProperty, "BankDutyFilterSettings.GradeType.Title");
 
-            BlockDutyTap.GestureRecognizers.Add(CreateFilterSettingTap(BankDutyFilterSettingType.BlockDuty));
+            BlockDutyTap.GestureRecognizers.Add(CreateFilterSettingTap(BankDutyFilterSettingType.BlockDuties));
 
             BlockDutyText.SetBinding(Label.TextProperty, "BankDutyFilterSettings.BlockDuties.Title");
 
