@@ -1,19 +1,12 @@
 #nullable enable
 using Loop.App.Views.Common;
-using Loop.App.Navigation;
 using Loop.App.ViewModels.BankDuties;
-using Loop.Core.Roster.Enums.Duties;
-using Loop.Core.Roster.Exceptions.Duties;
 using Loop.Core.Roster.Models.Common;
-using Loop.Core.Roster.Responses.Duties;
-using Loop.Core.Roster.Services.Duties;
 using Microsoft.Extensions.Logging;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Loop.App.Views.BankDuties;
 using Loop.Core.Roster.Models.Duties;
-using Loop.App.Commands;
-using Loop.App.ViewModels.Duties;
 using SkiaSharp;
 using Loop.Framework.Commands;
 

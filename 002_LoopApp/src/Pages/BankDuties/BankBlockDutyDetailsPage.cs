@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Pages.BankDuties
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class BankBlockDutyDetailsPage : BaseContentPage
     {
         /// <summary>

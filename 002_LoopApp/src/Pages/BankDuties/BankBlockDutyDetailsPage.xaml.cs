@@ -11,7 +11,6 @@ namespace Loop.App.Pages.BankDuties
     /// <summary>
     /// Page for details of a bank block.
     /// </summary>
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     [SuppressMessage("Style", "SA1601:Partial elements should be documented", Justification = "Not Needed")]
     public partial class BankBlockDutyDetailsPage : BaseContentPage
     {
@@ -43,7 +42,7 @@ namespace Loop.App.Pages.BankDuties
             Resources = resources;
             resources.MergedDictionaries.Add(new RosteringResources());
             resources.Add("LocalizedLongDateWithDayConverter", new LocalizedLongDateWithDayConverter());
-            resources.Add("GroupedBankDutyDataTemplate", new DataTemplate(LoadGroupedBankDutyDataTemplate));
+            resources.Add("GroupedBankDutyDataTemplate", CreateGroupedDutyItemTemplate());
             Resources = resources;
 
             var grid = new Grid
