@@ -5385,6 +5385,118 @@ namespace Loop.App.Resources {
                 return ResourceManager.GetString("SuggestedConnectionsEmptyMessage", resourceCulture);
             }
         }
+        /// <summary>
+        ///   Looks up a localized string similar to Bio.
+        /// </summary>
+        public static string Bio {
+            get {
+                return ResourceManager.GetString("Bio", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Write something about yourself.
+        /// </summary>
+        public static string BioPlaceholder {
+            get {
+                return ResourceManager.GetString("BioPlaceholder", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Display name.
+        /// </summary>
+        public static string DisplayName {
+            get {
+                return ResourceManager.GetString("DisplayName", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Edit bio.
+        /// </summary>
+        public static string EditBio {
+            get {
+                return ResourceManager.GetString("EditBio", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to First name.
+        /// </summary>
+        public static string FirstName {
+            get {
+                return ResourceManager.GetString("FirstName", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Last name.
+        /// </summary>
+        public static string LastName {
+            get {
+                return ResourceManager.GetString("LastName", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Manage profile details.
+        /// </summary>
+        public static string ManageProfileDetails {
+            get {
+                return ResourceManager.GetString("ManageProfileDetails", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Mobile number.
+        /// </summary>
+        public static string MobileNumber {
+            get {
+                return ResourceManager.GetString("MobileNumber", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Your mobile number.
+        /// </summary>
+        public static string MobileNumberPlaceholder {
+            get {
+                return ResourceManager.GetString("MobileNumberPlaceholder", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Your password.
+        /// </summary>
+        public static string PasswordPlaceholder {
+            get {
+                return ResourceManager.GetString("PasswordPlaceholder", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Photos.
+        /// </summary>
+        public static string Photos {
+            get {
+                return ResourceManager.GetString("Photos", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Enter your first name, last name and display name..
+        /// </summary>
+        public static string ProfileNameRequired {
+            get {
+                return ResourceManager.GetString("ProfileNameRequired", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Profile visible to everyone.
+        /// </summary>
+        public static string ProfileVisibility {
+            get {
+                return ResourceManager.GetString("ProfileVisibility", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to People you are not connected to can find you and see your profile..
+        /// </summary>
+        public static string ProfileVisibilityMessage {
+            get {
+                return ResourceManager.GetString("ProfileVisibilityMessage", resourceCulture);
+            }
+        }
         // screens-social: timeline, notifications, photos and messages.
         /// <summary>
         ///   Looks up a localized string similar to Comment actions.

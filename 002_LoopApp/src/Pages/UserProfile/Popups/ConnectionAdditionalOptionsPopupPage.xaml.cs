@@ -1,16 +1,13 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Rg.Plugins.Popup.Extensions;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
 using Rg.Plugins.Popup.Interfaces.Animations;
 using Loop.App.Animations;
 using Loop.App.Styling;
 using Loop.App.Utilities;
-using Xamarin.CommunityToolkit.UI.Views.Options;
 using Loop.App.ViewModels.UserProfile.Popups;
 using Loop.Core.Social.Dto;
-using Loop.Framework.Utilities;
 using System.Runtime;
 using Loop.Framework.Commands;
 
