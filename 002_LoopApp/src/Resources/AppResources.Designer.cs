@@ -5497,6 +5497,70 @@ namespace Loop.App.Resources {
                 return ResourceManager.GetString("ProfileVisibilityMessage", resourceCulture);
             }
         }
+        /// <summary>
+        ///   Looks up a localized string similar to Search people, groups and pages.
+        /// </summary>
+        public static string SearchPeopleGroupsPages {
+            get {
+                return ResourceManager.GetString("SearchPeopleGroupsPages", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Group insights.
+        /// </summary>
+        public static string GroupInsights {
+            get {
+                return ResourceManager.GetString("GroupInsights", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Last day.
+        /// </summary>
+        public static string InsightsDay {
+            get {
+                return ResourceManager.GetString("InsightsDay", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Last week.
+        /// </summary>
+        public static string InsightsWeek {
+            get {
+                return ResourceManager.GetString("InsightsWeek", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Last month.
+        /// </summary>
+        public static string InsightsMonth {
+            get {
+                return ResourceManager.GetString("InsightsMonth", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Last 3 months.
+        /// </summary>
+        public static string InsightsThreeMonths {
+            get {
+                return ResourceManager.GetString("InsightsThreeMonths", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Last 6 months.
+        /// </summary>
+        public static string InsightsSixMonths {
+            get {
+                return ResourceManager.GetString("InsightsSixMonths", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Last year.
+        /// </summary>
+        public static string InsightsYear {
+            get {
+                return ResourceManager.GetString("InsightsYear", resourceCulture);
+            }
+        }
         // screens-social: timeline, notifications, photos and messages.
         /// <summary>
         ///   Looks up a localized string similar to Comment actions.

@@ -1,9 +1,3 @@
-using Loop.App.Navigation;
-using Loop.App.Pages.Base;
-using Loop.Presentation.Insights;
-
-using Microsoft.Extensions.DependencyInjection;
-
 using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Pages.Insights
