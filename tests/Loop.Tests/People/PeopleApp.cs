@@ -86,6 +86,13 @@ namespace Loop.Tests.People
 
         public INavigationService Navigation => Services.GetRequiredService<INavigationService>();
 
+        public IPopupNavigationService PopupNavigation => Services.GetRequiredService<IPopupNavigationService>();
+
+        /// <summary>
+        /// Closes the popup on top, handing the parameters to what is below, as a popup does.
+        /// </summary>
+        public Task CloseAsync(INavigationParameters parameters = null) => OnMainThread(() => PopupNavigation.GoBackAsync(parameters));
+
         public RecordingViewModel HostViewModel => (RecordingViewModel)MainPage.Navigation.NavigationStack[0].BindingContext;
 
         /// <summary>
@@ -137,6 +144,8 @@ namespace Loop.Tests.People
 
             var app = await MainThread.InvokeOnMainThreadAsync(() => new PeopleApp(services.BuildServiceProvider()));
             await app.SignInAsync();
+            // The popup stack is the process's own: popups a test before this one left open go.
+            await app.OnMainThread(() => PopupStack.Instance.PopupStack.Count > 0 ? PopupStack.Instance.PopAllAsync(false) : Task.CompletedTask);
             await app.OnMainThread(() => app.Navigation.NavigateAsync($"/{nameof(NavigationPage)}/{Host}"));
             return app;
         }
