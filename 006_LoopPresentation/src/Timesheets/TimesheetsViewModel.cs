@@ -33,7 +33,7 @@ namespace Loop.Presentation.Timesheets
         private List<PostingModel> _postings = new List<PostingModel>();
         private List<RosterPeriodDto> _postingWeeks = new List<RosterPeriodDto>();
         private PostingModel _selectedPosting;
-        private RosterPeriodDto _selectedPostingWeek;
+        private RosterPeriodDto _selectedWeek;
         private ObservableCollection<GroupedDutyModel> _groupedDuties;
         private string _hoursLeftForWeek;
         private bool _isDutyEditableAndRemovable;
@@ -62,7 +62,7 @@ namespace Loop.Presentation.Timesheets
             SelectPostingWeeksCommand = new AsyncCommand(() => Navigator.NavigateToPopupPage(_postingWeeks), () => CanNavigate);
             AddTimesheetCommand = new AsyncCommand<object>(AddTimesheetAsync, _ => CanNavigate);
             LongPressCommand = new AsyncCommand<object>(item => OnDutyAsync(item, OpenActionsAsync), _ => CanNavigate);
-            EditCommand = new AsyncCommand<object>(item => OnDutyAsync(item, duty => Navigator.NavigateToEditPage(duty, SelectedPostingWeek, SelectedPosting)), _ => CanNavigate);
+            EditCommand = new AsyncCommand<object>(item => OnDutyAsync(item, duty => Navigator.NavigateToEditPage(duty, SelectedWeek, SelectedPosting)), _ => CanNavigate);
             DeleteCommand = new AsyncCommand<object>(item => OnDutyAsync(item, DeleteAsync), _ => CanNavigate);
         }
 
@@ -94,11 +94,20 @@ namespace Loop.Presentation.Timesheets
             set => SetProperty(ref _selectedPosting, value);
         }
 
-        public RosterPeriodDto SelectedPostingWeek
+        public RosterPeriodDto SelectedWeek
         {
-            get => _selectedPostingWeek;
-            set => SetProperty(ref _selectedPostingWeek, value);
+            get => _selectedWeek;
+            set
+            {
+                SetProperty(ref _selectedWeek, value);
+                OnPropertyChanged(nameof(SelectedPostingWeek));
+            }
         }
+
+        /// <summary>
+        /// The week as the week picker's button shows it.
+        /// </summary>
+        public string SelectedPostingWeek => SelectedWeek?.WeekPeriod;
 
         public ObservableCollection<GroupedDutyModel> GroupedDuties
         {
@@ -140,7 +149,7 @@ namespace Loop.Presentation.Timesheets
             }
             else if (posting != null || week != null)
             {
-                Select(posting ?? SelectedPosting, week ?? SelectedPostingWeek);
+                Select(posting ?? SelectedPosting, week ?? SelectedWeek);
                 await GetDutiesAsync();
             }
             else if (parameters.TryGetValue(NavigationParameterKeys.ShouldRefresh, out bool shouldRefresh) && shouldRefresh)
@@ -198,15 +207,15 @@ namespace Loop.Presentation.Timesheets
         private void Select(PostingModel posting, RosterPeriodDto week)
         {
             SelectedPosting = _postings.FirstOrDefault(p => p.PostingID == posting?.PostingID) ?? posting;
-            SelectedPostingWeek = _postingWeeks.FirstOrDefault(w => w.StartDate == week?.StartDate) ?? week;
+            SelectedWeek = _postingWeeks.FirstOrDefault(w => w.StartDate == week?.StartDate) ?? week;
 
             _postings.ForEach(p => p.IsSelected = p == SelectedPosting);
-            _postingWeeks.ForEach(w => w.IsSelected = w == SelectedPostingWeek);
+            _postingWeeks.ForEach(w => w.IsSelected = w == SelectedWeek);
         }
 
         private async Task GetDutiesAsync()
         {
-            if (SelectedPosting == null || SelectedPostingWeek == null)
+            if (SelectedPosting == null || SelectedWeek == null)
             {
                 Presenter.SetEmptyState();
                 return;
@@ -217,7 +226,7 @@ namespace Loop.Presentation.Timesheets
 
             try
             {
-                var (groupedDuties, hoursLeft) = await _timesheetsService.GetHoursAssigmentsWeek(SelectedPosting.PostingID, SelectedPostingWeek.StartDate, _selectedCustomer);
+                var (groupedDuties, hoursLeft) = await _timesheetsService.GetHoursAssigmentsWeek(SelectedPosting.PostingID, SelectedWeek.StartDate, _selectedCustomer);
                 GroupedDuties = new ObservableCollection<GroupedDutyModel>(groupedDuties ?? new List<GroupedDutyModel>());
                 HoursLeftForWeek = hoursLeft;
                 Presenter.SetDefaultState();
@@ -239,11 +248,11 @@ namespace Loop.Presentation.Timesheets
                 GroupedDutyModel day => day.Date,
                 IRosterItem rosterItem => rosterItem.Date,
                 DateTime day => day,
-                _ => SelectedPostingWeek?.StartDate ?? DateTime.Today
+                _ => SelectedWeek?.StartDate ?? DateTime.Today
             };
 
             CanNavigate = false;
-            await Navigator.NavigateToAvailaleShiftsPage(date, SelectedPosting?.PostingID ?? 0, SelectedPostingWeek, SelectedPosting);
+            await Navigator.NavigateToAvailaleShiftsPage(date, SelectedPosting?.PostingID ?? 0, SelectedWeek, SelectedPosting);
             CanNavigate = true;
         }
 
@@ -260,7 +269,7 @@ namespace Loop.Presentation.Timesheets
             CanNavigate = true;
         }
 
-        private Task OpenActionsAsync(DutyModel duty) => Navigator.NavigateToPopupPage(duty, SelectedPostingWeek, SelectedPosting, _selectedCustomer, _isDutyEditableAndRemovable);
+        private Task OpenActionsAsync(DutyModel duty) => Navigator.NavigateToPopupPage(duty, SelectedWeek, SelectedPosting, _selectedCustomer, _isDutyEditableAndRemovable);
 
         private async Task DeleteAsync(DutyModel duty)
         {
