@@ -233,7 +233,7 @@ namespace Loop.App.ViewModels.Messages
             {
                 var parameters = new NavigationParameters
                 {
-                    { NeedsRefresh, true }
+                    { NavigationParameterKeys.NeedsRefresh, true }
                 };
                 await NavigationService.GoBackAsync(parameters);
             }

@@ -115,7 +115,7 @@ namespace Loop.App.ViewModels.Messages
 
                 // A return from renaming carries GroupChatName; this screen then closes at once
                 // and passes the name on together with the change flags.
-                if (parameters.ContainsKey(GroupChatName)) await NavigateBackAsync(parameters);
+                if (parameters.ContainsKey(NavigationParameterKeys.GroupChatName)) await NavigateBackAsync(parameters);
             }
         }
 

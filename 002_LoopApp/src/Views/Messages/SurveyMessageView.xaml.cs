@@ -1,10 +1,7 @@
 using FFImageLoading.Forms;
 using Loop.App.Models.Messages;
 using Loop.App.Services;
-using Loop.App.Views.Messages.Attachments;
 using Loop.App.Views.Users;
-using Loop.Core.Membership.Models;
-using Loop.Presentation.Properties;
 using System;
 using Xamarin.Essentials;
 using Xamarin.Forms;

@@ -1,0 +1,13 @@
+using Xamarin.Forms.Xaml;
+
+namespace Loop.App.Pages.Photos
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ImagesCollectionPage : BaseContentPage
+    {
+        public ImagesCollectionPage()
+        {
+            InitializeComponent();
+        }
+    }
+}
