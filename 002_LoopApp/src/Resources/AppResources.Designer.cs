@@ -5546,5 +5546,93 @@ namespace Loop.App.Resources {
                 return ResourceManager.GetString("Unlike", resourceCulture);
             }
         }
+        /// <summary>
+        ///   Looks up a localized string similar to Chat could not be created.
+        /// </summary>
+        public static string ChatCouldNotBeCreated {
+            get {
+                return ResourceManager.GetString("ChatCouldNotBeCreated", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Gallery.
+        /// </summary>
+        public static string Gallery {
+            get {
+                return ResourceManager.GetString("Gallery", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to No notifications.
+        /// </summary>
+        public static string NoNotifications {
+            get {
+                return ResourceManager.GetString("NoNotifications", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to No photos.
+        /// </summary>
+        public static string NoPhotos {
+            get {
+                return ResourceManager.GetString("NoPhotos", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Tap to select participants.
+        /// </summary>
+        public static string TapToSelectParticipants {
+            get {
+                return ResourceManager.GetString("TapToSelectParticipants", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to No messages.
+        /// </summary>
+        public static string NoMessages {
+            get {
+                return ResourceManager.GetString("NoMessages", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Load older messages.
+        /// </summary>
+        public static string LoadOlderMessages {
+            get {
+                return ResourceManager.GetString("LoadOlderMessages", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Select answer.
+        /// </summary>
+        public static string SelectAnswer {
+            get {
+                return ResourceManager.GetString("SelectAnswer", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Write answer.
+        /// </summary>
+        public static string WriteAnswer {
+            get {
+                return ResourceManager.GetString("WriteAnswer", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Answer required questions.
+        /// </summary>
+        public static string AnswerRequiredQuestions {
+            get {
+                return ResourceManager.GetString("AnswerRequiredQuestions", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Fill survey.
+        /// </summary>
+        public static string FillSurvey {
+            get {
+                return ResourceManager.GetString("FillSurvey", resourceCulture);
+            }
+        }
     }
 }
