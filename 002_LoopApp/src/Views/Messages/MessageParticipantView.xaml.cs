@@ -6,7 +6,6 @@ namespace Loop.App.Views.Messages
     using Xamarin.Forms;
     using Xamarin.Forms.Xaml;
 
-    [XamlFilePath("Views/Messages/MessageParticipantView.xaml")]
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MessageParticipantView : ContentView
     {
