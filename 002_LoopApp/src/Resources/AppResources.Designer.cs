@@ -5634,5 +5634,21 @@ namespace Loop.App.Resources {
                 return ResourceManager.GetString("FillSurvey", resourceCulture);
             }
         }
+        /// <summary>
+        ///   Looks up a localized string similar to Loading.
+        /// </summary>
+        public static string Loading {
+            get {
+                return ResourceManager.GetString("Loading", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Upcoming duties.
+        /// </summary>
+        public static string UpcomingDuties {
+            get {
+                return ResourceManager.GetString("UpcomingDuties", resourceCulture);
+            }
+        }
     }
 }

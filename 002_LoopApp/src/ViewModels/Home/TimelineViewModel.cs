@@ -46,6 +46,7 @@ namespace Loop.App.ViewModels.Home
         private IAsyncCommand _globalSearchCommand;
         private IAsyncCommand _clockInOutCommand;
         private IAsyncCommand _addNewDutyCommand;
+        private IAsyncCommand<DutyModel> _showDutyCommand;
         private IAsyncCommand<TimelinePostModel> _pollVoteCommand;
         private IAsyncCommand<PollAnswerModel> _pollSwitchVoteCommand;
         private IAsyncCommand<string> _textLongPressCommand;
@@ -120,6 +121,16 @@ namespace Loop.App.ViewModels.Home
 
         public IAsyncCommand AddNewDutyCommand => _addNewDutyCommand ??= new AsyncCommand(
             () => NavigateAsync(NavigationRoutes.RequestDutyOpenRosters), () => CanNavigate && CanRequestDuty).ObservesProperty(() => CanNavigate);
+
+        /// <summary>
+        /// Shows the day of an upcoming duty.
+        /// </summary>
+        public IAsyncCommand<DutyModel> ShowDutyCommand => _showDutyCommand ??= new AsyncCommand<DutyModel>(
+            duty => PopupNavigationService.NavigateAsync(NavigationRoutes.TimelineDutyPopup, new NavigationParameters
+            {
+                { NavigationParameterKeys.DutyModel, duty },
+                { NavigationParameterKeys.Items, RosterItems.ToList() }
+            }), _ => CanNavigate).ObservesProperty(() => CanNavigate);
 
         /// <summary>
         /// Sends the answer picked in a poll.
