@@ -5385,6 +5385,182 @@ namespace Loop.App.Resources {
                 return ResourceManager.GetString("SuggestedConnectionsEmptyMessage", resourceCulture);
             }
         }
+        /// <summary>
+        ///   Looks up a localized string similar to Bio.
+        /// </summary>
+        public static string Bio {
+            get {
+                return ResourceManager.GetString("Bio", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Write something about yourself.
+        /// </summary>
+        public static string BioPlaceholder {
+            get {
+                return ResourceManager.GetString("BioPlaceholder", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Display name.
+        /// </summary>
+        public static string DisplayName {
+            get {
+                return ResourceManager.GetString("DisplayName", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Edit bio.
+        /// </summary>
+        public static string EditBio {
+            get {
+                return ResourceManager.GetString("EditBio", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to First name.
+        /// </summary>
+        public static string FirstName {
+            get {
+                return ResourceManager.GetString("FirstName", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Last name.
+        /// </summary>
+        public static string LastName {
+            get {
+                return ResourceManager.GetString("LastName", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Manage profile details.
+        /// </summary>
+        public static string ManageProfileDetails {
+            get {
+                return ResourceManager.GetString("ManageProfileDetails", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Mobile number.
+        /// </summary>
+        public static string MobileNumber {
+            get {
+                return ResourceManager.GetString("MobileNumber", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Your mobile number.
+        /// </summary>
+        public static string MobileNumberPlaceholder {
+            get {
+                return ResourceManager.GetString("MobileNumberPlaceholder", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Your password.
+        /// </summary>
+        public static string PasswordPlaceholder {
+            get {
+                return ResourceManager.GetString("PasswordPlaceholder", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Photos.
+        /// </summary>
+        public static string Photos {
+            get {
+                return ResourceManager.GetString("Photos", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Enter your first name, last name and display name..
+        /// </summary>
+        public static string ProfileNameRequired {
+            get {
+                return ResourceManager.GetString("ProfileNameRequired", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Profile visible to everyone.
+        /// </summary>
+        public static string ProfileVisibility {
+            get {
+                return ResourceManager.GetString("ProfileVisibility", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to People you are not connected to can find you and see your profile..
+        /// </summary>
+        public static string ProfileVisibilityMessage {
+            get {
+                return ResourceManager.GetString("ProfileVisibilityMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Search people, groups and pages.
+        /// </summary>
+        public static string SearchPeopleGroupsPages {
+            get {
+                return ResourceManager.GetString("SearchPeopleGroupsPages", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Group insights.
+        /// </summary>
+        public static string GroupInsights {
+            get {
+                return ResourceManager.GetString("GroupInsights", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Last day.
+        /// </summary>
+        public static string InsightsDay {
+            get {
+                return ResourceManager.GetString("InsightsDay", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Last week.
+        /// </summary>
+        public static string InsightsWeek {
+            get {
+                return ResourceManager.GetString("InsightsWeek", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Last month.
+        /// </summary>
+        public static string InsightsMonth {
+            get {
+                return ResourceManager.GetString("InsightsMonth", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Last 3 months.
+        /// </summary>
+        public static string InsightsThreeMonths {
+            get {
+                return ResourceManager.GetString("InsightsThreeMonths", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Last 6 months.
+        /// </summary>
+        public static string InsightsSixMonths {
+            get {
+                return ResourceManager.GetString("InsightsSixMonths", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Last year.
+        /// </summary>
+        public static string InsightsYear {
+            get {
+                return ResourceManager.GetString("InsightsYear", resourceCulture);
+            }
+        }
         // screens-social: timeline, notifications, photos and messages.
         /// <summary>
         ///   Looks up a localized string similar to Comment actions.
@@ -5544,6 +5720,110 @@ namespace Loop.App.Resources {
         public static string Unlike {
             get {
                 return ResourceManager.GetString("Unlike", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Chat could not be created.
+        /// </summary>
+        public static string ChatCouldNotBeCreated {
+            get {
+                return ResourceManager.GetString("ChatCouldNotBeCreated", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Gallery.
+        /// </summary>
+        public static string Gallery {
+            get {
+                return ResourceManager.GetString("Gallery", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to No notifications.
+        /// </summary>
+        public static string NoNotifications {
+            get {
+                return ResourceManager.GetString("NoNotifications", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to No photos.
+        /// </summary>
+        public static string NoPhotos {
+            get {
+                return ResourceManager.GetString("NoPhotos", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Tap to select participants.
+        /// </summary>
+        public static string TapToSelectParticipants {
+            get {
+                return ResourceManager.GetString("TapToSelectParticipants", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to No messages.
+        /// </summary>
+        public static string NoMessages {
+            get {
+                return ResourceManager.GetString("NoMessages", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Load older messages.
+        /// </summary>
+        public static string LoadOlderMessages {
+            get {
+                return ResourceManager.GetString("LoadOlderMessages", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Select answer.
+        /// </summary>
+        public static string SelectAnswer {
+            get {
+                return ResourceManager.GetString("SelectAnswer", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Write answer.
+        /// </summary>
+        public static string WriteAnswer {
+            get {
+                return ResourceManager.GetString("WriteAnswer", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Answer required questions.
+        /// </summary>
+        public static string AnswerRequiredQuestions {
+            get {
+                return ResourceManager.GetString("AnswerRequiredQuestions", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Fill survey.
+        /// </summary>
+        public static string FillSurvey {
+            get {
+                return ResourceManager.GetString("FillSurvey", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Loading.
+        /// </summary>
+        public static string Loading {
+            get {
+                return ResourceManager.GetString("Loading", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Upcoming duties.
+        /// </summary>
+        public static string UpcomingDuties {
+            get {
+                return ResourceManager.GetString("UpcomingDuties", resourceCulture);
             }
         }
     }
