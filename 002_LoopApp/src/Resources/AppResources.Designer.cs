@@ -360,14 +360,6 @@ namespace Loop.App.Resources {
             }
         }
         /// <summary>
-        ///   Looks up a localized string similar to Group insights.
-        /// </summary>
-        public static string GroupInsights {
-            get {
-                return ResourceManager.GetString("GroupInsights", resourceCulture);
-            }
-        }
-        /// <summary>
         ///   Looks up a localized string similar to Group invites.
         /// </summary>
         public static string GroupInvites {

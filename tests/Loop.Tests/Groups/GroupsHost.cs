@@ -62,7 +62,7 @@ namespace Loop.Tests.Groups
             services.AddSingleton<ISettingsService>(new MemorySettings());
             services.AddSingleton<ISecureStorageService>(new MemorySecureStorage());
             services.AddSingleton<ICacheService>(_ => TestDatabase.CacheService());
-            services.AddSingleton<ICustomerStorage, CustomerStorage>();
+            services.AddSingleton<ICustomerStorage, MemoryCustomerStorage>();
             services.AddSingleton<ICustomerService, CustomerService>();
             services.AddSingleton<IUserContext, UserContext>();
             services.AddSingleton<ICameraService, NoCamera>();
@@ -145,5 +145,41 @@ namespace Loop.Tests.Groups
     internal sealed class NoCamera : ICameraService
     {
         public Task<CaptureMediaAsset> CapturePhotoAsync() => Task.FromResult(new CaptureMediaAsset((MediaAsset)null));
+    }
+
+    /// <summary>
+    /// The user's organisations kept by this test alone (the app keeps them in the process-wide
+    /// database).
+    /// </summary>
+    internal sealed class MemoryCustomerStorage : ICustomerStorage
+    {
+        private List<Customer> _customers = new List<Customer>();
+        private Customer _selected;
+
+        public Task<IEnumerable<Customer>> GetCustomersAsync() => Task.FromResult<IEnumerable<Customer>>(_customers);
+
+        public Task SaveCustomersAsync(IEnumerable<Customer> customers)
+        {
+            _customers = customers.ToList();
+            return Task.CompletedTask;
+        }
+
+        public Task SaveCustomersAsync(IEnumerable<UserCustomerDetailDto> customers) =>
+            SaveCustomersAsync(customers.Select(x => new Customer { Id = x.CustomerId, Code = x.CustomerCode, Name = x.CustomerName }));
+
+        public Task SetSelectedCustomerAsync(Customer customer)
+        {
+            _selected = customer;
+            return Task.CompletedTask;
+        }
+
+        public Task<Customer> GetSelectedCustomerAsync() => Task.FromResult(_selected);
+
+        public Task ClearAsync()
+        {
+            _customers.Clear();
+            _selected = null;
+            return Task.CompletedTask;
+        }
     }
 }
