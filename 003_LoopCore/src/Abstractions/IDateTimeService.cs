@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Loop.Core.Common;
+using Loop.Core.Roster.Models.Calendar;
 
 namespace Loop.Core.Abstractions
 {
@@ -31,5 +32,7 @@ namespace Loop.Core.Abstractions
         string GetShortDateTimeWithShortMonthName(DateTime startDate, DateTime endDate);
 
         Tuple<int, string> CalculateCallOutDuration(TimeSpan from, TimeSpan to);
+
+        List<DayOfWeekInitial> GetDaysOfWeekInitialsOrder();
     }
 }

@@ -14,6 +14,7 @@ namespace Loop.Core.Roster.Dto.EmployeeAccess
         public string Start { get; set; }
         public string End { get; set; }
         public int ShiftId { get; set; }
+        public string Comments { get; set; }
         public int LockVersion { get; set; }
     }
 
@@ -75,7 +76,7 @@ namespace Loop.Core.Roster.Dto.EmployeeAccess
         public string ApplyTo { get; set; }
         public MultipartShiftSliceDto MultipartShiftSlice { get; set; }
         public string TimesheetEntryBreakdownType { get; set; }
-        public bool ManuallyEntered { get; set; }
+        public bool? ManuallyEntered { get; set; }
     }
 
     /// <summary>
@@ -100,5 +101,18 @@ namespace Loop.Core.Roster.Dto.EmployeeAccess
     public class NonEffectiveGroup
     {
         public List<NonEffectiveReasonGroup> NonEffectiveReasonGroups { get; set; }
+    }
+
+    /// <summary>
+    /// A reason of an unavailability group, with its default times of day and number of days.
+    /// </summary>
+    public class UnavailabilityReason
+    {
+        public int ID { get; set; }
+        public string Name { get; set; }
+        public string Start { get; set; }
+        public string End { get; set; }
+        public int Days { get; set; }
+        public bool IsSelected { get; set; }
     }
 }

@@ -101,8 +101,8 @@ namespace Loop.Core.Roster.Models.Swaps
     /// </summary>
     public class OrgUnitSwapsConfiguration
     {
-        public DateTime? MinDateOfDutySwap { get; set; }
-        public DateTime? MaxDateOfDutySwap { get; set; }
+        public DateTime MinDateOfDutySwap { get; set; }
+        public DateTime MaxDateOfDutySwap { get; set; }
     }
 
     /// <summary>

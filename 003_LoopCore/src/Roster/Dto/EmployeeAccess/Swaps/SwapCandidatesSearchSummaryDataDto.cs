@@ -78,8 +78,8 @@ namespace Loop.Core.Roster.Dto.EmployeeAccess.Swaps
 
     public class OrgUnitSwapsConfigurationDto
     {
-        public DateTime? MinDateOfDutySwap { get; set; }
-        public DateTime? MaxDateOfDutySwap { get; set; }
+        public DateTime MinDateOfDutySwap { get; set; }
+        public DateTime MaxDateOfDutySwap { get; set; }
     }
 
     public class ProposedSwapAssessmentsResponseDto

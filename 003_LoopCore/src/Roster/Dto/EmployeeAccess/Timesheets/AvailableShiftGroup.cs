@@ -34,12 +34,13 @@ namespace Loop.Core.Roster.Dto.EmployeeAccess.Timesheets
     }
 
     /// <summary>
-    /// A reason an unavailability can be entered with.
+    /// A group of the reasons an unavailability can be entered with.
     /// </summary>
     public class NonEffectiveReasonGroup
     {
         public int ID { get; set; }
         public string Name { get; set; }
+        public List<UnavailabilityReason> Reasons { get; set; }
     }
 
     /// <summary>
