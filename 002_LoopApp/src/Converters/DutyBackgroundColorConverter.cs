@@ -1,6 +1,6 @@
 using System;
 using System.Globalization;
-using Loop.App.Styling;
+using Loop.Presentation.Styling;
 using Loop.Core.Roster.Models.Common;
 using Xamarin.Forms;
 

@@ -54,6 +54,13 @@ namespace Loop.Framework.Core.Navigation
                     return true;
                 }
 
+                if (entry.Value is string name && (Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T)).IsEnum
+                    && Enum.TryParse(Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T), name, out var member))
+                {
+                    value = (T)member;
+                    return true;
+                }
+
                 if (entry.Value is IConvertible && typeof(IConvertible).IsAssignableFrom(Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T)))
                 {
                     try

@@ -211,7 +211,7 @@ namespace Loop.Presentation.Swaps.SentSwapRequestDetails
 
         /// <summary>
         /// async void because it overrides a navigation hook; exceptions thrown after the first
-        /// await are not observed by the caller. Parameters are only read on forward navigation, so
+        /// await are not observed by the caller. Parameters are only read on a new navigation, so
         /// returning to the page keeps the current state.
         /// </summary>
         public override async void OnNavigatedTo(INavigationParameters parameters)
@@ -221,7 +221,7 @@ namespace Loop.Presentation.Swaps.SentSwapRequestDetails
             // left while details are still loading.
             CanNavigate = false;
 
-            if (parameters.GetNavigationMode() == NavigationMode.Forward)
+            if (parameters.GetNavigationMode() == NavigationMode.New)
             {
                 // Must run before either details load below, because both service calls pass the
                 // selected customer; if absent, they receive null.
@@ -277,8 +277,8 @@ namespace Loop.Presentation.Swaps.SentSwapRequestDetails
         /// </summary>
         private void SetDutyAssignmentColors()
         {
-            OriginalDutyAssignmentColor = RosterColorHelper.GetShiftTypeColor(BasketDetails.OriginalDutyAssignment?.ShiftType);
-            ReplacementDutyAssignmentColor = RosterColorHelper.GetShiftTypeColor(BasketDetails.ReplacementDutyAssignment?.ShiftType);
+            OriginalDutyAssignmentColor = RosterColorHelper.GetAvailableShiftTypeColor(BasketDetails.OriginalDutyAssignment?.ShiftType);
+            ReplacementDutyAssignmentColor = RosterColorHelper.GetAvailableShiftTypeColor(BasketDetails.ReplacementDutyAssignment?.ShiftType);
         }
 
         /// <summary>

@@ -7,7 +7,7 @@ using Loop.Core.Roster.Models.Leave;
 using Loop.Core.Roster.Enums;
 using Loop.Core.Roster.Models.ExternalCalendar;
 
-namespace Loop.App.Styling
+namespace Loop.Presentation.Styling
 {
     /// <summary>
     /// Every colour except White, Accent and external event colours comes from
@@ -62,7 +62,7 @@ namespace Loop.App.Styling
                     {
                         return (Color)Application.Current.Resources["Cancelled"];
                     }
-                    else if ((duty.ResourceRequirementType == ResourceRequirementType.StandBy && duty.AppFeatures.StandbyDutyViewSameAsHealthRoster.IsEnabled) || (duty.ResourceRequirementType == ResourceRequirementType.OnCall && duty.AppFeatures.StandbyDutyViewSameAsHealthRoster.IsEnabled) || (duty.DutyType == DutyType.HalfLoaded && duty.AppFeatures.StandbyDutyViewSameAsHealthRoster.IsEnabled))
+                    else if ((duty.ResourceRequirementType == ResourceRequirementType.Standby && duty.AppFeatures.StandbyDutyViewSameAsHealthRoster.IsEnabled) || (duty.ResourceRequirementType == ResourceRequirementType.AdHocStandby && duty.AppFeatures.StandbyDutyViewSameAsHealthRoster.IsEnabled) || (duty.DutyType == DutyType.HalfLoaded && duty.AppFeatures.StandbyDutyViewSameAsHealthRoster.IsEnabled))
                     {
                         return (Color)Application.Current.Resources["StandBy"];
                     }
@@ -167,9 +167,9 @@ namespace Loop.App.Styling
 
         public static Color LeaveIconToColor(LeaveIcons leaveIcon)
         {            
-            if (leaveIcon == LeaveIcons.Requested)
+            if (leaveIcon == LeaveIcons.RequestedForFuture || leaveIcon == LeaveIcons.RequestedForPast)
                 return (Color)Application.Current.Resources["RequestedTypeDutyGoldColor"];
-            else if (leaveIcon == LeaveIcons.Cancelled)
+            else if (leaveIcon == LeaveIcons.RejectedForFuture || leaveIcon == LeaveIcons.RejectedForPast)
                 return (Color)Application.Current.Resources["LeaveRed"];
             else
                 return (Color)Application.Current.Resources["TextMessageGray"];
@@ -191,7 +191,7 @@ namespace Loop.App.Styling
         /// Bank is tested first, so an entry that is both bank and agency gets LateDuty. Only
         /// agency alone gets purple, and isCloudStaff does not change the result.
         /// </summary>
-        public static Color TemporaryStaffDutyIconColor(bool isBank, bool isAgency, bool isCloudStaff)
+        public static Color TemporaryStaffDutyIconColor(bool isBank, bool isAgency, bool isCloudStaff = false)
         {
             if (isBank)
                 return (Color)Application.Current.Resources["LateDuty"];
@@ -206,8 +206,6 @@ namespace Loop.App.Styling
             // If parsing fails, value stays at default(ShiftType) and goes through the switch like
             // any other value. The parse is case-sensitive.
             ShiftType.TryParse(shiftType, out ShiftType value);
-            // This call takes the default flag of true, so a HalfLoaded shift parsed from a string
-            // always gets the StandBy colour.
             return GetAvailableShiftTypeColor(value);
         }
 
@@ -216,36 +214,20 @@ namespace Loop.App.Styling
             switch (shiftType)
             {
                 case ShiftType.Day:
-                case ShiftType.Day08Hour:
-                case ShiftType.Weekend8Hour:
-                case ShiftType.DayTurning:
                     return (Color)Application.Current.Resources["NormalDayDuty"];
-                case ShiftType.CallBackOffDurationOrPublicHoliday:
-                case ShiftType.CallBackOffDuration8Hours:
-                case ShiftType.DayOff8Hour:
-                case ShiftType.Called:
+                case ShiftType.CallOut:
+                case ShiftType.Rest:
+                case ShiftType.ADO:
                     return (Color)Application.Current.Resources["DayOff"];
-                case ShiftType.Standby:
-                case ShiftType.StandByHoliday:
+                case ShiftType.StandBy:
+                case ShiftType.OnCall:
                     return (Color)Application.Current.Resources["OnCall"];
-                case ShiftType.Late:
+                case ShiftType.Evening:
                     return (Color)Application.Current.Resources["LateDuty"];
                 case ShiftType.Night:
                     return (Color)Application.Current.Resources["NightDuty"];
-                case ShiftType.HalfLoaded:
-                    // A null flag is treated as disabled, which gives NormalDayDuty.
-                    if (standbyDutyViewSameAsHealthRoster == true)
-                    {
-                        return (Color)Application.Current.Resources["StandBy"];
-
-                    }
-                    else
-                    {
-                        return (Color)Application.Current.Resources["NormalDayDuty"];
-                    }
-                // Earliest, Max and any unlisted or undefined value share the day colour.
-                case ShiftType.Earliest:
-                case ShiftType.Max:
+                // A half-loaded duty is a DutyType here, which GetRosterItemColor gives the StandBy
+                // colour. Any unlisted or undefined value shares the day colour.
                 default:
                     return (Color)Application.Current.Resources["NormalDayDuty"];
             }
