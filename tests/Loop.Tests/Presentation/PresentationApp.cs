@@ -1,7 +1,12 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using Loop.App.Services.Implementations;
 using Loop.Core.Abstractions;
+using Loop.Core.Customers;
+using Loop.Core.Features;
 using Loop.Core.Services;
 using Loop.Droid.Services;
 using Loop.Framework;
@@ -20,8 +25,8 @@ namespace Loop.Tests.Presentation
     /// <summary>
     /// The framework's navigation on the headless Forms platform, with the presentation screens a
     /// test registers (a plain page or popup for each route, the real view model, presenter and
-    /// navigator) and the services their presenters take. A host page underneath records what the
-    /// screens hand back.
+    /// navigator) and the services their presenters take, with the app's colours. A host page
+    /// underneath records what the screens hand back.
     /// </summary>
     public class PresentationApp : BaseApp
     {
@@ -39,6 +44,7 @@ namespace Loop.Tests.Presentation
         private PresentationApp(IServiceProvider services)
         {
             Services = services;
+            Resources.MergedDictionaries.Add(new Loop.App.Styling.Colors());
             InitializeFrameworkServices(services);
         }
 
@@ -116,6 +122,26 @@ namespace Loop.Tests.Presentation
 
         public class Popup : PopupPage
         {
+        }
+
+        /// <summary>
+        /// The signed-in user's customer, on the given roster version, with the given features on.
+        /// </summary>
+        public class SelectedCustomer : ICustomerService
+        {
+            private readonly Customer _customer;
+
+            public SelectedCustomer(string healthRosterVersion, Action<AppFeatures> enable)
+            {
+                _customer = new Customer { HealthRosterVersion = healthRosterVersion, AppFeatures = AppFeatures.EmptyAppFeatures() };
+                enable(_customer.AppFeatures);
+            }
+
+            public Task<Customer> GetSelectedCustomerAsync() => Task.FromResult(_customer);
+            public Task<IEnumerable<Customer>> GetUserCustomersAsync(CancellationToken? cancellationToken = null) => Task.FromResult<IEnumerable<Customer>>(new[] { _customer });
+            public Task<IEnumerable<Customer>> GetUnConnectedCustomersAsync(CancellationToken? cancellationToken = null) => Task.FromResult(Enumerable.Empty<Customer>());
+            public Task<Customer> SelectCustomerAsync(string customerCode) => Task.FromResult(_customer);
+            public Task UpdateAndSelectCustomerAsync(Customer customer) => Task.CompletedTask;
         }
     }
 }

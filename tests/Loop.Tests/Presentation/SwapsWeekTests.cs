@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
-using System.Threading;
 using System.Threading.Tasks;
 using Loop.Core.Customers;
-using Loop.Core.Features;
 using Loop.Core.Roster.Dto.EmployeeAccess.Swaps;
 using Loop.Core.Roster.Models.Duties;
 using Loop.Core.Roster.Models.Swaps.SwapsPotentialCandidates;
@@ -14,6 +12,7 @@ using Loop.Core.Abstractions;
 using Loop.Framework.Core.Navigation;
 using Loop.Presentation;
 using Loop.Presentation.Common.Popups;
+using Loop.Presentation.Swaps.SentSwapRequestDetails;
 using Loop.Presentation.Swaps.Services;
 using Loop.Presentation.Swaps.SwapsWeek;
 using Loop.Tests.CoreRoster;
@@ -35,7 +34,7 @@ namespace Loop.Tests.Presentation
 
         private readonly SocialApiHost _api = new SocialApiHost();
 
-        private static string Proxy(object result) => JsonConvert.SerializeObject(new[] { new { result = JsonConvert.SerializeObject(result) } });
+        internal static string Proxy(object result) => JsonConvert.SerializeObject(new[] { new { result = JsonConvert.SerializeObject(result) } });
 
         private static object Candidate(int id, int personId, string name, string team, int day) => new
         {
@@ -51,10 +50,10 @@ namespace Loop.Tests.Presentation
             services.AddSingleton(roster.GetRequiredService<IDateTimeService>());
             services.AddTransient(_ => roster.GetRequiredService<ISwapCandidateSearchFiltering>());
             services.AddSingleton<ISwapCandidateSearchGroupingService, SwapCandidateSearchGroupingService>();
-            services.AddSingleton<ICustomerService>(new SelectedCustomer());
+            services.AddSingleton<ICustomerService>(new PresentationApp.SelectedCustomer("11.5.1000.0", features => features.CanSwapSwaps.IsEnabled = true));
             PresentationApp.AddScreen<ContentPage, SwapsWeekViewModel, ISwapsWeekPresenter, SwapsWeekPresenter, ISwapsWeekNavigator, SwapsWeekNavigator>(services, "SwapsWeekPage");
             PresentationApp.AddScreen<PresentationApp.Popup, ErrorPopupViewModel, IErrorPopupPresenter, ErrorPopupPresenter, IErrorPopupNavigator, ErrorPopupNavigator>(services, "SwapsViolationPopupPage");
-            services.RegisterForNavigation<ContentPage, RecordingViewModel>("SentSwapRequestDetailsPage");
+            PresentationApp.AddScreen<ContentPage, SentSwapRequestDetailsViewModel, ISentSwapRequestDetailsPresenter, SentSwapRequestDetailsPresenter, ISentSwapRequestDetailsNavigator, SentSwapRequestDetailsNavigator>(services, "SentSwapRequestDetailsPage");
         });
 
         [Fact]
@@ -101,7 +100,7 @@ namespace Loop.Tests.Presentation
             week.NameFilter = "";
 
             // Back from the filters page with a team chosen.
-            await app.NavigateAsync("SentSwapRequestDetailsPage", null);
+            await app.NavigateAsync(PresentationApp.Host, null);
             await app.OnMainThread(() => app.Services.GetRequiredService<INavigationService>().GoBackAsync(new NavigationParameters
             {
                 { NavigationParameterKeys.SelectedFilters, new Dictionary<SwapCandidateDutiesFilterSettingType, KeyValue> { { SwapCandidateDutiesFilterSettingType.Team, new KeyValue { Id = 1, Name = "ward b" } } } },
@@ -119,9 +118,9 @@ namespace Loop.Tests.Presentation
             await app.OnMainThread(() => PopupStack.Instance.PopAllAsync());
 
             var adam = week.GroupedCandidates[0][0].Candidates[0];
-            await app.TapAsync(week.SelectCandidateCommand, () => app.CurrentViewModel is RecordingViewModel, adam);
-            var details = (RecordingViewModel)app.CurrentViewModel;
-            Assert.Equal((3, true), (details.LastParameters.GetValue<int>(NavigationParameterKeys.SwapCandidateId), details.LastParameters.GetValue<bool>(NavigationParameterKeys.HasSwapWarnings)));
+            await app.TapAsync(week.SelectCandidateCommand, () => app.CurrentViewModel is SentSwapRequestDetailsViewModel details && details.CanNavigate, adam);
+            var details = (SentSwapRequestDetailsViewModel)app.CurrentViewModel;
+            Assert.Equal(("3", true), (_api.RequestsTo(Swaps + "CandidateSwapBasketDetails").Single().Query["swapCandidateId"], details.HasSwapWarnings));
         }
 
         private static IEnumerable<string> Shown(SwapsWeekViewModel week) =>
@@ -131,24 +130,6 @@ namespace Loop.Tests.Presentation
         {
             var query = _api.RequestsTo(Swaps + "AssessProposedSwap").ElementAt(index).Query;
             return (query["swapBasketId"], query["swapCandidateIds"], query["recipientPostingId"]);
-        }
-
-        private class SelectedCustomer : ICustomerService
-        {
-            private readonly Customer _customer = new Customer { HealthRosterVersion = "11.5.1000.0", AppFeatures = SwapsOn() };
-
-            private static AppFeatures SwapsOn()
-            {
-                var features = AppFeatures.EmptyAppFeatures();
-                features.CanSwapSwaps = new AppFeature { IsEnabled = true };
-                return features;
-            }
-
-            public Task<Customer> GetSelectedCustomerAsync() => Task.FromResult(_customer);
-            public Task<IEnumerable<Customer>> GetUserCustomersAsync(CancellationToken? cancellationToken = null) => Task.FromResult<IEnumerable<Customer>>(new[] { _customer });
-            public Task<IEnumerable<Customer>> GetUnConnectedCustomersAsync(CancellationToken? cancellationToken = null) => Task.FromResult(Enumerable.Empty<Customer>());
-            public Task<Customer> SelectCustomerAsync(string customerCode) => Task.FromResult(_customer);
-            public Task UpdateAndSelectCustomerAsync(Customer customer) => Task.CompletedTask;
         }
     }
 }
