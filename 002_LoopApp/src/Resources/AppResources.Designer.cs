@@ -5561,6 +5561,46 @@ namespace Loop.App.Resources {
                 return ResourceManager.GetString("InsightsYear", resourceCulture);
             }
         }
+        /// <summary>
+        ///   Looks up a localized string similar to Accept.
+        /// </summary>
+        public static string Accept {
+            get {
+                return ResourceManager.GetString("Accept", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Connection request sent.
+        /// </summary>
+        public static string ConnectionRequestSent {
+            get {
+                return ResourceManager.GetString("ConnectionRequestSent", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to You can only connect with people of your organisations..
+        /// </summary>
+        public static string NoMutualOrganisationToConnect {
+            get {
+                return ResourceManager.GetString("NoMutualOrganisationToConnect", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to No posts yet..
+        /// </summary>
+        public static string NoPostsYet {
+            get {
+                return ResourceManager.GetString("NoPostsYet", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Reject.
+        /// </summary>
+        public static string Reject {
+            get {
+                return ResourceManager.GetString("Reject", resourceCulture);
+            }
+        }
         // screens-social: timeline, notifications, photos and messages.
         /// <summary>
         ///   Looks up a localized string similar to Comment actions.

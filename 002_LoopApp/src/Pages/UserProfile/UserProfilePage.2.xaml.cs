@@ -1,16 +1,5 @@
-using Loop.App.Pages.UserProfile.SelectAvatar;
-using Loop.App.Utilities;
 using Loop.App.ViewModels.UserProfile;
 using Loop.App.Views.Timeline;
-using Loop.Core.Roster.Models.Duties;
-using Loop.Core.Social.Models;
-using Loop.Core.Social.Timeline.Models;
-using Loop.Core.User.Models;
-using Loop.Framework.Core.Utility;
-using Rg.Plugins.Popup.Services;
-using Xamarin.CommunityToolkit.Extensions;
-using Xamarin.CommunityToolkit.Helpers;
-using Xamarin.CommunityToolkit.Interfaces;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -23,8 +12,10 @@ namespace Loop.App.Pages.UserProfile
         {
             // Set before InitializeComponent so the XAML bindings resolve against the view model
             // as soon as they are created, not after a later context change.
-            BindingContext = Core.Resolve<UserProfileViewModel>();
+            BindingContext = (UserProfileViewModel)App.ServiceProvider?.GetService(typeof(UserProfileViewModel));
             InitializeComponent();
+            PostsCollectionView.ItemTemplate = CreateTimelinePostTemplate();
+            BindableLayout.SetItemTemplate(PostingsLayout, CreatePrivateSectionTemplate());
         }
 
         private DataTemplate CreateTimelinePostTemplate()

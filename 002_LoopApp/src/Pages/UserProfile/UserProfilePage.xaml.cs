@@ -1,13 +1,11 @@
 using Loop.App.Views.UserProfile;
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Pages.UserProfile
 {
     /// <summary>
     /// Página de perfil del usuario.
     /// </summary>
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class UserProfilePage : BaseContentPage
     {
         #region DELEGATES
