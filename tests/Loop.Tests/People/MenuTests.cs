@@ -4,6 +4,7 @@ using Loop.App.Utilities;
 using Loop.App.ViewModels.Home;
 using Loop.App.ViewModels.Menu;
 using Loop.App.ViewModels.Menu.Popups;
+using Loop.App.ViewModels.UserProfile;
 using Loop.Core.Roster.Models.Common;
 using Loop.Core.Users;
 using Loop.Framework.Core.Navigation;
@@ -29,8 +30,8 @@ namespace Loop.Tests.People
             await UntilAsync(() => menu.UserProfile?.Name != null);
 
             Assert.Equal("Sam Taylor", menu.UserProfile.Name);
-            await app.RunAsync(menu.OpenMyProfileCommand, () => app.Current is RecordingViewModel);
-            Assert.Equal(1001, ((RecordingViewModel)app.Current).LastParameters.GetValue<int>(NavigationParameterKeys.UserProfileId));
+            var profile = await app.RunToAsync<UserProfileViewModel>(menu.OpenMyProfileCommand);
+            Assert.Equal(1001, profile.UserProfileId);
         }
 
         [Fact]

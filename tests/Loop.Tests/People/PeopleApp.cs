@@ -29,7 +29,12 @@ using Loop.App.ViewModels.UserProfile.Popups;
 using Loop.Core.Authentication;
 using Loop.Core.Social.UsefulLinks;
 using Loop.Core.Users;
+using Loop.App.Services;
 using Loop.Core.Abstractions;
+using Loop.Core.Application.Abstractions;
+using Loop.Core.Application.Services;
+using Loop.Core.Social.Premium.Services;
+using Loop.Core.Social.Premium.Services.Implementations;
 using Loop.Core.Authentication.Auth0;
 using Loop.Droid.Services;
 using Loop.Presentation.Services;
@@ -63,7 +68,7 @@ namespace Loop.Tests.People
         public static readonly string[] OtherRoutes =
         {
             NavigationRoutes.ErrorPopup, "ChatPage", "DeleteAccountPopup", NavigationRoutes.LogoutPopup,
-            NavigationRoutes.GroupNewsfeed, NavigationRoutes.PageNewsfeed, NavigationRoutes.UserProfile
+            NavigationRoutes.GroupNewsfeed, NavigationRoutes.PageNewsfeed
         };
 
         private PeopleApp(IServiceProvider services)
@@ -127,6 +132,9 @@ namespace Loop.Tests.People
             services.AddSingleton<IAppAnalytics, AppAnalytics>();
             services.AddSingleton<IAppEventAnalytics, AppEventAnalytics>();
             services.AddHttpClient<IAuth0ExtendedClient, Auth0ExtendedClient>();
+            services.AddSingleton<IPlatformWindowManager, PlatformWindowManager>();
+            services.AddSingleton<IKeyboardService, KeyboardService>();
+            services.AddTransient<IMediaService, MediaService>();
             services.ConfigureHttpServices(configuration);
             services.ConfigureFrameworkServices();
             services.ConfigureCoreServices();
@@ -138,11 +146,17 @@ namespace Loop.Tests.People
             // Not registered by the installers built yet: the Premium installer's useful links, and
             // the connection models.
             services.AddSingleton<IUsefulLinksService, UsefulLinksService>();
+            services.AddTransient<ILinkPreviewService, LinkPreviewService>();
+            services.AddTransient<IDebounceDispatcher, DebounceDispatcher>();
+            services.AddSingleton<IPermissionService, NoPermissions>();
             services.AddTransient<ISuggestedConnectionsModel, SuggestedConnectionsModel>();
+            services.AddTransient<IPendingConnectionsModel, PendingConnectionsModel>();
             services.AddLogging();
             RegisterScreens(services);
 
-            var app = await MainThread.InvokeOnMainThreadAsync(() => new PeopleApp(services.BuildServiceProvider()));
+            var provider = services.BuildServiceProvider();
+            Loop.App.App.ServiceProvider = provider;
+            var app = await MainThread.InvokeOnMainThreadAsync(() => new PeopleApp(provider));
             await app.SignInAsync();
             // The popup stack is the process's own: popups a test before this one left open go.
             await app.OnMainThread(() => PopupStack.Instance.PopupStack.Count > 0 ? PopupStack.Instance.PopAllAsync(false) : Task.CompletedTask);
@@ -214,6 +228,8 @@ namespace Loop.Tests.People
             services.RegisterForNavigation<RequestedConnectionPopupPage, RequestedConnectionPopupViewModel>(NavigationRoutes.RequestedConnectionPopup);
             services.RegisterForNavigation<ApprovedConnectionsPage, ApprovedConnectionsViewModel>(NavigationRoutes.ApprovedConnections);
             services.RegisterForNavigation<BlockedConnectionsPage, BlockedConnectionsViewModel>(NavigationRoutes.BlockedConnections);
+            services.RegisterForNavigation<ConnectionsPage, ConnectionsViewModel>(NavigationRoutes.Connections);
+            services.RegisterForNavigation<PendingConnectionsPage, PendingConnectionsViewModel>(NavigationRoutes.PendingConnections);
             services.RegisterForNavigation<ProfileConnectionsPage, ProfileConnectionsViewModel>(NavigationRoutes.ProfileConnections);
             services.RegisterForNavigation<RequestedConnectionsPage, RequestedConnectionsViewModel>(NavigationRoutes.RequestedConnections);
             services.RegisterForNavigation<SearchConnectionsPage, SearchConnectionsViewModel>(NavigationRoutes.SearchConnections);
@@ -244,10 +260,23 @@ namespace Loop.Tests.People
             services.RegisterForNavigation<UserProfilePostingsPage, UserProfilePostingsViewModel>(NavigationRoutes.UserProfilePostings);
             services.RegisterForNavigation<UserProfileSkillsPage, UserProfileSkillsViewModel>(NavigationRoutes.UserProfileSkills);
             services.RegisterForNavigation<UserProfileWorkContractsPage, UserProfileWorkContractsViewModel>(NavigationRoutes.UserProfileWorkContracts);
+            services.RegisterForNavigation<UserProfilePage, UserProfileViewModel>(NavigationRoutes.UserProfile);
         }
 
         public class RecordingPopup : PopupPage
         {
+        }
+
+        /// <summary>
+        /// The device refuses every permission: no screen here asks for one.
+        /// </summary>
+        private sealed class NoPermissions : IPermissionService
+        {
+            public Task<bool> RequestCameraPermissionAsync() => Task.FromResult(false);
+
+            public Task<bool> RequestGalleryPermissionAsync() => Task.FromResult(false);
+
+            public Task<bool> RequestNotificationPermissionAsync() => Task.FromResult(false);
         }
     }
 }

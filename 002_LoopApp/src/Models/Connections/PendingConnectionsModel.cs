@@ -83,7 +83,7 @@ namespace Loop.App.Models.Connections
             // cleared only after both.
             _visualState.IsBusy = true;
 
-            var result = await _connectionsService.UpdateConnectionStatusAsync(connectionId, ConnectionStatus.Accepted, cancellationToken);
+            var result = await _connectionsService.UpdateConnectionStatusAsync(connectionId, ConnectionStatus.Approved, cancellationToken);
 
             if (result.IsSuccess)
             {
@@ -97,13 +97,13 @@ namespace Loop.App.Models.Connections
 
                     if (GroupedConnections is not null)
                     {
-                        // The status is set before the add so the item matches the Accepted group
+                        // The status is set before the add so the item matches the Approved group
                         // it joins.
-                        connection.Status = ConnectionStatus.Accepted;
+                        connection.Status = ConnectionStatus.Approved;
 
                         // The group is sorted by Name and swapped in as a new group. This gives
                         // one replacement in the outer collection rather than in-place moves.
-                        var index = GroupedConnections.IndexOf(GroupedConnections.FirstOrDefault(x => x.Status == ConnectionStatus.Accepted));
+                        var index = GroupedConnections.IndexOf(GroupedConnections.FirstOrDefault(x => x.Status == ConnectionStatus.Approved));
 
                         GroupedConnections[index].Add(connection);
 
