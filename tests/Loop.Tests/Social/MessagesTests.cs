@@ -1,0 +1,81 @@
+using System.Linq;
+using System.Net.Http;
+using System.Threading.Tasks;
+using Loop.App.Utilities;
+using Loop.App.ViewModels.Messages;
+using Loop.App.ViewModels.Messages.Popups;
+using Loop.Framework.Core.Navigation;
+using Loop.Tests.Auth;
+using Xunit;
+
+namespace Loop.Tests.Social
+{
+    public class MessagesTests
+    {
+        private readonly SocialHost _host = new SocialHost();
+
+        [Fact]
+        public async Task A_new_chat_needs_someone_picked_and_opens_the_thread_made_for_them()
+        {
+            _host.Api.On(HttpMethod.Get, "instantmessagerecipients/suggest", @"{ ""CanSuggestMore"": false, ""Users"": [
+                    { ""Id"": 1003, ""displayName"": ""Priya Shah"" }, { ""Id"": 1004, ""displayName"": ""Jordan Lee"" } ] }")
+                .On(HttpMethod.Put, "instantmessagethreads/put", @"{ ""ThreadId"": 903 }");
+            var newChat = _host.Open<NewChatViewModel>();
+            await AuthHost.UntilAsync(() => newChat.Contacts.Count == 2);
+
+            newChat.NextCommand.Execute(null);
+            Assert.Empty(_host.Navigation.Opened);
+
+            newChat.Contacts[0].ToggleSelectedCommand.Execute(null);
+            Assert.Equal("Priya Shah", newChat.PickedContacts.Single().Name);
+
+            await _host.OpensAsync(newChat.NextCommand);
+            Assert.Equal("../" + NavigationRoutes.Chat, _host.LastOpened.Route);
+            Assert.Equal(903, _host.LastOpened.Parameters.GetValue<int>(NavigationParameterKeys.ThreadId));
+            Assert.Contains("1003", _host.Api.RequestsTo("instantmessagethreads/put").Single().Body);
+        }
+
+        [Fact]
+        public async Task A_thread_admin_removes_a_participant_after_confirming()
+        {
+            _host.Api.On(HttpMethod.Get, "MessageParticipants", @"[
+                    { ""Id"": 1001, ""displayName"": ""Sam Taylor"", ""IsAdmin"": true },
+                    { ""Id"": 1002, ""displayName"": ""Alex Morgan"" } ]", System.Net.HttpStatusCode.OK)
+                .On(HttpMethod.Get, "MessageParticipants", @"[ { ""Id"": 1001, ""displayName"": ""Sam Taylor"", ""IsAdmin"": true } ]")
+                .On(HttpMethod.Put, "instantmessagethreadaccess/delete", "");
+            var participants = _host.Open<MessageParticipantsViewModel>(new NavigationParameters
+            {
+                { NavigationParameterKeys.ThreadId, 901 },
+                { NavigationParameterKeys.IsAdmin, true }
+            });
+            await AuthHost.UntilAsync(() => participants.MessageThreadParticipantsFiltered.Count == 2);
+            var alex = participants.MessageThreadParticipantsFiltered[1];
+            Assert.True(participants.ThreadAdminView);
+            Assert.True(alex.IsViewedByThreadAdmin);
+
+            await _host.OpensAsync(participants.AdminAdditionalOptionsCommand, alex);
+            Assert.Equal(NavigationRoutes.MessageParticipantActionsPopup, _host.LastOpened.Route);
+            SocialHost.Return(participants, new NavigationParameters { { NavigationParameterKeys.Remove, true } });
+            await AuthHost.UntilAsync(() => _host.LastOpened.Route == NavigationRoutes.MessageParticipantRemovePopup);
+            SocialHost.Return(participants, new NavigationParameters { { NavigationParameterKeys.Confirmed, true } });
+            await AuthHost.UntilAsync(() => participants.MessageThreadParticipantsFiltered.Count == 1);
+
+            Assert.Contains("1002", _host.Api.RequestsTo("instantmessagethreadaccess/delete").Single().Body);
+        }
+
+        [Fact]
+        public async Task A_group_chat_is_renamed_only_with_a_name()
+        {
+            _host.Api.On(HttpMethod.Put, "instantmessagethreads/changetitle", "");
+            var editName = _host.Open<ChatEditNameViewModel>(new NavigationParameters { { NavigationParameterKeys.ThreadId, 902 } });
+            Assert.False(editName.IsNameValid);
+
+            editName.Text = "Ward 7 nurses";
+            Assert.True(editName.IsNameValid);
+            await AuthHost.RunAsync(editName.SaveCommand, () => _host.Navigation.WentBack.Any());
+
+            Assert.Equal("Ward 7 nurses", _host.Api.RequestsTo("instantmessagethreads/changetitle").Single().Query["newtitle"]);
+            Assert.Equal("Ward 7 nurses", _host.Navigation.WentBack.Single().GetValue<string>(NavigationParameterKeys.GroupChatName));
+        }
+    }
+}
