@@ -176,14 +176,6 @@ namespace Loop.App.Resources {
             }
         }
         /// <summary>
-        ///   Looks up a localized string similar to Accept.
-        /// </summary>
-        public static string Accept {
-            get {
-                return ResourceManager.GetString("Accept", resourceCulture);
-            }
-        }
-        /// <summary>
         ///   Looks up a localized string similar to Add controllers.
         /// </summary>
         public static string AddControllers {
@@ -453,14 +445,6 @@ namespace Loop.App.Resources {
         public static string NameRequiredMessage {
             get {
                 return ResourceManager.GetString("NameRequiredMessage", resourceCulture);
-            }
-        }
-        /// <summary>
-        ///   Looks up a localized string similar to No posts yet.
-        /// </summary>
-        public static string NoPostsYet {
-            get {
-                return ResourceManager.GetString("NoPostsYet", resourceCulture);
             }
         }
         /// <summary>
