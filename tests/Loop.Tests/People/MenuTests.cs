@@ -8,6 +8,7 @@ using Loop.App.ViewModels.UserProfile;
 using Loop.Core.Roster.Models.Common;
 using Loop.Core.Users;
 using Loop.Framework.Core.Navigation;
+using Loop.Presentation.DeleteAccount.DeleteAccountPopup;
 using Loop.Tests.Framework;
 using Loop.Tests.Presentation;
 using Xunit;
@@ -48,15 +49,13 @@ namespace Loop.Tests.People
         }
 
         [Fact]
-        public async Task DeletingTheAccountOnceTheDeletePopupAllowsItSignsOut()
+        public async Task DeletingTheAccountSignsInAgainThenDeletesItAndSignsOut()
         {
             var app = await PeopleApp.StartAsync();
             var settings = await app.OpenAsync<SettingsViewModel>(NavigationRoutes.Settings);
 
-            await app.RunToAsync<RecordingViewModel>(settings.DeleteAccountCommand);
-            await app.CloseAsync(new NavigationParameters { { NavigationParameterKeys.CanDeleteAccount, true } });
-
-            await UntilAsync(() => !app.Get<IUserContext>().LoggedIn);
+            var popup = await app.RunToAsync<DeleteAccountPopupViewModel>(settings.DeleteAccountCommand);
+            await app.RunAsync(popup.CanDeleteAccountCommand, () => !app.Get<IUserContext>().LoggedIn);
         }
 
         [Fact]
@@ -65,7 +64,7 @@ namespace Loop.Tests.People
             var app = await PeopleApp.StartAsync();
             var settings = await app.OpenAsync<SettingsViewModel>(NavigationRoutes.Settings);
 
-            await app.RunToAsync<RecordingViewModel>(settings.DeleteAccountCommand);
+            await app.RunToAsync<DeleteAccountPopupViewModel>(settings.DeleteAccountCommand);
             await app.CloseAsync(new NavigationParameters
             {
                 { NavigationParameterKeys.CanDeleteAccount, false },

@@ -7,6 +7,7 @@ using Loop.App.IoC;
 using Loop.App.Models.Connections;
 using Loop.App.Pages.Common;
 using Loop.App.Pages.Connections;
+using Loop.App.Pages.DeleteAccount;
 using Loop.App.Pages.Connections.Popups;
 using Loop.App.Pages.GlobalSearch;
 using Loop.App.Pages.Insights;
@@ -39,6 +40,7 @@ using Loop.Core.Social.Premium.Services;
 using Loop.Core.Social.Premium.Services.Implementations;
 using Loop.Core.Authentication.Auth0;
 using Loop.Droid.Services;
+using Loop.Presentation.DeleteAccount.DeleteAccountPopup;
 using Loop.Presentation.Services;
 using Loop.Framework;
 using Loop.Framework.Core.Navigation;
@@ -69,7 +71,7 @@ namespace Loop.Tests.People
         /// </summary>
         public static readonly string[] OtherRoutes =
         {
-            NavigationRoutes.ErrorPopup, "ChatPage", "DeleteAccountPopup", NavigationRoutes.LogoutPopup,
+            NavigationRoutes.ErrorPopup, "ChatPage", NavigationRoutes.LogoutPopup,
             NavigationRoutes.GroupNewsfeed, NavigationRoutes.PageNewsfeed
         };
 
@@ -153,6 +155,10 @@ namespace Loop.Tests.People
             services.AddSingleton<IPermissionService, NoPermissions>();
             services.AddTransient<ISuggestedConnectionsModel, SuggestedConnectionsModel>();
             services.AddTransient<IPendingConnectionsModel, PendingConnectionsModel>();
+            // The delete account popup's presenter and navigator, as the Presentation installer
+            // registers them.
+            services.AddTransient<IDeleteAccountPopupPresenter, DeleteAccountPopupPresenter>();
+            services.AddTransient<IDeleteAccountPopupNavigator, DeleteAccountPopupNavigator>();
             services.AddLogging();
             RegisterScreens(services);
 
@@ -248,6 +254,7 @@ namespace Loop.Tests.People
             services.RegisterForNavigation<PoliciesPage, PoliciesViewModel>(NavigationRoutes.PoliciesMainMenu);
             services.RegisterForNavigation<ReportMenuPage, ReportMenuViewModel>(NavigationRoutes.ReportMenu);
             services.RegisterForNavigation<SettingsPage, SettingsViewModel>(NavigationRoutes.Settings);
+            services.RegisterForNavigation<DeleteAccountPopupPage, DeleteAccountPopupViewModel>(SettingsViewModel.DeleteAccountPopupRoute);
             services.RegisterForNavigation<LanguagesPopupPage, LanguagesPopupViewModel>(NavigationRoutes.LanguagesPopup);
             services.RegisterForNavigation<UsefulLinksPage, UsefulLinksViewModel>(NavigationRoutes.UsefulLinks);
             services.RegisterForNavigation<ReportUserPage, ReportUserViewModel>(NavigationRoutes.ReportUser);
