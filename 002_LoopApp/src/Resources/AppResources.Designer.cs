@@ -6034,14 +6034,6 @@ namespace Loop.App.Resources {
             }
         }
         /// <summary>
-        ///   Looks up a localized string similar to Accept.
-        /// </summary>
-        public static string Accept {
-            get {
-                return ResourceManager.GetString("Accept", resourceCulture);
-            }
-        }
-        /// <summary>
         ///   Looks up a localized string similar to Connection request sent.
         /// </summary>
         public static string ConnectionRequestSent {
@@ -6055,14 +6047,6 @@ namespace Loop.App.Resources {
         public static string NoMutualOrganisationToConnect {
             get {
                 return ResourceManager.GetString("NoMutualOrganisationToConnect", resourceCulture);
-            }
-        }
-        /// <summary>
-        ///   Looks up a localized string similar to No posts yet..
-        /// </summary>
-        public static string NoPostsYet {
-            get {
-                return ResourceManager.GetString("NoPostsYet", resourceCulture);
             }
         }
         /// <summary>
