@@ -176,6 +176,22 @@ namespace Loop.App.Resources {
             }
         }
         /// <summary>
+        ///   Looks up a localized string similar to Accept.
+        /// </summary>
+        public static string Accept {
+            get {
+                return ResourceManager.GetString("Accept", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to No posts yet.
+        /// </summary>
+        public static string NoPostsYet {
+            get {
+                return ResourceManager.GetString("NoPostsYet", resourceCulture);
+            }
+        }
+        /// <summary>
         ///   Looks up a localized string similar to Add controllers.
         /// </summary>
         public static string AddControllers {
