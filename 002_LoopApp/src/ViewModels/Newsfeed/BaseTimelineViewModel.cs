@@ -33,6 +33,7 @@ namespace Loop.App.ViewModels.Newsfeed
     public abstract class BaseTimelineViewModel : BaseCollectionViewModel, IBaseTimelineViewModel, ITimelinePostUpdater
     {
         private static ILinkPreviewService _linkPreviewService;
+        private readonly PostCreatedEvent _postCreatedEvent;
 
         private int _timelineId;
         private bool _isScrolling;
@@ -80,7 +81,8 @@ namespace Loop.App.ViewModels.Newsfeed
             _linkPreviewService = linkPreviewService;
 
             CancellationTokenManager.AddCancellationTokens(nameof(InitializeTimelineAsync), nameof(RemovePostAsync), nameof(LikePostAsync));
-            eventAggregator.GetEvent<PostCreatedEvent>().Subscribe(OnPostCreated);
+            _postCreatedEvent = eventAggregator.GetEvent<PostCreatedEvent>();
+            _postCreatedEvent.Subscribe(OnPostCreated);
         }
 
         protected IDebounceDispatcher DebounceDispatcher { get; }
@@ -203,6 +205,12 @@ namespace Loop.App.ViewModels.Newsfeed
             {
                 post.LinkPreview = result.Data;
             }
+        }
+
+        public override void Destroy()
+        {
+            _postCreatedEvent.Unsubscribe(OnPostCreated);
+            base.Destroy();
         }
 
         /// <summary>
