@@ -108,6 +108,29 @@ namespace Loop.Tests.People
         }
 
         [Fact]
+        public async Task ThePoliciesAreTheLatestTermsAndPrivacyPolicy()
+        {
+            var app = await PeopleApp.StartAsync();
+
+            var policies = await app.OpenAsync<PoliciesViewModel>(NavigationRoutes.PoliciesMainMenu);
+            await UntilAsync(() => policies.PrivacyPolicy != null);
+
+            Assert.Equal("Sample terms of use.", policies.TermsAndConditions);
+            Assert.Equal("Sample privacy notice.", policies.PrivacyPolicy);
+        }
+
+        [Fact]
+        public async Task AboutShowsTheAppsVersionAndLeadsToThePolicies()
+        {
+            var app = await PeopleApp.StartAsync();
+
+            var about = await app.OpenAsync<AboutViewModel>(NavigationRoutes.AboutApp);
+
+            Assert.StartsWith("Version ", about.Version);
+            await app.RunToAsync<PoliciesViewModel>(about.BaseNavigateToCommand, NavigationRoutes.PoliciesMainMenu);
+        }
+
+        [Fact]
         public async Task APickedYearIsHandedBack()
         {
             var app = await PeopleApp.StartAsync();

@@ -95,6 +95,17 @@ namespace Loop.Tests.People
         }
 
         [Fact]
+        public async Task TheUsersPostingsComeFromTheirRosterDetails()
+        {
+            var app = await PeopleApp.StartAsync();
+
+            var postings = await app.OpenAsync<UserProfilePostingsViewModel>(NavigationRoutes.UserProfilePostings);
+            await UntilAsync(() => postings.PersonPostings.Any());
+
+            Assert.Contains("Staff Nurse", postings.PersonPostings.Select(x => x.PostingName));
+        }
+
+        [Fact]
         public async Task HidingTheProfileShowsWhatTheServiceAnswers()
         {
             var app = await PeopleApp.StartAsync();
