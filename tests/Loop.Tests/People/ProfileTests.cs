@@ -100,7 +100,9 @@ namespace Loop.Tests.People
             var app = await PeopleApp.StartAsync();
 
             var postings = await app.OpenAsync<UserProfilePostingsViewModel>(NavigationRoutes.UserProfilePostings);
-            await UntilAsync(() => postings.PersonPostings.Any());
+            await UntilAsync(() => !postings.IsBusy);
+            // Pulled to refresh, they come from the roster API rather than what is stored.
+            await app.RunAsync(postings.RefreshCommand, () => postings.PersonPostings.Any());
 
             Assert.Contains("Staff Nurse", postings.PersonPostings.Select(x => x.PostingName));
         }
