@@ -5,14 +5,16 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Loop.App.Views.Roster.Calendar;
 using Loop.Core.Roster.Models.Calendar;
+using Loop.Core.Roster.Models.Common;
 using Loop.Core.Roster.Models.Personal;
+using Loop.Framework.Commands;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Views.Swaps
 {
 	[XamlCompilation(XamlCompilationOptions.Compile)]
-	public partial class CalendarCandidatesWeekView
+	public partial class CalendarCandidatesWeekView : ContentView
 	{
 
 		private readonly List<CalendarDayView> _dayViews = new List<CalendarDayView>();
@@ -28,6 +30,12 @@ namespace Loop.App.Views.Swaps
 		public static readonly BindableProperty CalendarWeekProperty = BindableProperty.Create("CalendarWeek",
 			typeof(CalendarWeek), typeof(CalendarCandidatesWeekView),
 			propertyChanged: OnCalendarWeekPropertyChanged, defaultBindingMode: BindingMode.OneWay);
+
+		public static readonly BindableProperty DaySelectedCommandProperty = BindableProperty.Create(nameof(DaySelectedCommand),
+			typeof(IAsyncCommand<CalendarDay>), typeof(CalendarCandidatesWeekView), propertyChanged: OnCommandPropertyChanged);
+
+		public static readonly BindableProperty DutySelectedCommandProperty = BindableProperty.Create(nameof(DutySelectedCommand),
+			typeof(IAsyncCommand<IRosterItem>), typeof(CalendarCandidatesWeekView), propertyChanged: OnCommandPropertyChanged);
 
 		private bool _animating;
 		private DateTime _lastAnimationTime;
@@ -60,6 +68,31 @@ namespace Loop.App.Views.Swaps
 		{
 			get => (CalendarWeek)GetValue(CalendarWeekProperty);
 			set => SetValue(CalendarWeekProperty, value);
+		}
+
+		/// <summary>
+		/// Handed to every day of the week: a tap on a day or on one of its duties.
+		/// </summary>
+		public IAsyncCommand<CalendarDay> DaySelectedCommand
+		{
+			get => (IAsyncCommand<CalendarDay>)GetValue(DaySelectedCommandProperty);
+			set => SetValue(DaySelectedCommandProperty, value);
+		}
+
+		public IAsyncCommand<IRosterItem> DutySelectedCommand
+		{
+			get => (IAsyncCommand<IRosterItem>)GetValue(DutySelectedCommandProperty);
+			set => SetValue(DutySelectedCommandProperty, value);
+		}
+
+		private static void OnCommandPropertyChanged(BindableObject bindable, object oldValue, object newValue)
+		{
+			var weekContainer = (CalendarCandidatesWeekView)bindable;
+			foreach (var dayView in weekContainer._dayViews)
+			{
+				dayView.DaySelectedCommand = weekContainer.DaySelectedCommand;
+				dayView.DutySelectedCommand = weekContainer.DutySelectedCommand;
+			}
 		}
 
 		protected override void OnPropertyChanged([CallerMemberName] string propertyName = null)

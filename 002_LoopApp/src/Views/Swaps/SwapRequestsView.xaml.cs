@@ -56,7 +56,7 @@ namespace Loop.App.Views.Swaps
         public static readonly BindableProperty ColorProperty = BindableProperty.Create(
             nameof(Color),
             typeof(Color),
-            typeof(SwapsSummaryView),
+            typeof(SwapRequestsView),
             Color.Default,
             BindingMode.OneWay
         );
@@ -69,7 +69,7 @@ namespace Loop.App.Views.Swaps
             BindableProperty.Create(
                 nameof(IsStatusLabelVisible),
                 typeof(bool),
-                typeof(SwapsSummaryView),
+                typeof(SwapRequestsView),
                 false,
                 BindingMode.Default,
                 propertyChanged: OnStatusLabelVisiblePropertyChanged

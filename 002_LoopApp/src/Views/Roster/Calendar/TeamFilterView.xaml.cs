@@ -1,9 +1,6 @@
 using Loop.App.Controls;
-using Loop.App.Pages.Roster;
 using Loop.App.Utilities;
 using Loop.App.Views.Common;
-using Loop.Core.ShiftRosters;
-using Loop.Core.ShiftRosters.Filter;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,30 +1,14 @@
 using Loop.App.Utilities;
-using Loop.ApplicationLogic;
-using Loop.Core.Extensions;
-using Loop.Core.Messaging;
-using Loop.Domain.Employees;
-using Loop.Domain.Roster.Historic;
-using Loop.Presentation.MVP.Router;
-using Loop.Presentation.MVP.View;
-using Xamarin.CommunityToolkit.ObjectModel;
-using Xamarin.Essentials;
-using Xamarin.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Views.Roster.Calendar
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class WeekInitialsView : ContentView
     {
         private WeekInitialsView WeekInitialsViewControl;
         private ColumnDefinition FirstColumn;
         private Label LeaveLabel;
-
-        public WeekInitialsView()
-        {
-            InitializeComponent();
-        }
 
         /// <summary>
         /// Builds the grid in code: column 0 holds the Leave caption and columns 1 to 7 the day
@@ -103,7 +87,7 @@ namespace Loop.App.Views.Roster.Calendar
 
                 var weekendLabel = new Label();
                 Grid.SetColumn(weekendLabel, day + 1);
-                weekendLabel.SetBinding(VisualElement.IsVisibleProperty, new Binding($"DaysOfWeekInitials[{day}].IsWeekendDay"));
+                weekendLabel.SetBinding(VisualElement.IsVisibleProperty, new Binding($"DaysOfWeekInitials[{day}].IsWeekendDay", source: this));
                 weekendLabel.Style = dayInitialsLabelStyle;
                 weekendLabel.SetBinding(Label.TextProperty, new Binding(initialPath, source: this));
                 weekendLabel.TextColor = weekendInitialsColor;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Loop.Core.Roster.Models.Calendar;
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Views.Roster.Calendar
 {

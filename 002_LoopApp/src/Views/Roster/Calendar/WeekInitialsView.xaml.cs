@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Loop.Core.Roster.Models.Calendar;
-using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -4,7 +4,7 @@ using Loop.App.Converters;
 using Loop.App.Pages;
 using Loop.App.Styling;
 using Loop.App.Views.Common;
-using Xamarin.CommunityToolkit.Extensions;
+using Loop.App.Views.Roster.Duties.PersonalRoster;
 using Xamarin.CommunityToolkit.UI.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
@@ -22,6 +22,33 @@ namespace Loop.App.Views.Roster.Duties
         private Label CounterLabel;
         private Label ActivityFullNameLabel;
         private Label StartEndTimeLabel;
+
+        public AvailableDutyView()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// The icons of the duty's header.
+        /// </summary>
+        private sealed class bt
+        {
+            internal object[] parentValues;
+            internal AvailableDutyView root;
+
+            internal object LoadDataTemplate() => AssignedDutyView.CreateDutyIconTemplate(new DutyIconStyleConverter()).CreateContent();
+        }
+
+        /// <summary>
+        /// The duty's details with the request button, when it is opened.
+        /// </summary>
+        private sealed class bu
+        {
+            internal object[] parentValues;
+            internal AvailableDutyView root;
+
+            internal object LoadDataTemplate() => new AvailableDutyTemplate(root).LoadDataTemplate();
+        }
 
         /// <summary>
         /// Looks up the view's own dictionary first, then the application resources; a key missing

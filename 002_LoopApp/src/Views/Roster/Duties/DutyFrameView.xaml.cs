@@ -1,4 +1,3 @@
-using Loop.App.Common.ViewModels.FrameControl;
 using Loop.App.Styling;
 using Loop.App.Utilities;
 using Loop.App.Views.Swaps;
@@ -9,7 +8,6 @@ using Loop.Core.Roster.Models.Duties;
 using Loop.Core.Roster.Models.ExternalCalendar;
 using Loop.Core.Roster.Models.Personal;
 using Loop.Framework.Commands;
-using Loop.Presentation.Styling;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,4 +1,3 @@
-using Loop.App.Views.Common;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -10,6 +9,10 @@ namespace Loop.App.Views.Roster.Duties
         public LocationDutyView()
         {
             InitializeComponent();
+
+            // Both lists of notes show a note as the other duty cards do.
+            BindableLayout.SetItemTemplate(NotesContainer, new DataTemplate(new DutyNoteTemplate().LoadDataTemplate));
+            BindableLayout.SetItemTemplate(ActivityNotesContainer, new DataTemplate(new DutyNoteTemplate().LoadDataTemplate));
         }
 
         private sealed partial class DutyNoteTemplate

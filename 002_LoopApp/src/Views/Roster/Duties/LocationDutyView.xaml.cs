@@ -1,4 +1,3 @@
-using Loop.Core.Roster.Models;
 using Loop.Core.Roster.Models.Duties;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

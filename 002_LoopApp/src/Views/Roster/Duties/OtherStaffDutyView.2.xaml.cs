@@ -1,22 +1,8 @@
 using System.Collections.Generic;
-using System.Xml.Serialization;
-using Loop.Core.Roster.Models.RequestDuty;
-using Microsoft.Extensions.DependencyInjection;
-using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
-using Loop.Framework.Core.Services.Http;
-using Loop.Core.Roster.Models.Duties;
-using Loop.App.Controls;
-using Loop.App.Utilities.Symbols;
-using Loop.Framework.Core.Common;
-using Loop.App.Utilities.Filter;
-using Loop.Core.Roster.Models.DutySites;
-using Loop.Core.Roster.Models.ActivityProfile;
 
 namespace Loop.App.Views.Roster.Duties
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class OtherStaffDutyView : ContentView
     {
         /// <summary>

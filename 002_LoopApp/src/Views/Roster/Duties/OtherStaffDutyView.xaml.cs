@@ -1,9 +1,4 @@
-using System;
-using System.Linq;
-using Loop.App.Pages;
-using Loop.Core.Roster.Models.RequestDuty;
-using Loop.Core.Roster.ViewModels.Duties;
-using Loop.Framework.Core.Helpers;
+using Loop.App.Views.Roster.Duties.PersonalRoster;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -16,25 +11,25 @@ namespace Loop.App.Views.Roster.Duties
         {
             // Loads the compiled XAML; the expander binds to the enclosing page's commands.
             InitializeComponent();
+
+            // The staff of the duty stand by name in its header, and with their details when the
+            // duty is opened (work time, rest time, staff).
+            BindableLayout.SetItemTemplate(AssignedStaffStrip, LoadDataTemplate());
+            DutyExpander.ContentTemplate = new DataTemplate(() => new cf { root = this, parentValues = new object[] { DutyExpander, this } }.LoadDataTemplate());
         }
 
-        private async void Button_OnClicked(object sender, EventArgs e)
+        private sealed partial class cf
         {
-            // Expanded content is built from a DataTemplate, so the button's BindingContext is the
-            // duty model inherited from the Expander; any other context is ignored.
-            if (sender is Button button && button.BindingContext is OtherStaffDutyModel duty)
-            {
-                var confirmed =
-                    await ((BaseContentPage) Application.Current.MainPage).DisplayConfirmationAsync(
-                        Strings.InvitationDeleteTitle, string.Format(Strings.OtherStaffDeletionText,
-                            duty.SiteName, duty.ShiftName), Strings.InvitationDeleteAcceptButtonText,
-                        Strings.InvitationDeleteDeclineButtonText);
-                // Only the first assigned staff member's mail is sent; with no assigned staff the
-                // payload is null, though the button is hidden then.
-                if (confirmed)
-                    MessagingCenter.Send(this, MessagingCenterConstants.DeleteStaffInvitation,
-                        duty.AssignedStaff.FirstOrDefault()?.PersonalMail);
-            }
+            internal OtherStaffDutyView root;
+            internal object[] parentValues;
+        }
+
+        private sealed class cg
+        {
+            internal OtherStaffDutyView root;
+            internal object[] parentValues;
+
+            internal object LoadDataTemplate() => new AssignedStaffMemberView();
         }
     }
 }

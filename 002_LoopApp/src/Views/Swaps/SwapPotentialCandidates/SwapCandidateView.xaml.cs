@@ -17,14 +17,14 @@ namespace Loop.App.Views.Swaps.SwapPotentialCandidates
 			var resources = new ResourceDictionary();
 
 			var dutiesStyle = new Style(typeof(Frame));
-			dutiesStyle.Setters.Add(new Setter { Property = Layout.PaddingProperty, Value = new Thickness(0, 5) });
+			dutiesStyle.Setters.Add(new Setter { Property = Xamarin.Forms.Layout.PaddingProperty, Value = new Thickness(0, 5) });
 			dutiesStyle.Setters.Add(new Setter { Property = VisualElement.BackgroundColorProperty, Value = Color.Transparent });
 			dutiesStyle.Setters.Add(new Setter { Property = Frame.HasShadowProperty, Value = false });
-			dutiesStyle.Setters.Add(new Setter { Property = Layout.IsClippedToBoundsProperty, Value = true });
+			dutiesStyle.Setters.Add(new Setter { Property = Xamarin.Forms.Layout.IsClippedToBoundsProperty, Value = true });
 			resources.Add("DutiesStyle", dutiesStyle);
 
 			var weekendDutiesStyle = new Style(typeof(Frame)) { BasedOn = dutiesStyle };
-			weekendDutiesStyle.Setters.Add(new Setter { Property = Layout.PaddingProperty, Value = new Thickness(5) });
+			weekendDutiesStyle.Setters.Add(new Setter { Property = Xamarin.Forms.Layout.PaddingProperty, Value = new Thickness(5) });
 			weekendDutiesStyle.Setters.Add(new Setter { Property = VisualElement.BackgroundColorProperty, Value = Color.FromHex("#EDE2F9") });
 			weekendDutiesStyle.Setters.Add(new Setter { Property = Frame.CornerRadiusProperty, Value = 3f });
 			resources.Add("WeekendDutiesStyle", weekendDutiesStyle);

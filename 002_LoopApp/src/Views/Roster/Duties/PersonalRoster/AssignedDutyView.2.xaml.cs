@@ -1,9 +1,6 @@
 using Xamarin.Forms.Xaml;
 using System;
 using Xamarin.Forms;
-using Loop.Presentation.Roster.ViewModels.CrewMembers;
-using Loop.Presentation.Roster.ViewModels.CrewMembers.Common;
-using Loop.Presentation.Roster.ViewModels.Duties.PersonalRoster;
 using Loop.Core.Roster.Models.Duties;
 
 namespace Loop.App.Views.Roster.Duties.PersonalRoster
@@ -11,7 +8,6 @@ namespace Loop.App.Views.Roster.Duties.PersonalRoster
     /// <summary>
     /// Control to display the details of an assigned duty.
     /// </summary>
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class AssignedDutyView : ContentView
     {
         /// <summary>
@@ -25,14 +21,16 @@ namespace Loop.App.Views.Roster.Duties.PersonalRoster
 
         private DataTemplate StaffMemberTemplate => new DataTemplate(() => new AssignedStaffMemberView());
 
-        private DataTemplate DutyIconTemplate
+        // The converter is resolved when this property is read, not per label, so every
+        // label from one template shares it. If the view has no parent yet, only this
+        // view's and the application's resources are searched.
+        private DataTemplate DutyIconTemplate => CreateDutyIconTemplate(FindConverter("DutyIconStyleConverter"));
+
+        /// <summary>
+        /// One icon of a duty's header; the other cards use it with their own converter.
+        /// </summary>
+        internal static DataTemplate CreateDutyIconTemplate(IValueConverter styleConverter)
         {
-            get
-            {
-                // The converter is resolved when this property is read, not per label, so every
-                // label from one template shares it. If the view has no parent yet, only this
-                // view's and the application's resources are searched.
-                var styleConverter = FindConverter("DutyIconStyleConverter");
                 return new DataTemplate(() =>
                 {
                     var label = new Label();
@@ -40,7 +38,6 @@ namespace Loop.App.Views.Roster.Duties.PersonalRoster
                     label.SetBinding(Label.TextProperty, new Binding(nameof(IconKey.Icon)));
                     return label;
                 });
-            }
         }
 
         private IValueConverter FindConverter(string key)
@@ -49,9 +46,8 @@ namespace Loop.App.Views.Roster.Duties.PersonalRoster
             // Elements whose resource dictionary was never created are skipped.
             for (Element element = this; element != null; element = element.Parent)
             {
-                if (element is IResourcesProvider provider
-                    && provider.IsResourcesCreated
-                    && provider.Resources.TryGetValue(key, out var value))
+                if (element is VisualElement visualElement
+                    && visualElement.Resources.TryGetValue(key, out var value))
                 {
                     // A resource under this key that is not an IValueConverter throws
                     // InvalidCastException.

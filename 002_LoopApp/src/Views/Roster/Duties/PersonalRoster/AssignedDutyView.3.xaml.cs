@@ -1,6 +1,4 @@
 using Loop.Core.Roster.Models.Duties;
-using Xamarin.CommunityToolkit.Core;
-using Xamarin.CommunityToolkit.Helpers;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Loop.Core.Roster.Models.Duties;
 using Xamarin.Forms;
@@ -6,7 +7,13 @@ namespace Loop.App.Views.Roster.Duties.PersonalRoster
 {
 	public partial class AssignedDutyView : ContentView
 	{
-		private DataTemplate CreateIconKeyTemplate()
+		private DataTemplate CreateIconKeyTemplate() => CreateIconKeyTemplate(FindStaticResource);
+
+		/// <summary>
+		/// The icon key row of a duty card; the other cards build theirs with their own resource
+		/// lookup.
+		/// </summary>
+		internal static DataTemplate CreateIconKeyTemplate(Func<string, object> findStaticResource)
 		{
 			// The factory runs for every row, so resources are resolved then from this view's
 			// current parent chain, not when the template is created.
@@ -19,13 +26,13 @@ namespace Loop.App.Views.Roster.Duties.PersonalRoster
 				};
 
 				Label dutyIconLabel = new Label();
-				dutyIconLabel.SetBinding(VisualElement.StyleProperty, new Binding("DutyIcon", converter: (IValueConverter)FindStaticResource("DutyIconStyleConverter")));
+				dutyIconLabel.SetBinding(VisualElement.StyleProperty, new Binding("DutyIcon", converter: (IValueConverter)findStaticResource("DutyIconStyleConverter")));
 				dutyIconLabel.SetBinding(Label.TextProperty, new Binding("Icon"));
 				stackLayout.Children.Add(dutyIconLabel);
 
 				Label expandedContentLeftLabel = new Label
 				{
-					Style = (Style)FindStaticResource("ExpandedContentLeftLabelStyle")
+					Style = (Style)findStaticResource("ExpandedContentLeftLabelStyle")
 				};
 				expandedContentLeftLabel.SetBinding(Label.TextProperty, new Binding("Key"));
 				stackLayout.Children.Add(expandedContentLeftLabel);

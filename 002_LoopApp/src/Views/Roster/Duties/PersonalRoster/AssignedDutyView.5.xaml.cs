@@ -8,7 +8,7 @@ namespace Loop.App.Views.Roster.Duties.PersonalRoster
         /// Builds the template for one duty note: author in bold, creation date in grey, then the
         /// note text, stacked vertically with 3 units between rows.
         /// </summary>
-        private static DataTemplate CreateDutyNoteTemplate()
+        internal static DataTemplate CreateDutyNoteTemplate()
         {
             // The factory runs once per displayed note, so each note gets its own labels and
             // bindings against that note's binding context.

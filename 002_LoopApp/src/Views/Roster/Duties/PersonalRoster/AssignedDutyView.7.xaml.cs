@@ -4,7 +4,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Views.Roster.Duties.PersonalRoster {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class AssignedDutyView : ContentView {
         private DataTemplate CreateAllowanceTemplate() {
             // The factory runs once for each allowance item, so every item gets its own rows and

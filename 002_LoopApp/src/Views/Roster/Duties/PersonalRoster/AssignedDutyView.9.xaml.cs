@@ -6,8 +6,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Views.Roster.Duties.PersonalRoster {
-	[XamlFilePath("Views/Roster/Duties/PersonalRoster/AssignedDutyView.xaml")]
-	[global::Xamarin.Forms.Xaml.XamlCompilation(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
 	public partial class AssignedDutyView : ContentView {
 		// Item layout for one OvertimeModel inside a DutyModel.
 		private View CreateOvertimeView() {
@@ -120,12 +118,6 @@ namespace Loop.App.Views.Roster.Duties.PersonalRoster {
 				return value;
 			}
 			return Application.Current.Resources[key];
-		}
-
-		private static string Translate(string key) {
-			// The translation extension is called directly from code with no service provider,
-			// which is why null is passed.
-			return (string)((IMarkupExtension)new TranslateExtension { Text = key }).ProvideValue(null);
 		}
 	}
 }

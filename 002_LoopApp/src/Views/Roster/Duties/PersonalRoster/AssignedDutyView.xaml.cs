@@ -21,5 +21,43 @@ namespace Loop.App.Views.Roster.Duties.PersonalRoster
 		/// than the field's. Buttons show unless set false.
 		/// </summary>
 		public static readonly BindableProperty ButtonsVisibleProperty = BindableProperty.Create("ActionButtonsVisible", typeof(bool), typeof(AssignedDutyView), true);
+
+		public AssignedDutyView()
+		{
+			InitializeComponent();
+
+			// The lists of the card take their rows from the templates built in code.
+			BindableLayout.SetItemTemplate(DutyIconsContainer, DutyIconTemplate);
+			BindableLayout.SetItemTemplate(StaffContainer, new AssignedStaffSelector
+			{
+				AssignedStaffSupervisedDataTemplate = SupervisedStaffTemplate,
+				AssignedStaffSupervisorDataTemplate = SupervisorStaffTemplate,
+				AssignedStaffSupervisingDataTemplate = SupervisingStaffTemplate,
+				AssignedStaffMemberDataTemplate = StaffMemberTemplate
+			});
+			BindableLayout.SetItemTemplate(OvertimeContainer, new DataTemplate(CreateOvertimeView));
+			BindableLayout.SetItemTemplate(AllowancesContainer, CreateAllowanceTemplate());
+			BindableLayout.SetItemTemplate(IconKeysContainer, CreateIconKeyTemplate());
+			BindableLayout.SetItemTemplate(ActivityNotesContainer, CreateDutyNoteTemplate());
+			ActivityFullNameLabel.SizeChanged += (sender, args) => ActivityFullNameStrike.WidthRequest = ActivityFullNameLabel.Width;
+		}
+
+		public bool HasLineSeparator
+		{
+			get => (bool)GetValue(HasLineSeparatorProperty);
+			set => SetValue(HasLineSeparatorProperty, value);
+		}
+
+		public ScrollOrientation ScrollOrientation
+		{
+			get => (ScrollOrientation)GetValue(ScrollOrientationProperty);
+			set => SetValue(ScrollOrientationProperty, value);
+		}
+
+		public bool ActionButtonsVisible
+		{
+			get => (bool)GetValue(ButtonsVisibleProperty);
+			set => SetValue(ButtonsVisibleProperty, value);
+		}
 	}
 }

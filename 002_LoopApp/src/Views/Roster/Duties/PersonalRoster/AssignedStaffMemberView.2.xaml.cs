@@ -10,7 +10,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Views.Roster.Duties.PersonalRoster
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class AssignedStaffMemberView : ContentView
     {
         private void InitializeComponent()

@@ -1,24 +1,8 @@
-using FFImageLoading.Forms;
-using Loop.App.Controls;
-using Loop.App.ViewModels.Duties.PersonalRoster;
-using Loop.App.ViewModels.Users;
 using Loop.Core.Roster.Models.Duties;
-using Loop.Core.Roster.Models.Users;
-using Xamarin.CommunityToolkit.Effects;
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Views.Roster.Duties.PersonalRoster
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
-	public partial class AssignedStaffMemberView : ContentView
-	{
-		public AssignedStaffMemberView()
-		{
-			InitializeComponent();
-		}
-	}
-
 	public class AssignedStaffSelector : DataTemplateSelector
 	{
 		public DataTemplate AssignedStaffSupervisedDataTemplate { get; set; }

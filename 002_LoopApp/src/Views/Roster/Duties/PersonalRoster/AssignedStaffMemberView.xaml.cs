@@ -1,4 +1,3 @@
-using Loop.App.ViewModels.Roster;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

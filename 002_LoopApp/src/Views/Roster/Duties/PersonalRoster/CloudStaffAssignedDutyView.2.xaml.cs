@@ -8,14 +8,8 @@ using Loop.App.Views.Common;
 
 namespace Loop.App.Views.Roster.Duties.PersonalRoster
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CloudStaffAssignedDutyView : ContentView
     {
-        private async Task OnTap()
-        {
-            await this.Animate(Constants.PressForColorChanged);
-        }
-
         private sealed partial class dk
         {
             /// <summary>
@@ -250,7 +244,7 @@ namespace Loop.App.Views.Roster.Duties.PersonalRoster
                 var addTimesheetButton = new Button { StyleId = "AddTimesheetButton" };
                 // The accessible name is bound separately from the visible text, so screen readers
                 // can announce a different label than the one shown.
-                addTimesheetButton.SetBinding(AutomationProperties.NameProperty, "TimesheetBtnAutomationName");
+                addTimesheetButton.SetBinding(Xamarin.Forms.AutomationProperties.NameProperty, "TimesheetBtnAutomationName");
                 addTimesheetButton.BackgroundColor = (Color)Resource("GreenButtonColor");
                 // This searches for the nearest BaseContentPage ancestor, a narrower type than the
                 // ContentPage used for the directions tap. If the hosting page does not derive

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Loop.App.Converters;
 using Loop.App.Pages;
 using Loop.App.Styling;
@@ -14,6 +15,121 @@ namespace Loop.App.Views.Roster.Duties.PersonalRoster
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CloudStaffAssignedDutyView : ContentView
     {
+        public static readonly BindableProperty HasLineSeparatorProperty = BindableProperty.Create(nameof(HasLineSeparator), typeof(bool), typeof(CloudStaffAssignedDutyView), true);
+
+        public static readonly BindableProperty ScrollOrientationProperty = BindableProperty.Create(nameof(ScrollOrientation), typeof(ScrollOrientation), typeof(CloudStaffAssignedDutyView), ScrollOrientation.Vertical);
+
+        /// <summary>
+        /// Hides the card's buttons (add timesheet) where the card is only shown.
+        /// </summary>
+        public static readonly BindableProperty ActionButtonsVisibleProperty = BindableProperty.Create(nameof(ActionButtonsVisible), typeof(bool), typeof(CloudStaffAssignedDutyView), true);
+
+        private CloudStaffAssignedDutyView CloudStaffAssignedDutyViewControl;
+        private BoxView DutyColorUserBoxView;
+        private BoxView DutyColorBoxView;
+        private Label ActivityNameLabel;
+        private Label BlockDutyIcon;
+        private StackLayout DutyIconsContainer;
+        private StackLayout TrustStack;
+        private Label Trust;
+        private BoxView ActivityFullNameStrike;
+        private Label ActivityFullNameLabel;
+        private Label StartEndTimeLabel;
+        private Label ExtraInformation1Label;
+        private Label ExtraInformationDutyCostLabel;
+
+        public CloudStaffAssignedDutyView()
+        {
+            InitializeComponent();
+
+            ActivityNameLabel.SetBinding(Label.TextProperty, "ActivityName");
+            ActivityFullNameLabel.SetBinding(Label.TextProperty, "ActivityFullName");
+            DutyColorBoxView.SetBinding(BoxView.ColorProperty, new Binding(".", converter: new DutyBackgroundColorConverter()));
+        }
+
+        public bool HasLineSeparator
+        {
+            get => (bool)GetValue(HasLineSeparatorProperty);
+            set => SetValue(HasLineSeparatorProperty, value);
+        }
+
+        public ScrollOrientation ScrollOrientation
+        {
+            get => (ScrollOrientation)GetValue(ScrollOrientationProperty);
+            set => SetValue(ScrollOrientationProperty, value);
+        }
+
+        public bool ActionButtonsVisible
+        {
+            get => (bool)GetValue(ActionButtonsVisibleProperty);
+            set => SetValue(ActionButtonsVisibleProperty, value);
+        }
+
+        /// <summary>
+        /// The strike-through line of a cancelled duty is as wide as its name.
+        /// </summary>
+        private void ActivityFullNameLabel_SizeChanged(object sender, EventArgs e)
+        {
+            ActivityFullNameStrike.WidthRequest = ActivityFullNameLabel.Width;
+        }
+
+        /// <summary>
+        /// The resources the icon rows of the card use, beside the application's.
+        /// </summary>
+        private static readonly Lazy<ResourceDictionary> IconResources = new Lazy<ResourceDictionary>(() =>
+        {
+            var resources = new ResourceDictionary { { "DutyIconStyleConverter", new DutyIconStyleConverter() } };
+            resources.MergedDictionaries.Add(new RosteringStyles());
+            return resources;
+        });
+
+        private static object IconResource(string key)
+        {
+            return IconResources.Value.TryGetValue(key, out var value) ? value : Application.Current.Resources[key];
+        }
+
+        private sealed class DutyIconDataTemplate
+        {
+            internal CloudStaffAssignedDutyView root;
+
+            internal object LoadDataTemplate() => AssignedDutyView.CreateDutyIconTemplate(new DutyIconStyleConverter()).CreateContent();
+        }
+
+        private sealed class ExpandedContentDataTemplate
+        {
+            internal CloudStaffAssignedDutyView root;
+
+            internal object LoadDataTemplate()
+            {
+                var content = (StackLayout)new dk().LoadDataTemplate();
+                // The add timesheet button stays hidden where the card's buttons are turned off.
+                if (!root.ActionButtonsVisible && content.Children[0] is Layout<View> details)
+                {
+                    foreach (var button in details.Children.OfType<Button>())
+                    {
+                        button.RemoveBinding(IsVisibleProperty);
+                        button.IsVisible = false;
+                    }
+                }
+
+                return content;
+            }
+        }
+
+        private sealed partial class dk
+        {
+        }
+
+        private sealed class dl
+        {
+            internal object LoadDataTemplate() => AssignedDutyView.CreateIconKeyTemplate(IconResource).CreateContent();
+        }
+
+        private sealed class dm
+        {
+            internal object LoadDataTemplate() => AssignedDutyView.CreateDutyNoteTemplate().CreateContent();
+        }
+
         /// <summary>
         /// Builds the card in code; StaticResource lookups check expander styles, then this view,
         /// then the application, and throw KeyNotFoundException if none has the key.

@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Views.Roster.Duties.PersonalRoster
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class NonEffectiveDutyView : ContentView
     {
         private DataTemplate CreateDutyNoteTemplate()

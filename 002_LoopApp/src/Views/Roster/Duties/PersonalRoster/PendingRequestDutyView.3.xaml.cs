@@ -1,25 +1,72 @@
 using System;
-using Xamarin.CommunityToolkit.UI.Views;
+using Loop.App.Converters;
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
-using Loop.Core.Roster.Models.Duties;
-using Loop.App.ViewModels.Roster.Duties.PersonalRoster;
 
 namespace Loop.App.Views.Roster.Duties.PersonalRoster
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
+    /// <summary>
+    /// The card of a duty the person asked for: its header, and when opened its details with the
+    /// remove request button.
+    /// </summary>
     public partial class PendingRequestDutyView : ContentView
 	{
-		/// <summary>
-		/// Expects a DutyNote as BindingContext; the compiled bindings read DisplayUser, Created
-		/// and Text from it.
-		/// </summary>
+		public static readonly BindableProperty HasLineSeparatorProperty = BindableProperty.Create(nameof(HasLineSeparator), typeof(bool), typeof(PendingRequestDutyView), true);
+
+		private PendingRequestDutyView PendingRequestDutyViewControl;
+		private BoxView DutyColorBoxView;
+		private Label ActivityNameLabel;
+		private StackLayout DutyIconsContainer;
+		private BoxView ActivityFullNameStrike;
+		private Label ActivityFullNameLabel;
+		private Label StartEndTimeLabel;
+		private StackLayout LocationStack;
+		private Label LocationName;
+		private Label SiteName;
+
 		public PendingRequestDutyView ()
 		{
-			// Builds the compiled XAML layout, so it must run before any child label is touched.
+			// Builds the card, so it must run before any child label is touched.
 			InitializeComponent ();
+
+			// The details read their styles and converters from the card's resources.
+			Resources.MergedDictionaries.Add(((View)Content).Resources);
+
+			ActivityNameLabel.SetBinding(Label.TextProperty, "ActivityName");
+			ActivityFullNameLabel.SetBinding(Label.TextProperty, "ActivityFullName");
+			DutyColorBoxView.SetBinding(BoxView.ColorProperty, new Binding(".", converter: new DutyBackgroundColorConverter()));
         }
 
         public event EventHandler DeleteDutyClicked;
+
+		public bool HasLineSeparator
+		{
+			get => (bool)GetValue(HasLineSeparatorProperty);
+			set => SetValue(HasLineSeparatorProperty, value);
+		}
+
+		private void ActivityFullNameLabel_SizeChanged(object sender, EventArgs e)
+		{
+			ActivityFullNameStrike.WidthRequest = ActivityFullNameLabel.Width;
+		}
+
+		private object LoadIconKeyItem() => AssignedDutyView.CreateIconKeyTemplate(FindResource).CreateContent();
+
+		private object LoadNoteItem() => AssignedDutyView.CreateDutyNoteTemplate().CreateContent();
+
+		private sealed class DutyIconDataTemplate
+		{
+			internal object[] parentValues;
+			internal PendingRequestDutyView root;
+
+			internal object LoadDataTemplate() => AssignedDutyView.CreateDutyIconTemplate((IValueConverter)root.FindResource("DutyIconStyleConverter")).CreateContent();
+		}
+
+		private sealed class ExpandedContentDataTemplate
+		{
+			internal object[] parentValues;
+			internal PendingRequestDutyView root;
+
+			internal object LoadDataTemplate() => root.LoadPendingRequestDetails();
+		}
 	}
 }
