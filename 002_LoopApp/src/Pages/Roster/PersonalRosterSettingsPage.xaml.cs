@@ -9,6 +9,17 @@ namespace Loop.App.Pages.Roster {
 
     public partial class PersonalRosterSettingsPage : BaseContentPage {
 
+        private Switch ShowBookedDutiesAndUnAvailabilitiesSwitch;
+        private Switch ShowAvailabilitiesExcludingBankSwitch;
+        private Switch ShowCancelledDutiesSwitch;
+        private Switch ShowDeclinedDutyRequestsSwitch;
+        private Switch ShowWeekNumbersSwitch;
+        private Switch ShowActivityNameSwitch;
+
+        public PersonalRosterSettingsPage() {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Builds in code the page a XAML file would describe. Styles go into Resources before any
         /// view is made, because the views take the style objects directly. A switch binds

@@ -1,10 +1,7 @@
-using Loop.App.PageModels.Roster;
-using Loop.App.ViewModels.Roster;
 using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Pages.Roster
 {
-    [XamlFilePath("Pages/Roster/TeamRosterSettingsPage.xaml")]
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class TeamRosterSettingsPage : BaseContentPage
     {

@@ -115,17 +115,17 @@ namespace Loop.App.ViewModels.Roster
 
         /// <summary>
         /// Rebuilds the option lists from the current rosters and resets each to its default.
-        /// Choosing Activities rebuilds both benchmarks and types; other filter types change
+        /// Choosing a location type rebuilds the locations, an activity category both benchmarks and types; other filter types change
         /// nothing.
         /// </summary>
         public Task FilterOptionSelectedAsync(TeamRosterFilter filter)
         {
-            if (filter.Type == TeamRosterFilterType.Locations)
+            if (filter.Type == TeamRosterFilterType.LocationType)
             {
                 TeamRosterFilters.Locations.FilteredOptions = _teamFilterService.GetLocationFilteredOptions(_rosterViewModel.TeamRosters);
                 TeamRosterFilters.Locations.SetDefaultOption();
             }
-            else if (filter.Type == TeamRosterFilterType.Activities)
+            else if (filter.Type == TeamRosterFilterType.ActivityCategory)
             {
                 TeamRosterFilters.ActivityBenchmarks.FilteredOptions = _teamFilterService.GetActivityBenchmarkFilteredOptions(_rosterViewModel.TeamRosters);
                 TeamRosterFilters.ActivityBenchmarks.SetDefaultOption();

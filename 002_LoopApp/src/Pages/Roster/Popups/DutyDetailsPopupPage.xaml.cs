@@ -1,7 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 using Loop.App.Animations;
 using Loop.App.ViewModels.Roster.Popups;
-using Rg.Plugins.Popup.Extensions;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms.Xaml;
@@ -34,8 +33,6 @@ namespace Loop.App.Pages.Roster.Popups
             // The binding context must be set before Setup runs; the XAML bindings all read from
             // DutyDetailsPopupViewModel and its Duty.
             BindingContext = viewModel;
-
-            Setup();
         }
     }
 }

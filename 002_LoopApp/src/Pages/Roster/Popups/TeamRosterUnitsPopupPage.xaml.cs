@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 namespace Loop.App.Pages.Roster.Popups
 {
 	[XamlCompilation(XamlCompilationOptions.Compile)]
-	[XamlFilePath("Pages/Roster/Popups/TeamRosterUnitsPopupPage.xaml")]
 	public partial class TeamRosterUnitsPopupPage : BasePopupPage {
 		public TeamRosterUnitsPopupPage ()
 		{
