@@ -1,7 +1,5 @@
 using Loop.Core.Roster.Models.Common;
 using Loop.Core.Roster.Models.Location;
-using Xamarin.CommunityToolkit.Helpers;
-using Xamarin.CommunityToolkit.UI.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Loop.Core.Roster.Models.Duties;
@@ -47,6 +45,69 @@ namespace Loop.App.Views.Leave
 			ExtraInformation1Label.SetBinding(Label.TextProperty, "RefNumber");
 
 			ExtraInformationDutyCostLabel.SetBinding(IsVisibleProperty, "HasTotalDutyCost");
+		}
+
+		private AffectedDutyView AffectedDutyViewControl;
+		private BoxView DutyColorUserBoxView;
+		private BoxView DutyColorBoxView;
+		private Label ActivityNameLabel;
+		private StackLayout DutyIconsContainer;
+		private BoxView ActivityFullNameStrike;
+		private Label ActivityFullNameLabel;
+		private Label StartEndTimeLabel;
+		private StackLayout LocationStack;
+		private Label LocationName;
+		private Label SiteName;
+		private Label ExtraInformation1Label;
+		private Label ExtraInformationDutyCostLabel;
+
+		public bool HasLineSeparator
+		{
+			get => (bool)GetValue(HasLineSeparatorProperty);
+			set => SetValue(HasLineSeparatorProperty, value);
+		}
+
+		private void ActivityFullNameLabel_SizeChanged(object sender, System.EventArgs e)
+		{
+			ActivityFullNameStrike.WidthRequest = ActivityFullNameLabel.Width;
+		}
+
+		private sealed class DutyIconTemplateLoader
+		{
+			internal object[] parentValues;
+			internal AffectedDutyView root;
+
+			internal object LoadDataTemplate() => CreateDutyIconLabel();
+		}
+
+		/// <summary>
+		/// The duty's details when it is opened: work and rest time, unit, allowances and notes.
+		/// </summary>
+		private sealed class ExpandedContentTemplateLoader
+		{
+			internal object[] parentValues;
+			internal AffectedDutyView root;
+
+			internal object LoadDataTemplate()
+			{
+				var details = new StackLayout { Padding = new Thickness(15), Spacing = 5 };
+				details.Children.Add(root.CreateAllowanceRow("WorkTime", "WorkTime"));
+				details.Children.Add(root.CreateAllowanceRow("RestTime", "RestTime"));
+				details.Children.Add(root.CreateAllowanceRow("WorkUnit", "OwningUnitShortName"));
+
+				var allowances = new StackLayout();
+				allowances.SetBinding(BindableLayout.ItemsSourceProperty, "Allowances");
+				allowances.SetBinding(IsVisibleProperty, "HasAllowances");
+				BindableLayout.SetItemTemplate(allowances, root.CreateAllowanceTemplate());
+				details.Children.Add(allowances);
+
+				var notes = new StackLayout();
+				notes.SetBinding(BindableLayout.ItemsSourceProperty, "Notes");
+				notes.SetBinding(IsVisibleProperty, "HasNotes");
+				BindableLayout.SetItemTemplate(notes, root.CreateDutyNoteTemplate());
+				details.Children.Add(notes);
+				return details;
+			}
 		}
 
 		private static object CreateDutyIconLabel()

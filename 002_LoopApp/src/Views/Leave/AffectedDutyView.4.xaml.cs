@@ -4,14 +4,8 @@ using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Views.Leave
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class AffectedDutyView : ContentView
     {
-        public AffectedDutyView ()
-        {
-            InitializeComponent ();
-        }
-
         /// <summary>
         /// Builds the template for one DutyNote: author, creation time, then text.
         /// </summary>

@@ -4,14 +4,8 @@ using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Views.Leave
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class AffectedDutyView : ContentView
     {
-        public AffectedDutyView()
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
         /// Builds one allowance block per item; each row binds against the item's properties, so
         /// the template must be used where the binding context is an allowance.

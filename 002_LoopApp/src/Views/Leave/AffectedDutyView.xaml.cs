@@ -92,7 +92,7 @@ namespace Loop.App.Views.Leave
 			ExtraInformationDutyCostLabel = extraInformationDutyCostLabel;
 
 			Expander expander = new Expander();
-			expander.SetValue(Layout.PaddingProperty, new Thickness(0, 0, 0, 0));
+			expander.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(0, 0, 0, 0));
 			expander.SetBinding(Expander.CommandProperty, new Binding(
 				"BindingContext.RosterItemExpandedCommand",
 				source: new RelativeBindingSource(RelativeBindingSourceMode.FindAncestor, typeof(BaseContentPage))));

@@ -1,14 +1,10 @@
 using Loop.App.Utilities;
-using Loop.App.ViewModels.Base;
-using Loop.App.ViewModels.Leave;
 using Loop.Core.Roster.Models.Leave;
-using Loop.Framework.Pages;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Views.Leave
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class LeaveEpisodeView : ContentView
     {
         private View CreateEpisodeDetailsView()

@@ -7,15 +7,82 @@ using Loop.App.Views.Common;
 using Loop.Core.Roster.Models.Leave;
 
 using Xamarin.CommunityToolkit.UI.Views;
+using System.Windows.Input;
 using Xamarin.Forms;
+using Xamarin.Forms.Internals;
 
 namespace Loop.App.Views.Leave
 {
     public partial class LeaveEpisodeView : ContentView
     {
+        /// <summary>
+        /// What the remove button of a requested episode runs, with the episode.
+        /// </summary>
+        public static readonly BindableProperty RemoveEpisodeCommandProperty = BindableProperty.Create(nameof(RemoveEpisodeCommand), typeof(ICommand), typeof(LeaveEpisodeView));
+
+        /// <summary>
+        /// What a tap on the episode's warnings runs, with the episode.
+        /// </summary>
+        public static readonly BindableProperty SelectWarningsCommandProperty = BindableProperty.Create(nameof(SelectWarningsCommand), typeof(ICommand), typeof(LeaveEpisodeView));
+
+        private LeaveEpisodeView LeaveEpisodeViewControl;
+        private Label RequestStatusLabel;
+        private StackLayout LeaveIconsContainer;
+        private Frame TimePeriodFrame;
+        private Label TimePeriodLabel;
+        private Label UnvailabilityReasonLabel;
+        private Label StartDateTimeLabel;
+        private Label StartEndTimeLabel;
+        private Label NumberOfDaysLabel;
+
         public LeaveEpisodeView()
         {
             InitializeComponent();
+
+            var nameScope = new NameScope();
+            NameScope.SetNameScope(this, nameScope);
+            ((INameScope)nameScope).RegisterName(nameof(LeaveEpisodeViewControl), this);
+        }
+
+        public ICommand RemoveEpisodeCommand
+        {
+            get => (ICommand)GetValue(RemoveEpisodeCommandProperty);
+            set => SetValue(RemoveEpisodeCommandProperty, value);
+        }
+
+        public ICommand SelectWarningsCommand
+        {
+            get => (ICommand)GetValue(SelectWarningsCommandProperty);
+            set => SetValue(SelectWarningsCommandProperty, value);
+        }
+
+        /// <summary>
+        /// An icon of the episode's header, coloured by what it says (requested, rejected, ...).
+        /// </summary>
+        private object LoadLeaveIconTemplate()
+        {
+            var icon = new Label { Style = FindResource<Style>("DutyIconStyle") };
+            icon.SetBinding(Label.TextProperty, nameof(LeaveIconKey.Icon));
+            icon.SetBinding(Label.TextColorProperty, new Binding(nameof(LeaveIconKey.LeaveIcon), converter: FindResource<IValueConverter>("LeaveIconToColorConverter")));
+            return icon;
+        }
+
+        private object LoadEpisodeContentTemplate() => CreateEpisodeDetailsView();
+
+        private object CreateIconKeyView() => new EpisodeTemplate.IconKeyTemplate { parentValues = new object[] { this } }.LoadDataTemplate();
+
+        private object CreateNoteView() => new Templates.DutyNoteTemplate().LoadDataTemplate();
+
+        private sealed partial class EpisodeTemplate
+        {
+            internal sealed partial class IconKeyTemplate
+            {
+                internal object[] parentValues;
+            }
+        }
+
+        private sealed partial class Templates
+        {
         }
 
         /// <summary>

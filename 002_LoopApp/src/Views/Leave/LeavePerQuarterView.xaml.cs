@@ -5,7 +5,6 @@ using Loop.Core.Roster.Models.Leave;
 
 namespace Loop.App.Views.Leave
 {
-	[XamlFilePath("Views/Leave/LeavePerQuarterView.xaml")]
 	public partial class LeavePerQuarterView : ContentView
     {
 		#region Fields

@@ -17,7 +17,7 @@ namespace Loop.App.Views.Leave
                 BindingMode.OneWayToSource);
 
         /// <summary>
-        /// These must equal the ToString() of the TabsTypes command parameters, because tabs are
+        /// These must equal the ToString() of the LeaveTab command parameters, because tabs are
         /// matched by string.
         /// </summary>
         private const string Annual = "Annual";
