@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Pages.Leave
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class LeaveEntitlementDetailsPage : BaseContentPage
     {
         private DataTemplate CreateEpisodeTemplate()

@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Pages.Leave
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class LeaveEntitlementDetailsPage : BaseContentPage
     {
     }

@@ -1,4 +1,5 @@
 using Loop.App.ViewModels.Leave;
+using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Pages.Leave
@@ -11,6 +12,7 @@ namespace Loop.App.Pages.Leave
             // Must come first; the XAML-named scroll view is unset until this runs.
             InitializeComponent();
             EntitlementDetailsScrollView.ScrollToItemDefined = SetScrollToAction;
+            BindableLayout.SetItemTemplate(EpisodesContainer, CreateEpisodeTemplate());
         }
 
         private void SetScrollToAction()

@@ -20,7 +20,6 @@ namespace Loop.App.Pages.Leave.Popups
 			var longDateConverter = new LocalizedLongDateConverter();
 			var pageResources = new ResourceDictionary();
 			pageResources.MergedDictionaries.Add(new ActionSheetPopupStyles());
-			pageResources.MergedDictionaries.Add(new RosteringResources());
 			pageResources.MergedDictionaries.Add(new PopupStyles());
 			pageResources.Add("LocalizedLongDateConverter", longDateConverter);
 
@@ -44,7 +43,7 @@ namespace Loop.App.Pages.Leave.Popups
 			{
 				Setters =
 				{
-					new Setter { Property = Layout.PaddingProperty, Value = new Thickness(10, 2) },
+					new Setter { Property = Xamarin.Forms.Layout.PaddingProperty, Value = new Thickness(10, 2) },
 					new Setter { Property = View.MarginProperty, Value = new Thickness(0, 8) },
 					new Setter { Property = View.HorizontalOptionsProperty, Value = LayoutOptions.Start },
 					new Setter { Property = View.VerticalOptionsProperty, Value = LayoutOptions.Center },

@@ -204,14 +204,14 @@ namespace Loop.App.ViewModels.Leave.Popups
                 // Parenting and sickness replace the other-leave button when the other leave
                 // type's title matches their translated name and their tab flag is set. These
                 // checks run after OtherLeaveVisible is assigned, so they override it.
-                if (otherLeaveType.Title == LocalizationService.Translate(nameof(LeaveType.Parenting)) 
+                if (otherLeaveType?.Name == LocalizationService.Translate(nameof(LeaveType.Parenting)) 
                     && _parentingTabVisible)
                 {
                     ParentingLeaveVisible = true;
                     OtherLeaveVisible = false;
                 }
         
-                if (otherLeaveType.Title == LocalizationService.Translate(nameof(LeaveType.Sickness)) 
+                if (otherLeaveType?.Name == LocalizationService.Translate(nameof(LeaveType.Sickness)) 
                     && _sicknessTabVisible)
                 {
                     SicknessLeaveVisible = true;
