@@ -5826,5 +5826,222 @@ namespace Loop.App.Resources {
                 return ResourceManager.GetString("UpcomingDuties", resourceCulture);
             }
         }
+        // screens-roster: roster, leave, request duty, swaps and calendars.
+        /// <summary>
+        ///   Looks up a localized string similar to Activity notes.
+        /// </summary>
+        public static string ActivityNotes {
+            get {
+                return ResourceManager.GetString("ActivityNotes", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Allowances.
+        /// </summary>
+        public static string Allowances {
+            get {
+                return ResourceManager.GetString("Allowances", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Annual leave.
+        /// </summary>
+        public static string AnnualLeave {
+            get {
+                return ResourceManager.GetString("AnnualLeave", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Assigned staff.
+        /// </summary>
+        public static string AssignedStaff {
+            get {
+                return ResourceManager.GetString("AssignedStaff", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Your leave request has not been sent. Leave without sending it?.
+        /// </summary>
+        public static string ConfirmExitRequestLeaveMessage {
+            get {
+                return ResourceManager.GetString("ConfirmExitRequestLeaveMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to End date.
+        /// </summary>
+        public static string EndDate {
+            get {
+                return ResourceManager.GetString("EndDate", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Entitlement.
+        /// </summary>
+        public static string Entitlement {
+            get {
+                return ResourceManager.GetString("Entitlement", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Leave request.
+        /// </summary>
+        public static string LeaveRequest {
+            get {
+                return ResourceManager.GetString("LeaveRequest", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Leave request failed.
+        /// </summary>
+        public static string LeaveRequestFailed {
+            get {
+                return ResourceManager.GetString("LeaveRequestFailed", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Name.
+        /// </summary>
+        public static string Name {
+            get {
+                return ResourceManager.GetString("Name", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to No entitlements.
+        /// </summary>
+        public static string NoEntitlements {
+            get {
+                return ResourceManager.GetString("NoEntitlements", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Other staff leave.
+        /// </summary>
+        public static string OtherStaffLeave {
+            get {
+                return ResourceManager.GetString("OtherStaffLeave", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Overtime.
+        /// </summary>
+        public static string Overtime {
+            get {
+                return ResourceManager.GetString("Overtime", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Planned.
+        /// </summary>
+        public static string Planned {
+            get {
+                return ResourceManager.GetString("Planned", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Remove leave.
+        /// </summary>
+        public static string RemoveLeave {
+            get {
+                return ResourceManager.GetString("RemoveLeave", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Request leave.
+        /// </summary>
+        public static string RequestLeave {
+            get {
+                return ResourceManager.GetString("RequestLeave", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to The dates or times of the request do not fit..
+        /// </summary>
+        public static string RequestLeaveWrongTimeMessage {
+            get {
+                return ResourceManager.GetString("RequestLeaveWrongTimeMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Select a reason for the leave.
+        /// </summary>
+        public static string SelectLeaveReason {
+            get {
+                return ResourceManager.GetString("SelectLeaveReason", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Sickness leave.
+        /// </summary>
+        public static string SicknessLeave {
+            get {
+                return ResourceManager.GetString("SicknessLeave", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Something went wrong.
+        /// </summary>
+        public static string SomethingWentWrong {
+            get {
+                return ResourceManager.GetString("SomethingWentWrong", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Staff.
+        /// </summary>
+        public static string Staff {
+            get {
+                return ResourceManager.GetString("Staff", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Start date.
+        /// </summary>
+        public static string StartDate {
+            get {
+                return ResourceManager.GetString("StartDate", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Study leave.
+        /// </summary>
+        public static string StudyLeave {
+            get {
+                return ResourceManager.GetString("StudyLeave", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Taken.
+        /// </summary>
+        public static string Taken {
+            get {
+                return ResourceManager.GetString("Taken", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Team roster settings.
+        /// </summary>
+        public static string TeamRosterSettings {
+            get {
+                return ResourceManager.GetString("TeamRosterSettings", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Timesheet not added.
+        /// </summary>
+        public static string TimesheetNotAdded {
+            get {
+                return ResourceManager.GetString("TimesheetNotAdded", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Wrong time.
+        /// </summary>
+        public static string WrongTime {
+            get {
+                return ResourceManager.GetString("WrongTime", resourceCulture);
+            }
+        }
     }
 }

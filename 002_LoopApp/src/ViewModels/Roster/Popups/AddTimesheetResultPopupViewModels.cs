@@ -6,18 +6,16 @@ using Loop.Framework.Core.Navigation;
 namespace Loop.App.ViewModels.Roster.Popups
 {
     /// <summary>
-    /// The timesheet was added; closing it asks the roster below to reload (NeedsRefresh).
+    /// The outcome of adding a timesheet: its title and the message given (Message).
     /// </summary>
-    public class AddTimesheetSuccessPopupViewModel : BasePopupViewModel
+    public abstract class AddTimesheetResultPopupViewModel : BasePopupViewModel
     {
         private string _message;
 
-        public AddTimesheetSuccessPopupViewModel(IPopupNavigationService popupNavigationService, ILocalizationService localizationService)
+        protected AddTimesheetResultPopupViewModel(IPopupNavigationService popupNavigationService, ILocalizationService localizationService)
             : base(popupNavigationService, localizationService)
         {
         }
-
-        public string SuccessTitle => LocalizationService.Translate("TimesheetAdded");
 
         public string Message
         {
@@ -29,6 +27,20 @@ namespace Loop.App.ViewModels.Roster.Popups
         {
             Message = parameters.GetValue<string>(NavigationParameterKeys.Message);
         }
+    }
+
+    /// <summary>
+    /// The timesheet was added (Message names the duty); closing it asks the roster below to
+    /// reload (NeedsRefresh).
+    /// </summary>
+    public class AddTimesheetSuccessPopupViewModel : AddTimesheetResultPopupViewModel
+    {
+        public AddTimesheetSuccessPopupViewModel(IPopupNavigationService popupNavigationService, ILocalizationService localizationService)
+            : base(popupNavigationService, localizationService)
+        {
+        }
+
+        public string SuccessTitle => LocalizationService.Translate("TimesheetAdded");
 
         protected override System.Threading.Tasks.Task ConfirmAsync(INavigationParameters navigationParameters)
         {
@@ -39,26 +51,13 @@ namespace Loop.App.ViewModels.Roster.Popups
     /// <summary>
     /// The timesheet was not added, with the server's reason (Message).
     /// </summary>
-    public class AddTimesheetFailedPopupViewModel : BasePopupViewModel
+    public class AddTimesheetFailedPopupViewModel : AddTimesheetResultPopupViewModel
     {
-        private string _message;
-
         public AddTimesheetFailedPopupViewModel(IPopupNavigationService popupNavigationService, ILocalizationService localizationService)
             : base(popupNavigationService, localizationService)
         {
         }
 
         public string FailedTitle => LocalizationService.Translate("TimesheetNotAdded");
-
-        public string Message
-        {
-            get => _message;
-            set => SetProperty(ref _message, value);
-        }
-
-        public override void OnNavigatedTo(INavigationParameters parameters)
-        {
-            Message = parameters.GetValue<string>(NavigationParameterKeys.Message);
-        }
     }
 }

@@ -6,8 +6,8 @@ using Loop.Framework.Core.Navigation;
 namespace Loop.App.ViewModels.Roster.Popups
 {
     /// <summary>
-    /// Says that the person may not see what was asked for: the message given (Message), else the
-    /// one for the roster kind given (NoAccessRosterType, as "NoAccess" followed by the kind).
+    /// Says that the person may not see what was asked for: the message given (Message), else that
+    /// they are not authorised to see it.
     /// </summary>
     public class NoAccessPopupViewModel : BasePopupViewModel
     {
@@ -32,8 +32,7 @@ namespace Loop.App.ViewModels.Roster.Popups
             }
             else
             {
-                parameters.TryGetValue(NavigationParameterKeys.NoAccessRosterType, out object rosterType);
-                Message = LocalizationService.Translate($"NoAccess{rosterType}");
+                Message = LocalizationService.Translate("NotAuthorisedToAccessDataMessage");
             }
         }
     }

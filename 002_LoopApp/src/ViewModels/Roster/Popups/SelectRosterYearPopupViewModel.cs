@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
-using Loop.App.Mvvm;
 using Loop.App.Utilities;
 using Loop.Core.Abstractions;
 using Loop.Core.Roster.Models.Common;
@@ -10,46 +8,28 @@ using Loop.Framework.Core.Navigation;
 namespace Loop.App.ViewModels.Roster.Popups
 {
     /// <summary>
-    /// The roster's year picker: lists the years given (RosterYears) with the given one
-    /// (SelectedYear) marked and scrolled to, and hands back the year picked as SelectedYear.
+    /// The roster's year picker: the years given (RosterYears), the one given (SelectedYear)
+    /// marked; the year picked comes back as SelectedYear.
     /// </summary>
-    public class SelectRosterYearPopupViewModel : BasePopupViewModel, ICollectionViewAware
+    public class SelectRosterYearPopupViewModel : SelectRosterPeriodPopupViewModel<RosterYearModel>
     {
-        private List<RosterYearModel> _years = new List<RosterYearModel>();
-
         public SelectRosterYearPopupViewModel(IPopupNavigationService popupNavigationService, ILocalizationService localizationService)
-            : base(popupNavigationService, localizationService)
+            : base(popupNavigationService, localizationService, NavigationParameterKeys.RosterYears, NavigationParameterKeys.SelectedYear,
+                (year, selected) => year.Year == selected.Year)
         {
-            SelectYearCommand = new AsyncCommand<RosterYearModel>(
-                year => CloseAsync(new NavigationParameters { { NavigationParameterKeys.SelectedYear, year } }),
-                _ => CanNavigate).ObservesProperty(() => CanNavigate);
-        }
-
-        public ICollectionViewContainer CollectionViewContainer { get; set; }
-
-        public IAsyncCommand<RosterYearModel> SelectYearCommand { get; }
-
-        public List<RosterYearModel> Years
-        {
-            get => _years;
-            set => SetProperty(ref _years, value);
-        }
-
-        public override void OnNavigatedTo(INavigationParameters parameters)
-        {
-            if (!parameters.TryGetValue(NavigationParameterKeys.RosterYears, out IEnumerable<RosterYearModel> years))
+            PropertyChanged += (sender, args) =>
             {
-                return;
-            }
-
-            parameters.TryGetValue(NavigationParameterKeys.SelectedYear, out RosterYearModel selected);
-            Years = years.ToList();
-            var current = Years.FirstOrDefault(x => selected != null && x.Year == selected.Year);
-            Years.ForEach(x => x.IsSelected = x == current);
-            if (current != null)
-            {
-                CollectionViewContainer?.View?.ScrollTo(current);
-            }
+                if (args.PropertyName == nameof(Periods))
+                {
+                    RaisePropertyChanged(nameof(Years));
+                }
+            };
         }
+
+        public IAsyncCommand<RosterYearModel> SelectYearCommand => SelectCommand;
+
+        public List<RosterYearModel> Years => Periods;
+
+        protected override void Mark(RosterYearModel period, bool selected) => period.IsSelected = selected;
     }
 }
