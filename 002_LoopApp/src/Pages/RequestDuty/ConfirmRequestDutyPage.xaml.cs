@@ -1,14 +1,6 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
-using Loop.App.Pages;
-using Loop.App.Pages.Templates;
-using Loop.Core.Presentation;
-using Loop.App.Models;
-using Loop.App.View;
-using Loop.Core.Domain;
-using Loop.App.Services.TimeManagement;
-using Loop.Core.Application.Services;
 namespace Loop.App.Pages.RequestDuty
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]

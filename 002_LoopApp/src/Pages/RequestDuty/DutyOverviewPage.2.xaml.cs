@@ -1,36 +1,13 @@
-using Loop.App.Pages.RequestDuty.TimePicker;
 using Loop.App.Utilities;
-using Loop.App.ViewModels.RequestDuty;
 using Loop.App.Views.Roster;
-using Loop.App.Views.Roster.Duties;
 using Loop.App.Views.Roster.Duties.PersonalRoster;
-using Loop.Core.Application.Login.Contracts.Model;
-using Loop.Core.Application.Notifications.Contracts.Services;
-using Loop.Core.Infrastructure.RequestContext;
-using Loop.Core.Pages.Interfaces.Navigation.Enum;
-using Loop.Core.Roster.Models.Common;
-using Loop.Core.Roster.Models.Duties;
-using Loop.Core.Roster.Models.RequestPeriods;
-using Loop.Core.Roster.Presentation.RequestPeriod.ViewModels;
-using Loop.Core.Roster.Presentation.RequestPeriod.ViewModels.EventArgs;
-using Loop.Core.Roster.Services;
-using Loop.Core.Security.Manager;
-using Microsoft.Extensions.DependencyInjection;
-using Newtonsoft.Json;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Loop.App.Pages.RequestDuty.DatePicker;
 
 namespace Loop.App.Pages.RequestDuty
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class DutyOverviewPage : BaseContentPage
     {
-        public DutyOverviewPage() : base()
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
         /// Builds each entry as a vertical stack: date header, assigned duty, request button. The
         /// factory runs once per realized item, so every entry gets its own views and bindings.

@@ -9,7 +9,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Pages.RequestDuty
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class DutyOverviewPage : BaseContentPage
     {
         /// <summary>

@@ -1,4 +1,6 @@
 using Loop.App.ViewModels.RequestDuty;
+using Loop.App.Views.Roster.Duties.PersonalRoster;
+using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Pages.RequestDuty
@@ -14,6 +16,28 @@ namespace Loop.App.Pages.RequestDuty
             InitializeComponent();
             // Set after InitializeComponent so compiled bindings resolve against this view model.
             BindingContext = viewModel;
+
+            // A day of the roster shows its item with the day's header and, where the day can
+            // take a request, the request button.
+            var assigned = LoadDataTemplate();
+            BindableLayout.SetItemTemplateSelector(GroupedDutiesLayout, new PersonalRosterDutyDataTemplateSelector
+            {
+                AssignedDutyDataTemplate = assigned,
+                CloudStaffAssignedDutyDataTemplate = assigned,
+                NonEffectiveDataTemplate = new DataTemplate(() => new cbh { parentValues = new object[] { this } }.LoadDataTemplate()),
+                PendingRequestDataTemplate = new DataTemplate(() => new cbj { parentValues = new object[] { this } }.LoadDataTemplate()),
+                RecordedAvailabilityDataTemplate = CreateRecordedAvailabilityGroupedDutyTemplate()
+            });
+        }
+
+        private sealed partial class cbh
+        {
+            internal object[] parentValues;
+        }
+
+        private sealed partial class cbj
+        {
+            internal object[] parentValues;
         }
     }
 }

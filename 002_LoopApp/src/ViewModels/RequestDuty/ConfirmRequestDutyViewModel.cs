@@ -6,7 +6,6 @@ using Loop.Core.Roster.Models.RequestDuty;
 using Loop.Core.Roster.Services;
 using Loop.Framework.Commands;
 using Loop.Framework.Core.Navigation;
-using Loop.Framework.Core.Navigation.Xamarin.Forms;
 using Loop.App.Mvvm;
 using Loop.App.Utilities;
 using Xamarin.Forms;

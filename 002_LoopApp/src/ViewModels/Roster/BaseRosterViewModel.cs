@@ -130,7 +130,7 @@ namespace Loop.App.ViewModels.Roster
             await RefreshAsync();
         }
 
-        protected async Task LoadDetailsAsync(IExpandableRosterItem item)
+        protected virtual async Task LoadDetailsAsync(IExpandableRosterItem item)
         {
             if (!(item is IRosterItem rosterItem) || rosterItem.DetailsLoaded || !rosterItem.IsExpanded)
             {

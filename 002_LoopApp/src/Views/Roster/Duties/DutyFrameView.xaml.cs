@@ -1,4 +1,5 @@
 using Loop.App.Styling;
+using Loop.Presentation.Styling;
 using Loop.App.Utilities;
 using Loop.App.Views.Swaps;
 using Loop.App.Views.Swaps.SwapPotentialCandidates;
