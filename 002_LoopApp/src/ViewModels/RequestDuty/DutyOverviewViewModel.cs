@@ -176,7 +176,8 @@ namespace Loop.App.ViewModels.RequestDuty
                 GetCancellationToken(nameof(ShowPeriodInformationAsync)));
             await _popupNavigationService.NavigateAsync(NavigationRoutes.PeriodInformationPopup, new NavigationParameters
             {
-                { NavigationParameterKeys.RequestDutyRosterPeriodInformation, result.Data }
+                { NavigationParameterKeys.RequestDutyRosterPeriodInformation, result.Data },
+                { NavigationParameterKeys.RequestDutyRoster, RequestDutyRosterInformation }
             });
         }
     }

@@ -42,8 +42,8 @@ namespace Loop.App.ViewModels.RequestDuty.Popups
     }
 
     /// <summary>
-    /// The figures of an open roster's period (RequestDutyRosterPeriodInformation): requests
-    /// made, standard and priority, time assigned and left.
+    /// The figures of an open roster's period (RequestDutyRosterPeriodInformation, for the period
+    /// of RequestDutyRoster): requests made, standard and priority, time assigned and left.
     /// </summary>
     public class PeriodInformationPopupViewModel : BasePopupViewModel
     {
@@ -60,8 +60,17 @@ namespace Loop.App.ViewModels.RequestDuty.Popups
             set => SetProperty(ref _periodInformation, value);
         }
 
+        public System.DateTime StartDate { get; private set; }
+
+        public System.DateTime EndDate { get; private set; }
+
         public override void OnNavigatedTo(INavigationParameters parameters)
         {
+            var roster = parameters.GetValue<RequestDutyRosterInformation>(NavigationParameterKeys.RequestDutyRoster);
+            StartDate = roster?.StartTime ?? System.DateTime.Today;
+            EndDate = roster?.EndTime ?? System.DateTime.Today;
+            RaisePropertyChanged(nameof(StartDate));
+            RaisePropertyChanged(nameof(EndDate));
             PeriodInformation = parameters.GetValue<RequestDutyRosterPeriodInformation>(NavigationParameterKeys.RequestDutyRosterPeriodInformation);
         }
     }
