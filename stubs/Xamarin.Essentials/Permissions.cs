@@ -58,6 +58,12 @@ namespace Xamarin.Essentials
             }
         }
 
+        public class Camera : BasePlatformPermission
+        {
+            public override (string androidPermission, bool isRuntime)[] RequiredPermissions =>
+                new[] { ("android.permission.CAMERA", true) };
+        }
+
         public class StorageRead : BasePlatformPermission
         {
             public override (string androidPermission, bool isRuntime)[] RequiredPermissions =>

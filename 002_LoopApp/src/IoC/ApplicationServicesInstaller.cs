@@ -1,3 +1,5 @@
+using Loop.App.Models.Connections;
+using Loop.App.Models.Groups;
 using Loop.App.Services;
 using Loop.App.Services.Implementations;
 using Loop.App.Services.Notifications;
@@ -56,6 +58,11 @@ namespace Loop.App.IoC
             services.AddTransient<IBrowserService, BrowserService>();
 
             services.AddTransient<IMapsService, MapsService>();
+
+            // Models
+            services.AddTransient<IPendingConnectionsModel, PendingConnectionsModel>();
+            services.AddTransient<ISuggestedConnectionsModel, SuggestedConnectionsModel>();
+            services.AddTransient<IGroupSuggestionsModel, GroupSuggestionsModel>();
 
             // Presentation
             services.ConfigurePresentationServices();

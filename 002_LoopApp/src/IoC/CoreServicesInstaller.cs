@@ -7,6 +7,9 @@ using Loop.Core.Customers;
 using Loop.Core.Data.Cache;
 using Loop.Core.Data.Repositories.Base;
 using Loop.Core.Data.Repositories;
+using Loop.Core.Features;
+using Loop.Core.Application.Abstractions;
+using Loop.Core.Application.Services;
 using Loop.Core.RequestHandlers;
 using Loop.Core.Services;
 using Loop.Core.Sync;
@@ -48,6 +51,9 @@ namespace Loop.App.IoC
             services.AddSingleton<ICacheRepository, CacheRepository>();
             services.AddSingleton<IUserProfileRepository, UserProfileRepository>();
             services.AddSingleton<IDbConnection, DbConnection>();
+            services.AddSingleton<IAppFeatureService, AppFeatureService>();
+            services.AddSingleton<IHealthRosterInitializer, HealthRosterInitializer>();
+            services.AddTransient<IDebounceDispatcher, DebounceDispatcher>();
 
             // The app's side of Loop.Core's abstractions.
             services.AddSingleton<LocalizationService>();

@@ -1,6 +1,7 @@
 using System;
 using Loop.App.Utilities;
 using Loop.Core.Abstractions;
+using Loop.Core.Authentication.Auth0;
 using Loop.Core.Http;
 using Loop.Core.Http.Clients.ExternalCalendars;
 using Loop.Core.Http.Clients.Images;
@@ -48,6 +49,8 @@ namespace Loop.App.IoC
 
             services.AddHttpClient<ISocialPublicApiClient, SocialPublicApiClient>(c => c.BaseAddress = new Uri(api.SocialApi)).Public();
             services.AddHttpClient<IPublicNotificationApiClient, PublicNotificationApiClient>(c => c.BaseAddress = new Uri(api.NotificationsApi)).Public();
+
+            services.AddHttpClient<IAuth0ExtendedClient, Auth0ExtendedClient>();
 
             services.AddSingleton<IExternalCalendarClient, ExternalCalendarClient>();
             services.AddHttpClient(Constants.ImageClient).ConfigurePrimaryHttpMessageHandler<ImageClientHandler>();

@@ -1,3 +1,4 @@
+using Loop.Core.Social.AbuseReporting;
 using Loop.Core.Social.AdminPanel.Groups;
 using Loop.Core.Social.AdminPanel.Pages;
 using Loop.Core.Social.AdminPanel.Profiles;
@@ -128,6 +129,7 @@ namespace Loop.App.IoC
             services.AddSingleton<ILinkAccountsService, LinkAccountsService>();
             services.AddSingleton<IImageUploadService, ImageUploadService>();
             services.AddSingleton<IAnonymousReportService, AnonymousReportService>();
+            services.AddSingleton<IAbuseReportService, AbuseReportService>();
             services.AddSingleton<ISortOptionFactory, SortOptionFactory>();
             services.AddTransient<IPostedFilesSortOptionsProvider, PostedFilesSortOptionsProvider>();
             services.AddTransient<IPostedImagesSortOptionsProvider, PostedImagesSortOptionsProvider>();

@@ -16,6 +16,10 @@ namespace Xamarin.Forms.Platform.Android
         private static readonly ConditionalWeakTable<ItemsView, Dictionary<object, (DataTemplate Template, View View)>> itemViews = new ConditionalWeakTable<ItemsView, Dictionary<object, (DataTemplate, View)>>();
         private static readonly List<Action> refreshers = new List<Action>();
 
+        /// <summary>The app's tab badge (the attached BadgeText of its TabBadge), drawn on the tab.</summary>
+        private static readonly Lazy<BindableProperty> TabBadgeText = new Lazy<BindableProperty>(() => global::Android.Runtime.LoadedTypes.All()
+            .Where(t => t.Name == "TabBadge").Select(t => t.GetField("BadgeTextProperty")?.GetValue(null)).OfType<BindableProperty>().FirstOrDefault());
+
         private static List<Line> Render()
         {
             var lines = new List<Line>();
@@ -121,7 +125,8 @@ namespace Xamarin.Forms.Platform.Android
                     foreach (var tab in tabbed.Children)
                     {
                         var selected = tab == tabbed.CurrentPage;
-                        lines.Add(new Line { Depth = depth, Text = $"tab: {Flat(tab.Title)}{(selected ? " (selected)" : string.Empty)}", Tap = selected ? null : () => tabbed.CurrentPage = tab });
+                        var badge = TabBadgeText.Value == null ? null : tab.GetValue(TabBadgeText.Value) as string;
+                        lines.Add(new Line { Depth = depth, Text = $"tab: {Flat(tab.Title)}{(string.IsNullOrEmpty(badge) ? string.Empty : $" [{badge}]")}{(selected ? " (selected)" : string.Empty)}", Tap = selected ? null : () => tabbed.CurrentPage = tab });
                     }
                     if (tabbed.CurrentPage != null)
                     {

@@ -4,6 +4,12 @@ using System.IO;
 using Loop.Core.Data.Cache;
 using Loop.Core.Data.Repositories.Base;
 using Microsoft.Extensions.Configuration;
+using Xunit;
+
+// The SQLite connection, the Forms application with its popup stack and the navigation registry are
+// the process's own, and the tests' hosts share them (the same customer and user keys among them),
+// so test classes run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Loop.Tests.CoreBase
 {

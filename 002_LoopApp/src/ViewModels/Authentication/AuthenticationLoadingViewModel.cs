@@ -6,7 +6,7 @@ using Loop.App.Models.Notifications;
 using Loop.App.Mvvm;
 using Loop.App.Utilities;
 using Loop.Core.Abstractions;
-using Loop.Core.Application.Exceptions;
+using Loop.Core.Exceptions;
 using Loop.Core.Authentication;
 using Loop.Core.Customers;
 using Loop.Core.Users;
