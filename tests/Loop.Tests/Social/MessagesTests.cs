@@ -64,6 +64,31 @@ namespace Loop.Tests.Social
         }
 
         [Fact]
+        public async Task A_survey_is_sent_only_with_its_required_questions_answered()
+        {
+            _host.Api.On(HttpMethod.Get, "surveys/6a1f0000-0000-4000-8000-000000000001", @"{ ""Code"": ""OK"", ""Survey"": {
+                    ""Id"": ""6a1f0000-0000-4000-8000-000000000001"", ""Title"": ""Rota feedback"", ""Type"": 2, ""Questions"": [
+                    { ""Id"": ""6a1f0000-0000-4000-8000-000000000002"", ""Title"": ""How was the rota?"", ""Type"": 3, ""IsOptional"": false, ""Order"": 0,
+                      ""Options"": [ { ""Id"": ""6a1f0000-0000-4000-8000-000000000003"", ""Title"": ""Good"", ""Order"": 0 } ] } ] } }")
+                .On(HttpMethod.Post, "surveys/fill", @"{ ""Code"": ""OK"" }");
+            var survey = _host.Open<FillSurveyViewModel>(new NavigationParameters
+            {
+                { NavigationParameterKeys.SurveyId, System.Guid.Parse("6a1f0000-0000-4000-8000-000000000001") }
+            });
+            await AuthHost.UntilAsync(() => survey.Questions.Any());
+
+            await _host.OpensAsync(survey.SendCommand);
+            Assert.Equal(NavigationRoutes.SurveyWarningPopup, _host.LastOpened.Route);
+            Assert.True(survey.Questions.Single().IsInvalid);
+
+            var answers = _host.Open<SurveyAnswerPopupViewModel>(new NavigationParameters { { NavigationParameterKeys.SurveyQuestion, survey.Questions.Single() } });
+            await AuthHost.RunAsync(answers.SelectAnswerCommand, () => _host.Navigation.WentBack.Any(), answers.Answers.Single());
+            await AuthHost.RunAsync(survey.SendCommand, () => _host.Navigation.WentBack.Count == 2);
+
+            Assert.Contains("6a1f0000-0000-4000-8000-000000000003", _host.Api.RequestsTo("surveys/fill").Single().Body);
+        }
+
+        [Fact]
         public async Task A_group_chat_is_renamed_only_with_a_name()
         {
             _host.Api.On(HttpMethod.Put, "instantmessagethreads/changetitle", "");

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Input;
+using Loop.App.Models.Messages.Mappers;
 using Loop.App.Models.Notifications;
 using Loop.App.Services;
 using Loop.App.Services.Implementations;
@@ -87,6 +88,7 @@ namespace Loop.Tests.Social
             services.AddSingleton<INotificationBadgeService, NotificationBadgeService>();
             services.AddSingleton<INotificationPlatformBadgeService, NotificationPlatformBadgeService>();
             services.AddSingleton<ICameraService, CameraService>();
+            services.AddSingleton<ISurveyMapper, SurveyMapper>();
             services.AddSingleton<IImageConverterService, ImageConverterService>();
             services.AddSingleton<IImageModelTransformService, ImageModelTransformService>();
             services.AddSingleton(DispatchProxy.Create<IPermissionService, Unused>());

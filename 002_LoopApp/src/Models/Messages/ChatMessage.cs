@@ -39,7 +39,7 @@ namespace Loop.App.Models.Messages
 			Date = DateTime.UtcNow.ToMessagesFormatTimestamp();
 			DateTime = DateTime.UtcNow;
 			Image = mediaAsset;
-			SetMessageStatus(MessageStatus.Delivering, false);
+			SetMessageStatus(MessageStatus.Sending, false);
 		}
 
 		public ChatMessage(ILocalizationService localizationService, InstantMessage instantMessage, int requestedBy, bool hasBeenRead = false)
@@ -173,7 +173,7 @@ namespace Loop.App.Models.Messages
 				HasProfileImage = !string.IsNullOrEmpty(ProfileUri);
 				// A message shows as another participant's only if it is not Delivering and was
 				// not sent by the requesting user.
-				IsParticipant = !instantMessage.Status.Equals(MessageStatus.Delivering) && !(instantMessage.SentBy.Id == requestedBy);
+				IsParticipant = !instantMessage.Status.Equals(MessageStatus.Sending) && !(instantMessage.SentBy.Id == requestedBy);
 			}
 			Attachment = instantMessage.Attachment;
 		}
@@ -182,7 +182,7 @@ namespace Loop.App.Models.Messages
 		{
 			HasBeenRead = read;
 			// Every status other than Delivered shows the Delivering text.
-			DeliveryStatusMessage = status == MessageStatus.Delivered
+			DeliveryStatusMessage = status == MessageStatus.Sent
 				? _localizationService.Translate("Delivered")
 				: _localizationService.Translate("Delivering");
 		}

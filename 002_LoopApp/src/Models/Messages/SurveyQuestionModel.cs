@@ -43,7 +43,7 @@ namespace Loop.App.Models.Messages
 
 			// An open-text question takes its first option as the answer with the letter-prefixed
 			// title cleared. HasAnswer therefore starts false until a non-blank title is set.
-			if (Type == QuestionType.OpenText)
+			if (Type == QuestionType.Freetext)
 			{
 				var openOption = Answers.FirstOrDefault();
 				if (openOption != null)
@@ -70,7 +70,7 @@ namespace Loop.App.Models.Messages
 			}
 		}
 
-		public bool HasOptions => Type != QuestionType.OpenText;
+		public bool HasOptions => Type != QuestionType.Freetext;
 
 		public bool IsInvalid
 		{
@@ -87,7 +87,7 @@ namespace Loop.App.Models.Messages
 		}
 
 		public string AnswerPlaceholder =>
-			Type == QuestionType.OpenText
+			Type == QuestionType.Freetext
 				? _writePlaceholder
 				: _selectPlaceholder;
 
@@ -100,7 +100,7 @@ namespace Loop.App.Models.Messages
 				// Multi-choice shows the placeholder until at least one answer is picked. Other
 				// option types show it until the answer has a non-blank title, and open text never
 				// shows it.
-				if (Type == QuestionType.Multichoice)
+				if (Type == QuestionType.MulipleChoice)
 				{
 					if (_multipleAnswers != null && _multipleAnswers.Count > 0)
 						visible = false;

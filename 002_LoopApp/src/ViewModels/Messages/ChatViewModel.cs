@@ -305,7 +305,7 @@ namespace Loop.App.ViewModels.Messages
             {
                 foreach (var message in Messages.Where(x => readMessageIds.Contains(x.Id)))
                 {
-                    message.SetMessageStatus(MessageStatus.Delivered, true);
+                    message.SetMessageStatus(MessageStatus.Sent, true);
                 }
             });
         }

@@ -28,7 +28,7 @@ namespace Loop.App.Views.Messages
                 // Multiple-answer questions are edited in place, so focus moves to the comment
                 // entry. Other types pass the model to EditCommand, though CanExecute is checked
                 // with null.
-                if (model.Type == Core.Social.Premium.Dto.Surveys.QuestionType.MultipleAnswers)
+                if (model.Type == Core.Social.Premium.Dto.Surveys.QuestionType.Freetext)
                     AnswerEntry.Focus();
                 else if (EditCommand?.CanExecute(null) == true)
                     EditCommand.Execute(model);
@@ -49,7 +49,7 @@ namespace Loop.App.Views.Messages
             {
                 // The icon must match what EditButtonClicked does for this type. Both keys come
                 // from the merged Icons dictionary.
-                var editIcon = model.Type == Core.Social.Premium.Dto.Surveys.QuestionType.MultipleAnswers ?
+                var editIcon = model.Type == Core.Social.Premium.Dto.Surveys.QuestionType.Freetext ?
                     Resources["EditAnswer"] :
                     Resources["ExpandQuestion"];
                 EditButton.Source = (ImageSource)editIcon;

@@ -71,7 +71,7 @@ namespace Loop.App.ViewModels.Messages.Popups
             base.OnNavigatedTo(parameters);
             _question = parameters.GetValue<SurveyQuestionModel>(NavigationParameterKeys.SurveyQuestion);
             Answers = _question?.Answers ?? new List<SurveyAnswerModel>();
-            MultipleChoiseVisibility = _question?.Type == QuestionType.Multichoice;
+            MultipleChoiseVisibility = _question?.Type == QuestionType.MulipleChoice;
         }
 
         private Task CloseWithQuestionAsync() =>
