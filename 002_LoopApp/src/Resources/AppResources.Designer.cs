@@ -6539,5 +6539,109 @@ namespace Loop.App.Resources {
                 return ResourceManager.GetString("WrongTime", resourceCulture);
             }
         }
+        /// <summary>
+        ///   Looks up a localized string similar to Calendar link.
+        /// </summary>
+        public static string CalendarLink {
+            get {
+                return ResourceManager.GetString("CalendarLink", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to The calendar link is not valid.
+        /// </summary>
+        public static string InvalidCalendarLink {
+            get {
+                return ResourceManager.GetString("InvalidCalendarLink", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Grade.
+        /// </summary>
+        public static string Grade {
+            get {
+                return ResourceManager.GetString("Grade", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Grade type.
+        /// </summary>
+        public static string GradeType {
+            get {
+                return ResourceManager.GetString("GradeType", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Shift type.
+        /// </summary>
+        public static string ShiftType {
+            get {
+                return ResourceManager.GetString("ShiftType", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to The option is no longer valid.
+        /// </summary>
+        public static string InvalidOption {
+            get {
+                return ResourceManager.GetString("InvalidOption", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Original duty.
+        /// </summary>
+        public static string OriginalDuty {
+            get {
+                return ResourceManager.GetString("OriginalDuty", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Replacement duty.
+        /// </summary>
+        public static string ReplacementDuty {
+            get {
+                return ResourceManager.GetString("ReplacementDuty", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Send swap request.
+        /// </summary>
+        public static string SendSwapRequest {
+            get {
+                return ResourceManager.GetString("SendSwapRequest", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Swap a duty.
+        /// </summary>
+        public static string SwapADuty {
+            get {
+                return ResourceManager.GetString("SwapADuty", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Swap candidates.
+        /// </summary>
+        public static string SwapCandidates {
+            get {
+                return ResourceManager.GetString("SwapCandidates", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Swap request.
+        /// </summary>
+        public static string SwapRequest {
+            get {
+                return ResourceManager.GetString("SwapRequest", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to To do list.
+        /// </summary>
+        public static string ToDoList {
+            get {
+                return ResourceManager.GetString("ToDoList", resourceCulture);
+            }
+        }
     }
 }

@@ -1,0 +1,13 @@
+using Xamarin.Forms.Xaml;
+
+namespace Loop.App.Pages.Swaps
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class SwapsSummaryPage : BaseContentPage
+    {
+        public SwapsSummaryPage()
+        {
+            InitializeComponent();
+        }
+    }
+}
