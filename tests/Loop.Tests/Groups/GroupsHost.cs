@@ -13,7 +13,13 @@ using Loop.Core.Abstractions;
 using Loop.Core.Customers;
 using Loop.Core.Data.Cache;
 using Loop.Core.Http;
+using Loop.Core.Http.Clients.Premium;
 using Loop.Core.Http.Clients.Social;
+using Loop.Core.Application.Abstractions;
+using Loop.Core.Application.Services;
+using Loop.Core.Social.Premium.Services;
+using Loop.Core.Social.Premium.Services.Implementations;
+using Loop.Framework.Core.Events;
 using Loop.Core.RequestHandlers;
 using Loop.Core.Services;
 using Loop.Core.Users;
@@ -66,6 +72,12 @@ namespace Loop.Tests.Groups
             services.AddSingleton<ICustomerService, CustomerService>();
             services.AddSingleton<IUserContext, UserContext>();
             services.AddSingleton<ICameraService, NoCamera>();
+            services.AddSingleton<IPermissionService, NoPermissions>();
+            services.AddSingleton<IPlatformWindowManager, Loop.Droid.Services.PlatformWindowManager>();
+            services.AddSingleton<IPremiumApiClient>(new PremiumApiClient(new HttpClient { BaseAddress = new Uri(AuthHost.ApiServerAddress + "/premium/") }));
+            services.AddSingleton<ILinkPreviewService, LinkPreviewService>();
+            services.AddSingleton<IDebounceDispatcher, DebounceDispatcher>();
+            services.AddSingleton<IEventAggregator, EventAggregator>();
             services.AddLogging();
             Services = services.BuildServiceProvider();
         }
@@ -137,6 +149,18 @@ namespace Loop.Tests.Groups
 
             return await base.SendAsync(request, cancellationToken);
         }
+    }
+
+    /// <summary>
+    /// A device that grants nothing.
+    /// </summary>
+    internal sealed class NoPermissions : IPermissionService
+    {
+        public Task<bool> RequestCameraPermissionAsync() => Task.FromResult(false);
+
+        public Task<bool> RequestGalleryPermissionAsync() => Task.FromResult(false);
+
+        public Task<bool> RequestNotificationPermissionAsync() => Task.FromResult(false);
     }
 
     /// <summary>

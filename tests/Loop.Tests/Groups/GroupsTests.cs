@@ -189,5 +189,33 @@ namespace Loop.Tests.Groups
             Assert.Contains("\"Disable\":true", _host.RequestsTo("GroupPosts/ToggleCommenting").Single().Body);
             Assert.True(_host.Navigation.WentBack.Single().GetValue<bool>(NavigationParameterKeys.AreCommentsDisabled));
         }
+
+        [Fact]
+        public async Task GroupNewsfeedLetsSomeoneNotInItJoinAClosedGroupWithItsPin()
+        {
+            var viewModel = _host.Open<GroupNewsfeedViewModel>(new NavigationParameters { { NavigationParameterKeys.SelectedGroupId, 205 } });
+            await UntilAsync(() => viewModel.IsGroupInfoLoaded && !viewModel.IsBusy);
+
+            await RunAsync(viewModel.JoinToGroupCommand, () => _host.Navigation.Opened.Any());
+
+            Assert.True(viewModel.IsNonMemberMode && viewModel.IsPrivate);
+            Assert.Equal("Theatre Staff", viewModel.GroupName);
+            Assert.Equal(NavigationRoutes.ClosedGroupPIN, _host.LastOpened.Route);
+            Assert.Equal(205, _host.LastOpened.Parameters.GetValue<ApiGroup>(NavigationParameterKeys.Group).Id);
+        }
+
+        [Fact]
+        public async Task LeavingAGroupFromItsNewsfeedTellsTheGroupsToReload()
+        {
+            var viewModel = _host.Open<GroupNewsfeedViewModel>(new NavigationParameters { { NavigationParameterKeys.SelectedGroupId, 201 } });
+            await UntilAsync(() => viewModel.IsGroupInfoLoaded && !viewModel.IsBusy);
+
+            viewModel.OnNavigatedTo(GroupsHost.Back(new NavigationParameters { { NavigationParameterKeys.LeaveGroup, 201 } }));
+            await UntilAsync(() => _host.Navigation.WentBack.Any());
+
+            Assert.True(viewModel.IsMemberMode && viewModel.IsAdmin);
+            Assert.Single(_host.RequestsTo("Groups/LeaveGroup/201"));
+            Assert.True(_host.Navigation.WentBack.Single().GetValue<bool>(NavigationParameterKeys.RefreshMyGroups));
+        }
     }
 }

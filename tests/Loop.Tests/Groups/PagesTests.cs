@@ -128,5 +128,22 @@ namespace Loop.Tests.Groups
             Assert.True(_host.LastOpened.Parameters.GetValue<bool>(NavigationParameterKeys.IsAdminOrModerator));
             Assert.Equal(1, _host.LastOpened.Parameters.GetValue<int>(NavigationParameterKeys.CustomerId));
         }
+
+        [Fact]
+        public async Task PageNewsfeedShowsThePageAndItsPostsAndOnlyItsAdminsWrite()
+        {
+            var viewModel = _host.Open<PageNewsfeedViewModel>(new NavigationParameters { { NavigationParameterKeys.SelectedPageId, 301 } });
+            await UntilAsync(() => viewModel.IsPageInfoLoaded && !viewModel.IsBusy);
+
+            await RunAsync(viewModel.ShowInformationPopupCommand, () => _host.Navigation.Opened.Any());
+
+            Assert.Equal("Staff Wellbeing", viewModel.PageName);
+            Assert.Equal(840, viewModel.FollowersNumber);
+            Assert.Single(viewModel.TimelinePosts);
+            Assert.True(viewModel.IsLikedPage);
+            Assert.False(viewModel.IsWriteSomethingVisible);
+            Assert.Equal(NavigationRoutes.PageNewsfeedInfoPopup, _host.LastOpened.Route);
+            Assert.Equal(new[] { "Riverside Health Trust" }, _host.LastOpened.Parameters.GetValue<List<string>>(NavigationParameterKeys.Trusts));
+        }
     }
 }
