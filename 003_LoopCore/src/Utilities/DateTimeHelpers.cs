@@ -62,6 +62,24 @@ namespace Loop.Core.Utilities
 
         public static bool IsCurrentYear(this DateTime date) => date.Year == DateTime.Now.Year;
 
+        /// <summary>
+        /// A message's time as the inbox and the chat show it, in local time: the time for today,
+        /// day and month for this year, the whole date before.
+        /// </summary>
+        public static string ToMessagesFormatTimestamp(this DateTime utcDate)
+        {
+            var local = utcDate.ToLocalTime();
+            if (local.Date == DateTime.Today)
+                return local.ToString("HH:mm", CultureInfo.CurrentCulture);
+            return local.ToString(local.IsCurrentYear() ? "dd MMM" : "dd/MM/yyyy", CultureInfo.CurrentCulture);
+        }
+
+        /// <summary>
+        /// A message's date and time under an image opened from the chat, in local time.
+        /// </summary>
+        public static string ToMessagesImageFormatTimestamp(this DateTime utcDate)
+            => utcDate.ToLocalTime().ToString("dd MMM yyyy, HH:mm", CultureInfo.CurrentCulture);
+
         public static bool IsBetweenOrEqual(DateTime date, DateTime startDate, DateTime endDate)
             => date >= startDate && date <= endDate;
 

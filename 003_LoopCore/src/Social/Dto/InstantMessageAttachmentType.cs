@@ -7,6 +7,7 @@ namespace Loop.Core.Social.Dto
     public enum InstantMessageAttachmentType
     {
         Image,
-        File = 2
+        File = 2,
+        Survey
     }
 }
