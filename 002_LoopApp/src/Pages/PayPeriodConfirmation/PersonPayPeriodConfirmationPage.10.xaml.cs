@@ -1,4 +1,3 @@
-using Loop.App.Pages.Person;
 using Loop.App.Services;
 using Loop.App.Views.Common;
 using Loop.Core.Roster.Models.PersonPayPeriodConfirmations;
@@ -10,7 +9,6 @@ using Expander = Xamarin.CommunityToolkit.UI.Views.Expander;
 
 namespace Loop.App.Pages.PayPeriodConfirmation
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PersonPayPeriodConfirmationPage : BaseContentPage
     {
         public PersonPayPeriodConfirmationPage()

@@ -4,8 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Pages.PayPeriodConfirmation
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [XamlFilePath("Pages/PayPeriodConfirmation/PersonPayPeriodConfirmationPage.xaml")]
     public partial class PersonPayPeriodConfirmationPage : BaseContentPage
     {
         /// <summary>

@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Pages.PayPeriodConfirmation
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PersonPayPeriodConfirmationPage : BaseContentPage
     {
         /// <summary>

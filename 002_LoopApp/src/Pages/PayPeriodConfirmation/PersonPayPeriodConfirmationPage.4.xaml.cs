@@ -8,7 +8,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Pages.PayPeriodConfirmation
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PersonPayPeriodConfirmationPage: BaseContentPage
     {
         private DataTemplate CreatePayPeriodConfirmationItemTemplate()

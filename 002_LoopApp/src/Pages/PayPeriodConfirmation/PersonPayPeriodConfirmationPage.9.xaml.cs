@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Pages.PayPeriodConfirmation
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PersonPayPeriodConfirmationPage : BaseContentPage
     {
         private static DataTemplate CreateHiddenItemTemplate()

@@ -20,6 +20,12 @@ namespace Loop.App.Pages.PayPeriodConfirmation
                 localizationService.Translate("Confirmed"),
                 localizationService.Translate("Historical")
             };
+
+            // Every tab lists its periods by posting, each period opening its roster when tapped.
+            var groupTemplate = CreateGroupedItemTemplate(CreatePayPeriodConfirmationItemTemplate(), CreateHiddenItemTemplate());
+            BindableLayout.SetItemTemplate(PendingItems, groupTemplate);
+            BindableLayout.SetItemTemplate(ConfirmedItems, groupTemplate);
+            BindableLayout.SetItemTemplate(HistoricalItems, groupTemplate);
         }
     }
 }

@@ -11,9 +11,9 @@ using Loop.Core.Roster.Models.PayPeriodConfirmation;
 using Loop.Core.Roster.Services;
 using Loop.Framework.Commands;
 using Loop.Framework.Core.Navigation;
-using Loop.Framework.Mvvm;
 using Loop.Presentation;
 using NavigationParameterKeys = Loop.Presentation.NavigationParameterKeys;
+using NavigationRoutes = Loop.App.Utilities.NavigationRoutes;
 
 namespace Loop.App.ViewModels.PayPeriodConfirmations
 {

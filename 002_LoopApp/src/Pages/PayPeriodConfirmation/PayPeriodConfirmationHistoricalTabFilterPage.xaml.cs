@@ -1,0 +1,13 @@
+using Xamarin.Forms.Xaml;
+
+namespace Loop.App.Pages.PayPeriodConfirmation
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class PayPeriodConfirmationHistoricalTabFilterPage : BaseContentPage
+    {
+        public PayPeriodConfirmationHistoricalTabFilterPage()
+        {
+            InitializeComponent();
+        }
+    }
+}
