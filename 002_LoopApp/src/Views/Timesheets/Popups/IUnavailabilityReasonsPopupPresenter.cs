@@ -1,0 +1,8 @@
+using Loop.Presentation.Abstractions;
+
+namespace Loop.App.Views.Timesheets.Popups
+{
+    public interface IUnavailabilityReasonsPopupPresenter : IBasePresenter
+    {
+    }
+}
