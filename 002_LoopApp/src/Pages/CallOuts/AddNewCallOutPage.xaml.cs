@@ -1,11 +1,7 @@
-using Loop.Framework.Common.Messages.Abstraction;
-using Loop.ViewModels.CallOuts;
-using Loop.Core.Models.Base;
 using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Pages.CallOuts
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class AddNewCallOutPage : BaseContentPage
     {
         #region Public constructor

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Pages.CallOuts
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CallOutsPage : BaseContentPage
     {
     }

@@ -1,4 +1,3 @@
-using Loop.App.Behaviors;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -11,6 +11,10 @@ namespace Loop.App.Pages.CallOuts
 {
     public partial class OnCallDutyDetailsPage : BaseContentPage
     {
+        private BaseContentPage Self;
+        private Label OnCallDutyNameLabel;
+        private Label StartEndTimeLabel;
+
         /// <summary>
         /// Builds the page in code; resources must be added before any Resource(key) lookup uses
         /// them.
@@ -57,21 +61,14 @@ namespace Loop.App.Pages.CallOuts
             topMenuIconInsideFrameStyle.Setters.Add(new Setter { Property = VisualElement.WidthRequestProperty, Value = 24d });
             topMenuIconInsideFrameStyle.Setters.Add(new Setter { Property = VisualElement.HeightRequestProperty, Value = 24d });
             topMenuIconInsideFrameStyle.Setters.Add(new Setter { Property = Frame.CornerRadiusProperty, Value = 12f });
-            topMenuIconInsideFrameStyle.Setters.Add(new Setter { Property = Layout.PaddingProperty, Value = new Thickness(0d) });
+            topMenuIconInsideFrameStyle.Setters.Add(new Setter { Property = Xamarin.Forms.Layout.PaddingProperty, Value = new Thickness(0d) });
             topMenuIconInsideFrameStyle.Setters.Add(new Setter { Property = View.HorizontalOptionsProperty, Value = LayoutOptions.Start });
             topMenuIconInsideFrameStyle.Setters.Add(new Setter { Property = View.VerticalOptionsProperty, Value = LayoutOptions.Start });
             topMenuIconInsideFrameStyle.Setters.Add(new Setter { Property = VisualElement.BackgroundColorProperty, Value = Resource("AddCallOutColor") });
             topMenuIconInsideFrameStyle.Setters.Add(new Setter { Property = View.MarginProperty, Value = frameMargin });
             resources.Add("TopMenuIconInsideFrameStyle", topMenuIconInsideFrameStyle);
 
-            var callOutTimeDataTemplate = new DataTemplate();
-            var templateLoader = new CallOutTimeTemplateLoader
-            {
-                parentValues = new object[] { callOutTimeDataTemplate, resources, this },
-                root = this
-            };
-            ((IDataTemplate)callOutTimeDataTemplate).LoadTemplate = templateLoader.LoadDataTemplate;
-            resources.Add("CallOutTimeDataTemplate", callOutTimeDataTemplate);
+            resources.Add("CallOutTimeDataTemplate", CreateCallOutTimeTemplate());
 
             BackgroundColor = (Color)Resource("DisabledButtonGreyColor");
 

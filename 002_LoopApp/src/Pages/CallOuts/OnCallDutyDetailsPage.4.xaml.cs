@@ -1,12 +1,10 @@
 using System;
 using Loop.App.ViewModels.CallOuts;
-using Loop.Core.Logging;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Pages.CallOuts
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class OnCallDutyDetailsPage : BaseContentPage
     {
         #region Overrides of Object
@@ -14,7 +12,7 @@ namespace Loop.App.Pages.CallOuts
         /// <summary>
         /// Including UniqueId tells apart separate instances of this page when printed as text.
         /// </summary>
-        public override string ToString() => $"On Call Duty Details Page (UID: {UniqueId})";
+        public override string ToString() => $"On Call Duty Details Page (UID: {Id})";
 
         #endregion
 

@@ -8,13 +8,12 @@ using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Views.CallOuts
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class EditCallOutTimeView : ContentView
     {
-        public EditCallOutTimeView()
-        {
-            InitializeComponent();
-        }
+        private EditCallOutTimeView EditCallOutTimeViewControl;
+        private BorderlessTimePicker PickerStart;
+        private BorderlessTimePicker PickerEnd;
+
 
         /// <summary>
         /// Resources must be assigned before any FindStaticResource call, since lookups of local

@@ -1,7 +1,5 @@
 using Loop.App.Animations;
-using Loop.App.Core.Configuration;
 using Loop.App.Effects;
-using Loop.App.Extensions;
 using Loop.App.Mvvm;
 using Loop.App.Styling;
 using Loop.App.ViewModels.CallOuts.Popups;

@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Loop.App.Pages.CallOuts.Popups
 {
-    [XamlFilePath("Pages/CallOuts/Popups/ConfirmRemoveCallOutTimePopupPage.xaml")]
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ConfirmRemoveCallOutTimePopupPage : BasePopupPage
 	{
