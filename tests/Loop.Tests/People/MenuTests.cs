@@ -8,6 +8,7 @@ using Loop.App.ViewModels.UserProfile;
 using Loop.Core.Roster.Models.Common;
 using Loop.Core.Users;
 using Loop.Framework.Core.Navigation;
+using Loop.Presentation.DeleteAccount.DeleteAccountPopup;
 using Loop.Tests.Framework;
 using Loop.Tests.Presentation;
 using Xunit;
@@ -48,15 +49,13 @@ namespace Loop.Tests.People
         }
 
         [Fact]
-        public async Task DeletingTheAccountOnceTheDeletePopupAllowsItSignsOut()
+        public async Task DeletingTheAccountSignsInAgainThenDeletesItAndSignsOut()
         {
             var app = await PeopleApp.StartAsync();
             var settings = await app.OpenAsync<SettingsViewModel>(NavigationRoutes.Settings);
 
-            await app.RunToAsync<RecordingViewModel>(settings.DeleteAccountCommand);
-            await app.CloseAsync(new NavigationParameters { { NavigationParameterKeys.CanDeleteAccount, true } });
-
-            await UntilAsync(() => !app.Get<IUserContext>().LoggedIn);
+            var popup = await app.RunToAsync<DeleteAccountPopupViewModel>(settings.DeleteAccountCommand);
+            await app.RunAsync(popup.CanDeleteAccountCommand, () => !app.Get<IUserContext>().LoggedIn);
         }
 
         [Fact]
@@ -65,7 +64,7 @@ namespace Loop.Tests.People
             var app = await PeopleApp.StartAsync();
             var settings = await app.OpenAsync<SettingsViewModel>(NavigationRoutes.Settings);
 
-            await app.RunToAsync<RecordingViewModel>(settings.DeleteAccountCommand);
+            await app.RunToAsync<DeleteAccountPopupViewModel>(settings.DeleteAccountCommand);
             await app.CloseAsync(new NavigationParameters
             {
                 { NavigationParameterKeys.CanDeleteAccount, false },
@@ -106,6 +105,29 @@ namespace Loop.Tests.People
             report.ReportText = "The car park lights are out.";
             var success = await app.RunToAsync<SendReportSuccessPopupViewModel>(report.ReportCommand);
             await app.RunAsync(success.CancelCommand, () => app.Current is RecordingViewModel);
+        }
+
+        [Fact]
+        public async Task ThePoliciesAreTheLatestTermsAndPrivacyPolicy()
+        {
+            var app = await PeopleApp.StartAsync();
+
+            var policies = await app.OpenAsync<PoliciesViewModel>(NavigationRoutes.PoliciesMainMenu);
+            await UntilAsync(() => policies.PrivacyPolicy != null);
+
+            Assert.Equal("Sample terms of use.", policies.TermsAndConditions);
+            Assert.Equal("Sample privacy notice.", policies.PrivacyPolicy);
+        }
+
+        [Fact]
+        public async Task AboutShowsTheAppsVersionAndLeadsToThePolicies()
+        {
+            var app = await PeopleApp.StartAsync();
+
+            var about = await app.OpenAsync<AboutViewModel>(NavigationRoutes.AboutApp);
+
+            Assert.StartsWith("Version ", about.Version);
+            await app.RunToAsync<PoliciesViewModel>(about.BaseNavigateToCommand, NavigationRoutes.PoliciesMainMenu);
         }
 
         [Fact]
