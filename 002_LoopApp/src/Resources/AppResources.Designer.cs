@@ -5495,6 +5495,287 @@ namespace Loop.App.Resources {
                 return ResourceManager.GetString("YouWillNowSeeShiftsFromOtherOrganisationsWhenLookingForAvailableBankShifts", resourceCulture);
             }
         }
+        // screens-duties: bank duties, availability, call outs, timesheets, pay period confirmation, time clocks and cloud staff.
+        /// <summary>
+        ///   Looks up a localized string similar to Add allowance.
+        /// </summary>
+        public static string AddAllowance {
+            get {
+                return ResourceManager.GetString("AddAllowance", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Add overtime.
+        /// </summary>
+        public static string AddOvertime {
+            get {
+                return ResourceManager.GetString("AddOvertime", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Add to timesheet.
+        /// </summary>
+        public static string AddToTimesheet {
+            get {
+                return ResourceManager.GetString("AddToTimesheet", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Block duties.
+        /// </summary>
+        public static string BlockDuties {
+            get {
+                return ResourceManager.GetString("BlockDuties", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to The call out must be within the on-call duty.
+        /// </summary>
+        public static string CallOutMustBeWithinOnCallDuty {
+            get {
+                return ResourceManager.GetString("CallOutMustBeWithinOnCallDuty", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Call out times overlap.
+        /// </summary>
+        public static string CallOutTimesOverlap {
+            get {
+                return ResourceManager.GetString("CallOutTimesOverlap", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Cloud staff preferences.
+        /// </summary>
+        public static string CloudStaffPreferences {
+            get {
+                return ResourceManager.GetString("CloudStaffPreferences", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Date range.
+        /// </summary>
+        public static string DateRange {
+            get {
+                return ResourceManager.GetString("DateRange", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Duties with interest expressed.
+        /// </summary>
+        public static string DutiesWithInterestExpressed {
+            get {
+                return ResourceManager.GetString("DutiesWithInterestExpressed", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Edit unavailability.
+        /// </summary>
+        public static string EditUnavailability {
+            get {
+                return ResourceManager.GetString("EditUnavailability", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Filters enabled.
+        /// </summary>
+        public static string FiltersEnabled {
+            get {
+                return ResourceManager.GetString("FiltersEnabled", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Friday.
+        /// </summary>
+        public static string Friday {
+            get {
+                return ResourceManager.GetString("Friday", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Grade type.
+        /// </summary>
+        public static string GradeType {
+            get {
+                return ResourceManager.GetString("GradeType", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to The maximum number of call outs has been reached.
+        /// </summary>
+        public static string MaximumCallOutsReached {
+            get {
+                return ResourceManager.GetString("MaximumCallOutsReached", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Monday.
+        /// </summary>
+        public static string Monday {
+            get {
+                return ResourceManager.GetString("Monday", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to On-call duties.
+        /// </summary>
+        public static string OnCallDuties {
+            get {
+                return ResourceManager.GetString("OnCallDuties", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Opt out.
+        /// </summary>
+        public static string OptOut {
+            get {
+                return ResourceManager.GetString("OptOut", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Opt out of cloud staff.
+        /// </summary>
+        public static string OptOutOfCloudStaff {
+            get {
+                return ResourceManager.GetString("OptOutOfCloudStaff", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Preferred person.
+        /// </summary>
+        public static string PreferredPerson {
+            get {
+                return ResourceManager.GetString("PreferredPerson", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Saturday.
+        /// </summary>
+        public static string Saturday {
+            get {
+                return ResourceManager.GetString("Saturday", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Save the changes to this call out?.
+        /// </summary>
+        public static string SaveChangesToThisCallOut {
+            get {
+                return ResourceManager.GetString("SaveChangesToThisCallOut", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Select a rate and a reason.
+        /// </summary>
+        public static string SelectRateAndReason {
+            get {
+                return ResourceManager.GetString("SelectRateAndReason", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Shift grade.
+        /// </summary>
+        public static string ShiftGrade {
+            get {
+                return ResourceManager.GetString("ShiftGrade", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Shift time.
+        /// </summary>
+        public static string ShiftTime {
+            get {
+                return ResourceManager.GetString("ShiftTime", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Shift type.
+        /// </summary>
+        public static string ShiftType {
+            get {
+                return ResourceManager.GetString("ShiftType", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Site.
+        /// </summary>
+        public static string Site {
+            get {
+                return ResourceManager.GetString("Site", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Sunday.
+        /// </summary>
+        public static string Sunday {
+            get {
+                return ResourceManager.GetString("Sunday", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Thursday.
+        /// </summary>
+        public static string Thursday {
+            get {
+                return ResourceManager.GetString("Thursday", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Tuesday.
+        /// </summary>
+        public static string Tuesday {
+            get {
+                return ResourceManager.GetString("Tuesday", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Unavailability.
+        /// </summary>
+        public static string Unavailability {
+            get {
+                return ResourceManager.GetString("Unavailability", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Unit.
+        /// </summary>
+        public static string Unit {
+            get {
+                return ResourceManager.GetString("Unit", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Unit preferences.
+        /// </summary>
+        public static string UnitPreferences {
+            get {
+                return ResourceManager.GetString("UnitPreferences", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Upcoming.
+        /// </summary>
+        public static string Upcoming {
+            get {
+                return ResourceManager.GetString("Upcoming", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to Wednesday.
+        /// </summary>
+        public static string Wednesday {
+            get {
+                return ResourceManager.GetString("Wednesday", resourceCulture);
+            }
+        }
+        /// <summary>
+        ///   Looks up a localized string similar to You will no longer see shifts from other organisations.
+        /// </summary>
+        public static string YouWillNoLongerSeeShiftsFromOtherOrganisations {
+            get {
+                return ResourceManager.GetString("YouWillNoLongerSeeShiftsFromOtherOrganisations", resourceCulture);
+            }
+        }
         // Sign-in, registration, account association, unconnected, home shell and common popups.
         /// <summary>
         ///   Looks up a localized string similar to Take photo.
