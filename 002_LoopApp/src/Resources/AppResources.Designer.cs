@@ -6845,22 +6845,6 @@ namespace Loop.App.Resources {
             }
         }
         /// <summary>
-        ///   Looks up a localized string similar to Grade type.
-        /// </summary>
-        public static string GradeType {
-            get {
-                return ResourceManager.GetString("GradeType", resourceCulture);
-            }
-        }
-        /// <summary>
-        ///   Looks up a localized string similar to Shift type.
-        /// </summary>
-        public static string ShiftType {
-            get {
-                return ResourceManager.GetString("ShiftType", resourceCulture);
-            }
-        }
-        /// <summary>
         ///   Looks up a localized string similar to The option is no longer valid.
         /// </summary>
         public static string InvalidOption {
