@@ -145,5 +145,21 @@ namespace Loop.Tests.Groups
             Assert.Equal(NavigationRoutes.PageNewsfeedInfoPopup, _host.LastOpened.Route);
             Assert.Equal(new[] { "Riverside Health Trust" }, _host.LastOpened.Parameters.GetValue<List<string>>(NavigationParameterKeys.Trusts));
         }
+
+        [Fact]
+        public async Task AdminRemovalIsConfirmedBeforeThePopupHandsItOn()
+        {
+            var popup = _host.Open<PageRemoveAdminPopupViewModel>(new NavigationParameters { { NavigationParameterKeys.Title, "Priya Shah" } });
+
+            await RunAsync(popup.RemoveAdminCommand, () => _host.Navigation.Opened.Any());
+            var confirmation = _host.Open<PageRemoveAdminConfirmationPopupViewModel>();
+            await RunAsync(confirmation.ConfirmCommand, () => _host.Navigation.WentBack.Count == 1);
+            popup.OnNavigatedTo(GroupsHost.Back(_host.Navigation.WentBack[0]));
+            await UntilAsync(() => _host.Navigation.WentBack.Count == 2);
+
+            Assert.Equal("Priya Shah", popup.Title);
+            Assert.Equal(NavigationRoutes.PageRemoveAdminConfirmationPopup, _host.LastOpened.Route);
+            Assert.True(_host.Navigation.WentBack[1].GetValue<bool>(NavigationParameterKeys.Remove));
+        }
     }
 }

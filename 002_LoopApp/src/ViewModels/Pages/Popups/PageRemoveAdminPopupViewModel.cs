@@ -14,10 +14,20 @@ namespace Loop.App.ViewModels.Pages.Popups
     public class PageRemoveAdminPopupViewModel : BasePopupViewModel
     {
         private IAsyncCommand _removeAdminCommand;
+        private string _title;
 
         public PageRemoveAdminPopupViewModel(IPopupNavigationService popupNavigationService, ILocalizationService localizationService)
             : base(popupNavigationService, localizationService)
         {
+        }
+
+        /// <summary>
+        /// The admin's name.
+        /// </summary>
+        public string Title
+        {
+            get => _title;
+            set => SetProperty(ref _title, value);
         }
 
         public IAsyncCommand RemoveAdminCommand => _removeAdminCommand ??= new AsyncCommand(async () =>
