@@ -21,7 +21,6 @@ using Loop.App.ViewModels.Common;
 using Loop.App.Views.Timesheets.Popups;
 using Loop.Framework.Core.Navigation;
 using Loop.Presentation;
-using Loop.Presentation.BankDuties.AvailableBankDuties;
 using Loop.Presentation.Calendars.Popups;
 using Loop.Presentation.Calendars.Popups.NetHoursLeftPopup;
 using Loop.Presentation.Calendars.Popups.NormPeriodBalancePopup;
@@ -57,9 +56,6 @@ using Loop.Presentation.Timesheets.EditTimesheetDuty.Overtime.AddOvertimePopup.R
 using Loop.Presentation.Timesheets.EditTimesheetDuty.Overtime.EditAndDeleteOvertime;
 using Loop.Presentation.Timesheets.EditTimesheetUnavailability;
 using Loop.Presentation.Timesheets.Popups;
-using Loop.Presentation.Timesheets.Popups.ActionPopup;
-using Loop.Presentation.Timesheets.Popups.PostingPopup;
-using Loop.Presentation.Timesheets.Popups.PostingWeeksPopup;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace Loop.App.IoC
