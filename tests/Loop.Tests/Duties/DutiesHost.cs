@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Input;
+using Loop.App.IoC;
+using Loop.App.Services;
+using Loop.Core.Abstractions;
+using Loop.Core.Application.Abstractions;
+using Loop.Core.Authentication;
+using Loop.Core.Authentication.Auth0;
+using Loop.Core.Customers;
+using Loop.Core.Features;
+using Loop.Core.Users;
+using Loop.Droid.Services;
+using Loop.Framework.Core.Navigation;
+using Loop.Presentation.Services;
+using Loop.Tests.Auth;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+
+namespace Loop.Tests.Duties
+{
+    /// <summary>
+    /// The duties screens' real view models over the app's services as the installers join them,
+    /// against the API stand-in with its sample data, signed in as its account; every navigation
+    /// is recorded instead of shown.
+    /// </summary>
+    internal sealed class DutiesHost
+    {
+        public IServiceProvider Services { get; private set; }
+
+        public NavigationRecorder Navigation { get; } = new NavigationRecorder();
+
+        public T Get<T>() => Services.GetRequiredService<T>();
+
+        public static async Task<DutiesHost> StartAsync()
+        {
+            Xamarin.Forms.Forms.Init(Android.App.Application.Context, null);
+            var address = AuthHost.ApiServerAddress;
+            var configuration = new ConfigurationBuilder().AddInMemoryCollection(new Dictionary<string, string>
+            {
+                { "Api:SocialApi", $"{address}/social/" },
+                { "Api:PremiumApi", $"{address}/premium/" },
+                { "Api:RosterApi", $"{address}/roster/rosteringapi/" },
+                { "Api:NotificationsApi", $"{address}/notifications/" },
+                { "Api:MessagingApi", $"{address}/messaging/" },
+                { "Authentication:Domain", address },
+                { "Authentication:ClientId", "loop-app" },
+                { "Authentication:Scope", "openid profile email offline_access" },
+                { "LocalDatabase:FileName", $"duties-{Guid.NewGuid():N}.db3" },
+            }).Build();
+
+            var host = new DutiesHost();
+            var services = new ServiceCollection();
+            services.AddSingleton<IConfiguration>(configuration);
+            services.AddSingleton<IAuthenticationClient, AuthenticationClient>();
+            services.AddSingleton<IToastService, ToastService>();
+            services.AddSingleton<IAppAnalytics, AppAnalytics>();
+            services.AddSingleton<IAppEventAnalytics, AppEventAnalytics>();
+            services.AddHttpClient<IAuth0ExtendedClient, Auth0ExtendedClient>();
+            services.ConfigureHttpServices(configuration);
+            services.ConfigureFrameworkServices();
+            services.ConfigureCoreServices();
+            services.ConfigureSocialServices();
+            services.ConfigureRosterServices();
+            services.ConfigureAppServices();
+            services.ConfigureQueryHandlers();
+            services.ConfigureCommandHandlers();
+            services.AddLogging();
+            // Not registered by the installers built yet.
+            services.AddSingleton<IAppFeatureService, AppFeatureService>();
+            services.AddSingleton<INavigationService>(host.Navigation);
+            services.AddSingleton<IPopupNavigationService>(host.Navigation);
+
+            host.Services = services.BuildServiceProvider();
+            await host.Get<IAuthenticationService>().LoginAsync();
+            await host.Get<IUserIdentificationService>().IdentifyAsync();
+            host.Get<IUserContext>().LoggedIn = true;
+            // As the app's sync does after signing in: the organisation's features and roster version.
+            await host.Get<IAppFeatureService>().InitializeAsync(await host.Get<ICustomerService>().GetSelectedCustomerAsync(), null);
+            return host;
+        }
+
+        /// <summary>
+        /// A view model as navigation creates it: from the container, then told it was opened.
+        /// </summary>
+        public T Open<T>(INavigationParameters parameters = null) where T : class
+        {
+            parameters ??= new NavigationParameters();
+            var viewModel = ActivatorUtilities.CreateInstance<T>(Services);
+            (viewModel as IInitialize)?.Initialize(parameters);
+            (viewModel as INavigatedAware)?.OnNavigatedTo(parameters);
+            return viewModel;
+        }
+
+        /// <summary>
+        /// Taps a command and waits for the next route it opens.
+        /// </summary>
+        public async Task<(string Route, INavigationParameters Parameters)> OpensAsync(ICommand command, object parameter = null)
+        {
+            var opened = Navigation.Opened.Count;
+            await AuthHost.RunAsync(command, () => Navigation.Opened.Count > opened, parameter);
+            return Navigation.Opened.Last();
+        }
+    }
+}

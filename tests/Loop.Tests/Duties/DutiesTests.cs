@@ -1,0 +1,188 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Loop.App.Utilities;
+using Loop.App.ViewModels.BankDuties;
+using Loop.App.ViewModels.BankDuties.Popups;
+using Loop.App.ViewModels.CallOuts;
+using Loop.App.ViewModels.CloudStaff;
+using Loop.App.ViewModels.RecordAvailability;
+using Loop.App.ViewModels.TimeClocks;
+using Loop.Core.Roster.Models.BankDuties;
+using Loop.Core.Roster.Models.CallOuts;
+using Loop.Framework.Core.Navigation;
+using Loop.Tests.Auth;
+using Xunit;
+
+namespace Loop.Tests.Duties
+{
+    /// <summary>
+    /// The duties screens' jobs through their real view models and the app's services over the API
+    /// stand-in's sample data.
+    /// </summary>
+    public class DutiesTests
+    {
+        [Fact]
+        public async Task AvailableBankDutiesShowTheOpenDutiesByDay()
+        {
+            var host = await DutiesHost.StartAsync();
+            var duties = host.Open<AvailableBankDutiesViewModel>();
+
+            await AuthHost.UntilAsync(() => !duties.IsBusy && duties.GroupedBankDuties.Count > 0);
+
+            var shown = duties.GroupedBankDuties.Select(x => x.RosterItem).OfType<BankDuty>().ToList();
+            // The two bank duties, then the cloud staff duty of a linked organisation, by start.
+            Assert.Equal(new[] { "46001", "46002", "cs-2" }, shown.Select(x => x.Id));
+            Assert.True(shown[2].IsCloudStaffDuty);
+            Assert.Equal("Available locum duties", duties.AvailableBankDutiesTitle);
+            Assert.False(duties.IsEmpty);
+
+            // A duty opens its overview, from where it is booked.
+            var (route, parameters) = await host.OpensAsync(duties.SelectBankDutyCommand, shown[0]);
+            Assert.Equal(NavigationRoutes.BookDutyOverviewPopUp, route);
+            Assert.Same(shown[0], parameters.GetValue<BankDuty>(NavigationParameterKeys.BankDuty));
+        }
+
+        [Fact]
+        public async Task BookingADutyClosesTheOverviewAndTellsItWasBooked()
+        {
+            var host = await DutiesHost.StartAsync();
+            var duty = new BankDuty { Id = "46001", DutyId = "46001", MostSuitableBankPostingId = "7002", ShiftShortName = "E", OrgUnit = "Ward 9" };
+            var overview = host.Open<BookDutyOverviewPopUpViewModel>(new NavigationParameters { { NavigationParameterKeys.BankDuty, duty } });
+
+            var (route, parameters) = await host.OpensAsync(overview.BookBankCommand);
+
+            Assert.Equal(NavigationRoutes.BookBankDutySuccessPopUp, route);
+            Assert.True(host.Navigation.WentBack.Last().GetValue<bool>(NavigationParameterKeys.NeedsRefresh));
+            var success = host.Open<BookBankDutySuccessPopUpViewModel>(parameters);
+            Assert.Equal("E, Ward 9", success.BookingCompleteInfo);
+        }
+
+        [Fact]
+        public async Task AFilledDutyIsBookedThroughTheBookingOffice()
+        {
+            var host = await DutiesHost.StartAsync();
+            var overview = host.Open<BookDutyOverviewPopUpViewModel>(new NavigationParameters { { NavigationParameterKeys.BankDuty, new BankDuty { IsFilled = true } } });
+
+            var (route, _) = await host.OpensAsync(overview.BookBankCommand);
+
+            Assert.Equal(NavigationRoutes.BookFilledBankDutyPopUp, route);
+        }
+
+        [Fact]
+        public async Task ExpressingInterestTellsWhichDutyItWasFor()
+        {
+            var host = await DutiesHost.StartAsync();
+            var duty = new BankDuty { Id = "46002", DutyId = "46002", ShiftShortName = "N", OrgUnit = "A&E", StartDate = new DateTime(2030, 5, 6) };
+            var overview = host.Open<BookDutyOverviewPopUpViewModel>(new NavigationParameters { { NavigationParameterKeys.BankDuty, duty } });
+
+            var (route, parameters) = await host.OpensAsync(overview.ExpressInterestCommand);
+
+            Assert.Equal(NavigationRoutes.ExpressInterestSuccessPopUp, route);
+            var success = host.Open<ExpressInterestSuccessPopUpViewModel>(parameters);
+            Assert.StartsWith("N, A&E", success.Message);
+        }
+
+        [Fact]
+        public async Task RecordingAvailabilityOffersTheTypesAndSavesTheChosenOne()
+        {
+            var host = await DutiesHost.StartAsync();
+            var availability = host.Open<RecordAvailabilityViewModel>(new NavigationParameters { { NavigationParameterKeys.SelectedDayDate, DateTime.Today.AddDays(1) } });
+            await AuthHost.UntilAsync(() => availability.AvailabilityTypes?.Count > 0 && !availability.IsBusy);
+
+            // The service's types, then Custom (whose times can be changed) and Unavailable.
+            Assert.Equal(new[] { "Custom", "Unavailable" }, availability.AvailabilityTypes.Select(x => x.Type));
+            Assert.True(availability.CanEdit);
+
+            availability.StartTime = new TimeSpan(20, 0, 0);
+            availability.EndTime = new TimeSpan(8, 0, 0);
+            var (route, parameters) = await host.OpensAsync(availability.AddAvailabilityCommand);
+
+            Assert.Equal(NavigationRoutes.AddAvailabilitySuccessPopUp, route);
+            var saved = parameters.GetValue<Loop.Core.Roster.Models.RecordAvailability.AvailabilityCommandDto>(NavigationParameterKeys.Message);
+            // A span past midnight ends the next day.
+            Assert.Equal(DateTime.Today.AddDays(2).AddHours(8), saved.End);
+        }
+
+        [Fact]
+        public async Task ClockingInRecordsTheTimeAndTellsIt()
+        {
+            var host = await DutiesHost.StartAsync();
+            var clock = host.Open<ClockInOutViewModel>();
+            var (route, _) = await host.OpensAsync(clock.ClockInOutCommand);
+            Assert.Equal(NavigationRoutes.ClockInOutPopup, route);
+
+            var time = new DateTime(2030, 5, 6, 7, 58, 0);
+            await clock.RecordAsync(time);
+
+            var (successRoute, parameters) = host.Navigation.Opened.Last();
+            Assert.Equal(NavigationRoutes.ClockInOutSuccessPopup, successRoute);
+            Assert.Equal(time, parameters.GetValue<DateTime>(NavigationParameterKeys.EventTime));
+        }
+
+        [Fact]
+        public async Task JoiningCloudStaffNeedsBothBoxesTicked()
+        {
+            var host = await DutiesHost.StartAsync();
+            var terms = host.Open<CloudStaffTermsAndConditionsViewModel>();
+            terms.TermsAndConditionsCheckedState = true;
+
+            await terms.AgreeAsync();
+            Assert.Equal(NavigationRoutes.ValidationErrorPopup, host.Navigation.Opened.Last().Route);
+
+            terms.PrivacyCheckedState = true;
+            await AuthHost.UntilAsync(() => !terms.IsBusy);
+            await terms.AgreeAsync();
+            Assert.Equal(NavigationRoutes.SuccessfullyJoinedCloudStaff, host.Navigation.Opened.Last().Route);
+        }
+
+        [Fact]
+        public async Task CallOutsShowTheOnCallDutiesOfTheMonthAndOpenOne()
+        {
+            var host = await DutiesHost.StartAsync();
+            var callOuts = host.Open<CallOutsViewModel>();
+            await AuthHost.UntilAsync(() => !callOuts.IsBusy && callOuts.GroupedOnCallDuties != null);
+
+            // The sample duty is tomorrow's: its month is chosen, then the list reloads.
+            callOuts.SelectedMonth = callOuts.Months[DateTime.Today.AddDays(1).Month - 1];
+            callOuts.SelectedYear = callOuts.Years.Single(x => x.Year == DateTime.Today.AddDays(1).Year);
+            await AuthHost.RunAsync(callOuts.RefreshCommand, () => !callOuts.IsBusy && callOuts.GroupedOnCallDuties.Any());
+
+            var duty = callOuts.GroupedOnCallDuties.SelectMany(x => x).Single();
+            Assert.Equal("48101", duty.DutyAssignmentId);
+            var (route, parameters) = await host.OpensAsync(callOuts.SelectOnCallDutyCommand, duty);
+            Assert.Equal(NavigationRoutes.OnCallDutyDetails, route);
+            Assert.Same(duty, parameters.GetValue<OnCallDuty>(NavigationParameterKeys.OnCallDuty));
+        }
+
+        [Fact]
+        public async Task ACallOutTimeMustNotOverlapAnotherOrLeaveTheOnCallDuty()
+        {
+            var host = await DutiesHost.StartAsync();
+            var start = DateTime.Today.AddDays(1).AddHours(17);
+            var duty = new OnCallDuty { DutyAssignmentId = "48101", StartDate = start, EndDate = start.AddHours(15), Name = "On Call" };
+            var details = host.Open<OnCallDutyDetailsViewModel>(new NavigationParameters { { NavigationParameterKeys.OnCallDuty, duty } });
+            await AuthHost.UntilAsync(() => !details.IsBusy && details.DisplayableCallOutTimes.Count > 0);
+
+            var first = details.DisplayableCallOutTimes.Single();
+            var time = new CallOutTime { StartTime = first.StartDate.TimeOfDay, EndTime = first.EndDate.TimeOfDay.Add(TimeSpan.FromMinutes(10)), WorkRateId = 1, TimesheetEntryReasonId = 1 };
+            details.DisplayableCallOutTimes.Add(time);
+            await details.Validate(time);
+            Assert.True(time.HasOverlaps);
+            Assert.False(time.IsValid);
+
+            time.StartTime = new TimeSpan(9, 0, 0);
+            time.EndTime = new TimeSpan(10, 0, 0);
+            await details.Validate(time);
+            Assert.False(time.IsValid);
+            Assert.Equal(host.Get<Loop.Core.Abstractions.ILocalizationService>().Translate("CallOutMustBeWithinOnCallDuty"), time.ValidationMessage);
+
+            time.StartTime = new TimeSpan(23, 30, 0);
+            time.EndTime = new TimeSpan(0, 15, 0);
+            await details.Validate(time);
+            Assert.True(time.IsValid);
+            Assert.Equal(start.Date.AddDays(1).AddMinutes(15), time.EndDate);
+        }
+    }
+}
