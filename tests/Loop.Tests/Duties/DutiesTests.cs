@@ -13,6 +13,7 @@ using Loop.Core.Roster.Models.BankDuties;
 using Loop.Core.Roster.Models.CallOuts;
 using Loop.Framework.Core.Navigation;
 using Loop.Tests.Auth;
+using Loop.Tests.Groups;
 using Xunit;
 
 namespace Loop.Tests.Duties
@@ -115,8 +116,10 @@ namespace Loop.Tests.Duties
             var (route, _) = await host.OpensAsync(clock.ClockInOutCommand);
             Assert.Equal(NavigationRoutes.ClockInOutPopup, route);
 
+            // The confirm popup hands the time back.
             var time = new DateTime(2030, 5, 6, 7, 58, 0);
-            await clock.RecordAsync(time);
+            clock.OnNavigatedTo(GroupsHost.Back(new NavigationParameters { { NavigationParameterKeys.Confirmed, true }, { NavigationParameterKeys.EventTime, time } }));
+            await AuthHost.UntilAsync(() => host.Navigation.Opened.Count > 1);
 
             var (successRoute, parameters) = host.Navigation.Opened.Last();
             Assert.Equal(NavigationRoutes.ClockInOutSuccessPopup, successRoute);

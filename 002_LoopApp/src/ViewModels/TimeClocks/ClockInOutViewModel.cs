@@ -73,7 +73,7 @@ namespace Loop.App.ViewModels.TimeClocks
             }
         }
 
-        public async Task RecordAsync(DateTime eventTime)
+        private async Task RecordAsync(DateTime eventTime)
         {
             IsBusy = true;
             var customer = await _customerService.GetSelectedCustomerAsync();
