@@ -95,10 +95,10 @@ namespace Loop.Tests.Auth
             _host.Social.On(HttpMethod.Get, "customers",
                 "[{\"Id\":1,\"Name\":\"Riverside Health Trust\",\"Code\":\"RHT\"},{\"Id\":2,\"Name\":\"Hillside Community Care\",\"Code\":\"HCC\"},{\"Id\":3,\"Name\":\"Lakeside Hospital\",\"Code\":\"LH\"}]");
             var connect = _host.Open<ConnectOrganizationViewModel>();
-            // Opening loads the list off any UI thread: the refresh waits for it, so the two loads
-            // don't fill the list at once.
+            // Opening loads the list off any UI thread: each load is waited for to its end, so no
+            // two fill the list at once (nor a load and the search below).
             await AuthHost.UntilAsync(() => !connect.IsBusy);
-            await AuthHost.RunAsync(connect.RefreshCommand, () => connect.Organizations.Count > 0);
+            await AuthHost.RunAsync(connect.RefreshCommand, () => !connect.IsRefreshing);
 
             Assert.Equal(new[] { "HCC", "LH" }, connect.Organizations.Select(x => x.Code));
 

@@ -68,8 +68,6 @@ namespace Loop.Tests.Duties
             services.ConfigureQueryHandlers();
             services.ConfigureCommandHandlers();
             services.AddLogging();
-            // Not registered by the installers built yet.
-            services.AddSingleton<IAppFeatureService, AppFeatureService>();
             services.AddSingleton<INavigationService>(host.Navigation);
             services.AddSingleton<IPopupNavigationService>(host.Navigation);
 

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Loop.App.Converters;
 using Loop.App.IoC;
-using Loop.App.Models.Connections;
 using Loop.App.Pages.Common;
 using Loop.App.Pages.Connections;
 using Loop.App.Pages.DeleteAccount;
@@ -30,14 +29,9 @@ using Loop.App.ViewModels.Reports;
 using Loop.App.ViewModels.UserProfile;
 using Loop.App.ViewModels.UserProfile.Popups;
 using Loop.Core.Authentication;
-using Loop.Core.Social.UsefulLinks;
 using Loop.Core.Users;
 using Loop.App.Services;
 using Loop.Core.Abstractions;
-using Loop.Core.Application.Abstractions;
-using Loop.Core.Application.Services;
-using Loop.Core.Social.Premium.Services;
-using Loop.Core.Social.Premium.Services.Implementations;
 using Loop.Core.Authentication.Auth0;
 using Loop.Droid.Services;
 using Loop.Presentation.DeleteAccount.DeleteAccountPopup;
@@ -143,18 +137,12 @@ namespace Loop.Tests.People
             services.ConfigureFrameworkServices();
             services.ConfigureCoreServices();
             services.ConfigureSocialServices();
+            services.ConfigurePremiumServices();
             services.ConfigureRosterServices();
             services.ConfigureAppServices();
             services.ConfigureQueryHandlers();
             services.ConfigureCommandHandlers();
-            // Not registered by the installers built yet: the Premium installer's useful links, and
-            // the connection models.
-            services.AddSingleton<IUsefulLinksService, UsefulLinksService>();
-            services.AddTransient<ILinkPreviewService, LinkPreviewService>();
-            services.AddTransient<IDebounceDispatcher, DebounceDispatcher>();
             services.AddSingleton<IPermissionService, NoPermissions>();
-            services.AddTransient<ISuggestedConnectionsModel, SuggestedConnectionsModel>();
-            services.AddTransient<IPendingConnectionsModel, PendingConnectionsModel>();
             // The delete account popup's presenter and navigator, as the Presentation installer
             // registers them.
             services.AddTransient<IDeleteAccountPopupPresenter, DeleteAccountPopupPresenter>();
