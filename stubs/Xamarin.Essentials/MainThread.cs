@@ -9,7 +9,25 @@ namespace Xamarin.Essentials
 {
     public static class MainThread
     {
-        public static bool IsMainThread => Device.PlatformServices == null || !Device.IsInvokeRequired;
+        public static bool IsMainThread => !HasPlatform || !Device.IsInvokeRequired;
+
+        /// <summary>
+        /// Whether the host set up the Forms platform (before that, Forms throws on being asked).
+        /// </summary>
+        private static bool HasPlatform
+        {
+            get
+            {
+                try
+                {
+                    return Device.PlatformServices != null;
+                }
+                catch (InvalidOperationException)
+                {
+                    return false;
+                }
+            }
+        }
 
         /// <summary>
         /// Runs the action at once on the main thread, else queues it there.

@@ -30,6 +30,7 @@ using Loop.Tests.CoreBase;
 using Loop.Tests.CoreSocial;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
+using Xamarin.Essentials;
 
 namespace Loop.Tests.Auth
 {
@@ -133,7 +134,9 @@ namespace Loop.Tests.Auth
         /// </summary>
         public static async Task UntilAsync(Func<bool> done)
         {
-            for (var waited = 0; !done(); waited += 20)
+            // Asked on the main thread, where the view models' work goes on, so no state is seen
+            // halfway through a step.
+            for (var waited = 0; !await MainThread.InvokeOnMainThreadAsync(done); waited += 20)
             {
                 if (waited > 10000)
                 {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using Loop.Framework;
 using Loop.Framework.Core.Mvvm;
@@ -64,6 +65,13 @@ namespace Loop.Tests.Framework
         public List<string> Calls { get; } = new List<string>();
 
         public INavigationParameters LastParameters { get; private set; }
+
+        /// <summary>
+        /// The view model on top, or none while a recording one is on top but not yet navigated to
+        /// (the navigation to it has not ended, so its parameters are not in).
+        /// </summary>
+        public static object Shown(object viewModel) =>
+            viewModel is RecordingViewModel recording && recording.Calls.LastOrDefault()?.StartsWith("To:") != true ? null : viewModel;
 
         public void Initialize(INavigationParameters parameters) => Record("Initialize", parameters);
 

@@ -101,7 +101,7 @@ namespace Loop.Tests.People
         /// <summary>
         /// The view model of what is on top: a popup, else the page.
         /// </summary>
-        public object Current => (PopupStack.Instance.PopupStack.Count > 0 ? PopupStack.Instance.PopupStack[^1] : CurrentPage).BindingContext;
+        public object Current => RecordingViewModel.Shown((PopupStack.Instance.PopupStack.Count > 0 ? PopupStack.Instance.PopupStack[^1] : CurrentPage).BindingContext);
 
         public T Get<T>() => Services.GetRequiredService<T>();
 

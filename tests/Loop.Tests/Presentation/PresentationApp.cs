@@ -52,7 +52,7 @@ namespace Loop.Tests.Presentation
 
         public RecordingViewModel HostViewModel => (RecordingViewModel)MainPage.Navigation.NavigationStack[0].BindingContext;
 
-        public object CurrentViewModel => (PopupStack.Instance.PopupStack.Count > 0 ? PopupStack.Instance.PopupStack[^1] : CurrentPage).BindingContext;
+        public object CurrentViewModel => RecordingViewModel.Shown((PopupStack.Instance.PopupStack.Count > 0 ? PopupStack.Instance.PopupStack[^1] : CurrentPage).BindingContext);
 
         public static async Task<PresentationApp> StartAsync(Action<IServiceCollection> registerScreens)
         {
