@@ -5,12 +5,12 @@ using Loop.App.Styling;
 using Loop.App.Controls;
 using Loop.App.Views.Common;
 using Loop.App.Views.Leave;
+using Loop.App.Views.Timesheets;
 using Loop.App.Pages;
 
 namespace Loop.App.Pages.Timesheets {
 
     [XamlFilePathAttribute("Pages/Timesheets/AddTimesheetUnavailabilityPage.xaml")]
-    [XamlCompilationAttribute(XamlCompilationOptions.Compile)]
     public partial class AddTimesheetUnavailabilityPage : BaseContentPage {
 
         /// <summary>
@@ -18,8 +18,6 @@ namespace Loop.App.Pages.Timesheets {
         /// before the application fallback.
         /// </summary>
         private void InitializeComponent() {
-            Self = this;
-
             var styles = new ResourceDictionary();
             styles.MergedDictionaries.Add(new RosteringStyles());
             Resources.Add(styles);
@@ -102,7 +100,7 @@ namespace Loop.App.Pages.Timesheets {
 
             var reasonSection = new ClickableSectionView();
             reasonSection.SetBinding(ClickableSectionView.ClickCommandProperty, "ShowReasonsCommand");
-            reasonSection.SetValue(Layout.PaddingProperty, new Thickness(0));
+            reasonSection.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(0));
             reasonSection.Placeholder = Translate("Select");
             reasonSection.SetBinding(ClickableSectionView.TextProperty, new Binding("SelectedUnavailability.Name", BindingMode.TwoWay));
             reasonSection.Title = Translate("Reason");
