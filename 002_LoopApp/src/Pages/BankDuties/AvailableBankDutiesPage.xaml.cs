@@ -287,12 +287,12 @@ namespace Loop.App.Pages.BankDuties
         {
             if (Resources != null && Resources.TryGetValue(key, out var value))
             {
-                return value;
+                return value is OnPlatform<string> font ? (string)font : value;
             }
 
             if (Application.Current?.Resources != null && Application.Current.Resources.TryGetValue(key, out value))
             {
-                return value;
+                return value is OnPlatform<string> font ? (string)font : value;
             }
 
             return null;

@@ -30,10 +30,11 @@ namespace Loop.App.Pages.BankDuties
             // indexer throws when the key is missing.
             if (Resources != null && Resources.TryGetValue(key, out var value))
             {
-                return value;
+                return value is OnPlatform<string> font ? (string)font : value;
             }
 
-            return Application.Current.Resources[key];
+            value = Application.Current.Resources[key];
+            return value is OnPlatform<string> appFont ? (string)appFont : value;
         }
 
         private void InitializeComponent()

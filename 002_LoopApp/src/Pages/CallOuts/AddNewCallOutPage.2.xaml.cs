@@ -323,7 +323,9 @@ namespace Loop.App.Pages.CallOuts
             // Looks in the page's own resources first, which include the merged styles added in
             // InitializeComponent, then falls back to the application resources. A key missing
             // from both makes the indexer throw, and a value of the wrong type fails the cast.
-            return (T)(Resources.TryGetValue(key, out var value) ? value : Application.Current.Resources[key]);
+            var value = Resources.TryGetValue(key, out var own) ? own : Application.Current.Resources[key];
+            // A per-platform value (the fonts) gives this platform's, as it does in XAML.
+            return (T)(value is OnPlatform<string> font ? (string)font : value);
         }
     }
 }

@@ -36,10 +36,10 @@ namespace Loop.App.Pages.CallOuts
             object Resource(string key)
             {
                 if (resources.TryGetValue(key, out var value))
-                    return value;
+                    return value is OnPlatform<string> font ? (string)font : value;
                 var applicationResources = Application.Current?.Resources;
                 if (applicationResources != null && applicationResources.TryGetValue(key, out value))
-                    return value;
+                    return value is OnPlatform<string> appFont ? (string)appFont : value;
                 throw new KeyNotFoundException($"Static resource '{key}' was not found.");
             }
 

@@ -205,10 +205,11 @@ namespace Loop.App.Pages.Timesheets {
         /// one of them.
         /// </summary>
         private object GetResource(string key) {
-            if (Resources.TryGetValue(key, out var value)) {
-                return value;
+            if (!Resources.TryGetValue(key, out var value)) {
+                value = Application.Current.Resources[key];
             }
-            return Application.Current.Resources[key];
+            // A per-platform value (the fonts) gives this platform's, as it does in XAML.
+            return value is OnPlatform<string> font ? (string)font : value;
         }
 
         private static string Translate(string key) {
