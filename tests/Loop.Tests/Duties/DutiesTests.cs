@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Loop.App.Mvvm;
 using Loop.App.Utilities;
 using Loop.App.ViewModels.BankDuties;
 using Loop.App.ViewModels.BankDuties.Popups;
@@ -11,9 +12,11 @@ using Loop.App.ViewModels.RecordAvailability;
 using Loop.App.ViewModels.TimeClocks;
 using Loop.Core.Roster.Models.BankDuties;
 using Loop.Core.Roster.Models.CallOuts;
+using Loop.Core.Roster.Models.Duties;
 using Loop.Framework.Core.Navigation;
 using Loop.Tests.Auth;
 using Loop.Tests.Groups;
+using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
 namespace Loop.Tests.Duties
@@ -85,6 +88,39 @@ namespace Loop.Tests.Duties
             Assert.Equal(NavigationRoutes.ExpressInterestSuccessPopUp, route);
             var success = host.Open<ExpressInterestSuccessPopUpViewModel>(parameters);
             Assert.StartsWith("N, A&E", success.Message);
+        }
+
+        [Fact]
+        public async Task CancellingABookedDutyNeedsAReasonFromTheOrganisationsList()
+        {
+            var host = await DutiesHost.StartAsync();
+            // A booked bank duty of the personal roster.
+            var duty = new DutyModel { Id = "45003" };
+            var cancel = host.Open<CancelDutyPopUpViewModel>(new NavigationParameters { { NavigationParameterKeys.BankDuty, duty } });
+            await AuthHost.UntilAsync(() => cancel.SelectedReasonName != null && !cancel.IsBusy);
+
+            Assert.Equal(NavigationRoutes.ValidationErrorPopup, (await host.OpensAsync(cancel.CancelBookingCommand)).Route);
+
+            var (_, listed) = await host.OpensAsync(cancel.ShowReasonsCommand);
+            var reasons = ActivatorUtilities.CreateInstance<CancelDutyReasonsPopupViewModel>(host.Services);
+            reasons.CollectionViewContainer = new ReasonsList();
+            reasons.OnNavigatedTo(listed);
+            Assert.Equal(new[] { "Select", "Unwell", "Childcare" }, reasons.Reasons.Select(x => x.Name));
+            var (route, chosen) = await host.OpensAsync(reasons.SelectReasonCommand, reasons.Reasons[2]);
+
+            // The cancel popup opens again with the chosen reason, and the overview gets it.
+            Assert.Equal(NavigationRoutes.CancelDutyPopUp, route);
+            var again = host.Open<CancelDutyPopUpViewModel>(chosen);
+            await AuthHost.UntilAsync(() => again.SelectedReasonName == "Childcare" && !again.IsBusy);
+            var (overviewRoute, overview) = await host.OpensAsync(again.CancelBookingCommand);
+            Assert.Equal(NavigationRoutes.CancelDutyOverviewPopUp, overviewRoute);
+            Assert.Equal(5, overview.GetValue<CancelDutyReason>(NavigationParameterKeys.SelectedCancelBookingReason).ID);
+            Assert.Same(duty, overview.GetValue<DutyModel>(NavigationParameterKeys.BankDuty));
+        }
+
+        private sealed class ReasonsList : ICollectionViewContainer
+        {
+            public Xamarin.Forms.CollectionView View { get; set; } = new Xamarin.Forms.CollectionView();
         }
 
         [Fact]

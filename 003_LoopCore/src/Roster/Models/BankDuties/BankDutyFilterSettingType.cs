@@ -18,6 +18,9 @@ namespace Loop.Core.Roster.Models.BankDuties
         ShiftGrade,
         GradeType,
         BlockDuties,
+        BankingDepartment,
+        Health,
+        Reason,
         Unknown = 123456789
     }
 
@@ -37,6 +40,9 @@ namespace Loop.Core.Roster.Models.BankDuties
         ShiftGrade,
         GradeType,
         BlockDuties,
+        BankingDepartment,
+        Health,
+        Reason,
         Unknown = 123456789
     }
 }

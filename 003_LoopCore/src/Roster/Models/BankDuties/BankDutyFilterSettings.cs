@@ -125,5 +125,10 @@ namespace Loop.Core.Roster.Models.BankDuties
         public string Name { get; set; }
         public string Description { get; set; }
         public bool IsObsolete { get; set; }
+
+        /// <summary>
+        /// The reason the cancel popups show as chosen.
+        /// </summary>
+        public bool IsSelected { get; set; }
     }
 }
