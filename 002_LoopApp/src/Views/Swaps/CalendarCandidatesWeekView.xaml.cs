@@ -47,11 +47,6 @@ namespace Loop.App.Views.Swaps
 			Initialize();
 		}
 
-		~CalendarCandidatesWeekView()
-		{
-			DisposeDayViews();
-		}
-
 		public bool RefreshDay
 		{
 			get => (bool)GetValue(RefreshDayProperty);
