@@ -98,11 +98,19 @@ namespace Loop.Tests.Roster
             var app = await RosterApp.StartAsync();
             var request = await app.OpenAsync<RequestLeaveViewModel>(NavigationRoutes.RequestLeave,
                 new NavigationParameters { { NavigationParameterKeys.LeaveType, LeaveType.Annual } });
-            await UntilAsync(() => request.Entitlement != null && !request.IsBusy);
 
-            request.IsFullDay = true;
-            request.EndDate = request.StartDate.AddDays(-1);
-            await app.RunToAsync<RecordingViewModel>(request.SubmitCommand);
+            // Tapped again until the entitlement's dates are in (before, a tap does nothing).
+            for (var taps = 0; !(app.Current is RecordingViewModel); taps++)
+            {
+                Assert.True(taps < 200, "The wrong time was not answered.");
+                await app.OnMainThread(() =>
+                {
+                    request.IsFullDay = true;
+                    request.EndDate = request.StartDate.AddDays(-1);
+                    request.SubmitCommand.Execute(null);
+                    return Task.Delay(50);
+                });
+            }
 
             Assert.True(app.Recorded.ContainsKey(NavigationParameterKeys.RequestLeaveInfo));
         }
