@@ -6,8 +6,9 @@ using Loop.App.Pages;
 using Loop.App.Styling;
 using Loop.App.Utilities;
 using Loop.App.Views.Common;
+using Loop.App.Views.Roster;
 using Loop.App.Views.Roster.Duties.PersonalRoster;
-using Loop.App.Views.StateLayout;
+using Xamarin.CommunityToolkit.UI.Views;
 using Loop.Framework.Commands;
 using Loop.Presentation.PayPeriodConfirmation;
 using Xamarin.Forms;
@@ -265,13 +266,62 @@ namespace Loop.App.Pages.PayPeriodConfirmation
         /// </summary>
         private object FindResource(ResourceDictionary resources, string key)
         {
-            if (resources.TryGetValue(key, out var value))
-                return value;
-            if (Resources.TryGetValue(key, out value))
-                return value;
-            if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out value))
-                return value;
+            if (resources.TryGetValue(key, out var value)
+                || Resources.TryGetValue(key, out value)
+                || (Application.Current != null && Application.Current.Resources.TryGetValue(key, out value)))
+                // A per-platform value (the fonts) gives this platform's, as it does in XAML.
+                return value is OnPlatform<string> font ? (string)font : value;
             throw new KeyNotFoundException($"StaticResource not found for key {key}");
+        }
+
+        // The day groups: the date's header over its item; an empty day of the assigned
+        // template says so. The duties show without their action buttons, since this screen
+        // only confirms the pay period.
+        private object LoadAssignedGroupedDutyTemplate() => GroupedDuty(new AssignedDutyView { ActionButtonsVisible = false }, true);
+
+        private object LoadCloudStaffAssignedGroupedDutyTemplate() => GroupedDuty(new CloudStaffAssignedDutyView { ActionButtonsVisible = false }, false);
+
+        private object LoadNonEffectiveGroupedDutyTemplate() => GroupedDuty(new NonEffectiveDutyView(), false);
+
+        private object LoadRecordedAvailabilityGroupedDutyTemplate() => GroupedDuty(new RecordedAvailabilityView(), false);
+
+        private object LoadPendingRequestGroupedDutyTemplate() => GroupedDuty(new PendingRequestDutyView(), false);
+
+        private View GroupedDuty(View item, bool showsEmptyDay)
+        {
+            var group = new StackLayout { Spacing = 0d };
+
+            var header = new RosterDateHeaderView();
+            header.SetBinding(RosterDateHeaderView.TitleProperty, "Title");
+            header.SetBinding(RosterDateHeaderView.IsHolidayProperty, "IsHoliday");
+            header.SetBinding(RosterDateHeaderView.IsTitleVisibleProperty, "IsHeaderVisible");
+            header.SetBinding(VisualElement.IsVisibleProperty, "IsHeaderVisible");
+            header.SetBinding(RosterDateHeaderView.SubTitleProperty, "SubTitle");
+            group.Children.Add(header);
+
+            if (showsEmptyDay)
+            {
+                var emptyLayout = new StackLayout { BackgroundColor = Color.White, HeightRequest = 70d, HorizontalOptions = LayoutOptions.FillAndExpand };
+                emptyLayout.SetBinding(VisualElement.IsVisibleProperty, new Binding(
+                    "BindingContext.RosterItem", converter: (IValueConverter)FindResource(Resources, "InverseObjectToBoolConverter"), source: group));
+                emptyLayout.Children.Add(new Label
+                {
+                    Margin = new Thickness(20d, 5d, 0d, 5d),
+                    Text = Translate("NoRosteredItems"),
+                    TextColor = (Color)FindResource(Resources, "DarkTextColor"),
+                    VerticalOptions = LayoutOptions.FillAndExpand,
+                    VerticalTextAlignment = TextAlignment.Center
+                });
+                group.Children.Add(emptyLayout);
+            }
+
+            // The item view takes the group's roster item as its context; its visibility reads
+            // the group's, since its own context is the item.
+            item.SetBinding(BindableObject.BindingContextProperty, "RosterItem");
+            item.SetBinding(VisualElement.IsVisibleProperty, new Binding(
+                "BindingContext.RosterItem", converter: (IValueConverter)FindResource(Resources, "ObjectToBoolConverter"), source: group));
+            group.Children.Add(item);
+            return group;
         }
 
         private static string Translate(string text)

@@ -1,0 +1,13 @@
+using Xamarin.Forms.Xaml;
+
+namespace Loop.App.Pages.Timesheets
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class EditTimesheetDutyPage : BaseContentPage
+    {
+        public EditTimesheetDutyPage()
+        {
+            InitializeComponent();
+        }
+    }
+}
