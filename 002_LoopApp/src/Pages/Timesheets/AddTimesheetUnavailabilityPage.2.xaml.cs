@@ -5,12 +5,12 @@ using Loop.App.Styling;
 using Loop.App.Controls;
 using Loop.App.Views.Common;
 using Loop.App.Views.Leave;
+using Loop.App.Views.Timesheets;
 using Loop.App.Pages;
 
 namespace Loop.App.Pages.Timesheets {
 
     [XamlFilePathAttribute("Pages/Timesheets/AddTimesheetUnavailabilityPage.xaml")]
-    [XamlCompilationAttribute(XamlCompilationOptions.Compile)]
     public partial class AddTimesheetUnavailabilityPage : BaseContentPage {
 
         /// <summary>
@@ -18,8 +18,6 @@ namespace Loop.App.Pages.Timesheets {
         /// before the application fallback.
         /// </summary>
         private void InitializeComponent() {
-            Self = this;
-
             var styles = new ResourceDictionary();
             styles.MergedDictionaries.Add(new RosteringStyles());
             Resources.Add(styles);
@@ -102,7 +100,7 @@ namespace Loop.App.Pages.Timesheets {
 
             var reasonSection = new ClickableSectionView();
             reasonSection.SetBinding(ClickableSectionView.ClickCommandProperty, "ShowReasonsCommand");
-            reasonSection.SetValue(Layout.PaddingProperty, new Thickness(0));
+            reasonSection.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(0));
             reasonSection.Placeholder = Translate("Select");
             reasonSection.SetBinding(ClickableSectionView.TextProperty, new Binding("SelectedUnavailability.Name", BindingMode.TwoWay));
             reasonSection.Title = Translate("Reason");
@@ -207,10 +205,11 @@ namespace Loop.App.Pages.Timesheets {
         /// one of them.
         /// </summary>
         private object GetResource(string key) {
-            if (Resources.TryGetValue(key, out var value)) {
-                return value;
+            if (!Resources.TryGetValue(key, out var value)) {
+                value = Application.Current.Resources[key];
             }
-            return Application.Current.Resources[key];
+            // A per-platform value (the fonts) gives this platform's, as it does in XAML.
+            return value is OnPlatform<string> font ? (string)font : value;
         }
 
         private static string Translate(string key) {
