@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using Loop.Framework;
 using Loop.Framework.Core.Mvvm;
@@ -67,11 +68,26 @@ namespace Loop.Tests.Framework
         public INavigationParameters LastParameters { get; private set; }
 
         /// <summary>
-        /// The view model on top, or none while a recording one is on top but not yet navigated to
-        /// (the navigation to it has not ended, so its parameters are not in).
+        /// The view model on top, or none while a popup is still coming or going (its animation
+        /// runs on the ticker, and its navigation ends after it) or while a recording one is on top
+        /// but not yet navigated to (its parameters are not in).
         /// </summary>
         public static object Shown(object viewModel) =>
-            viewModel is RecordingViewModel recording && recording.Calls.LastOrDefault()?.StartsWith("To:") != true ? null : viewModel;
+            _popupsMoving > 0 || viewModel is RecordingViewModel recording && recording.Calls.LastOrDefault()?.StartsWith("To:") != true ? null : viewModel;
+
+        /// <summary>
+        /// Popups pushed or popped whose move has not ended.
+        /// </summary>
+        private static int _popupsMoving;
+
+        static RecordingViewModel()
+        {
+            var popups = Rg.Plugins.Popup.Services.PopupNavigation.Instance;
+            popups.Pushing += (_, _) => Interlocked.Increment(ref _popupsMoving);
+            popups.Popping += (_, _) => Interlocked.Increment(ref _popupsMoving);
+            popups.Pushed += (_, _) => Interlocked.Decrement(ref _popupsMoving);
+            popups.Popped += (_, _) => Interlocked.Decrement(ref _popupsMoving);
+        }
 
         public void Initialize(INavigationParameters parameters) => Record("Initialize", parameters);
 

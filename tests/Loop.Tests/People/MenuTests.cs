@@ -5,6 +5,7 @@ using Loop.App.ViewModels.Home;
 using Loop.App.ViewModels.Menu;
 using Loop.App.ViewModels.Menu.Popups;
 using Loop.App.ViewModels.UserProfile;
+using Loop.Core.Authentication;
 using Loop.Core.Roster.Models.Common;
 using Loop.Core.Users;
 using Loop.Framework.Core.Navigation;
@@ -55,7 +56,10 @@ namespace Loop.Tests.People
             var settings = await app.OpenAsync<SettingsViewModel>(NavigationRoutes.Settings);
 
             var popup = await app.RunToAsync<DeleteAccountPopupViewModel>(settings.DeleteAccountCommand);
-            await app.RunAsync(popup.CanDeleteAccountCommand, () => !app.Get<IUserContext>().LoggedIn);
+            // The sign-out ends with the tokens gone (the storage is the process's own: a sign-out
+            // still running would clear the next test's sign-in).
+            await app.RunAsync(popup.CanDeleteAccountCommand, () => !app.Get<IUserContext>().LoggedIn
+                && app.Get<IAuthenticationStorage>().GetAccessTokenAsync().Result == null);
         }
 
         [Fact]
