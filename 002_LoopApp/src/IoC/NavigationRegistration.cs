@@ -100,6 +100,7 @@ using Loop.App.ViewModels.RecordAvailability;
 using Loop.App.ViewModels.RecordAvailability.Popups;
 using Loop.Framework.Core.Navigation;
 using Loop.Presentation.PayPeriodConfirmation;
+using Loop.Presentation.Common.Popups;
 using Loop.Presentation.PayPeriodConfirmation.Popups;
 using Microsoft.Extensions.DependencyInjection;
 using Xamarin.Forms;
