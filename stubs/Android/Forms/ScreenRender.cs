@@ -318,6 +318,13 @@ namespace Xamarin.Forms.Platform.Android
                 }
                 if (item is View itemView)
                 {
+                    // A header, footer or empty view given as a view is the items view's logical
+                    // child, as the renderers make it, so it binds to the items view's context.
+                    if (itemView.Parent == null)
+                    {
+                        BindableObject.SetInheritedBindingContext(itemView, itemsView.BindingContext);
+                        itemsView.AddLogicalChild(itemView);
+                    }
                     return itemView;
                 }
                 if (template == null)
@@ -367,11 +374,6 @@ namespace Xamarin.Forms.Platform.Android
             {
                 if (itemsView.EmptyView != null && Build(itemsView.EmptyView, itemsView.EmptyViewTemplate, EmptyKey) is View empty)
                 {
-                    if (empty.Parent == null)
-                    {
-                        empty.BindingContext = itemsView.BindingContext;
-                        itemsView.AddLogicalChild(empty);
-                    }
                     RenderView(empty, depth, lines);
                 }
             }
