@@ -28,7 +28,7 @@ namespace Loop.App.Views.Roster.Duties.PersonalRoster
 
 			// The lists of the card take their rows from the templates built in code.
 			BindableLayout.SetItemTemplate(DutyIconsContainer, DutyIconTemplate);
-			BindableLayout.SetItemTemplate(StaffContainer, new AssignedStaffSelector
+			BindableLayout.SetItemTemplateSelector(StaffContainer, new AssignedStaffSelector
 			{
 				AssignedStaffSupervisedDataTemplate = SupervisedStaffTemplate,
 				AssignedStaffSupervisorDataTemplate = SupervisorStaffTemplate,
