@@ -8,15 +8,20 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Loop.App.Converters;
 using Loop.App.IoC;
+using Loop.App.Pages.Calendars.Popups;
 using Loop.App.Pages.HomeMenu;
 using Loop.App.Pages.Leave;
+using Loop.App.Pages.Leave.Popups;
 using Loop.App.Pages.RequestDuty;
+using Loop.App.Pages.RequestDuty.Popups;
 using Loop.App.Pages.Roster;
 using Loop.App.Styling;
 using Loop.App.Utilities;
 using Loop.App.ViewModels.Home;
 using Loop.App.ViewModels.Leave;
+using Loop.App.ViewModels.Leave.Popups;
 using Loop.App.ViewModels.RequestDuty;
+using Loop.App.ViewModels.RequestDuty.Popups;
 using Loop.App.ViewModels.Roster;
 using Loop.Core.Authentication;
 using Loop.Core.Features;
@@ -25,6 +30,8 @@ using Loop.Core.Sync;
 using Loop.Core.Http.Clients.Roster;
 using Loop.Core.Users;
 using Loop.Droid.Services;
+using Loop.Presentation.Calendars.Popups;
+using Loop.Presentation.Common.Popups;
 using Loop.Presentation.Services;
 using Loop.App.Services;
 using Loop.Core.Abstractions;
@@ -35,6 +42,7 @@ using Loop.Framework.Core.Navigation;
 using Xunit;
 using Loop.Tests.Auth;
 using Loop.Tests.Framework;
+using Loop.Tests.Presentation;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Rg.Plugins.Popup.Pages;
@@ -58,7 +66,7 @@ namespace Loop.Tests.Roster
         private static readonly string[] OtherRoutes =
         {
             NavigationRoutes.ErrorPopup, NavigationRoutes.ValidationErrorPopup, NavigationRoutes.RequestLeaveWrongTimePopup,
-            NavigationRoutes.TeamRosterFilterOptionsPopup, "CalendarsPopup", "NetHoursLeftPopup", "NormPeriodBalancesPopup", "PASessionPeriodBalancesPopup"
+            NavigationRoutes.TeamRosterFilterOptionsPopup, "NetHoursLeftPopup", "NormPeriodBalancesPopup", "PASessionPeriodBalancesPopup"
         };
 
         private RosterApp(IServiceProvider services)
@@ -148,6 +156,18 @@ namespace Loop.Tests.Roster
             services.RegisterForNavigation<RequestDutyOpenRostersPage, RequestDutyOpenRostersViewModel>(NavigationRoutes.RequestDutyOpenRosters);
             services.RegisterForNavigation<DutyOverviewPage, DutyOverviewViewModel>(NavigationRoutes.DutyOverview);
             services.RegisterForNavigation<ConfirmRequestDutyPage, ConfirmRequestDutyViewModel>(NavigationRoutes.ConfirmRequestDuty);
+            services.RegisterForNavigation<AvailableDutiesOtherStaffDutiesPage, AvailableDutiesOtherStaffDutiesViewModel>(NavigationRoutes.AvailableDutiesOtherStaffDuties);
+            services.RegisterForNavigation<RequestDutySuccessPopupPage, RequestDutySuccessPopupViewModel>(NavigationRoutes.RequestDutySuccessPopup);
+            services.RegisterForNavigation<LeaveEntitlementDetailsPage, LeaveEntitlementDetailsViewModel>(NavigationRoutes.LeaveEntitlementDetails);
+            services.RegisterForNavigation<ConfirmRemoveEpisodePopupPage, ConfirmRemoveEpisodePopupViewModel>(NavigationRoutes.ConfirmRemoveEpisodePopup);
+            services.RegisterForNavigation<OtherStaffLeavesPopupPage, OtherStaffLeavesPopupViewModel>(NavigationRoutes.OtherStaffLeavesPopup);
+            // The calendars and swaps screens over Presentation's presenters, as the app's
+            // Presentation installer joins them.
+            PresentationApp.AddScreen<CalendarsPopupPage, CalendarsPopupViewModel, ICalendarsPopupPresenter, CalendarsPopupPresenter, ICalendarsPopupNavigator, CalendarsPopupNavigator>(services, "CalendarsPopup");
+            PresentationApp.AddScreen<AddExternalCalendarPopupPage, AddExternalCalendarPopupViewModel, IAddExternalCalendarPopupPresenter, AddExternalCalendarPopupPresenter, IAddExternalCalendarPopupNavigator, AddExternalCalendarPopupNavigator>(services, "AddExternalCalendarPopup");
+            PresentationApp.AddScreen<ExternalCalendarColorPopupPage, ExternalCalendarColorPopupViewModel, IExternalCalendarColorPopupPresenter, ExternalCalendarColorPopupPresenter, IExternalCalendarColorPopupNavigator, ExternalCalendarColorPopupNavigator>(services, "ExternalCalendarColorPopup");
+            PresentationApp.AddScreen<RemoveExternalCalendarPopupPage, RemoveExternalCalendarPopupViewModel, IRemoveExternalCalendarPopupPresenter, RemoveExternalCalendarPopupPresenter, IRemoveExternalCalendarPopupNavigator, RemoveExternalCalendarPopupNavigator>(services, "RemoveExternalCalendarPopup");
+            PresentationApp.AddScreen<ErrorMessagePopupPage, ErrorMessagePopupViewModel, IErrorMessagePopupPresenter, ErrorMessagePopupPresenter, IErrorMessagePopupNavigator, ErrorMessagePopupNavigator>(services, "ErrorMessagePopup");
 
             var provider = services.BuildServiceProvider();
             Loop.App.App.ServiceProvider = provider;

@@ -4,15 +4,20 @@ using System.Threading.Tasks;
 using Loop.App.Utilities;
 using Loop.App.ViewModels.Home;
 using Loop.App.ViewModels.Leave;
+using Loop.App.ViewModels.Leave.Popups;
 using Loop.App.ViewModels.RequestDuty;
+using Loop.App.ViewModels.RequestDuty.Popups;
 using Loop.App.ViewModels.Roster;
 using Loop.Core.Roster.Models.Common.Tabs;
 using Loop.Core.Roster.Models.Leave;
 using Loop.Framework.Core.Navigation;
+using Loop.Presentation.Calendars.Popups;
+using Loop.Presentation.Common.Popups;
 using Loop.Tests.Framework;
 using Loop.Tests.Presentation;
 using Xunit;
 using static Loop.Tests.Auth.AuthHost;
+using PopupStack = Rg.Plugins.Popup.Services.PopupNavigation;
 using PresentationKeys = Loop.Presentation.NavigationParameterKeys;
 
 namespace Loop.Tests.Roster
@@ -84,12 +89,69 @@ namespace Loop.Tests.Roster
         }
 
         [Fact]
-        public async Task LeaveShowsTheEntitlements()
+        public async Task LocationRosterShowsTheDaysActivitiesWithTheUserFirst()
+        {
+            var (_, roster) = await OpenRosterAsync();
+
+            roster.SelectedTab = (int)RosterTab.Location;
+            await UntilAsync(() => roster.LocationRosterInitialized);
+
+            var bay = Assert.Single(roster.LocationActivitiesList);
+            Assert.Equal(("Riverside General", "Ward 7 Bay A", "Bay A nursing"), (bay.SiteName, bay.LocationName, bay.Activity.Name));
+            Assert.Equal(new[] { 5001, 5002 }, bay.Activity.StaffShortList.Select(person => (int)person.PersonId));
+        }
+
+        [Fact]
+        public async Task ExternalCalendarsAreListedAddedInAColourAndRemoved()
+        {
+            var (app, roster) = await OpenRosterAsync();
+
+            var calendars = await app.RunToAsync<CalendarsPopupViewModel>(roster.CalendarsCommand);
+            await UntilAsync(() => calendars.Calendars?.Any() == true);
+            var rotaClub = Assert.Single(calendars.Calendars);
+
+            // A link already subscribed is refused.
+            var add = await app.RunToAsync<AddExternalCalendarPopupViewModel>(calendars.AddExternalCalendarCommand);
+            add.CalendarName = "Gym";
+            add.CalendarLink = rotaClub.Link;
+            await app.RunToAsync<ErrorMessagePopupViewModel>(add.AddExternalCalendarCommand);
+            await app.OnMainThread(() => PopupStack.Instance.PopupStack.Count > 0 ? PopupStack.Instance.PopAllAsync(false) : Task.CompletedTask);
+
+            add = await app.RunToAsync<AddExternalCalendarPopupViewModel>(calendars.AddExternalCalendarCommand);
+            add.CalendarName = "Gym";
+            add.CalendarLink = "webcal://gym.example.org/classes.ics";
+            var colours = await app.RunToAsync<ExternalCalendarColorPopupViewModel>(add.ExternalCalendarColorCommand);
+            add = await app.RunToAsync<AddExternalCalendarPopupViewModel>(colours.SelectColorCommand, colours.ColorSelections.First());
+            Assert.Equal(("Gym", "webcal://gym.example.org/classes.ics", colours.ColorSelections.First().Color), (add.CalendarName, add.CalendarLink, add.CurrentColorSelection.Color));
+            await app.OnMainThread(() => add.AddExternalCalendar());
+            Assert.True(add.CalendarAdded);
+            Assert.Equal("https://gym.example.org/classes.ics", add.CalendarLink);
+
+            var edit = await app.RunToAsync<AddExternalCalendarPopupViewModel>(calendars.EditExternalCalendarCommand, rotaClub);
+            var remove = await app.RunToAsync<RemoveExternalCalendarPopupViewModel>(edit.RemoveExternalCalendarPopUpCommand);
+            await app.OnMainThread(() => remove.RemoveExternalCalendar());
+            Assert.False(app.Current is RemoveExternalCalendarPopupViewModel);
+        }
+
+        [Fact]
+        public async Task LeaveShowsTheEntitlementsTheirEpisodesAndColleaguesLeave()
         {
             var app = await RosterApp.StartAsync();
 
             var leave = await app.OpenAsync<LeaveLandingSectionViewModel>(NavigationRoutes.LeaveLandingSection);
             await UntilAsync(() => leave.Entitlements?.Any() == true);
+
+            var colleagues = await app.RunToAsync<OtherStaffLeavesPopupViewModel>(leave.OtherStaffLeavesCommand);
+            await UntilAsync(() => colleagues.OtherStaff?.Any() == true);
+            Assert.Contains(colleagues.OtherStaff, person => person.Name.Contains("Alex"));
+            await app.OnMainThread(() => PopupStack.Instance.PopAllAsync(false));
+
+            var details = await app.RunToAsync<LeaveEntitlementDetailsViewModel>(leave.SelectEntitlementCommand, leave.Entitlements.First());
+            await UntilAsync(() => details.Episodes?.Count == 2);
+            // A request is taken back (approved leave still to come is cancelled instead).
+            var confirm = await app.RunToAsync<ConfirmRemoveEpisodePopupViewModel>(details.RemoveEpisodeCommand, details.Episodes.Single(episode => !episode.CanBeCancelled));
+            await app.RunToAsync<LeaveEntitlementDetailsViewModel>(confirm.ConfirmCommand);
+            await UntilAsync(() => !details.IsBusy);
         }
 
         [Fact]
@@ -116,14 +178,21 @@ namespace Loop.Tests.Roster
         }
 
         [Fact]
-        public async Task RequestDutyShowsTheOpenRostersAndARosterItsDuties()
+        public async Task RequestDutyShowsTheOpenRostersAndADayWhoseDutyIsRequested()
         {
             var app = await RosterApp.StartAsync();
             var open = await app.OpenAsync<RequestDutyOpenRostersViewModel>(NavigationRoutes.RequestDutyOpenRosters);
             await UntilAsync(() => open.GroupedOpenRosters?.Any(x => x.Any()) == true);
 
             var overview = await app.RunToAsync<DutyOverviewViewModel>(open.SelectOpenRosterCommand, open.GroupedOpenRosters.First(x => x.Any()).First());
-            await UntilAsync(() => !overview.IsBusy);
+            await UntilAsync(() => !overview.IsBusy && overview.GroupedDuties?.Any() == true);
+
+            var day = await app.RunToAsync<AvailableDutiesOtherStaffDutiesViewModel>(overview.RequestSelectedDutyCommand, overview.GroupedDuties.First());
+            await UntilAsync(() => day.AvailableDuties?.Any(x => x.Any()) == true);
+            var confirm = await app.RunToAsync<ConfirmRequestDutyViewModel>(day.RequestDutyCommand, day.AvailableDuties.First().First());
+            await UntilAsync(() => !confirm.IsBusy);
+            Assert.Equal(("Early", new TimeSpan(7, 30, 0)), (confirm.DutyName, confirm.StartTime));
+            await app.RunToAsync<RequestDutySuccessPopupViewModel>(confirm.RequestCommand);
         }
     }
 }

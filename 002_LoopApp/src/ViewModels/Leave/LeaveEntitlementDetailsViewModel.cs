@@ -199,9 +199,9 @@ namespace Loop.App.ViewModels.Leave
             {
                 _customer ??= await _customerService.GetSelectedCustomerAsync();
                 var id = episode.PersonNonEffectivePeriodId ?? episode.Id;
-                var result = episode.IsRequested
-                    ? await _leaveService.RemoveEpisodeAsync(_customer, id)
-                    : await _leaveService.CancelEpisodeAsync(_customer, id);
+                var result = episode.CanBeCancelled
+                    ? await _leaveService.CancelEpisodeAsync(_customer, id)
+                    : await _leaveService.RemoveEpisodeAsync(_customer, id);
                 if (!result.IsSuccess)
                 {
                     await ShowMessageAsync("SomethingWentWrong");

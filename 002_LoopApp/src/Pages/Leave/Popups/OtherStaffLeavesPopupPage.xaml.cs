@@ -221,15 +221,15 @@ namespace Loop.App.Pages.Leave.Popups
 
 		/// <summary>
 		/// Page resources, merged dictionaries included, win over application resources; a key
-		/// found in neither yields null.
+		/// found in neither yields null. A per-platform font gives this platform's value, as in XAML.
 		/// </summary>
 		private object LookupResource(string key)
 		{
 			if (Resources.TryGetValue(key, out var value))
-				return value;
+				return value is OnPlatform<string> font ? (string)font : value;
 
 			if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out value))
-				return value;
+				return value is OnPlatform<string> font ? (string)font : value;
 
 			return null;
 		}
