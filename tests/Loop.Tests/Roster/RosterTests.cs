@@ -27,8 +27,15 @@ namespace Loop.Tests.Roster
     /// request duty, over the API stand-in's sample account.
     /// </summary>
     [Collection(nameof(PresentationApp))]
-    public class RosterTests
+    public class RosterTests : IAsyncLifetime
     {
+        public Task InitializeAsync() => Task.CompletedTask;
+
+        /// <summary>
+        /// The popup stack is the process's own: a test leaves none open for the next ones.
+        /// </summary>
+        public Task DisposeAsync() => Xamarin.Essentials.MainThread.InvokeOnMainThreadAsync(() => PopupStack.Instance.PopupStack.Count > 0 ? PopupStack.Instance.PopAllAsync(false) : Task.CompletedTask);
+
         private static async Task<(RosterApp App, RosterViewModel Roster)> OpenRosterAsync()
         {
             var app = await RosterApp.StartAsync();
