@@ -13,6 +13,10 @@ using Loop.Core.Roster.Models.Leave;
 using Loop.Framework.Core.Navigation;
 using Loop.Presentation.Calendars.Popups;
 using Loop.Presentation.Common.Popups;
+using Loop.Presentation.Swaps.Popups;
+using Loop.Presentation.Swaps.ReceivedSwapRequestDetails;
+using Loop.Presentation.Swaps.SwapsCommandStatus;
+using Loop.Presentation.Swaps.SwapsSummary;
 using Loop.Tests.Framework;
 using Loop.Tests.Presentation;
 using Xunit;
@@ -138,6 +142,23 @@ namespace Loop.Tests.Roster
             var remove = await app.RunToAsync<RemoveExternalCalendarPopupViewModel>(edit.RemoveExternalCalendarPopUpCommand);
             await app.OnMainThread(() => remove.RemoveExternalCalendar());
             Assert.False(app.Current is RemoveExternalCalendarPopupViewModel);
+        }
+
+        [Fact]
+        public async Task AReceivedSwapRequestIsDeclinedOrAcceptedFromTheSummary()
+        {
+            var app = await RosterApp.StartAsync();
+            var summary = await app.OpenAsync<SwapsSummaryViewModel>("SwapsSummaryPage");
+            await UntilAsync(() => summary.CanNavigate && summary.ActiveReceivedSwapBaskets?.Any() == true);
+
+            var received = await app.RunToAsync<ReceivedSwapRequestDetailsViewModel>(summary.NavigateToReceivedSwapRequestDetailsCommand, summary.ActiveReceivedSwapBaskets.Single());
+            await UntilAsync(() => received.CanNavigate);
+            Assert.Equal(("Alex Morgan", "Decline", "Accept"), (received.BasketDetails.PersonName, received.FirstSwapButtonText, received.SecondSwapButtonText));
+
+            var decline = await app.RunToAsync<SwapRequestsConfirmationPopupViewModel>(received.FirstSwapButtonCommand);
+            await app.RunToAsync<ReceivedSwapRequestDetailsViewModel>(decline.CancelCommand);
+            var accept = await app.RunToAsync<SwapRequestsConfirmationPopupViewModel>(received.SecondSwapButtonCommand);
+            await app.RunToAsync<SwapsCommandStatusViewModel>(accept.ConfirmCommand);
         }
 
         [Fact]
