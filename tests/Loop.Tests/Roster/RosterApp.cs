@@ -36,6 +36,10 @@ using Loop.Presentation.Calendars.Popups;
 using Loop.Presentation.Common.Popups;
 using Loop.Presentation.Services;
 using Loop.Presentation.Swaps.Popups;
+using Loop.Presentation.Swaps.SentSwapRequestDetails;
+using Loop.Presentation.Swaps.Services;
+using Loop.Presentation.Swaps.SwapsCalendar;
+using Loop.Presentation.Swaps.SwapsWeek;
 using Loop.Presentation.Swaps.ReceivedSwapRequestDetails;
 using Loop.Presentation.Swaps.SwapsCommandStatus;
 using Loop.Presentation.Swaps.SwapsSummary;
@@ -109,6 +113,9 @@ namespace Loop.Tests.Roster
         public static async Task<RosterApp> StartAsync(params (HttpMethod Method, string Path, HttpStatusCode Status, string Body)[] answers)
         {
             Forms.Init(Android.App.Application.Context, null);
+            // XAML loaded at run time finds the toolkit's xmlns only in loaded assemblies (the
+            // headless platform lists the loaded ones); in the app other screens have loaded it.
+            _ = typeof(Xamarin.CommunityToolkit.Effects.TouchEffect).Assembly;
             var address = AuthHost.ApiServerAddress;
             var configuration = new ConfigurationBuilder().AddInMemoryCollection(new Dictionary<string, string>
             {
@@ -177,6 +184,10 @@ namespace Loop.Tests.Roster
             PresentationApp.AddScreen<SwapsSummaryPage, SwapsSummaryViewModel, ISwapsSummaryPresenter, SwapsSummaryPresenter, ISwapsSummaryNavigator, SwapsSummaryNavigator>(services, "SwapsSummaryPage");
             PresentationApp.AddScreen<ReceivedSwapRequestDetailsPage, ReceivedSwapRequestDetailsViewModel, IReceivedSwapRequestDetailsPresenter, ReceivedSwapRequestDetailsPresenter, IReceivedSwapRequestDetailsNavigator, ReceivedSwapRequestDetailsNavigator>(services, nameof(ReceivedSwapRequestDetailsPage));
             PresentationApp.AddScreen<SwapRequestsConfirmationPopupPage, SwapRequestsConfirmationPopupViewModel, ISwapRequestsConfirmationPopupPresenter, SwapRequestsConfirmationPopupPresenter, ISwapRequestsConfirmationPopupNavigator, SwapRequestsConfirmationPopupNavigator>(services, nameof(SwapRequestsConfirmationPopupPage));
+            PresentationApp.AddScreen<SwapsCalendarPage, SwapsCalendarViewModel, ISwapsCalendarPresenter, SwapsCalendarPresenter, ISwapsCalendarNavigator, SwapsCalendarNavigator>(services, "SwapsCalendarPage");
+            PresentationApp.AddScreen<SwapsWeekPage, SwapsWeekViewModel, ISwapsWeekPresenter, SwapsWeekPresenter, ISwapsWeekNavigator, SwapsWeekNavigator>(services, nameof(SwapsWeekPage));
+            PresentationApp.AddScreen<SentSwapRequestDetailsPage, SentSwapRequestDetailsViewModel, ISentSwapRequestDetailsPresenter, SentSwapRequestDetailsPresenter, ISentSwapRequestDetailsNavigator, SentSwapRequestDetailsNavigator>(services, nameof(SentSwapRequestDetailsPage));
+            services.AddSingleton<ISwapCandidateSearchGroupingService, SwapCandidateSearchGroupingService>();
             PresentationApp.AddScreen<SwapsCommandStatusPage, SwapsCommandStatusViewModel, ISwapsCommandStatusPresenter, SwapsCommandStatusPresenter, ISwapsCommandStatusNavigator, SwapsCommandStatusNavigator>(services, nameof(SwapsCommandStatusPage));
 
             var provider = services.BuildServiceProvider();

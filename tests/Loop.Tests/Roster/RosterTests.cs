@@ -15,6 +15,9 @@ using Loop.Presentation.Calendars.Popups;
 using Loop.Presentation.Common.Popups;
 using Loop.Presentation.Swaps.Popups;
 using Loop.Presentation.Swaps.ReceivedSwapRequestDetails;
+using Loop.Presentation.Swaps.SentSwapRequestDetails;
+using Loop.Presentation.Swaps.SwapsCalendar;
+using Loop.Presentation.Swaps.SwapsWeek;
 using Loop.Presentation.Swaps.SwapsCommandStatus;
 using Loop.Presentation.Swaps.SwapsSummary;
 using Loop.Tests.Framework;
@@ -159,6 +162,27 @@ namespace Loop.Tests.Roster
             await app.RunToAsync<ReceivedSwapRequestDetailsViewModel>(decline.CancelCommand);
             var accept = await app.RunToAsync<SwapRequestsConfirmationPopupViewModel>(received.SecondSwapButtonCommand);
             await app.RunToAsync<SwapsCommandStatusViewModel>(accept.ConfirmCommand);
+        }
+
+        [Fact]
+        public async Task ASwapIsSearchedForADutyAndRequestedFromACandidate()
+        {
+            var app = await RosterApp.StartAsync();
+            var summary = await app.OpenAsync<SwapsSummaryViewModel>("SwapsSummaryPage");
+            await UntilAsync(() => summary.CanNavigate);
+
+            var calendar = await app.RunToAsync<SwapsCalendarViewModel>(summary.NavigateToSwapDutiesCalendarCommand);
+            await UntilAsync(() => calendar.IsRosterLoaded && calendar.CanNavigate);
+            var late = Assert.Single(calendar.CalendarMonth.GetDayForDate(DateTime.Today.AddDays(2)).PersonalRosterItems.AssignedDuties);
+
+            var week = await app.RunToAsync<SwapsWeekViewModel>(calendar.DutySelectedCommand, late);
+            await UntilAsync(() => !week.IsBusy && week.GroupedCandidates.Any());
+            var alex = week.GroupedCandidates.Single().Single();
+            Assert.Equal(("Ward 7", "Alex Morgan"), (week.GroupedCandidates[0].Team, alex.Name));
+
+            var request = await app.RunToAsync<SentSwapRequestDetailsViewModel>(week.SelectCandidateCommand, alex.Candidates.Single());
+            await UntilAsync(() => request.CanNavigate);
+            await app.RunToAsync<SwapsCommandStatusViewModel>(request.SendSwapRequestCommand);
         }
 
         [Fact]
