@@ -9,6 +9,7 @@ using Loop.App.ViewModels.BankDuties.Popups;
 using Loop.App.ViewModels.CallOuts;
 using Loop.App.ViewModels.CloudStaff;
 using Loop.App.ViewModels.RecordAvailability;
+using Loop.App.ViewModels.Roster;
 using Loop.App.ViewModels.TimeClocks;
 using Loop.Core.Roster.Models.BankDuties;
 using Loop.Core.Roster.Models.CallOuts;
@@ -95,8 +96,11 @@ namespace Loop.Tests.Duties
         {
             var host = await DutiesHost.StartAsync();
             // A booked bank duty of the personal roster.
-            var duty = new DutyModel { Id = "45003" };
-            var cancel = host.Open<CancelDutyPopUpViewModel>(new NavigationParameters { { NavigationParameterKeys.BankDuty, duty } });
+            var duty = new DutyModel { Id = "45003", CanCancelBooking = true };
+            var roster = ActivatorUtilities.CreateInstance<RosterWeekViewModel>(host.Services);
+            var (cancelRoute, opened) = await host.OpensAsync(roster.CancelBookingCommand, duty);
+            Assert.Equal(NavigationRoutes.CancelDutyPopUp, cancelRoute);
+            var cancel = host.Open<CancelDutyPopUpViewModel>(opened);
             await AuthHost.UntilAsync(() => cancel.SelectedReasonName != null && !cancel.IsBusy);
 
             Assert.Equal(NavigationRoutes.ValidationErrorPopup, (await host.OpensAsync(cancel.CancelBookingCommand)).Route);

@@ -30,6 +30,7 @@ namespace Loop.App.ViewModels.Roster
         private IAsyncCommand<IRosterItem> _gettingThereCommand;
         private IAsyncCommand<IRosterItem> _removeDutyRequestCommand;
         private IAsyncCommand<IRosterItem> _addTimesheetCommand;
+        private IAsyncCommand<IRosterItem> _cancelBookingCommand;
 
         protected BaseRosterViewModel(INavigationService navigationService,
             ILocalizationService localizationService,
@@ -87,6 +88,9 @@ namespace Loop.App.ViewModels.Roster
 
         public IAsyncCommand<IRosterItem> AddTimesheetCommand => _addTimesheetCommand ??= new AsyncCommand<IRosterItem>(
             item => PopupNavigationService.NavigateAsync(NavigationRoutes.AddTimesheetDutyPopup, new NavigationParameters { { NavigationParameterKeys.DutyModel, item } }));
+
+        public IAsyncCommand<IRosterItem> CancelBookingCommand => _cancelBookingCommand ??= new AsyncCommand<IRosterItem>(
+            item => PopupNavigationService.NavigateAsync(NavigationRoutes.CancelDutyPopUp, new NavigationParameters { { NavigationParameterKeys.BankDuty, item } }));
 
         /// <summary>
         /// The initials of the week's days, in the calendar's own order.

@@ -155,7 +155,7 @@ namespace Loop.App.Views.Roster.Duties.PersonalRoster
                     || Resources.TryGetValue(key, out value)
                     || (Application.Current != null && Application.Current.Resources.TryGetValue(key, out value)))
                 {
-                    return value;
+                    return value is OnPlatform<string> font ? (string)font : value;
                 }
 
                 throw new KeyNotFoundException($"StaticResource not found for key {key}");
