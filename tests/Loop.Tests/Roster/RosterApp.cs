@@ -8,15 +8,22 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Loop.App.Converters;
 using Loop.App.IoC;
+using Loop.App.Pages.Calendars.Popups;
 using Loop.App.Pages.HomeMenu;
+using Loop.App.Pages.Swaps;
+using Loop.App.Pages.Swaps.Popups;
 using Loop.App.Pages.Leave;
+using Loop.App.Pages.Leave.Popups;
 using Loop.App.Pages.RequestDuty;
+using Loop.App.Pages.RequestDuty.Popups;
 using Loop.App.Pages.Roster;
 using Loop.App.Styling;
 using Loop.App.Utilities;
 using Loop.App.ViewModels.Home;
 using Loop.App.ViewModels.Leave;
+using Loop.App.ViewModels.Leave.Popups;
 using Loop.App.ViewModels.RequestDuty;
+using Loop.App.ViewModels.RequestDuty.Popups;
 using Loop.App.ViewModels.Roster;
 using Loop.Core.Authentication;
 using Loop.Core.Features;
@@ -25,7 +32,17 @@ using Loop.Core.Sync;
 using Loop.Core.Http.Clients.Roster;
 using Loop.Core.Users;
 using Loop.Droid.Services;
+using Loop.Presentation.Calendars.Popups;
+using Loop.Presentation.Common.Popups;
 using Loop.Presentation.Services;
+using Loop.Presentation.Swaps.Popups;
+using Loop.Presentation.Swaps.SentSwapRequestDetails;
+using Loop.Presentation.Swaps.Services;
+using Loop.Presentation.Swaps.SwapsCalendar;
+using Loop.Presentation.Swaps.SwapsWeek;
+using Loop.Presentation.Swaps.ReceivedSwapRequestDetails;
+using Loop.Presentation.Swaps.SwapsCommandStatus;
+using Loop.Presentation.Swaps.SwapsSummary;
 using Loop.App.Services;
 using Loop.Core.Abstractions;
 using Loop.Core.Application.Abstractions;
@@ -35,6 +52,7 @@ using Loop.Framework.Core.Navigation;
 using Xunit;
 using Loop.Tests.Auth;
 using Loop.Tests.Framework;
+using Loop.Tests.Presentation;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Rg.Plugins.Popup.Pages;
@@ -58,7 +76,7 @@ namespace Loop.Tests.Roster
         private static readonly string[] OtherRoutes =
         {
             NavigationRoutes.ErrorPopup, NavigationRoutes.ValidationErrorPopup, NavigationRoutes.RequestLeaveWrongTimePopup,
-            NavigationRoutes.TeamRosterFilterOptionsPopup, "CalendarsPopup", "NetHoursLeftPopup", "NormPeriodBalancesPopup", "PASessionPeriodBalancesPopup"
+            NavigationRoutes.TeamRosterFilterOptionsPopup, "NetHoursLeftPopup", "NormPeriodBalancesPopup", "PASessionPeriodBalancesPopup"
         };
 
         private RosterApp(IServiceProvider services)
@@ -95,6 +113,9 @@ namespace Loop.Tests.Roster
         public static async Task<RosterApp> StartAsync(params (HttpMethod Method, string Path, HttpStatusCode Status, string Body)[] answers)
         {
             Forms.Init(Android.App.Application.Context, null);
+            // XAML loaded at run time finds the toolkit's xmlns only in loaded assemblies (the
+            // headless platform lists the loaded ones); in the app other screens have loaded it.
+            _ = typeof(Xamarin.CommunityToolkit.Effects.TouchEffect).Assembly;
             var address = AuthHost.ApiServerAddress;
             var configuration = new ConfigurationBuilder().AddInMemoryCollection(new Dictionary<string, string>
             {
@@ -148,6 +169,26 @@ namespace Loop.Tests.Roster
             services.RegisterForNavigation<RequestDutyOpenRostersPage, RequestDutyOpenRostersViewModel>(NavigationRoutes.RequestDutyOpenRosters);
             services.RegisterForNavigation<DutyOverviewPage, DutyOverviewViewModel>(NavigationRoutes.DutyOverview);
             services.RegisterForNavigation<ConfirmRequestDutyPage, ConfirmRequestDutyViewModel>(NavigationRoutes.ConfirmRequestDuty);
+            services.RegisterForNavigation<AvailableDutiesOtherStaffDutiesPage, AvailableDutiesOtherStaffDutiesViewModel>(NavigationRoutes.AvailableDutiesOtherStaffDuties);
+            services.RegisterForNavigation<RequestDutySuccessPopupPage, RequestDutySuccessPopupViewModel>(NavigationRoutes.RequestDutySuccessPopup);
+            services.RegisterForNavigation<LeaveEntitlementDetailsPage, LeaveEntitlementDetailsViewModel>(NavigationRoutes.LeaveEntitlementDetails);
+            services.RegisterForNavigation<ConfirmRemoveEpisodePopupPage, ConfirmRemoveEpisodePopupViewModel>(NavigationRoutes.ConfirmRemoveEpisodePopup);
+            services.RegisterForNavigation<OtherStaffLeavesPopupPage, OtherStaffLeavesPopupViewModel>(NavigationRoutes.OtherStaffLeavesPopup);
+            // The calendars and swaps screens over Presentation's presenters, as the app's
+            // Presentation installer joins them.
+            PresentationApp.AddScreen<CalendarsPopupPage, CalendarsPopupViewModel, ICalendarsPopupPresenter, CalendarsPopupPresenter, ICalendarsPopupNavigator, CalendarsPopupNavigator>(services, "CalendarsPopup");
+            PresentationApp.AddScreen<AddExternalCalendarPopupPage, AddExternalCalendarPopupViewModel, IAddExternalCalendarPopupPresenter, AddExternalCalendarPopupPresenter, IAddExternalCalendarPopupNavigator, AddExternalCalendarPopupNavigator>(services, "AddExternalCalendarPopup");
+            PresentationApp.AddScreen<ExternalCalendarColorPopupPage, ExternalCalendarColorPopupViewModel, IExternalCalendarColorPopupPresenter, ExternalCalendarColorPopupPresenter, IExternalCalendarColorPopupNavigator, ExternalCalendarColorPopupNavigator>(services, "ExternalCalendarColorPopup");
+            PresentationApp.AddScreen<RemoveExternalCalendarPopupPage, RemoveExternalCalendarPopupViewModel, IRemoveExternalCalendarPopupPresenter, RemoveExternalCalendarPopupPresenter, IRemoveExternalCalendarPopupNavigator, RemoveExternalCalendarPopupNavigator>(services, "RemoveExternalCalendarPopup");
+            PresentationApp.AddScreen<ErrorMessagePopupPage, ErrorMessagePopupViewModel, IErrorMessagePopupPresenter, ErrorMessagePopupPresenter, IErrorMessagePopupNavigator, ErrorMessagePopupNavigator>(services, "ErrorMessagePopup");
+            PresentationApp.AddScreen<SwapsSummaryPage, SwapsSummaryViewModel, ISwapsSummaryPresenter, SwapsSummaryPresenter, ISwapsSummaryNavigator, SwapsSummaryNavigator>(services, "SwapsSummaryPage");
+            PresentationApp.AddScreen<ReceivedSwapRequestDetailsPage, ReceivedSwapRequestDetailsViewModel, IReceivedSwapRequestDetailsPresenter, ReceivedSwapRequestDetailsPresenter, IReceivedSwapRequestDetailsNavigator, ReceivedSwapRequestDetailsNavigator>(services, nameof(ReceivedSwapRequestDetailsPage));
+            PresentationApp.AddScreen<SwapRequestsConfirmationPopupPage, SwapRequestsConfirmationPopupViewModel, ISwapRequestsConfirmationPopupPresenter, SwapRequestsConfirmationPopupPresenter, ISwapRequestsConfirmationPopupNavigator, SwapRequestsConfirmationPopupNavigator>(services, nameof(SwapRequestsConfirmationPopupPage));
+            PresentationApp.AddScreen<SwapsCalendarPage, SwapsCalendarViewModel, ISwapsCalendarPresenter, SwapsCalendarPresenter, ISwapsCalendarNavigator, SwapsCalendarNavigator>(services, "SwapsCalendarPage");
+            PresentationApp.AddScreen<SwapsWeekPage, SwapsWeekViewModel, ISwapsWeekPresenter, SwapsWeekPresenter, ISwapsWeekNavigator, SwapsWeekNavigator>(services, nameof(SwapsWeekPage));
+            PresentationApp.AddScreen<SentSwapRequestDetailsPage, SentSwapRequestDetailsViewModel, ISentSwapRequestDetailsPresenter, SentSwapRequestDetailsPresenter, ISentSwapRequestDetailsNavigator, SentSwapRequestDetailsNavigator>(services, nameof(SentSwapRequestDetailsPage));
+            services.AddSingleton<ISwapCandidateSearchGroupingService, SwapCandidateSearchGroupingService>();
+            PresentationApp.AddScreen<SwapsCommandStatusPage, SwapsCommandStatusViewModel, ISwapsCommandStatusPresenter, SwapsCommandStatusPresenter, ISwapsCommandStatusNavigator, SwapsCommandStatusNavigator>(services, nameof(SwapsCommandStatusPage));
 
             var provider = services.BuildServiceProvider();
             Loop.App.App.ServiceProvider = provider;
