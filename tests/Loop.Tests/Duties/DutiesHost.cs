@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Loop.App.IoC;
 using Loop.App.Services;
+using Loop.App.ViewModels.BankDuties.Popups;
 using Loop.Core.Abstractions;
 using Loop.Core.Application.Abstractions;
 using Loop.Core.Authentication;
@@ -58,6 +59,7 @@ namespace Loop.Tests.Duties
             services.AddSingleton<IToastService, ToastService>();
             services.AddSingleton<IAppAnalytics, AppAnalytics>();
             services.AddSingleton<IAppEventAnalytics, AppEventAnalytics>();
+            services.AddSingleton<IPlatformWindowManager, PlatformWindowManager>();
             services.AddHttpClient<IAuth0ExtendedClient, Auth0ExtendedClient>();
             services.ConfigureHttpServices(configuration);
             services.ConfigureFrameworkServices();
@@ -67,6 +69,9 @@ namespace Loop.Tests.Duties
             services.ConfigureAppServices();
             services.ConfigureQueryHandlers();
             services.ConfigureCommandHandlers();
+            // As PresentationComponentsInstaller registers them (it is not in the build yet).
+            services.AddTransient<ISelectUnitStatusPopupPresenter, SelectUnitStatusPopupPresenter>();
+            services.AddTransient<ISelectUnitStatusPopupNavigator, SelectUnitStatusPopupNavigator>();
             services.AddLogging();
             services.AddSingleton<INavigationService>(host.Navigation);
             services.AddSingleton<IPopupNavigationService>(host.Navigation);

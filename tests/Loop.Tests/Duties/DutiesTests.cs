@@ -9,6 +9,7 @@ using Loop.App.ViewModels.BankDuties.Popups;
 using Loop.App.ViewModels.CallOuts;
 using Loop.App.ViewModels.CloudStaff;
 using Loop.App.ViewModels.RecordAvailability;
+using Loop.App.ViewModels.RecordAvailability.Popups;
 using Loop.App.ViewModels.Roster;
 using Loop.App.ViewModels.TimeClocks;
 using Loop.Core.Roster.Models.BankDuties;
@@ -120,6 +121,103 @@ namespace Loop.Tests.Duties
             Assert.Equal(NavigationRoutes.CancelDutyOverviewPopUp, overviewRoute);
             Assert.Equal(5, overview.GetValue<CancelDutyReason>(NavigationParameterKeys.SelectedCancelBookingReason).ID);
             Assert.Same(duty, overview.GetValue<DutyModel>(NavigationParameterKeys.BankDuty));
+        }
+
+        [Fact]
+        public async Task ABlockIsBookedOnceConfirmed()
+        {
+            var host = await DutiesHost.StartAsync();
+            var list = host.Open<AvailableBankDutiesViewModel>();
+            await AuthHost.UntilAsync(() => !list.IsBusy && list.GroupedBankDuties.Count > 2);
+            var block = list.GroupedBankDuties.Select(x => x.RosterItem).OfType<BankDuty>().Single(x => x.IsBlockDuty);
+            var (route, opened) = await host.OpensAsync(list.SelectBankDutyCommand, block);
+            Assert.Equal(NavigationRoutes.BankBlockDutyDetails, route);
+
+            // The block's duties, then booking it on the bank once the popup confirms.
+            var details = host.Open<BankBlockDutyDetailsViewModel>(opened);
+            await AuthHost.UntilAsync(() => !details.IsBusy && details.GroupedBankDuties.Count == 2);
+            var (confirmRoute, asked) = await host.OpensAsync(details.BookBankCommand);
+            Assert.Equal(NavigationRoutes.ConfirmBookBlockPopup, confirmRoute);
+            await AuthHost.RunAsync(host.Open<ConfirmBookBlockPopupViewModel>(asked).ConfirmCommand, () => host.Navigation.WentBack.Count > 0);
+            details.OnNavigatedTo(GroupsHost.Back(host.Navigation.WentBack.Last()));
+            await AuthHost.UntilAsync(() => host.Navigation.Opened.Last().Route != confirmRoute);
+
+            var (successRoute, booked) = host.Navigation.Opened.Last();
+            Assert.Equal(NavigationRoutes.BookBlockSuccessPopup, successRoute);
+            Assert.Equal("Nurse Bank", host.Open<BookBlockSuccessPopupViewModel>(booked).BookingCompleteInfo);
+        }
+
+        [Fact]
+        public async Task AUnitPreferenceIsChangedFromTheUnitPreferencesTab()
+        {
+            var host = await DutiesHost.StartAsync();
+            var list = host.Open<AvailableBankDutiesViewModel>();
+            await AuthHost.UntilAsync(() => !list.IsBusy && list.Tabs?.Count == 2);
+            list.SelectedTab = 1;
+            await AuthHost.UntilAsync(() => !list.IsBusy && list.UnitPreferences.Count == 2);
+            Assert.Equal(new[] { "Ward 7", "Ward 9" }, list.UnitPreferences.Select(x => x.OrgUnitName));
+
+            var (route, opened) = await host.OpensAsync(list.SelectUnitStatusCommand, list.UnitPreferences[1]);
+            Assert.Equal(NavigationRoutes.SelectUnitStatusPopup, route);
+            var status = host.Open<SelectUnitStatusPopupViewModel>(opened);
+            status.ChooseUnitStatusCommand.Execute(status.UnitStatuses[1]);
+            Assert.True(status.IsSaveEnabled);
+            await AuthHost.RunAsync(status.SaveCommand, () => host.Navigation.WentBack.Count > 0);
+
+            Assert.True(host.Navigation.WentBack.Last().GetValue<bool>(NavigationParameterKeys.NeedsRefresh));
+        }
+
+        [Fact]
+        public async Task ARecordedUnavailabilityIsDeletedOnceConfirmed()
+        {
+            var host = await DutiesHost.StartAsync();
+            var day = DateTime.Today.AddDays(2);
+            var recorded = new Loop.Core.Roster.Models.Personal.UnAvailabilityForPerson { Id = "9301", StartDate = day.AddHours(9), EndDate = day.AddHours(17) };
+            var availability = host.Open<RecordAvailabilityViewModel>(new NavigationParameters { { NavigationParameterKeys.RecordedAvailability, recorded } });
+            await AuthHost.UntilAsync(() => availability.SelectedAvailabilityType?.Type == "Unavailable" && !availability.IsBusy);
+
+            var (route, asked) = await host.OpensAsync(availability.DeleteAvailabilityCommand);
+            Assert.Equal(NavigationRoutes.DeleteAvailabilityPopup, route);
+            var popup = host.Open<DeleteAvailabilityPopupViewModel>(asked);
+            Assert.Equal(day.ToString("dd/MM/yyyy") + " 09:00 - 17:00", popup.AvailabilityPeriodInfo);
+            await AuthHost.RunAsync(popup.ConfirmCommand, () => host.Navigation.WentBack.Count > 0);
+            var confirmed = host.Navigation.WentBack.Count;
+            availability.OnNavigatedTo(GroupsHost.Back(host.Navigation.WentBack.Last()));
+
+            await AuthHost.UntilAsync(() => host.Navigation.WentBack.Count > confirmed);
+            Assert.True(host.Navigation.WentBack.Last().GetValue<bool>(NavigationParameterKeys.RefreshRoster));
+        }
+
+        [Fact]
+        public async Task ACallOutIsAddedInThePastAndEditedOnceConfirmed()
+        {
+            var host = await DutiesHost.StartAsync();
+            var callOuts = host.Open<CallOutsViewModel>();
+            await AuthHost.UntilAsync(() => !callOuts.IsBusy && callOuts.SelectedPosting != null);
+
+            var (route, opened) = await host.OpensAsync(callOuts.AddCallOutCommand, new Loop.Core.Roster.Models.Duties.GroupedDutyModel { Date = DateTime.Today.AddDays(1) });
+            Assert.Equal(NavigationRoutes.AddNewCallOut, route);
+            var add = host.Open<AddNewCallOutViewModel>(opened);
+            await AuthHost.UntilAsync(() => add.SelectedCallOutType != null && !add.IsBusy);
+            Assert.Equal("Telephone", add.SelectedCallOutType.Name);
+
+            // Tomorrow is refused; yesterday is saved and the list asked to reload.
+            await add.SaveCallOutAsync();
+            Assert.Equal(NavigationRoutes.ErrorPopup, host.Navigation.Opened.Last().Route);
+            add.SelectedDate = DateTime.Today.AddDays(-1);
+            await add.SaveCallOutAsync();
+            Assert.True(host.Navigation.WentBack.Last().GetValue<bool>(NavigationParameterKeys.NeedsRefresh));
+
+            var callOut = new CallOut { Id = "48201", StartDate = DateTime.Today.AddDays(-1).AddHours(22), EndDate = DateTime.Today.AddHours(1), CallOutTypeID = 2, CallOutTypeName = "Attendance" };
+            var (editRoute, editing) = await host.OpensAsync(callOuts.SelectCallOutCommand, callOut);
+            Assert.Equal(NavigationRoutes.EditCallOut, editRoute);
+            var edit = host.Open<EditCallOutViewModel>(editing);
+            Assert.Equal(180, edit.Duration);
+            Assert.Equal(NavigationRoutes.EditCallOutConfirmationPopup, (await host.OpensAsync(edit.SaveCallOutCommand)).Route);
+            var back = host.Navigation.WentBack.Count;
+            edit.OnNavigatedTo(GroupsHost.Back(new NavigationParameters { { NavigationParameterKeys.Confirmed, true } }));
+            await AuthHost.UntilAsync(() => host.Navigation.WentBack.Count > back);
+            Assert.True(host.Navigation.WentBack.Last().GetValue<bool>(NavigationParameterKeys.NeedsRefresh));
         }
 
         private sealed class ReasonsList : ICollectionViewContainer
