@@ -15,7 +15,10 @@ using Loop.Core.Features;
 using Loop.Core.Users;
 using Loop.Droid.Services;
 using Loop.Framework.Core.Navigation;
+using Loop.Presentation.PayPeriodConfirmation;
 using Loop.Presentation.Services;
+using Loop.Presentation.Timesheets;
+using Loop.Presentation.Timesheets.AddTimesheetDuty;
 using Loop.Tests.Auth;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
@@ -72,6 +75,12 @@ namespace Loop.Tests.Duties
             // As PresentationComponentsInstaller registers them (it is not in the build yet).
             services.AddTransient<ISelectUnitStatusPopupPresenter, SelectUnitStatusPopupPresenter>();
             services.AddTransient<ISelectUnitStatusPopupNavigator, SelectUnitStatusPopupNavigator>();
+            services.AddTransient<ITimesheetsPresenter, TimesheetsPresenter>();
+            services.AddTransient<ITimesheetsNavigator, TimesheetsNavigator>();
+            services.AddTransient<IAddTimesheetDutyPresenter, AddTimesheetDutyPresenter>();
+            services.AddTransient<IAddTimesheetDutyNavigator, AddTimesheetDutyNavigator>();
+            services.AddTransient<IPersonPayPeriodConfirmationPresenter, PersonPayPeriodConfirmationPresenter>();
+            services.AddTransient<IPersonPayPeriodConfirmationNavigator, PersonPayPeriodConfirmationNavigator>();
             services.AddLogging();
             services.AddSingleton<INavigationService>(host.Navigation);
             services.AddSingleton<IPopupNavigationService>(host.Navigation);

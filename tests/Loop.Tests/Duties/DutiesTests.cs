@@ -8,6 +8,7 @@ using Loop.App.ViewModels.BankDuties;
 using Loop.App.ViewModels.BankDuties.Popups;
 using Loop.App.ViewModels.CallOuts;
 using Loop.App.ViewModels.CloudStaff;
+using Loop.App.ViewModels.PayPeriodConfirmations;
 using Loop.App.ViewModels.RecordAvailability;
 using Loop.App.ViewModels.RecordAvailability.Popups;
 using Loop.App.ViewModels.Roster;
@@ -218,6 +219,55 @@ namespace Loop.Tests.Duties
             edit.OnNavigatedTo(GroupsHost.Back(new NavigationParameters { { NavigationParameterKeys.Confirmed, true } }));
             await AuthHost.UntilAsync(() => host.Navigation.WentBack.Count > back);
             Assert.True(host.Navigation.WentBack.Last().GetValue<bool>(NavigationParameterKeys.NeedsRefresh));
+        }
+
+        [Fact]
+        public async Task TheTimesheetShowsTheWeeksDutiesAndADutyIsAddedToIt()
+        {
+            var host = await DutiesHost.StartAsync();
+            var timesheets = host.Open<Loop.Presentation.Timesheets.TimesheetsViewModel>();
+            await AuthHost.UntilAsync(() => timesheets.GroupedDuties?.Any(x => x.RosterItem != null) == true && !timesheets.IsBusy);
+            Assert.Equal("40001", timesheets.GroupedDuties.Select(x => x.RosterItem).Single(x => x != null).Id);
+
+            var (route, opened) = await host.OpensAsync(timesheets.AddTimesheetCommand, DateTime.Today);
+            Assert.Equal("AvailableShiftTypes", route);
+
+            // The shift chosen on the shift types screen, added to that day.
+            opened.Add(Loop.Presentation.NavigationParameterKeys.AvailableShift, new Loop.Core.Roster.Dto.EmployeeAccess.Timesheets.AvailableShift { ID = 8813, PostingID = 7001, Start = "07:30", End = "15:30" });
+            var add = host.Open<Loop.Presentation.Timesheets.AddTimesheetDuty.AddTimesheetDutyViewModel>(opened);
+            Assert.Equal(new TimeSpan(15, 30, 0), add.EndTime);
+            var (doneRoute, done) = await host.OpensAsync(add.AddDutyCommand);
+            Assert.Equal("CommonSuccessPopup", doneRoute);
+            Assert.Same(timesheets.SelectedWeek, done.GetValue<Loop.Core.Roster.Dto.EmployeeAccess.Timesheets.RosterPeriodDto>(Loop.Presentation.NavigationParameterKeys.SelectedPostingWeek));
+        }
+
+        [Fact]
+        public async Task HistoricalPayPeriodsAreShownForTheMonthAndYearChosenInTheFilter()
+        {
+            var host = await DutiesHost.StartAsync();
+            var periods = host.Open<Loop.Presentation.PayPeriodConfirmation.PersonPayPeriodConfirmationViewModel>();
+            await AuthHost.UntilAsync(() => periods.HistoricalGroupedItems?.Count > 0 && periods.CanNavigate);
+            periods.SelectedTab = 2;
+
+            var (route, opened) = await host.OpensAsync(periods.FilterCommand);
+            Assert.Equal(NavigationRoutes.PayPeriodConfirmationHistoricalTabFilter, route);
+            var filter = host.Open<PayPeriodConfirmationHistoricalTabFilterViewModel>(opened);
+            await AuthHost.UntilAsync(() => filter.HistoricalTabFilterSettings != null && !filter.IsBusy);
+            // The month and year pickers hand back their choice.
+            var (month, year) = (filter.Months.First(), filter.Years.First());
+            filter.OnNavigatedTo(GroupsHost.Back(new NavigationParameters
+            {
+                { NavigationParameterKeys.PayPeriodConfirmationsSelectedHistoricalMonth, month },
+                { NavigationParameterKeys.PayPeriodConfirmationsSelectedHistoricalYear, year }
+            }));
+            Assert.True(filter.HasSelectedMonthAndYear);
+            await AuthHost.RunAsync(filter.ApplyFilterSettingsCommand, () => host.Navigation.WentBack.Count > 0);
+
+            periods.OnNavigatedTo(GroupsHost.Back(host.Navigation.WentBack.Last()));
+            await AuthHost.UntilAsync(() => periods.SelectedMonth?.FullName == month.FullName && periods.CanNavigate);
+            Assert.Equal(year.Title, periods.SelectedYear.Title);
+            Assert.Equal("49000", periods.HistoricalGroupedItems.Single().Single().PersonPayPeriodConfirmationID);
+            await AuthHost.RunAsync(filter.ClearFilterCommand, () => string.IsNullOrEmpty(filter.HistoricalTabFilterSettings.SelectedMonthName) && filter.CanNavigate);
         }
 
         private sealed class ReasonsList : ICollectionViewContainer
