@@ -35,7 +35,9 @@ using Loop.Droid.Services;
 using Loop.Presentation.Calendars.Popups;
 using Loop.Presentation.Common.Popups;
 using Loop.Presentation.Services;
+using Loop.Presentation.Swaps.FilterSwapCandidateDuties;
 using Loop.Presentation.Swaps.Popups;
+using Loop.Presentation.Swaps.Popups.FilterCandidateDuties;
 using Loop.Presentation.Swaps.SentSwapRequestDetails;
 using Loop.Presentation.Swaps.Services;
 using Loop.Presentation.Swaps.SwapsCalendar;
@@ -187,6 +189,8 @@ namespace Loop.Tests.Roster
             PresentationApp.AddScreen<SwapsCalendarPage, SwapsCalendarViewModel, ISwapsCalendarPresenter, SwapsCalendarPresenter, ISwapsCalendarNavigator, SwapsCalendarNavigator>(services, "SwapsCalendarPage");
             PresentationApp.AddScreen<SwapsWeekPage, SwapsWeekViewModel, ISwapsWeekPresenter, SwapsWeekPresenter, ISwapsWeekNavigator, SwapsWeekNavigator>(services, nameof(SwapsWeekPage));
             PresentationApp.AddScreen<SentSwapRequestDetailsPage, SentSwapRequestDetailsViewModel, ISentSwapRequestDetailsPresenter, SentSwapRequestDetailsPresenter, ISentSwapRequestDetailsNavigator, SentSwapRequestDetailsNavigator>(services, nameof(SentSwapRequestDetailsPage));
+            PresentationApp.AddScreen<FilterSwapCandidateDutiesPage, FilterSwapCandidateDutiesViewModel, IFilterSwapCandidateDutiesPresenter, FilterSwapCandidateDutiesPresenter, IFilterSwapCandidateDutiesNavigator, FilterSwapCandidateDutiesNavigator>(services, nameof(FilterSwapCandidateDutiesPage));
+            PresentationApp.AddScreen<SwapCandidateDutiesFilterOptionPopupPage, SwapCandidateDutiesFilterOptionPopupViewModel, ISwapCandidateDutiesFilterOptionPopupPresenter, SwapCandidateDutiesFilterOptionPopupPresenter, ISwapCandidateDutiesFilterOptionPopupNavigator, SwapCandidateDutiesFilterOptionPopupNavigator>(services, nameof(SwapCandidateDutiesFilterOptionPopupPage));
             services.AddSingleton<ISwapCandidateSearchGroupingService, SwapCandidateSearchGroupingService>();
             PresentationApp.AddScreen<SwapsCommandStatusPage, SwapsCommandStatusViewModel, ISwapsCommandStatusPresenter, SwapsCommandStatusPresenter, ISwapsCommandStatusNavigator, SwapsCommandStatusNavigator>(services, nameof(SwapsCommandStatusPage));
 

@@ -13,7 +13,10 @@ using Loop.Core.Roster.Models.Leave;
 using Loop.Framework.Core.Navigation;
 using Loop.Presentation.Calendars.Popups;
 using Loop.Presentation.Common.Popups;
+using Loop.Core.Roster.Models.Swaps.SwapsPotentialCandidates;
+using Loop.Presentation.Swaps.FilterSwapCandidateDuties;
 using Loop.Presentation.Swaps.Popups;
+using Loop.Presentation.Swaps.Popups.FilterCandidateDuties;
 using Loop.Presentation.Swaps.ReceivedSwapRequestDetails;
 using Loop.Presentation.Swaps.SentSwapRequestDetails;
 using Loop.Presentation.Swaps.SwapsCalendar;
@@ -179,6 +182,15 @@ namespace Loop.Tests.Roster
             await UntilAsync(() => !week.IsBusy && week.GroupedCandidates.Any());
             var alex = week.GroupedCandidates.Single().Single();
             Assert.Equal(("Ward 7", "Alex Morgan"), (week.GroupedCandidates[0].Team, alex.Name));
+
+            // Narrowed to another team, no one is left (Alex, found before, is still asked).
+            var filters = await app.RunToAsync<FilterSwapCandidateDutiesViewModel>(week.FilterCommand);
+            await UntilAsync(() => filters.CanNavigate && filters.FilterOptions?.Teams?.Any() == true);
+            var teams = await app.RunToAsync<SwapCandidateDutiesFilterOptionPopupViewModel>(filters.FilterSettingSelectedCommand, SwapCandidateDutiesFilterSettingType.Team);
+            await app.OnMainThread(() => { teams.SelectOptionCommand.Execute(teams.FilterOptions.Single(team => team.Name == "Ward 8")); return Task.CompletedTask; });
+            await app.RunToAsync<FilterSwapCandidateDutiesViewModel>(teams.ConfirmCommand);
+            await app.RunToAsync<SwapsWeekViewModel>(filters.ApplyFilterCommand);
+            await UntilAsync(() => week.IsCandidatesListEmpty);
 
             var request = await app.RunToAsync<SentSwapRequestDetailsViewModel>(week.SelectCandidateCommand, alex.Candidates.Single());
             await UntilAsync(() => request.CanNavigate);

@@ -54,6 +54,13 @@ namespace Loop.Framework.Core.Navigation
                     return true;
                 }
 
+                // A value handed on as null is there, as null (callers fall back on it).
+                if (entry.Value == null && default(T) == null)
+                {
+                    value = default;
+                    return true;
+                }
+
                 if (entry.Value is string name && (Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T)).IsEnum
                     && Enum.TryParse(Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T), name, out var member))
                 {
