@@ -24,6 +24,7 @@ namespace Xamarin.Forms.Platform.Android
         private static List<Line> shown = new List<Line>();
         private static string lastPrinted;
         private static bool printedSinceCommand;
+        private static bool subscribed;
         private static List<Page> chain = new List<Page>();
         private static TextWriter output = Console.Out;
 
@@ -56,7 +57,11 @@ namespace Xamarin.Forms.Platform.Android
             {
                 if (activities.Count == 0)
                 {
-                    Subscribe();
+                    if (!subscribed)
+                    {
+                        Subscribe();
+                        subscribed = true;
+                    }
                     Looper.MainLooper.AfterWork += KeepPagesInStep;
                 }
                 activities.Add(activity);
@@ -67,7 +72,12 @@ namespace Xamarin.Forms.Platform.Android
         {
             lock (activities)
             {
-                activities.Remove(activity);
+                if (activities.Remove(activity) && activities.Count == 0)
+                {
+                    // With no activity left, no page is on screen.
+                    Looper.MainLooper.AfterWork -= KeepPagesInStep;
+                    chain = new List<Page>();
+                }
             }
         }
 

@@ -34,6 +34,7 @@ namespace Loop.Tests.Start
                 ActivityHost.Launch(typeof(MainActivity).Assembly, new KeyValuePair<string, string>[0]);
                 var screen = new StringWriter();
                 Screen.Run(new StringReader("quit"), screen);
+                ActivityHost.Top.Finish();
 
                 var registered = new ServiceCollection();
                 NavigationRegistration.ConfigureNavigation(registered);
