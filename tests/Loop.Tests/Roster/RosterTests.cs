@@ -256,7 +256,8 @@ namespace Loop.Tests.Roster
             var confirm = await app.RunToAsync<ConfirmRequestDutyViewModel>(day.RequestDutyCommand, day.AvailableDuties.First().First());
             await UntilAsync(() => !confirm.IsBusy);
             Assert.Equal(("Early", new TimeSpan(7, 30, 0)), (confirm.DutyName, confirm.StartTime));
-            await app.RunToAsync<RequestDutySuccessPopupViewModel>(confirm.RequestCommand);
+            var success = await app.RunToAsync<RequestDutySuccessPopupViewModel>(confirm.RequestCommand);
+            await app.RunToAsync<ConfirmRequestDutyViewModel>(success.CancelCommand);
         }
     }
 }
