@@ -4,15 +4,30 @@ using System.Threading.Tasks;
 using Loop.App.Utilities;
 using Loop.App.ViewModels.Home;
 using Loop.App.ViewModels.Leave;
+using Loop.App.ViewModels.Leave.Popups;
 using Loop.App.ViewModels.RequestDuty;
+using Loop.App.ViewModels.RequestDuty.Popups;
 using Loop.App.ViewModels.Roster;
 using Loop.Core.Roster.Models.Common.Tabs;
 using Loop.Core.Roster.Models.Leave;
 using Loop.Framework.Core.Navigation;
+using Loop.Presentation.Calendars.Popups;
+using Loop.Presentation.Common.Popups;
+using Loop.Core.Roster.Models.Swaps.SwapsPotentialCandidates;
+using Loop.Presentation.Swaps.FilterSwapCandidateDuties;
+using Loop.Presentation.Swaps.Popups;
+using Loop.Presentation.Swaps.Popups.FilterCandidateDuties;
+using Loop.Presentation.Swaps.ReceivedSwapRequestDetails;
+using Loop.Presentation.Swaps.SentSwapRequestDetails;
+using Loop.Presentation.Swaps.SwapsCalendar;
+using Loop.Presentation.Swaps.SwapsWeek;
+using Loop.Presentation.Swaps.SwapsCommandStatus;
+using Loop.Presentation.Swaps.SwapsSummary;
 using Loop.Tests.Framework;
 using Loop.Tests.Presentation;
 using Xunit;
 using static Loop.Tests.Auth.AuthHost;
+using PopupStack = Rg.Plugins.Popup.Services.PopupNavigation;
 using PresentationKeys = Loop.Presentation.NavigationParameterKeys;
 
 namespace Loop.Tests.Roster
@@ -22,8 +37,15 @@ namespace Loop.Tests.Roster
     /// request duty, over the API stand-in's sample account.
     /// </summary>
     [Collection(nameof(PresentationApp))]
-    public class RosterTests
+    public class RosterTests : IAsyncLifetime
     {
+        public Task InitializeAsync() => Task.CompletedTask;
+
+        /// <summary>
+        /// The popup stack is the process's own: a test leaves none open for the next ones.
+        /// </summary>
+        public Task DisposeAsync() => Xamarin.Essentials.MainThread.InvokeOnMainThreadAsync(() => PopupStack.Instance.PopupStack.Count > 0 ? PopupStack.Instance.PopAllAsync(false) : Task.CompletedTask);
+
         private static async Task<(RosterApp App, RosterViewModel Roster)> OpenRosterAsync()
         {
             var app = await RosterApp.StartAsync();
@@ -84,12 +106,116 @@ namespace Loop.Tests.Roster
         }
 
         [Fact]
-        public async Task LeaveShowsTheEntitlements()
+        public async Task LocationRosterShowsTheDaysActivitiesWithTheUserFirst()
+        {
+            var (_, roster) = await OpenRosterAsync();
+
+            roster.SelectedTab = (int)RosterTab.Location;
+            await UntilAsync(() => roster.LocationRosterInitialized);
+
+            var bay = Assert.Single(roster.LocationActivitiesList);
+            Assert.Equal(("Riverside General", "Ward 7 Bay A", "Bay A nursing"), (bay.SiteName, bay.LocationName, bay.Activity.Name));
+            Assert.Equal(new[] { 5001, 5002 }, bay.Activity.StaffShortList.Select(person => (int)person.PersonId));
+        }
+
+        [Fact]
+        public async Task ExternalCalendarsAreListedAddedInAColourAndRemoved()
+        {
+            var (app, roster) = await OpenRosterAsync();
+
+            var calendars = await app.RunToAsync<CalendarsPopupViewModel>(roster.CalendarsCommand);
+            await UntilAsync(() => calendars.Calendars?.Any() == true);
+            var rotaClub = Assert.Single(calendars.Calendars);
+
+            // A link already subscribed is refused.
+            var add = await app.RunToAsync<AddExternalCalendarPopupViewModel>(calendars.AddExternalCalendarCommand);
+            add.CalendarName = "Gym";
+            add.CalendarLink = rotaClub.Link;
+            await app.RunToAsync<ErrorMessagePopupViewModel>(add.AddExternalCalendarCommand);
+            await app.OnMainThread(() => PopupStack.Instance.PopupStack.Count > 0 ? PopupStack.Instance.PopAllAsync(false) : Task.CompletedTask);
+
+            add = await app.RunToAsync<AddExternalCalendarPopupViewModel>(calendars.AddExternalCalendarCommand);
+            add.CalendarName = "Gym";
+            add.CalendarLink = "webcal://gym.example.org/classes.ics";
+            var colours = await app.RunToAsync<ExternalCalendarColorPopupViewModel>(add.ExternalCalendarColorCommand);
+            add = await app.RunToAsync<AddExternalCalendarPopupViewModel>(colours.SelectColorCommand, colours.ColorSelections.First());
+            Assert.Equal(("Gym", "webcal://gym.example.org/classes.ics", colours.ColorSelections.First().Color), (add.CalendarName, add.CalendarLink, add.CurrentColorSelection.Color));
+            await app.OnMainThread(() => add.AddExternalCalendar());
+            Assert.True(add.CalendarAdded);
+            Assert.Equal("https://gym.example.org/classes.ics", add.CalendarLink);
+
+            var edit = await app.RunToAsync<AddExternalCalendarPopupViewModel>(calendars.EditExternalCalendarCommand, rotaClub);
+            var remove = await app.RunToAsync<RemoveExternalCalendarPopupViewModel>(edit.RemoveExternalCalendarPopUpCommand);
+            await app.OnMainThread(() => remove.RemoveExternalCalendar());
+            Assert.False(app.Current is RemoveExternalCalendarPopupViewModel);
+        }
+
+        [Fact]
+        public async Task AReceivedSwapRequestIsDeclinedOrAcceptedFromTheSummary()
+        {
+            var app = await RosterApp.StartAsync();
+            var summary = await app.OpenAsync<SwapsSummaryViewModel>("SwapsSummaryPage");
+            await UntilAsync(() => summary.CanNavigate && summary.ActiveReceivedSwapBaskets?.Any() == true);
+
+            var received = await app.RunToAsync<ReceivedSwapRequestDetailsViewModel>(summary.NavigateToReceivedSwapRequestDetailsCommand, summary.ActiveReceivedSwapBaskets.Single());
+            await UntilAsync(() => received.CanNavigate);
+            Assert.Equal(("Alex Morgan", "Decline", "Accept"), (received.BasketDetails.PersonName, received.FirstSwapButtonText, received.SecondSwapButtonText));
+
+            var decline = await app.RunToAsync<SwapRequestsConfirmationPopupViewModel>(received.FirstSwapButtonCommand);
+            await app.RunToAsync<ReceivedSwapRequestDetailsViewModel>(decline.CancelCommand);
+            var accept = await app.RunToAsync<SwapRequestsConfirmationPopupViewModel>(received.SecondSwapButtonCommand);
+            await app.RunToAsync<SwapsCommandStatusViewModel>(accept.ConfirmCommand);
+        }
+
+        [Fact]
+        public async Task ASwapIsSearchedForADutyAndRequestedFromACandidate()
+        {
+            var app = await RosterApp.StartAsync();
+            var summary = await app.OpenAsync<SwapsSummaryViewModel>("SwapsSummaryPage");
+            await UntilAsync(() => summary.CanNavigate);
+
+            var calendar = await app.RunToAsync<SwapsCalendarViewModel>(summary.NavigateToSwapDutiesCalendarCommand);
+            await UntilAsync(() => calendar.IsRosterLoaded && calendar.CanNavigate);
+            var late = Assert.Single(calendar.CalendarMonth.GetDayForDate(DateTime.Today.AddDays(2)).PersonalRosterItems.AssignedDuties);
+
+            var week = await app.RunToAsync<SwapsWeekViewModel>(calendar.DutySelectedCommand, late);
+            await UntilAsync(() => !week.IsBusy && week.GroupedCandidates.Any());
+            var alex = week.GroupedCandidates.Single().Single();
+            Assert.Equal(("Ward 7", "Alex Morgan"), (week.GroupedCandidates[0].Team, alex.Name));
+
+            // Narrowed to another team, no one is left (Alex, found before, is still asked).
+            var filters = await app.RunToAsync<FilterSwapCandidateDutiesViewModel>(week.FilterCommand);
+            await UntilAsync(() => filters.CanNavigate && filters.FilterOptions?.Teams?.Any() == true);
+            var teams = await app.RunToAsync<SwapCandidateDutiesFilterOptionPopupViewModel>(filters.FilterSettingSelectedCommand, SwapCandidateDutiesFilterSettingType.Team);
+            await app.OnMainThread(() => { teams.SelectOptionCommand.Execute(teams.FilterOptions.Single(team => team.Name == "Ward 8")); return Task.CompletedTask; });
+            await app.RunToAsync<FilterSwapCandidateDutiesViewModel>(teams.ConfirmCommand);
+            await app.RunToAsync<SwapsWeekViewModel>(filters.ApplyFilterCommand);
+            await UntilAsync(() => week.IsCandidatesListEmpty);
+
+            var request = await app.RunToAsync<SentSwapRequestDetailsViewModel>(week.SelectCandidateCommand, alex.Candidates.Single());
+            await UntilAsync(() => request.CanNavigate);
+            await app.RunToAsync<SwapsCommandStatusViewModel>(request.SendSwapRequestCommand);
+        }
+
+        [Fact]
+        public async Task LeaveShowsTheEntitlementsTheirEpisodesAndColleaguesLeave()
         {
             var app = await RosterApp.StartAsync();
 
             var leave = await app.OpenAsync<LeaveLandingSectionViewModel>(NavigationRoutes.LeaveLandingSection);
             await UntilAsync(() => leave.Entitlements?.Any() == true);
+
+            var colleagues = await app.RunToAsync<OtherStaffLeavesPopupViewModel>(leave.OtherStaffLeavesCommand);
+            await UntilAsync(() => colleagues.OtherStaff?.Any() == true);
+            Assert.Contains(colleagues.OtherStaff, person => person.Name.Contains("Alex"));
+            await app.OnMainThread(() => PopupStack.Instance.PopAllAsync(false));
+
+            var details = await app.RunToAsync<LeaveEntitlementDetailsViewModel>(leave.SelectEntitlementCommand, leave.Entitlements.First());
+            await UntilAsync(() => details.Episodes?.Count == 2);
+            // A request is taken back (approved leave still to come is cancelled instead).
+            var confirm = await app.RunToAsync<ConfirmRemoveEpisodePopupViewModel>(details.RemoveEpisodeCommand, details.Episodes.Single(episode => !episode.CanBeCancelled));
+            await app.RunToAsync<LeaveEntitlementDetailsViewModel>(confirm.ConfirmCommand);
+            await UntilAsync(() => !details.IsBusy);
         }
 
         [Fact]
@@ -116,14 +242,22 @@ namespace Loop.Tests.Roster
         }
 
         [Fact]
-        public async Task RequestDutyShowsTheOpenRostersAndARosterItsDuties()
+        public async Task RequestDutyShowsTheOpenRostersAndADayWhoseDutyIsRequested()
         {
             var app = await RosterApp.StartAsync();
             var open = await app.OpenAsync<RequestDutyOpenRostersViewModel>(NavigationRoutes.RequestDutyOpenRosters);
             await UntilAsync(() => open.GroupedOpenRosters?.Any(x => x.Any()) == true);
 
             var overview = await app.RunToAsync<DutyOverviewViewModel>(open.SelectOpenRosterCommand, open.GroupedOpenRosters.First(x => x.Any()).First());
-            await UntilAsync(() => !overview.IsBusy);
+            await UntilAsync(() => !overview.IsBusy && overview.GroupedDuties?.Any() == true);
+
+            var day = await app.RunToAsync<AvailableDutiesOtherStaffDutiesViewModel>(overview.RequestSelectedDutyCommand, overview.GroupedDuties.First());
+            await UntilAsync(() => day.AvailableDuties?.Any(x => x.Any()) == true);
+            var confirm = await app.RunToAsync<ConfirmRequestDutyViewModel>(day.RequestDutyCommand, day.AvailableDuties.First().First());
+            await UntilAsync(() => !confirm.IsBusy);
+            Assert.Equal(("Early", new TimeSpan(7, 30, 0)), (confirm.DutyName, confirm.StartTime));
+            var success = await app.RunToAsync<RequestDutySuccessPopupViewModel>(confirm.RequestCommand);
+            await app.RunToAsync<ConfirmRequestDutyViewModel>(success.CancelCommand);
         }
     }
 }
