@@ -130,10 +130,11 @@ namespace Loop.App.Pages.CallOuts
         /// </summary>
         private T FindStaticResource<T>(string key)
         {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return (T)value;
+            if (!(Resources != null && Resources.TryGetValue(key, out var value)))
+                value = Application.Current.Resources[key];
 
-            return (T)Application.Current.Resources[key];
+            // A per-platform value (the fonts) gives this platform's, as it does in XAML.
+            return (T)(value is OnPlatform<string> font ? (string)font : value);
         }
     }
 }

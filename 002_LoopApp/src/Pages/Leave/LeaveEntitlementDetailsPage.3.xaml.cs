@@ -76,9 +76,10 @@ namespace Loop.App.Pages.Leave
         /// </summary>
         private object FindResource(string key)
         {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return value;
-            return Application.Current.Resources[key];
+            if (!(Resources != null && Resources.TryGetValue(key, out var value)))
+                value = Application.Current.Resources[key];
+            // A per-platform value (the fonts) gives this platform's, as it does in XAML.
+            return value is OnPlatform<string> font ? (string)font : value;
         }
     }
 }
