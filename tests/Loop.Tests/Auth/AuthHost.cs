@@ -47,6 +47,7 @@ namespace Loop.Tests.Auth
         public AuthHost(string signInPath = "")
         {
             Xamarin.Forms.Forms.Init(Android.App.Application.Context, null);
+            TestDatabase.EmptyCacheAsync().GetAwaiter().GetResult();
             var configuration = new AppConfiguration(new ConfigurationBuilder().AddInMemoryCollection(new Dictionary<string, string>
             {
                 { "Authentication:Domain", $"http://127.0.0.1:{ApiServerPort.Value}{signInPath}" },

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Threading.Tasks;
 using Loop.Core.Data.Cache;
 using Loop.Core.Data.Repositories.Base;
 using Microsoft.Extensions.Configuration;
@@ -30,6 +31,14 @@ namespace Loop.Tests.CoreBase
         }
 
         public static CacheService CacheService() => new CacheService(new CacheRepository(Connection()));
+
+        /// <summary>
+        /// Empties the cache, as on a device whose previous user signed out. The app's hosts share
+        /// the one connection (the file name a host sets counts only before the first use), so what
+        /// an earlier test's host cached under the app's fixed keys would otherwise be read as
+        /// this one's.
+        /// </summary>
+        public static Task EmptyCacheAsync() => CacheService().EmptyAllAsync();
 
         public static string NewKey(string prefix = "test") => $"{prefix}-{Guid.NewGuid():N}";
     }

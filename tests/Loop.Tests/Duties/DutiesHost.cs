@@ -20,6 +20,7 @@ using Loop.Presentation.Services;
 using Loop.Presentation.Timesheets;
 using Loop.Presentation.Timesheets.AddTimesheetDuty;
 using Loop.Tests.Auth;
+using Loop.Tests.CoreBase;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 
@@ -86,6 +87,7 @@ namespace Loop.Tests.Duties
             services.AddSingleton<IPopupNavigationService>(host.Navigation);
 
             host.Services = services.BuildServiceProvider();
+            await TestDatabase.EmptyCacheAsync();
             await host.Get<IAuthenticationService>().LoginAsync();
             await host.Get<IUserIdentificationService>().IdentifyAsync();
             host.Get<IUserContext>().LoggedIn = true;

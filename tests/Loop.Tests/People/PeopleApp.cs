@@ -39,6 +39,7 @@ using Loop.Presentation.Services;
 using Loop.Framework;
 using Loop.Framework.Core.Navigation;
 using Loop.Tests.Auth;
+using Loop.Tests.CoreBase;
 using Loop.Tests.Framework;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
@@ -153,6 +154,7 @@ namespace Loop.Tests.People
             var provider = services.BuildServiceProvider();
             Loop.App.App.ServiceProvider = provider;
             var app = await MainThread.InvokeOnMainThreadAsync(() => new PeopleApp(provider));
+            await TestDatabase.EmptyCacheAsync();
             await app.SignInAsync();
             // The popup stack is the process's own: popups a test before this one left open go.
             await app.OnMainThread(() => PopupStack.Instance.PopupStack.Count > 0 ? PopupStack.Instance.PopAllAsync(false) : Task.CompletedTask);

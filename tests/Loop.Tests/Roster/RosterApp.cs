@@ -53,6 +53,7 @@ using Loop.Framework;
 using Loop.Framework.Core.Navigation;
 using Xunit;
 using Loop.Tests.Auth;
+using Loop.Tests.CoreBase;
 using Loop.Tests.Framework;
 using Loop.Tests.Presentation;
 using Microsoft.Extensions.Configuration;
@@ -197,6 +198,7 @@ namespace Loop.Tests.Roster
             var provider = services.BuildServiceProvider();
             Loop.App.App.ServiceProvider = provider;
             var app = await MainThread.InvokeOnMainThreadAsync(() => new RosterApp(provider));
+            await TestDatabase.EmptyCacheAsync();
             await app.Get<IAuthenticationService>().LoginAsync();
             await app.Get<IUserIdentificationService>().IdentifyAsync();
             await app.Get<ISynchronizationService>().SyncAppFeatures(null);

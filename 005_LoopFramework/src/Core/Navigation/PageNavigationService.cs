@@ -30,6 +30,12 @@ namespace Loop.Framework.Core.Navigation
         /// </summary>
         public static PageNavigationSource NavigationSource { get; protected set; } = PageNavigationSource.DevicePhysicalBack;
 
+        /// <summary>
+        /// The navigations under way (on the main thread); they can overlap, so the source goes
+        /// back to DevicePhysicalBack when the last one ends rather than to what one of them saw.
+        /// </summary>
+        private static int _navigationsRunning;
+
         protected IApplicationProvider<Page> ApplicationProvider { get; private set; }
 
         protected IServiceProvider ServiceProvider { get; private set; }
@@ -349,9 +355,9 @@ namespace Loop.Framework.Core.Navigation
 
             var from = GetKey(CurrentPage);
             var stopwatch = Stopwatch.StartNew();
-            var previousSource = NavigationSource;
             var result = new NavigationResult { Success = true };
 
+            _navigationsRunning++;
             NavigationSource = PageNavigationSource.NavigationService;
             try
             {
@@ -364,7 +370,10 @@ namespace Loop.Framework.Core.Navigation
             }
             finally
             {
-                NavigationSource = previousSource;
+                if (--_navigationsRunning == 0)
+                {
+                    NavigationSource = PageNavigationSource.DevicePhysicalBack;
+                }
             }
 
             _navigationAnalytics?.TrackNavigationEvent(from, route, stopwatch.ElapsedMilliseconds.ToString(), result.Exception?.Message);
