@@ -159,7 +159,9 @@ namespace Loop.App.Pages.PayPeriodConfirmation
                 return (T)value;
             }
 
-            return (T)Application.Current.Resources[key];
+            value = Application.Current.Resources[key];
+            // A per-platform value (the fonts) gives this platform's, as it does in XAML.
+            return (T)(value is OnPlatform<string> font ? (string)font : value);
         }
     }
 }

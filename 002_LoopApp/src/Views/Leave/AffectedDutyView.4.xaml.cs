@@ -65,7 +65,8 @@ namespace Loop.App.Views.Leave
             var appResources = Application.Current?.Resources;
             if (appResources != null && appResources.TryGetValue (key, out value))
             {
-                return value;
+                // A per-platform value (the fonts) gives this platform's, as it does in XAML.
+                return value is OnPlatform<string> font ? (string)font : value;
             }
 
             return null;

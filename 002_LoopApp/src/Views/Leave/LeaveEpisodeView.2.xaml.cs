@@ -104,7 +104,9 @@ namespace Loop.App.Views.Leave
             // Falls back to application resources when the key is absent locally; the indexer
             // throws if the key is missing there too, and the cast throws if the stored value is
             // not a T.
-            return (T)Application.Current.Resources[key];
+            value = Application.Current.Resources[key];
+            // A per-platform value (the fonts) gives this platform's, as it does in XAML.
+            return (T)(value is OnPlatform<string> font ? (string)font : value);
         }
     }
 }

@@ -308,7 +308,8 @@ namespace Loop.App.Views.Leave
             if (Resources.TryGetValue(key, out var value)
                 || (Application.Current != null && Application.Current.Resources.TryGetValue(key, out value)))
             {
-                return (T)value;
+                // A per-platform value (the fonts) gives this platform's, as it does in XAML.
+                return (T)(value is OnPlatform<string> font ? (string)font : value);
             }
 
             return default(T);

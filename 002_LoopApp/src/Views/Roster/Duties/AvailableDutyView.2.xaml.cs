@@ -192,7 +192,8 @@ namespace Loop.App.Views.Roster.Duties {
                     }
                 }
                 if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out object appValue)) {
-                    return (T)appValue;
+                    // A per-platform value (the fonts) gives this platform's, as it does in XAML.
+                    return (T)(appValue is OnPlatform<string> font ? (string)font : appValue);
                 }
                 throw new KeyNotFoundException($"StaticResource not found for key {key}");
             }

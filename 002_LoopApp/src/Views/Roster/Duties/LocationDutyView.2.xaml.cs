@@ -63,7 +63,8 @@ namespace Loop.App.Views.Roster.Duties
             {
                 if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out var value))
                 {
-                    return value;
+                    // A per-platform value (the fonts) gives this platform's, as it does in XAML.
+                    return value is OnPlatform<string> font ? (string)font : value;
                 }
 
                 return null;

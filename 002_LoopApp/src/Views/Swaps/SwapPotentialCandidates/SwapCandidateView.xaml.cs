@@ -204,8 +204,9 @@ namespace Loop.App.Views.Swaps.SwapPotentialCandidates
 			}
 
 			// Keys not in this view's own dictionary must exist in the application resources, or
-			// the indexer throws.
-			return Application.Current.Resources[key];
+			// the indexer throws. A per-platform value (the fonts) gives this platform's, as it does in XAML.
+			var appValue = Application.Current.Resources[key];
+			return appValue is OnPlatform<string> font ? (string)font : appValue;
 		}
 	}
 }

@@ -61,7 +61,9 @@ namespace Loop.App.Views.Roster.Duties.PersonalRoster
                 return value;
             }
 
-            return Application.Current.Resources[key];
+            value = Application.Current.Resources[key];
+            // A per-platform value (the fonts) gives this platform's, as it does in XAML.
+            return value is OnPlatform<string> font ? (string)font : value;
         }
     }
 }

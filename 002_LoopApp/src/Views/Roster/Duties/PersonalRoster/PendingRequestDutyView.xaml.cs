@@ -250,7 +250,8 @@ public partial class PendingRequestDutyView : ContentView
 
         if (Application.Current?.Resources != null && Application.Current.Resources.TryGetValue(key, out value))
         {
-            return value;
+            // A per-platform value (the fonts) gives this platform's, as it does in XAML.
+            return value is OnPlatform<string> font ? (string)font : value;
         }
 
         throw new KeyNotFoundException($"StaticResource not found for key {key}");
