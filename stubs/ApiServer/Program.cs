@@ -1,5 +1,5 @@
 // Stand-in for the app's backend: the social, premium, roster, notifications and messaging APIs,
-// the image routes and the sign-in domain. An HTTP server on 127.0.0.1 that answers each request
+// the image routes and the sign-in domain (the messaging hub is MessagingHub.cs). An HTTP server on 127.0.0.1 that answers each request
 // from a JSON data file, answers 404 where nothing matches, and logs every request to standard output.
 //
 //   dotnet run --project stubs/ApiServer -- --port 5080 --data stubs/ApiServer/sample-data.json
@@ -63,6 +63,12 @@ namespace ApiServer
         private static void Answer(HttpListenerContext context, List<Route> routes)
         {
             var request = context.Request;
+            if (MessagingHub.Serves(request.Url.AbsolutePath))
+            {
+                _ = MessagingHub.Answer(context);
+                return;
+            }
+
             string body;
             using (var reader = new StreamReader(request.InputStream, request.ContentEncoding ?? Encoding.UTF8))
             {
@@ -87,6 +93,7 @@ namespace ApiServer
             }
 
             var response = context.Response;
+            var content = route?.Content == null ? null : Dates.Replace(route.Content, FillDate);
             try
             {
                 response.StatusCode = status;
@@ -98,7 +105,6 @@ namespace ApiServer
                     }
                 }
 
-                var content = route?.Content == null ? null : Dates.Replace(route.Content, FillDate);
                 if (content != null && status != 204)
                 {
                     var bytes = Encoding.UTF8.GetBytes(content);
@@ -112,6 +118,10 @@ namespace ApiServer
                 response.Close();
             }
 
+            if (status < 300)
+            {
+                MessagingHub.Notify(request.HttpMethod, path, query, body, content);
+            }
         }
 
         private static readonly Regex Dates = new Regex(@"\{\{(day|monday)([+-]\d+)?\}\}");
