@@ -1,8 +1,9 @@
 using System.Linq;
 using System.Threading.Tasks;
+using Loop.App.Converters;
+using Loop.App.Styling;
 using Loop.App.Views.Swaps.SwapPotentialCandidates;
 using Loop.Tests.Presentation;
-using Loop.Tests.Roster;
 using Xamarin.Forms;
 using Xunit;
 
@@ -21,9 +22,12 @@ namespace Loop.Tests.Cards
         [Fact]
         public async Task ASwapCandidateCardTakesThePlatformsFont()
         {
-            var app = await RosterApp.StartAsync();
+            var app = await PresentationApp.StartAsync(_ => { });
             await app.OnMainThread(() =>
             {
+                // Beside the colours, the fonts and the converter the card takes, as App.xaml has them.
+                app.Resources.MergedDictionaries.Add(new Fonts());
+                app.Resources.Add("InverseBoolConverter", new InverseBoolConverter());
                 var list = (CollectionView)new SwapCandidatesListView().Content;
                 var card = (ContentView)list.ItemTemplate.CreateContent();
                 var name = ((Grid)card.Content).Children.OfType<StackLayout>().First().Children.OfType<Label>().First();
