@@ -36,6 +36,9 @@ namespace Loop.App
         public App(IPushNotification pushNotification)
         {
             InitializeComponent();
+            // The roster's styles name the colours and fonts above, so they come in once those are
+            // the app's; templates built in code read them from the app's resources.
+            Resources.MergedDictionaries.Add(new Styling.RosteringStyles());
             InitializeServices();
             // Not awaited: the constructor returns before the first page is shown, so MainPage can
             // still be null.

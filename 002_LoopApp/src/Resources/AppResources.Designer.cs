@@ -767,6 +767,15 @@ namespace Loop.App.Resources {
                 return ResourceManager.GetString("Agree", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Agreed.
+        /// </summary>
+        public static string Agreed {
+            get {
+                return ResourceManager.GetString("Agreed", resourceCulture);
+            }
+        }
                 /// <summary>
         ///   Looks up a localized string similar to Agree to pay period.
         /// </summary>
@@ -1837,6 +1846,15 @@ namespace Loop.App.Resources {
         public static string Disagree {
             get {
                 return ResourceManager.GetString("Disagree", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Disagreed.
+        /// </summary>
+        public static string Disagreed {
+            get {
+                return ResourceManager.GetString("Disagreed", resourceCulture);
             }
         }
                 /// <summary>

@@ -154,12 +154,11 @@ namespace Loop.App.Pages.PayPeriodConfirmation
         /// </summary>
         private T FindResource<T>(string key)
         {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
+            if (!(Resources != null && Resources.TryGetValue(key, out var value)))
             {
-                return (T)value;
+                value = Application.Current.Resources[key];
             }
 
-            value = Application.Current.Resources[key];
             // A per-platform value (the fonts) gives this platform's, as it does in XAML.
             return (T)(value is OnPlatform<string> font ? (string)font : value);
         }
