@@ -34,7 +34,7 @@ namespace Loop.App.Views.Leave
 
 					var createdLabel = new Label
 					{
-						FontFamily = (string)resources["InterRegular"],
+						FontFamily = (OnPlatform<string>)resources["InterRegular"],
 						FontSize = 12d,
 					};
 					// Created is shown only through the converter, so its formatting follows the

@@ -33,7 +33,7 @@ namespace Loop.App.Views.Roster.Duties.PersonalRoster
                 stackLayout.Children.Add(label);
                 label = new Label()
                 {
-                    FontFamily = (string)Application.Current.Resources["InterRegular"],
+                    FontFamily = (OnPlatform<string>)Application.Current.Resources["InterRegular"],
                     FontSize = 12,
                     TextColor = (Color)Application.Current.Resources["DarkGreyText"]
                 };

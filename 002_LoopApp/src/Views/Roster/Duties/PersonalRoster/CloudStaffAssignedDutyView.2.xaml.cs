@@ -273,7 +273,9 @@ namespace Loop.App.Views.Roster.Duties.PersonalRoster
             /// </summary>
             private static object Resource(string key)
             {
-                return Application.Current.Resources[key];
+                var value = Application.Current.Resources[key];
+                // A per-platform value (the fonts) gives this platform's, as it does in XAML.
+                return value is OnPlatform<string> font ? (string)font : value;
             }
 
             /// <summary>
