@@ -744,6 +744,14 @@ namespace Loop.App.Resources {
             }
         }
                 /// <summary>
+        ///   Looks up a localized string similar to ADO.
+        /// </summary>
+        public static string ADO {
+            get {
+                return ResourceManager.GetString("ADO", resourceCulture);
+            }
+        }
+                /// <summary>
         ///   Looks up a localized string similar to Affected duties.
         /// </summary>
         public static string AffectedDuties {
@@ -993,6 +1001,14 @@ namespace Loop.App.Resources {
             }
         }
                 /// <summary>
+        ///   Looks up a localized string similar to Available duties.
+        /// </summary>
+        public static string AvailableDuties {
+            get {
+                return ResourceManager.GetString("AvailableDuties", resourceCulture);
+            }
+        }
+                /// <summary>
         ///   Looks up a localized string similar to Available locum duties.
         /// </summary>
         public static string AvailableLocumDuties {
@@ -1222,6 +1238,14 @@ namespace Loop.App.Resources {
         public static string Calendars {
             get {
                 return ResourceManager.GetString("Calendars", resourceCulture);
+            }
+        }
+                /// <summary>
+        ///   Looks up a localized string similar to Call out.
+        /// </summary>
+        public static string CallOut {
+            get {
+                return ResourceManager.GetString("CallOut", resourceCulture);
             }
         }
                 /// <summary>
@@ -1462,6 +1486,14 @@ namespace Loop.App.Resources {
         public static string CloudStaffAllowsYouToBookDutiesFromOtherOrganisationsGivingMoreChoiceInYourLife {
             get {
                 return ResourceManager.GetString("CloudStaffAllowsYouToBookDutiesFromOtherOrganisationsGivingMoreChoiceInYourLife", resourceCulture);
+            }
+        }
+                /// <summary>
+        ///   Looks up a localized string similar to Combined.
+        /// </summary>
+        public static string Combined {
+            get {
+                return ResourceManager.GetString("Combined", resourceCulture);
             }
         }
                 /// <summary>
@@ -2074,6 +2106,14 @@ namespace Loop.App.Resources {
             }
         }
                 /// <summary>
+        ///   Looks up a localized string similar to Emergency.
+        /// </summary>
+        public static string Emergency {
+            get {
+                return ResourceManager.GetString("Emergency", resourceCulture);
+            }
+        }
+                /// <summary>
         ///   Looks up a localized string similar to Enable comments.
         /// </summary>
         public static string EnableComments {
@@ -2127,6 +2167,14 @@ namespace Loop.App.Resources {
         public static string Error {
             get {
                 return ResourceManager.GetString("Error", resourceCulture);
+            }
+        }
+                /// <summary>
+        ///   Looks up a localized string similar to Evening.
+        /// </summary>
+        public static string Evening {
+            get {
+                return ResourceManager.GetString("Evening", resourceCulture);
             }
         }
                 /// <summary>
@@ -2786,6 +2834,14 @@ namespace Loop.App.Resources {
             }
         }
                 /// <summary>
+        ///   Looks up a localized string similar to Mandatory.
+        /// </summary>
+        public static string Mandatory {
+            get {
+                return ResourceManager.GetString("Mandatory", resourceCulture);
+            }
+        }
+                /// <summary>
         ///   Looks up a localized string similar to Member.
         /// </summary>
         public static string Member {
@@ -2938,6 +2994,14 @@ namespace Loop.App.Resources {
             }
         }
                 /// <summary>
+        ///   Looks up a localized string similar to Multipart.
+        /// </summary>
+        public static string Multipart {
+            get {
+                return ResourceManager.GetString("Multipart", resourceCulture);
+            }
+        }
+                /// <summary>
         ///   Looks up a localized string similar to Mutual connection.
         /// </summary>
         public static string MutualConnection {
@@ -3050,6 +3114,14 @@ namespace Loop.App.Resources {
             }
         }
                 /// <summary>
+        ///   Looks up a localized string similar to Night.
+        /// </summary>
+        public static string Night {
+            get {
+                return ResourceManager.GetString("Night", resourceCulture);
+            }
+        }
+                /// <summary>
         ///   Looks up a localized string similar to No.
         /// </summary>
         public static string No {
@@ -3127,6 +3199,14 @@ namespace Loop.App.Resources {
         public static string NonBlockOnly {
             get {
                 return ResourceManager.GetString("NonBlockOnly", resourceCulture);
+            }
+        }
+                /// <summary>
+        ///   Looks up a localized string similar to None.
+        /// </summary>
+        public static string None {
+            get {
+                return ResourceManager.GetString("None", resourceCulture);
             }
         }
                 /// <summary>
@@ -3314,6 +3394,14 @@ namespace Loop.App.Resources {
             }
         }
                 /// <summary>
+        ///   Looks up a localized string similar to Not read.
+        /// </summary>
+        public static string NotRead {
+            get {
+                return ResourceManager.GetString("NotRead", resourceCulture);
+            }
+        }
+                /// <summary>
         ///   Looks up a localized string similar to Not received registration email tip message 1.
         /// </summary>
         public static string NotReceivedRegistrationEmailTipMessage1 {
@@ -3426,6 +3514,14 @@ namespace Loop.App.Resources {
             }
         }
                 /// <summary>
+        ///   Looks up a localized string similar to Optional.
+        /// </summary>
+        public static string Optional {
+            get {
+                return ResourceManager.GetString("Optional", resourceCulture);
+            }
+        }
+                /// <summary>
         ///   Looks up a localized string similar to Orange.
         /// </summary>
         public static string Orange {
@@ -3479,6 +3575,14 @@ namespace Loop.App.Resources {
         public static string OtherSicknessLeave {
             get {
                 return ResourceManager.GetString("OtherSicknessLeave", resourceCulture);
+            }
+        }
+                /// <summary>
+        ///   Looks up a localized string similar to Other staff duties.
+        /// </summary>
+        public static string OtherStaffDuties {
+            get {
+                return ResourceManager.GetString("OtherStaffDuties", resourceCulture);
             }
         }
                 /// <summary>
@@ -3882,6 +3986,14 @@ namespace Loop.App.Resources {
             }
         }
                 /// <summary>
+        ///   Looks up a localized string similar to Private practice.
+        /// </summary>
+        public static string PrivatePractice {
+            get {
+                return ResourceManager.GetString("PrivatePractice", resourceCulture);
+            }
+        }
+                /// <summary>
         ///   Looks up a localized string similar to Projected balance.
         /// </summary>
         public static string ProjectedBalance {
@@ -3951,6 +4063,14 @@ namespace Loop.App.Resources {
         public static string Rate {
             get {
                 return ResourceManager.GetString("Rate", resourceCulture);
+            }
+        }
+                /// <summary>
+        ///   Looks up a localized string similar to Read.
+        /// </summary>
+        public static string Read {
+            get {
+                return ResourceManager.GetString("Read", resourceCulture);
             }
         }
                 /// <summary>
@@ -4295,6 +4415,30 @@ namespace Loop.App.Resources {
         public static string ResendEmail {
             get {
                 return ResourceManager.GetString("ResendEmail", resourceCulture);
+            }
+        }
+                /// <summary>
+        ///   Looks up a localized string similar to Resourcing unit.
+        /// </summary>
+        public static string ResourcingUnit {
+            get {
+                return ResourceManager.GetString("ResourcingUnit", resourceCulture);
+            }
+        }
+                /// <summary>
+        ///   Looks up a localized string similar to Responsibility.
+        /// </summary>
+        public static string Responsibility {
+            get {
+                return ResourceManager.GetString("Responsibility", resourceCulture);
+            }
+        }
+                /// <summary>
+        ///   Looks up a localized string similar to Rest.
+        /// </summary>
+        public static string Rest {
+            get {
+                return ResourceManager.GetString("Rest", resourceCulture);
             }
         }
                 /// <summary>
@@ -4650,6 +4794,14 @@ namespace Loop.App.Resources {
             }
         }
                 /// <summary>
+        ///   Looks up a localized string similar to Sleep in.
+        /// </summary>
+        public static string SleepIn {
+            get {
+                return ResourceManager.GetString("SleepIn", resourceCulture);
+            }
+        }
+                /// <summary>
         ///   Looks up a localized string similar to Staff leave allocation.
         /// </summary>
         public static string StaffLeaveAllocation {
@@ -4663,6 +4815,14 @@ namespace Loop.App.Resources {
         public static string StandardRequests {
             get {
                 return ResourceManager.GetString("StandardRequests", resourceCulture);
+            }
+        }
+                /// <summary>
+        ///   Looks up a localized string similar to Stand by.
+        /// </summary>
+        public static string StandBy {
+            get {
+                return ResourceManager.GetString("StandBy", resourceCulture);
             }
         }
                 /// <summary>
