@@ -230,9 +230,15 @@ namespace Loop.App.Views.Timeline
                 // Source is the named control, not the template item, because each image's
                 // BindingContext is a single media asset and has no ShowImagesCommand.
                 tapGesture.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("ShowImagesCommand", source: TimelinePostViewControl));
-                // The parameter comes from the control's context, so every image in one post
-                // passes the same FeedImageSelectInfo.
-                tapGesture.SetBinding(TapGestureRecognizer.CommandParameterProperty, new Binding("BindingContext.FeedImageSelectInfo", source: TimelinePostViewControl));
+                // Each image passes its own position among the post's images: its place in the
+                // layout, once it is added there.
+                image.PropertyChanged += (sender, args) =>
+                {
+                    if (args.PropertyName == nameof(Parent) && BindingContext is TimelinePostModel post)
+                    {
+                        tapGesture.CommandParameter = new FeedImageSelectInfo { PostId = post.PostId, Position = ImagesLayout.Children.IndexOf(image) };
+                    }
+                };
                 image.GestureRecognizers.Add(tapGesture);
 
                 return image;
