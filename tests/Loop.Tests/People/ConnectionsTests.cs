@@ -122,6 +122,17 @@ namespace Loop.Tests.People
         }
 
         [Fact]
+        public async Task SearchingConnectionsSendsTheTextTyped()
+        {
+            var app = await PeopleApp.StartAsync();
+            var search = await OpenListAsync<SearchConnectionsViewModel>(app, NavigationRoutes.SearchConnections, 2);
+
+            await app.RunAsync(search.SearchItemsCommand, () => search.Connections.Count == 1 && !search.IsBusy, "Pri");
+
+            Assert.Equal("Priya Shah", search.Connections.Single().Name);
+        }
+
+        [Fact]
         public async Task AProfilesConnectionsAreTheirs()
         {
             var app = await PeopleApp.StartAsync();

@@ -195,7 +195,7 @@ namespace Loop.App.ViewModels.Connections
 			var connections = await ConnectionsService.GetConnectionsAsync(ConnectionStatus, 
 				NumberOfItemsToSkip, 
 				NumberOfItemsToFetch, 
-				"",
+				SearchTerm ?? "",
 				GetCancellationToken(nameof(GetItemsAsync)));
 
 			// A failed call or null data leaves the list unchanged. IsEmpty and IsBusy are still
