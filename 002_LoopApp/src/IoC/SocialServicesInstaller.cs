@@ -100,7 +100,7 @@ namespace Loop.App.IoC
             services.AddSingleton<IPagePostCommentLikesService, PagePostCommentLikesService>();
             services.AddSingleton<IPagePostService, PagePostService>();
             services.AddSingleton<IPageTimelineService, PageTimelineService>();
-            services.AddTransient<IPageProvider, PageProvider>();
+            services.AddSingleton<IPageProvider, PageProvider>();
             services.AddSingleton<INewUserPagePostDtoFactory, NewUserPagePostDtoFactory>();
             services.AddSingleton<INewUserPagePostCommentDtoFactory, NewUserPagePostCommentDtoFactory>();
             services.AddSingleton<IAcceptTermsAndPrivacyRequestDtoFactory, AcceptTermsAndPrivacyRequestDtoFactory>();

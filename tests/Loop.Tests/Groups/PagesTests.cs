@@ -147,6 +147,18 @@ namespace Loop.Tests.Groups
         }
 
         [Fact]
+        public async Task PageActionsAreForThePageTheNewsfeedLoaded()
+        {
+            var viewModel = _host.Open<PageNewsfeedViewModel>(new NavigationParameters { { NavigationParameterKeys.SelectedPageId, 301 } });
+            await UntilAsync(() => viewModel.IsPageInfoLoaded && !viewModel.IsBusy);
+
+            await RunAsync(viewModel.ShowOptionsCommand, () => _host.Navigation.Opened.Any());
+
+            Assert.Equal(NavigationRoutes.PageDetailsOptionsPopup, _host.LastOpened.Route);
+            Assert.Equal(301, _host.LastOpened.Parameters.GetValue<int>(NavigationParameterKeys.SelectedPageId));
+        }
+
+        [Fact]
         public async Task AdminRemovalIsConfirmedBeforeThePopupHandsItOn()
         {
             var popup = _host.Open<PageRemoveAdminPopupViewModel>(new NavigationParameters { { NavigationParameterKeys.Title, "Priya Shah" } });

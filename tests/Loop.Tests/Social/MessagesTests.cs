@@ -89,6 +89,21 @@ namespace Loop.Tests.Social
         }
 
         [Fact]
+        public async Task Chat_name_on_a_group_chats_info_opens_its_renaming()
+        {
+            var chatInfo = _host.Open<ChatInfoViewModel>(new NavigationParameters
+            {
+                { NavigationParameterKeys.ThreadId, 902 },
+                { NavigationParameterKeys.IsGroupChat, true }
+            });
+
+            await _host.OpensAsync(chatInfo.NavigateToEditNameCommand);
+
+            Assert.Equal(NavigationRoutes.ChatEditName, _host.LastOpened.Route);
+            Assert.Equal(902, _host.LastOpened.Parameters.GetValue<int>(NavigationParameterKeys.ThreadId));
+        }
+
+        [Fact]
         public async Task A_group_chat_is_renamed_only_with_a_name()
         {
             _host.Api.On(HttpMethod.Put, "instantmessagethreads/changetitle", "");

@@ -194,7 +194,7 @@ namespace Loop.App.ViewModels.Messages
                     { ThreadId, _threadId }
                 };
 
-            await NavigateAsync(ChatEditName, parameters, useModalNavigation: true);
+            await NavigateAsync(ChatEditName, parameters, useModalNavigation: true, allowRepeat: true);
 
             CanNavigate = true;
         }
