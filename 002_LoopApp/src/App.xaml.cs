@@ -5,6 +5,7 @@ using Loop.App.Services;
 using Loop.App.Services.Implementations;
 using Loop.App.Services.Notifications;
 using Loop.App.Styling;
+using Loop.App.ViewModels.Authentication.Abstractions;
 using Loop.Core.Abstractions;
 using Loop.Framework;
 using Loop.Framework.Core.AppModel;
@@ -30,6 +31,11 @@ namespace Loop.App
         private IPushNotificationRegistrationService _pushNotificationRegistrationService;
 
         /// <summary>
+        /// The verification email's link, kept until the email verification screen is shown.
+        /// </summary>
+        private Uri _appLink;
+
+        /// <summary>
         /// Must run only after ServiceProvider is set; InitializeServices reads it and fills the
         /// fields that navigation needs.
         /// </summary>
@@ -40,6 +46,7 @@ namespace Loop.App
             // the app's; templates built in code read them from the app's resources.
             Resources.MergedDictionaries.Add(new Styling.RosteringStyles());
             InitializeServices();
+            PageAppearing += (sender, page) => PassAppLink(page);
             // Not awaited: the constructor returns before the first page is shown, so MainPage can
             // still be null.
             _appNavigator.NavigateFromAppStart(pushNotification).SafeFireAndForget();
@@ -78,6 +85,22 @@ namespace Loop.App
         {
             base.OnSleep();
             _connectivityService.UnSubscribeToConnectivityChanges();
+        }
+
+        protected override void OnAppLinkRequestReceived(Uri uri)
+        {
+            base.OnAppLinkRequestReceived(uri);
+            _appLink = uri;
+            PassAppLink(CurrentPage);
+        }
+
+        private void PassAppLink(Xamarin.Forms.Page page)
+        {
+            if (_appLink != null && page?.BindingContext is IEmailVerificationViewModel emailVerification)
+            {
+                emailVerification.VerifyEmailAsync(_appLink).SafeFireAndForget();
+                _appLink = null;
+            }
         }
 
         private void InitializeServices()

@@ -1,6 +1,8 @@
 // Stand-in for Xamarin.Forms.Platform.Android's FormsAppCompatActivity: LoadApplication makes the
 // app current, shows its pages on the text screen (Screen) and passes the activity's lifecycle
-// and back button on to it.
+// and back button on to it, and the link of a VIEW intent (launching or new) as an app link.
+using System;
+using Android.Content;
 using Android.OS;
 using AndroidX.AppCompat.App;
 
@@ -19,6 +21,21 @@ namespace Xamarin.Forms.Platform.Android
             _application = application;
             Xamarin.Forms.Application.SetCurrentApplication(application);
             Screen.Attach(this);
+            CheckForAppLink(Intent);
+        }
+
+        protected override void OnNewIntent(Intent intent)
+        {
+            base.OnNewIntent(intent);
+            CheckForAppLink(intent);
+        }
+
+        private void CheckForAppLink(Intent intent)
+        {
+            if (intent?.Action == Intent.ActionView && !string.IsNullOrWhiteSpace(intent.DataString))
+            {
+                _application?.SendOnAppLinkRequestReceived(new Uri(intent.DataString));
+            }
         }
 
         public override void OnBackPressed()

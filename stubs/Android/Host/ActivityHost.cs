@@ -30,18 +30,32 @@ namespace Android.App
 
         /// <summary>
         /// What the home screen does: finds the activity marked MainLauncher in the app's assembly and
-        /// starts it with a launch intent that carries the given extras.
+        /// starts it with a launch intent that carries the given extras. Given a link, what a browser
+        /// does: starts the activity whose intent filter takes the link, with a VIEW intent of it.
         /// </summary>
-        public static void Launch(Assembly app, IEnumerable<KeyValuePair<string, string>> extras)
+        public static void Launch(Assembly app, IEnumerable<KeyValuePair<string, string>> extras, string link = null)
         {
-            var launcher = app.GetTypes().First(t => typeof(Activity).IsAssignableFrom(t) && t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
-            var intent = new Intent(Intent.ActionMain) { Component = launcher, Flags = ActivityFlags.NewTask };
+            var launcher = app.GetTypes().FirstOrDefault(t => typeof(Activity).IsAssignableFrom(t) && (link == null
+                ? t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true
+                : t.GetCustomAttributes<IntentFilterAttribute>().Any(f => Takes(f, new Uri(link)))));
+            var intent = link == null ? new Intent(Intent.ActionMain) : new Intent(Intent.ActionView, Android.Net.Uri.Parse(link));
+            intent.Component = launcher;
+            intent.Flags = ActivityFlags.NewTask;
             foreach (var extra in extras)
             {
                 intent.PutExtra(extra.Key, extra.Value);
             }
             Start(intent, Application.Context);
         }
+
+        /// <summary>
+        /// Whether an intent filter takes a browser's link: the VIEW action, the browsable category,
+        /// the link's scheme, its host ("*" takes any) and the start of its path.
+        /// </summary>
+        private static bool Takes(IntentFilterAttribute filter, Uri link) =>
+            filter.Actions.Contains(Intent.ActionView) && filter.Categories?.Contains(Intent.CategoryBrowsable) == true
+            && filter.DataSchemes?.Contains(link.Scheme) == true && (filter.DataHost == "*" || filter.DataHost == link.Host)
+            && link.AbsolutePath.StartsWith(filter.DataPathPrefix ?? "/");
 
         public static void Start(Intent intent, Context from)
         {

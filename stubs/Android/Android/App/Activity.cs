@@ -112,5 +112,8 @@ namespace Android.App
 
         public string[] Actions { get; }
         public string[] Categories { get; set; }
+        public string[] DataSchemes { get; set; }
+        public string DataHost { get; set; }
+        public string DataPathPrefix { get; set; }
     }
 }

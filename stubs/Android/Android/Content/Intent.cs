@@ -1,4 +1,5 @@
-// Stand-in for Android.Content.Intent: which activity to open, with its extras.
+// Stand-in for Android.Content.Intent: which activity to open, with its extras (and the link a
+// VIEW intent carries).
 using System;
 using Android.OS;
 
@@ -17,6 +18,9 @@ namespace Android.Content
     {
         public const string ActionMain = "android.intent.action.MAIN";
         public const string CategoryLauncher = "android.intent.category.LAUNCHER";
+        public const string ActionView = "android.intent.action.VIEW";
+        public const string CategoryDefault = "android.intent.category.DEFAULT";
+        public const string CategoryBrowsable = "android.intent.category.BROWSABLE";
 
         private Bundle _extras;
 
@@ -27,6 +31,12 @@ namespace Android.Content
         public Intent(string action)
         {
             Action = action;
+        }
+
+        public Intent(string action, Android.Net.Uri uri)
+        {
+            Action = action;
+            Data = uri;
         }
 
         public Intent(Context packageContext, Type type)
@@ -40,6 +50,10 @@ namespace Android.Content
         public Type Component { get; set; }
 
         public ActivityFlags Flags { get; set; }
+
+        public Android.Net.Uri Data { get; }
+
+        public string DataString => Data?.ToString();
 
         /// <summary>A copy of the extras, or null when there are none, as on Android.</summary>
         public Bundle Extras => _extras == null || _extras.IsEmpty ? null : new Bundle(_extras);
