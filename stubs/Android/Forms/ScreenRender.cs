@@ -216,6 +216,13 @@ namespace Xamarin.Forms.Platform.Android
                     RenderView(child, depth, lines);
                 }
             }
+
+            // A swipe across the view, one line a direction its swipe gesture recognizers take; each recognizer of that direction gets it.
+            var swipes = view.IsEnabled ? view.GestureRecognizers.OfType<SwipeGestureRecognizer>().ToList() : new List<SwipeGestureRecognizer>();
+            foreach (var direction in new[] { SwipeDirection.Left, SwipeDirection.Right, SwipeDirection.Up, SwipeDirection.Down }.Where(d => swipes.Any(s => s.Direction.HasFlag(d))))
+            {
+                lines.Add(new Line { Depth = depth, Text = "swipe: " + direction.ToString().ToLowerInvariant(), Tap = () => swipes.Where(s => s.Direction.HasFlag(direction)).ToList().ForEach(s => s.SendSwiped(view, direction)) });
+            }
         }
 
         /// <summary>The line a view shows, with what tapping and typing do, or null for a view that shows nothing itself.</summary>
@@ -361,13 +368,19 @@ namespace Xamarin.Forms.Platform.Android
                 {
                     RenderView(current, depth, lines);
                 }
+                // A swipe moves the current item and the position, as the renderer does when a scroll ends.
+                void Swipe(int position)
+                {
+                    carousel.CurrentItem = items[position];
+                    carousel.Position = position;
+                }
                 if (carousel.Position > 0)
                 {
-                    lines.Add(new Line { Depth = depth, Text = "swipe: previous", Tap = () => carousel.Position--, });
+                    lines.Add(new Line { Depth = depth, Text = "swipe: previous", Tap = () => Swipe(carousel.Position - 1), });
                 }
                 if (carousel.Position < items.Count - 1)
                 {
-                    lines.Add(new Line { Depth = depth, Text = "swipe: next", Tap = () => carousel.Position++, });
+                    lines.Add(new Line { Depth = depth, Text = "swipe: next", Tap = () => Swipe(carousel.Position + 1), });
                 }
             }
             else if (items.Count == 0)

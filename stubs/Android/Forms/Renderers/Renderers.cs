@@ -144,6 +144,27 @@ namespace Xamarin.Forms.Platform.Android
         public TimePickerRenderer(Context context) : base(context)
         {
         }
+
+        /// <summary>The control shows the element's time in its format ("t" without one).</summary>
+        protected override void OnElementChanged(ElementChangedEventArgs<TimePicker> e)
+        {
+            base.OnElementChanged(e);
+            if (e.NewElement != null)
+            {
+                UpdateTime();
+            }
+        }
+
+        protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            base.OnElementPropertyChanged(sender, e);
+            if (e.PropertyName == TimePicker.TimeProperty.PropertyName || e.PropertyName == TimePicker.FormatProperty.PropertyName)
+            {
+                UpdateTime();
+            }
+        }
+
+        private void UpdateTime() => Control.Text = DateTime.Today.Add(Element.Time).ToString(string.IsNullOrEmpty(Element.Format) ? "t" : Element.Format);
     }
 
     public class RadioButtonRenderer : ViewRenderer<RadioButton, global::Android.Widget.RadioButton>
