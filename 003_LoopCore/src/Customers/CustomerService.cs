@@ -52,10 +52,9 @@ namespace Loop.Core.Customers
 			
 			if (results.IsSuccess)
 			{
-				// When the connected list is null, every remote customer is filtered out and the
-				// result is empty.
-				return results.Data?.Where(x => connectedCustomers != null 
-												&& connectedCustomers.All(connectedCustomer => connectedCustomer.Code != x.Code)) 
+				// When the connected list is null, no customer is connected yet and every remote one is kept.
+				return results.Data?.Where(x => connectedCustomers == null 
+												|| connectedCustomers.All(connectedCustomer => connectedCustomer.Code != x.Code)) 
 					   .ToList();
 			}
 

@@ -71,6 +71,21 @@ namespace Loop.Tests.Auth
         }
 
         [Fact]
+        public async Task AUserWhoseIdentificationNamesNoOrganisationsIsOfferedThemAllToConnect()
+        {
+            var host = new AuthHost();
+            host.Social.On(HttpMethod.Get, "UserIdentifications", "{\"UserId\":1001,\"AccessAllowed\":true,\"IsAccountVerified\":true}");
+            host.Social.On(HttpMethod.Get, "customers", "[{\"Id\":1,\"Name\":\"Riverside Health Trust\",\"Code\":\"RHT\"},{\"Id\":2,\"Name\":\"Hillside Community Care\",\"Code\":\"HCC\"}]");
+            await SignInAsync(host);
+
+            var connect = host.Open<ConnectOrganizationViewModel>();
+            await AuthHost.UntilAsync(() => !connect.IsBusy);
+
+            Assert.Equal("/NavigationPage/UnconnectedHomePage", host.Navigation.Opened.Single().Route);
+            Assert.Equal(new[] { "RHT", "HCC" }, connect.Organizations.Select(x => x.Code));
+        }
+
+        [Fact]
         public async Task ARefusedSignInShowsTheSignInServersErrorAndIdentifiesNobody()
         {
             var host = await SignInAsync(new AuthHost("/refused").Identifies(true, "RHT"));
