@@ -262,6 +262,8 @@ namespace Loop.App.ViewModels.Leave
             _requestLeaveInfo.EndDate = IsFullDay ? EndDate.Date : StartDate.Date;
             _requestLeaveInfo.StartTime = StartTime;
             _requestLeaveInfo.EndTime = EndTime;
+            _requestLeaveInfo.FullDayDuration = (_requestLeaveInfo.EndDate - _requestLeaveInfo.StartDate).Days + 1;
+            _requestLeaveInfo.PartialDayDuration = (int)(EndTime - StartTime).TotalMinutes;
             _requestLeaveInfo.NonEffectiveReasonId = Reason?.Id;
             _requestLeaveInfo.NonEffectiveReason = Reason?.Name;
             _requestLeaveInfo.Note = Note;
