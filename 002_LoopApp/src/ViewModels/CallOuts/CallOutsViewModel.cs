@@ -50,6 +50,7 @@ namespace Loop.App.ViewModels.CallOuts
         private IAsyncCommand<CallOut> _selectCallOutCommand;
         private IAsyncCommand<CallOut> _deleteCallOutCommand;
         private CallOut _callOutToDelete;
+        private bool _assignCallOutsInFuture;
 
         public CallOutsViewModel(INavigationService navigationService,
             ILocalizationService localizationService,
@@ -229,8 +230,8 @@ namespace Loop.App.ViewModels.CallOuts
             if (_postingWeek != null)
             {
                 var individual = await _onCallDutyService.EnableCalloutsAsIndividualDuties(_customer);
-                var inFuture = await _onCallDutyService.EnableAssigningCallOutsInFuture(_customer);
-                GroupedCallOuts = await _onCallDutyService.GetGroupedCallOuts(_customer, _postingWeek.StartDate, individual, inFuture) ?? new List<GroupedDutyModel>();
+                _assignCallOutsInFuture = await _onCallDutyService.EnableAssigningCallOutsInFuture(_customer);
+                GroupedCallOuts = await _onCallDutyService.GetGroupedCallOuts(_customer, _postingWeek.StartDate, individual, _assignCallOutsInFuture) ?? new List<GroupedDutyModel>();
             }
 
             IsCallOutsEmpty = GroupedCallOuts?.Any(x => x.RosterItem != null) != true;
@@ -250,7 +251,7 @@ namespace Loop.App.ViewModels.CallOuts
                 { NavigationParameterKeys.Postings, _postings },
                 { NavigationParameterKeys.SelectedPosting, SelectedPosting },
                 { NavigationParameterKeys.SelectedDate, day?.Date ?? DateTime.Today },
-                { NavigationParameterKeys.IsAssignmentInFutureEnabled, day?.IsAssignmentInFutureEnabled == true },
+                { NavigationParameterKeys.IsAssignmentInFutureEnabled, _assignCallOutsInFuture },
                 { NavigationParameterKeys.SelectedCustomer, _customer }
             });
         }
