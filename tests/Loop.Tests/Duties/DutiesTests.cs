@@ -8,14 +8,17 @@ using Loop.App.ViewModels.BankDuties;
 using Loop.App.ViewModels.BankDuties.Popups;
 using Loop.App.ViewModels.CallOuts;
 using Loop.App.ViewModels.CloudStaff;
+using Loop.App.ViewModels.Leave;
 using Loop.App.ViewModels.PayPeriodConfirmations;
 using Loop.App.ViewModels.RecordAvailability;
 using Loop.App.ViewModels.RecordAvailability.Popups;
 using Loop.App.ViewModels.Roster;
 using Loop.App.ViewModels.TimeClocks;
+using Loop.Core.Roster.Mappers;
 using Loop.Core.Roster.Models.BankDuties;
 using Loop.Core.Roster.Models.CallOuts;
 using Loop.Core.Roster.Models.Duties;
+using Loop.Core.Roster.Models.Leave;
 using Loop.Framework.Core.Navigation;
 using Loop.Tests.Auth;
 using Loop.Tests.Groups;
@@ -196,13 +199,15 @@ namespace Loop.Tests.Duties
             var callOuts = host.Open<CallOutsViewModel>();
             await AuthHost.UntilAsync(() => !callOuts.IsBusy && callOuts.SelectedPosting != null);
 
-            var (route, opened) = await host.OpensAsync(callOuts.AddCallOutCommand, new Loop.Core.Roster.Models.Duties.GroupedDutyModel { Date = DateTime.Today.AddDays(1) });
+            // A past day, where the list lets a call out be added, moved on to tomorrow.
+            var (route, opened) = await host.OpensAsync(callOuts.AddCallOutCommand, new Loop.Core.Roster.Models.Duties.GroupedDutyModel { Date = DateTime.Today.AddDays(-1), IsAssignmentInFutureEnabled = true });
             Assert.Equal(NavigationRoutes.AddNewCallOut, route);
             var add = host.Open<AddNewCallOutViewModel>(opened);
             await AuthHost.UntilAsync(() => add.SelectedCallOutType != null && !add.IsBusy);
             Assert.Equal("Telephone", add.SelectedCallOutType.Name);
 
             // Tomorrow is refused; yesterday is saved and the list asked to reload.
+            add.SelectedDate = DateTime.Today.AddDays(1);
             await add.SaveCallOutAsync();
             Assert.Equal(NavigationRoutes.ErrorPopup, host.Navigation.Opened.Last().Route);
             add.SelectedDate = DateTime.Today.AddDays(-1);
@@ -219,6 +224,32 @@ namespace Loop.Tests.Duties
             edit.OnNavigatedTo(GroupsHost.Back(new NavigationParameters { { NavigationParameterKeys.Confirmed, true } }));
             await AuthHost.UntilAsync(() => host.Navigation.WentBack.Count > back);
             Assert.True(host.Navigation.WentBack.Last().GetValue<bool>(NavigationParameterKeys.NeedsRefresh));
+        }
+
+        [Fact]
+        public async Task LeaveOfThreeWholeDaysIsRequestedForThreeDays()
+        {
+            var host = await DutiesHost.StartAsync();
+            var request = host.Open<RequestLeaveViewModel>(new NavigationParameters { { NavigationParameterKeys.LeaveType, LeaveType.Annual } });
+            var start = DateTime.Today.AddDays(15);
+
+            // Tapped again until the entitlement's dates are in (before, a tap does nothing).
+            await AuthHost.UntilAsync(() =>
+            {
+                if (!request.IsBusy && !host.Navigation.Opened.Any())
+                {
+                    request.StartDate = start;
+                    request.EndDate = start.AddDays(2);
+                    request.SubmitCommand.Execute(null);
+                }
+
+                return host.Navigation.Opened.Any();
+            });
+
+            var (route, parameters) = host.Navigation.Opened.Single();
+            Assert.Equal(NavigationRoutes.RequestLeaveSuccessPopup, route);
+            var info = parameters.GetValue<RequestLeaveInfo>(NavigationParameterKeys.RequestLeaveInfo);
+            Assert.Equal(3, host.Get<IRequestLeaveMapper>().MapRequestForAnnualLeaveCommand(info).Duration);
         }
 
         [Fact]
