@@ -8,6 +8,7 @@ using Loop.App.ViewModels.BankDuties;
 using Loop.App.ViewModels.BankDuties.Popups;
 using Loop.App.ViewModels.CallOuts;
 using Loop.App.ViewModels.CloudStaff;
+using Loop.App.ViewModels.Home;
 using Loop.App.ViewModels.PayPeriodConfirmations;
 using Loop.App.ViewModels.RecordAvailability;
 using Loop.App.ViewModels.RecordAvailability.Popups;
@@ -312,6 +313,22 @@ namespace Loop.Tests.Duties
             var (successRoute, parameters) = host.Navigation.Opened.Last();
             Assert.Equal(NavigationRoutes.ClockInOutSuccessPopup, successRoute);
             Assert.Equal(time, parameters.GetValue<DateTime>(NavigationParameterKeys.EventTime));
+        }
+
+        [Fact]
+        public async Task TheHomeClockInOutButtonTurnsOnWithTheTimeClocksFeature()
+        {
+            var host = await DutiesHost.StartAsync();
+            // The home page binds its button before the organisation's features load.
+            var timeline = ActivatorUtilities.CreateInstance<TimelineViewModel>(host.Services);
+            var button = new Xamarin.Forms.Button { BindingContext = timeline };
+            button.SetBinding(Xamarin.Forms.Button.CommandProperty, new Xamarin.Forms.Binding(nameof(TimelineViewModel.ClockInOutCommand)));
+            timeline.OnNavigatedTo(new NavigationParameters());
+            await AuthHost.UntilAsync(() => timeline.CanClockInOut);
+
+            Assert.True(button.IsEnabled);
+            var (route, _) = await host.OpensAsync(timeline.ClockInOutCommand);
+            Assert.Equal(NavigationRoutes.ClockInOut, route);
         }
 
         [Fact]

@@ -117,7 +117,7 @@ namespace Loop.App.ViewModels.Home
             () => NavigateAsync(NavigationRoutes.GlobalSearch), () => CanNavigate).ObservesProperty(() => CanNavigate);
 
         public IAsyncCommand ClockInOutCommand => _clockInOutCommand ??= new AsyncCommand(
-            () => NavigateAsync(NavigationRoutes.ClockInOut), () => CanNavigate && CanClockInOut).ObservesProperty(() => CanNavigate);
+            () => NavigateAsync(NavigationRoutes.ClockInOut), () => CanNavigate && CanClockInOut).ObservesProperty(() => CanNavigate).ObservesProperty(() => CanClockInOut);
 
         public IAsyncCommand AddNewDutyCommand => _addNewDutyCommand ??= new AsyncCommand(
             () => NavigateAsync(NavigationRoutes.RequestDutyOpenRosters), () => CanNavigate && CanRequestDuty).ObservesProperty(() => CanNavigate);
