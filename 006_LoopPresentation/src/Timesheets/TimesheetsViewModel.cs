@@ -28,6 +28,7 @@ namespace Loop.Presentation.Timesheets
         private readonly ICustomerService _customerService;
         private readonly IUserRosterService _userRosterService;
         private readonly IHealthRosterSettingsService _healthRosterSettingsService;
+        private readonly IHealthRosterReferenceDataService _healthRosterReferenceDataService;
 
         private Customer _selectedCustomer;
         private List<PostingModel> _postings = new List<PostingModel>();
@@ -44,12 +45,14 @@ namespace Loop.Presentation.Timesheets
             ITimesheetsService timesheetsService,
             ICustomerService customerService,
             IUserRosterService userRosterService,
-            IHealthRosterSettingsService healthRosterSettingsService) : base(cancellationTokenManager)
+            IHealthRosterSettingsService healthRosterSettingsService,
+            IHealthRosterReferenceDataService healthRosterReferenceDataService) : base(cancellationTokenManager)
         {
             _timesheetsService = timesheetsService;
             _customerService = customerService;
             _userRosterService = userRosterService;
             _healthRosterSettingsService = healthRosterSettingsService;
+            _healthRosterReferenceDataService = healthRosterReferenceDataService;
 
             Presenter = presenter;
             Navigator = navigator;
@@ -61,6 +64,7 @@ namespace Loop.Presentation.Timesheets
             SelectPostingCommand = new AsyncCommand<object>(_ => Navigator.NavigateToPopupPage(_postings), _ => CanNavigate);
             SelectPostingWeeksCommand = new AsyncCommand(() => Navigator.NavigateToPopupPage(_postingWeeks), () => CanNavigate);
             AddTimesheetCommand = new AsyncCommand<object>(AddTimesheetAsync, _ => CanNavigate);
+            RosterItemExpandedCommand = new AsyncCommand<object>(LoadDetailsAsync);
             LongPressCommand = new AsyncCommand<object>(item => OnDutyAsync(item, OpenActionsAsync), _ => CanNavigate);
             EditCommand = new AsyncCommand<object>(item => OnDutyAsync(item, duty => Navigator.NavigateToEditPage(duty, SelectedWeek, SelectedPosting)), _ => CanNavigate);
             DeleteCommand = new AsyncCommand<object>(item => OnDutyAsync(item, DeleteAsync), _ => CanNavigate);
@@ -81,6 +85,12 @@ namespace Loop.Presentation.Timesheets
         /// added on that day.
         /// </summary>
         public IAsyncCommand<object> AddTimesheetCommand { get; }
+
+        /// <summary>
+        /// A duty or absence opened on its day loads its details, which tell whether it may be
+        /// edited or removed.
+        /// </summary>
+        public IAsyncCommand<object> RosterItemExpandedCommand { get; }
 
         public IAsyncCommand<object> LongPressCommand { get; }
 
@@ -254,6 +264,19 @@ namespace Loop.Presentation.Timesheets
             CanNavigate = false;
             await Navigator.NavigateToAvailaleShiftsPage(date, SelectedPosting?.PostingID ?? 0, SelectedWeek, SelectedPosting);
             CanNavigate = true;
+        }
+
+        private async Task LoadDetailsAsync(object item)
+        {
+            if (!(item is IRosterItem rosterItem) || rosterItem.DetailsLoaded || !rosterItem.IsExpanded)
+            {
+                return;
+            }
+
+            IsBusy = true;
+            var featureToggles = await _healthRosterReferenceDataService.GetFeatureToggles(true);
+            await _timesheetsService.GetRosterItemDetailsAsync(_selectedCustomer, rosterItem, featureToggles?.Data?.value, null);
+            IsBusy = false;
         }
 
         private async Task OnDutyAsync(object item, Func<DutyModel, Task> action)

@@ -243,6 +243,22 @@ namespace Loop.Tests.Duties
         }
 
         [Fact]
+        public async Task ADutyTheEmployeeAddedOffersEditOnceOpenedOnItsDay()
+        {
+            var host = await DutiesHost.StartAsync();
+            var timesheets = host.Open<Loop.Presentation.Timesheets.TimesheetsViewModel>();
+            await AuthHost.UntilAsync(() => timesheets.GroupedDuties?.Any(x => x.RosterItem != null) == true && !timesheets.IsBusy);
+            var duty = (DutyModel)timesheets.GroupedDuties.Select(x => x.RosterItem).Single(x => x != null);
+            // The sample's duty is rostered; the week's answer marks one the employee added.
+            duty.IsEmployeeAddedWebTimesheet = true;
+            duty.IsExpanded = true;
+
+            await AuthHost.RunAsync(timesheets.RosterItemExpandedCommand, () => duty.CanEditDeleteTimesheet && !timesheets.IsBusy, duty);
+            Assert.True(duty.CanEditTimesheetDuty);
+            Assert.Equal("EditTimesheetDuty", (await host.OpensAsync(timesheets.EditCommand, duty)).Route);
+        }
+
+        [Fact]
         public async Task HistoricalPayPeriodsAreShownForTheMonthAndYearChosenInTheFilter()
         {
             var host = await DutiesHost.StartAsync();
