@@ -304,6 +304,15 @@ namespace Loop.Presentation.PayPeriodConfirmation
 			_customer = await _customerService.GetSelectedCustomerAsync();
 
 			var filterSettings = await _payPeriodConfirmationHistoricalTabFilterService.GetPayPeriodConfirmationHistoricalTabFilterFilterSettingsAsync(_customer);
+			// The tab's own month and year pickers hand back their choice, kept as the filter's.
+			var hasMonth = parameters.TryGetValue(NavigationParameterKeys.PayPeriodConfirmationsSelectedHistoricalMonth, out RosterMonthModel month);
+			if (parameters.TryGetValue(NavigationParameterKeys.PayPeriodConfirmationsSelectedHistoricalYear, out RosterYearModel year) || hasMonth)
+			{
+				filterSettings.SelectedMonthName = (month ?? SelectedMonth)?.FullName;
+				filterSettings.SelectedYearName = (year ?? SelectedYear)?.Title;
+				await _payPeriodConfirmationHistoricalTabFilterService.SavePayPeriodConfirmationHistoricalTabFilterSettingsAsync(filterSettings);
+			}
+
 			CheckHistoricalTabFilterSettings(filterSettings);
 
 			await GetItemsAsync();

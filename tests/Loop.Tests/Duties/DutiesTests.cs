@@ -287,6 +287,27 @@ namespace Loop.Tests.Duties
             await AuthHost.RunAsync(filter.ClearFilterCommand, () => string.IsNullOrEmpty(filter.HistoricalTabFilterSettings.SelectedMonthName) && filter.CanNavigate);
         }
 
+        [Fact]
+        public async Task TheHistoricalTabsOwnMonthButtonShowsAndKeepsTheMonthPicked()
+        {
+            var host = await DutiesHost.StartAsync();
+            var periods = host.Open<Loop.Presentation.PayPeriodConfirmation.PersonPayPeriodConfirmationViewModel>();
+            await AuthHost.UntilAsync(() => periods.HistoricalGroupedItems != null && periods.CanNavigate);
+            periods.SelectedTab = 2;
+
+            var (route, opened) = await host.OpensAsync(periods.SelectMonthCommand);
+            Assert.Equal(NavigationRoutes.PayPeriodConfirmationChooseMonthForHistoricalData, route);
+            var month = opened.GetValue<List<Loop.Core.Roster.Models.Common.RosterMonthModel>>(NavigationParameterKeys.PayPeriodConfirmationsHistoricalMonths)
+                .First(x => x.FullName != periods.SelectedMonth.FullName);
+            periods.OnNavigatedTo(GroupsHost.Back(new NavigationParameters { { NavigationParameterKeys.PayPeriodConfirmationsSelectedHistoricalMonth, month } }));
+            await AuthHost.UntilAsync(() => periods.SelectedMonth?.FullName == month.FullName && periods.CanNavigate);
+
+            // Back from a period's roster, the tab still shows that month.
+            periods.OnNavigatedTo(GroupsHost.Back(new NavigationParameters()));
+            await AuthHost.UntilAsync(() => periods.CanNavigate);
+            Assert.Equal(month.FullName, periods.SelectedMonth.FullName);
+        }
+
         private sealed class ReasonsList : ICollectionViewContainer
         {
             public Xamarin.Forms.CollectionView View { get; set; } = new Xamarin.Forms.CollectionView();
