@@ -8,6 +8,7 @@ using Loop.App.ViewModels.BankDuties;
 using Loop.App.ViewModels.BankDuties.Popups;
 using Loop.App.ViewModels.CallOuts;
 using Loop.App.ViewModels.CloudStaff;
+using Loop.App.ViewModels.Home;
 using Loop.App.ViewModels.Leave;
 using Loop.App.ViewModels.PayPeriodConfirmations;
 using Loop.App.ViewModels.RecordAvailability;
@@ -273,6 +274,22 @@ namespace Loop.Tests.Duties
         }
 
         [Fact]
+        public async Task ADutyTheEmployeeAddedOffersEditOnceOpenedOnItsDay()
+        {
+            var host = await DutiesHost.StartAsync();
+            var timesheets = host.Open<Loop.Presentation.Timesheets.TimesheetsViewModel>();
+            await AuthHost.UntilAsync(() => timesheets.GroupedDuties?.Any(x => x.RosterItem != null) == true && !timesheets.IsBusy);
+            var duty = (DutyModel)timesheets.GroupedDuties.Select(x => x.RosterItem).Single(x => x != null);
+            // The sample's duty is rostered; the week's answer marks one the employee added.
+            duty.IsEmployeeAddedWebTimesheet = true;
+            duty.IsExpanded = true;
+
+            await AuthHost.RunAsync(timesheets.RosterItemExpandedCommand, () => duty.CanEditDeleteTimesheet && !timesheets.IsBusy, duty);
+            Assert.True(duty.CanEditTimesheetDuty);
+            Assert.Equal("EditTimesheetDuty", (await host.OpensAsync(timesheets.EditCommand, duty)).Route);
+        }
+
+        [Fact]
         public async Task HistoricalPayPeriodsAreShownForTheMonthAndYearChosenInTheFilter()
         {
             var host = await DutiesHost.StartAsync();
@@ -299,6 +316,27 @@ namespace Loop.Tests.Duties
             Assert.Equal(year.Title, periods.SelectedYear.Title);
             Assert.Equal("49000", periods.HistoricalGroupedItems.Single().Single().PersonPayPeriodConfirmationID);
             await AuthHost.RunAsync(filter.ClearFilterCommand, () => string.IsNullOrEmpty(filter.HistoricalTabFilterSettings.SelectedMonthName) && filter.CanNavigate);
+        }
+
+        [Fact]
+        public async Task TheHistoricalTabsOwnMonthButtonShowsAndKeepsTheMonthPicked()
+        {
+            var host = await DutiesHost.StartAsync();
+            var periods = host.Open<Loop.Presentation.PayPeriodConfirmation.PersonPayPeriodConfirmationViewModel>();
+            await AuthHost.UntilAsync(() => periods.HistoricalGroupedItems != null && periods.CanNavigate);
+            periods.SelectedTab = 2;
+
+            var (route, opened) = await host.OpensAsync(periods.SelectMonthCommand);
+            Assert.Equal(NavigationRoutes.PayPeriodConfirmationChooseMonthForHistoricalData, route);
+            var month = opened.GetValue<List<Loop.Core.Roster.Models.Common.RosterMonthModel>>(NavigationParameterKeys.PayPeriodConfirmationsHistoricalMonths)
+                .First(x => x.FullName != periods.SelectedMonth.FullName);
+            periods.OnNavigatedTo(GroupsHost.Back(new NavigationParameters { { NavigationParameterKeys.PayPeriodConfirmationsSelectedHistoricalMonth, month } }));
+            await AuthHost.UntilAsync(() => periods.SelectedMonth?.FullName == month.FullName && periods.CanNavigate);
+
+            // Back from a period's roster, the tab still shows that month.
+            periods.OnNavigatedTo(GroupsHost.Back(new NavigationParameters()));
+            await AuthHost.UntilAsync(() => periods.CanNavigate);
+            Assert.Equal(month.FullName, periods.SelectedMonth.FullName);
         }
 
         private sealed class ReasonsList : ICollectionViewContainer
@@ -343,6 +381,22 @@ namespace Loop.Tests.Duties
             var (successRoute, parameters) = host.Navigation.Opened.Last();
             Assert.Equal(NavigationRoutes.ClockInOutSuccessPopup, successRoute);
             Assert.Equal(time, parameters.GetValue<DateTime>(NavigationParameterKeys.EventTime));
+        }
+
+        [Fact]
+        public async Task TheHomeClockInOutButtonTurnsOnWithTheTimeClocksFeature()
+        {
+            var host = await DutiesHost.StartAsync();
+            // The home page binds its button before the organisation's features load.
+            var timeline = ActivatorUtilities.CreateInstance<TimelineViewModel>(host.Services);
+            var button = new Xamarin.Forms.Button { BindingContext = timeline };
+            button.SetBinding(Xamarin.Forms.Button.CommandProperty, new Xamarin.Forms.Binding(nameof(TimelineViewModel.ClockInOutCommand)));
+            timeline.OnNavigatedTo(new NavigationParameters());
+            await AuthHost.UntilAsync(() => timeline.CanClockInOut);
+
+            Assert.True(button.IsEnabled);
+            var (route, _) = await host.OpensAsync(timeline.ClockInOutCommand);
+            Assert.Equal(NavigationRoutes.ClockInOut, route);
         }
 
         [Fact]
