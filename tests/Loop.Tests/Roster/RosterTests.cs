@@ -131,8 +131,9 @@ namespace Loop.Tests.Roster
             var add = await app.RunToAsync<AddExternalCalendarPopupViewModel>(calendars.AddExternalCalendarCommand);
             add.CalendarName = "Gym";
             add.CalendarLink = rotaClub.Link;
-            await app.RunToAsync<ErrorMessagePopupViewModel>(add.AddExternalCalendarCommand);
-            await app.OnMainThread(() => PopupStack.Instance.PopupStack.Count > 0 ? PopupStack.Instance.PopAllAsync(false) : Task.CompletedTask);
+            var error = await app.RunToAsync<ErrorMessagePopupViewModel>(add.AddExternalCalendarCommand);
+            await app.RunToAsync<AddExternalCalendarPopupViewModel>(error.CloseCommand);
+            await app.RunToAsync<CalendarsPopupViewModel>(add.CancelCommand);
 
             add = await app.RunToAsync<AddExternalCalendarPopupViewModel>(calendars.AddExternalCalendarCommand);
             add.CalendarName = "Gym";
@@ -143,6 +144,8 @@ namespace Loop.Tests.Roster
             await app.OnMainThread(() => add.AddExternalCalendar());
             Assert.True(add.CalendarAdded);
             Assert.Equal("https://gym.example.org/classes.ics", add.CalendarLink);
+            // The colour popup went back to the add popup, so the add goes back to the list.
+            Assert.Same(calendars, app.Current);
 
             var edit = await app.RunToAsync<AddExternalCalendarPopupViewModel>(calendars.EditExternalCalendarCommand, rotaClub);
             var remove = await app.RunToAsync<RemoveExternalCalendarPopupViewModel>(edit.RemoveExternalCalendarPopUpCommand);
