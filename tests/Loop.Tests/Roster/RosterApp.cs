@@ -158,6 +158,7 @@ namespace Loop.Tests.Roster
             services.AddLogging();
             services.RegisterForNavigation<NavigationPage>(nameof(NavigationPage));
             services.RegisterForNavigation<ContentPage, RecordingViewModel>(Host);
+            services.RegisterForNavigation<ContentPage, RecordingViewModel>(NavigationRoutes.RecordAvailability);
             foreach (var route in OtherRoutes)
             {
                 services.RegisterForNavigation<RecordingPopup, RecordingViewModel>(route);

@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Net;
+using System.Net.Http;
 using System.Threading.Tasks;
 using Loop.App.Utilities;
 using Loop.App.ViewModels.Home;
@@ -8,6 +10,7 @@ using Loop.App.ViewModels.Leave.Popups;
 using Loop.App.ViewModels.RequestDuty;
 using Loop.App.ViewModels.RequestDuty.Popups;
 using Loop.App.ViewModels.Roster;
+using Loop.Core.Roster.Models.Common;
 using Loop.Core.Roster.Models.Common.Tabs;
 using Loop.Core.Roster.Models.Leave;
 using Loop.Framework.Core.Navigation;
@@ -25,6 +28,7 @@ using Loop.Presentation.Swaps.SwapsCommandStatus;
 using Loop.Presentation.Swaps.SwapsSummary;
 using Loop.Tests.Framework;
 using Loop.Tests.Presentation;
+using Newtonsoft.Json;
 using Xunit;
 using static Loop.Tests.Auth.AuthHost;
 using PopupStack = Rg.Plugins.Popup.Services.PopupNavigation;
@@ -46,9 +50,9 @@ namespace Loop.Tests.Roster
         /// </summary>
         public Task DisposeAsync() => Xamarin.Essentials.MainThread.InvokeOnMainThreadAsync(() => PopupStack.Instance.PopupStack.Count > 0 ? PopupStack.Instance.PopAllAsync(false) : Task.CompletedTask);
 
-        private static async Task<(RosterApp App, RosterViewModel Roster)> OpenRosterAsync()
+        private static async Task<(RosterApp App, RosterViewModel Roster)> OpenRosterAsync(params (HttpMethod, string, HttpStatusCode, string)[] answers)
         {
-            var app = await RosterApp.StartAsync();
+            var app = await RosterApp.StartAsync(answers);
             var roster = await app.OpenAsync<RosterViewModel>(NavigationRoutes.Roster);
             await UntilAsync(() => roster.CalendarMonth != null && !roster.IsBusy);
             return (app, roster);
@@ -67,6 +71,30 @@ namespace Loop.Tests.Roster
             var week = await app.RunToAsync<RosterWeekViewModel>(roster.DaySelectedCommand, today);
             await UntilAsync(() => !week.IsBusy);
             Assert.Same(today, week.CalendarDay);
+        }
+
+        [Fact]
+        public async Task ARecordedAvailabilityOfTheWeekOpensToBeChangedAndTheWeekReloadsAfter()
+        {
+            var today = $"{DateTime.Today:yyyy-MM-dd}T";
+            var recorded = JsonConvert.SerializeObject(new { tempStaffAvailabilities = new
+            {
+                tempStaffAvailabilityDetails = new[] { new { tempStaffAvailabilityId = 93001, tempStaffAvailabilityDetail = new { startDate = today + "00:00:00", startTime = today + "07:00:00", endTime = today + "15:00:00", title = "Early", type = "Early" } } },
+                tempStaffUnavailabilityDetails = new object[0]
+            } });
+            var (app, roster) = await OpenRosterAsync((HttpMethod.Get, "EmployeeAccessProxy/availabilities/personTempStaffAvailabilities", HttpStatusCode.OK,
+                JsonConvert.SerializeObject(new[] { new { result = recorded } })));
+            var week = await app.RunToAsync<RosterWeekViewModel>(roster.DaySelectedCommand, roster.CalendarMonth.GetDayForDate(DateTime.Today));
+            await UntilAsync(() => !week.IsBusy);
+
+            var early = week.RosterItems.Single(item => item.RosterItemType == RosterItemType.Availability);
+            await app.RunToAsync<RecordingViewModel>(week.RecordedAvailabilitySelectedCommand, early);
+            Assert.Same(early, app.Recorded.GetValue<IRosterItem>(NavigationParameterKeys.RecordedAvailability));
+
+            // Changed or deleted, the record availability screen goes back asking the roster to reload.
+            var month = week.CalendarMonth;
+            await app.OnMainThread(() => app.Get<INavigationService>().GoBackAsync(new NavigationParameters { { NavigationParameterKeys.RefreshRoster, true } }));
+            await UntilAsync(() => week.CalendarMonth != month && !week.IsBusy);
         }
 
         [Fact]

@@ -31,6 +31,7 @@ namespace Loop.App.ViewModels.Roster
         private IAsyncCommand<IRosterItem> _removeDutyRequestCommand;
         private IAsyncCommand<IRosterItem> _addTimesheetCommand;
         private IAsyncCommand<IRosterItem> _cancelBookingCommand;
+        private IAsyncCommand<IRosterItem> _recordedAvailabilitySelectedCommand;
 
         protected BaseRosterViewModel(INavigationService navigationService,
             ILocalizationService localizationService,
@@ -91,6 +92,13 @@ namespace Loop.App.ViewModels.Roster
 
         public IAsyncCommand<IRosterItem> CancelBookingCommand => _cancelBookingCommand ??= new AsyncCommand<IRosterItem>(
             item => PopupNavigationService.NavigateAsync(NavigationRoutes.CancelDutyPopUp, new NavigationParameters { { NavigationParameterKeys.BankDuty, item } }));
+
+        /// <summary>
+        /// A recorded availability or unavailability opens on the record availability screen, which
+        /// changes or deletes it.
+        /// </summary>
+        public IAsyncCommand<IRosterItem> RecordedAvailabilitySelectedCommand => _recordedAvailabilitySelectedCommand ??= new AsyncCommand<IRosterItem>(
+            item => NavigateAsync(NavigationRoutes.RecordAvailability, new NavigationParameters { { NavigationParameterKeys.RecordedAvailability, item } }));
 
         /// <summary>
         /// The initials of the week's days, in the calendar's own order.

@@ -118,7 +118,8 @@ namespace Loop.App.ViewModels.Roster
             base.OnNavigatedTo(parameters);
             if (parameters.GetNavigationMode() == NavigationMode.Back)
             {
-                if (parameters.TryGetValue(NavigationParameterKeys.NeedsRefresh, out bool refresh) && refresh)
+                if ((parameters.TryGetValue(NavigationParameterKeys.NeedsRefresh, out bool refresh) && refresh)
+                    || (parameters.TryGetValue(NavigationParameterKeys.RefreshRoster, out bool refreshRoster) && refreshRoster))
                 {
                     await RefreshAsync();
                 }
