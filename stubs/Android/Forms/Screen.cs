@@ -409,6 +409,9 @@ namespace Xamarin.Forms.Platform.Android
 
             public int Number { get; set; }
 
+            /// <summary>Numbered after every other line, so adding it moves no other number.</summary>
+            public bool NumberedLast { get; set; }
+
             public override string ToString() => new string(' ', Depth * 2) + (Number > 0 ? $"[{Number}] " : string.Empty) + Text;
         }
     }

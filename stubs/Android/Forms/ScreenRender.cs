@@ -76,7 +76,7 @@ namespace Xamarin.Forms.Platform.Android
             }
 
             var number = 0;
-            foreach (var line in lines.Where(l => l.Tap != null || l.Type != null))
+            foreach (var line in lines.Where(l => l.Tap != null || l.Type != null).OrderBy(l => l.NumberedLast))
             {
                 line.Number = ++number;
             }
@@ -218,10 +218,11 @@ namespace Xamarin.Forms.Platform.Android
             }
 
             // A swipe across the view, one line a direction its swipe gesture recognizers take; each recognizer of that direction gets it.
+            // The lines are numbered last, so the numbers of the view's content and what follows stay as they were.
             var swipes = view.IsEnabled ? view.GestureRecognizers.OfType<SwipeGestureRecognizer>().ToList() : new List<SwipeGestureRecognizer>();
             foreach (var direction in new[] { SwipeDirection.Left, SwipeDirection.Right, SwipeDirection.Up, SwipeDirection.Down }.Where(d => swipes.Any(s => s.Direction.HasFlag(d))))
             {
-                lines.Add(new Line { Depth = depth, Text = "swipe: " + direction.ToString().ToLowerInvariant(), Tap = () => swipes.Where(s => s.Direction.HasFlag(direction)).ToList().ForEach(s => s.SendSwiped(view, direction)) });
+                lines.Add(new Line { Depth = depth, Text = "swipe: " + direction.ToString().ToLowerInvariant(), NumberedLast = true, Tap = () => swipes.Where(s => s.Direction.HasFlag(direction)).ToList().ForEach(s => s.SendSwiped(view, direction)) });
             }
         }
 
