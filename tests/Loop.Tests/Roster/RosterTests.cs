@@ -2,6 +2,8 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using Loop.App.Utilities;
+using Loop.App.Views.Roster.Calendar;
+using Loop.App.Views.Roster.Duties;
 using Loop.App.ViewModels.Home;
 using Loop.App.ViewModels.Leave;
 using Loop.App.ViewModels.Leave.Popups;
@@ -25,6 +27,7 @@ using Loop.Presentation.Swaps.SwapsCommandStatus;
 using Loop.Presentation.Swaps.SwapsSummary;
 using Loop.Tests.Framework;
 using Loop.Tests.Presentation;
+using Xamarin.Forms;
 using Xunit;
 using static Loop.Tests.Auth.AuthHost;
 using PopupStack = Rg.Plugins.Popup.Services.PopupNavigation;
@@ -160,6 +163,9 @@ namespace Loop.Tests.Roster
             var received = await app.RunToAsync<ReceivedSwapRequestDetailsViewModel>(summary.NavigateToReceivedSwapRequestDetailsCommand, summary.ActiveReceivedSwapBaskets.Single());
             await UntilAsync(() => received.CanNavigate);
             Assert.Equal(("Alex Morgan", "Decline", "Accept"), (received.BasketDetails.PersonName, received.FirstSwapButtonText, received.SecondSwapButtonText));
+            // Once the request is in, its page's Decline and Accept can be tapped.
+            var actions = ((StackLayout)((Grid)((ContentPage)app.CurrentPage).Content).Children.OfType<ScrollView>().Single().Content).Children.OfType<StackLayout>().Last();
+            Assert.All(actions.Children.OfType<Button>(), button => Assert.True(button.IsEnabled));
 
             var decline = await app.RunToAsync<SwapRequestsConfirmationPopupViewModel>(received.FirstSwapButtonCommand);
             await app.RunToAsync<ReceivedSwapRequestDetailsViewModel>(decline.CancelCommand);
@@ -177,6 +183,10 @@ namespace Loop.Tests.Roster
             var calendar = await app.RunToAsync<SwapsCalendarViewModel>(summary.NavigateToSwapDutiesCalendarCommand);
             await UntilAsync(() => calendar.IsRosterLoaded && calendar.CanNavigate);
             var late = Assert.Single(calendar.CalendarMonth.GetDayForDate(DateTime.Today.AddDays(2)).PersonalRosterItems.AssignedDuties);
+            // The page's month shows the duty on its day.
+            var month = (CalendarMonthView)((ScrollView)((ContentView)app.CurrentPage.FindByName("SwapsCalendarView")).Content).Content;
+            var days = month.Children.OfType<CalendarWeekView>().SelectMany(week => ((Grid)week.Content).Children.OfType<CalendarDayView>());
+            Assert.Contains(late, days.SelectMany(day => ((StackLayout)day.Content).Children.OfType<DutyFrameView>().Where(duty => duty.IsVisible).Select(duty => duty.CalendarDayDuty)));
 
             var week = await app.RunToAsync<SwapsWeekViewModel>(calendar.DutySelectedCommand, late);
             await UntilAsync(() => !week.IsBusy && week.GroupedCandidates.Any());

@@ -13,6 +13,7 @@ namespace Loop.App.Views.Swaps
         {
             var month = new CalendarMonthView();
             month.SetBinding(CalendarMonthView.CalendarMonthProperty, "CalendarMonth");
+            month.SetBinding(CalendarMonthView.FilterProperty, "PersonalRosterFilterSettings");
             month.SetBinding(CalendarMonthView.DaySelectedCommandProperty, "DaySelectedCommand");
             month.SetBinding(CalendarMonthView.DutySelectedCommandProperty, "DutySelectedCommand");
             Content = new ScrollView { Content = month };

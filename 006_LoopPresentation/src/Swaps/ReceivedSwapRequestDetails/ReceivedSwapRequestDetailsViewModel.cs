@@ -46,8 +46,8 @@ namespace Loop.Presentation.Swaps.ReceivedSwapRequestDetails
             Setup(presenter, navigator);
             Presenter.SetLoadingState();
 
-            FirstSwapButtonCommand = new AsyncCommand(() => TakeActionAsync(FirstSwapButtonText), () => CanNavigate);
-            SecondSwapButtonCommand = new AsyncCommand(() => TakeActionAsync(SecondSwapButtonText), () => CanNavigate);
+            FirstSwapButtonCommand = new AsyncCommand(() => TakeActionAsync(FirstSwapButtonText), () => CanNavigate).ObservesProperty(() => CanNavigate);
+            SecondSwapButtonCommand = new AsyncCommand(() => TakeActionAsync(SecondSwapButtonText), () => CanNavigate).ObservesProperty(() => CanNavigate);
             SetAddNoteEntryVisibilityCommand = new AsyncCommand(() => { IsAddNoteEntryVisible = true; return Task.CompletedTask; });
         }
 

@@ -69,6 +69,12 @@ namespace Loop.Presentation.Swaps.SwapsCalendar
 
         public List<DayOfWeekInitial> DaysOfWeekInitials { get; }
 
+        /// <summary>
+        /// The month shows the person's booked duties, with the week numbers the page's week
+        /// initials leave room for.
+        /// </summary>
+        public PersonalRosterFilter PersonalRosterFilterSettings { get; } = new PersonalRosterFilter { ShowBookedDutiesAndUnAvailabilities = true, ShowWeekNumbers = true };
+
         public CalendarMonth CalendarMonth
         {
             get => _calendarMonth;
@@ -113,7 +119,7 @@ namespace Loop.Presentation.Swaps.SwapsCalendar
             IsBusy = true;
             Presenter.SetLoadingState();
 
-            var result = await _personalRosterService.GetPersonalRosterAsync(refresh, _selectedCustomer, false, _selectedDate, new PersonalRosterFilter(), null, isSwapsRoster: true);
+            var result = await _personalRosterService.GetPersonalRosterAsync(refresh, _selectedCustomer, false, _selectedDate, PersonalRosterFilterSettings, null, isSwapsRoster: true);
 
             if (result?.IsSuccess == true && result.Data != null)
             {
