@@ -263,6 +263,7 @@ namespace Loop.Tests.Roster
 
             var day = await app.RunToAsync<AvailableDutiesOtherStaffDutiesViewModel>(overview.RequestSelectedDutyCommand, overview.GroupedDuties.First());
             await UntilAsync(() => day.AvailableDuties?.Any(x => x.Any()) == true);
+            Assert.Equal(new[] { "Available duties", "Other staff duties" }, ((Grid)app.CurrentPage.FindByName("DutiesTabs")).Children.OfType<Button>().Select(tab => tab.Text));
             var confirm = await app.RunToAsync<ConfirmRequestDutyViewModel>(day.RequestDutyCommand, day.AvailableDuties.First().First());
             await UntilAsync(() => !confirm.IsBusy);
             Assert.Equal(("Early", new TimeSpan(7, 30, 0)), (confirm.DutyName, confirm.StartTime));

@@ -54,7 +54,7 @@ namespace Loop.App.ViewModels.RequestDuty
 
         public IAsyncCommand<AvailableDutyModel> RequestDutyCommand { get; }
 
-        public ObservableCollection<string> Tabs { get; } = new ObservableCollection<string>();
+        public ObservableCollection<string> Tabs { get; set; } = new ObservableCollection<string>();
 
         public RequestDutyRosterInformation RequestDutyRosterInformation
         {
@@ -128,12 +128,14 @@ namespace Loop.App.ViewModels.RequestDuty
             DayDate = parameters.GetValue<DateTime>(NavigationParameterKeys.DatePeriod);
             Week = parameters.GetValue<RequestDutyWeekPeriod>(NavigationParameterKeys.SelectedWeek)?.WeekOfYear ?? 0;
             var customer = await GetCustomerAsync();
-            Tabs.Add(LocalizationService.Translate("AvailableDuties"));
+            // The tab bar builds its tabs when it is handed a list, not as items are added to one.
+            var tabs = new ObservableCollection<string> { LocalizationService.Translate("AvailableDuties") };
             if (customer?.AppFeatures?.CanViewOtherStaffDuties?.IsEnabled == true)
             {
-                Tabs.Add(LocalizationService.Translate("OtherStaffDuties"));
+                tabs.Add(LocalizationService.Translate("OtherStaffDuties"));
             }
 
+            Tabs = tabs;
             RaisePropertyChanged(nameof(Tabs));
             await LoadAsync();
         }
