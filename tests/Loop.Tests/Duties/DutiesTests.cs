@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Loop.App.Mvvm;
+using Loop.App.Pages.BankDuties;
+using Loop.App.Styling;
 using Loop.App.Utilities;
 using Loop.App.ViewModels.BankDuties;
 using Loop.App.ViewModels.BankDuties.Popups;
@@ -19,7 +21,9 @@ using Loop.Core.Roster.Models.Duties;
 using Loop.Framework.Core.Navigation;
 using Loop.Tests.Auth;
 using Loop.Tests.Groups;
+using Loop.Tests.Presentation;
 using Microsoft.Extensions.DependencyInjection;
+using Xamarin.Forms;
 using Xunit;
 
 namespace Loop.Tests.Duties
@@ -47,8 +51,21 @@ namespace Loop.Tests.Duties
             Assert.Equal("Available locum duties", duties.AvailableBankDutiesTitle);
             Assert.False(duties.IsEmpty);
 
-            // A duty opens its overview, from where it is booked.
-            var (route, parameters) = await host.OpensAsync(duties.SelectBankDutyCommand, shown[0]);
+            // A duty, tapped where the page lists it, opens its overview, from where it is booked.
+            var app = await PresentationApp.StartAsync(_ => { });
+            await app.OnMainThread(() =>
+            {
+                app.Resources.MergedDictionaries.Add(new Fonts());
+                app.Resources.MergedDictionaries.Add(new Icons());
+                app.Resources.MergedDictionaries.Add(new Styles());
+                var list = (CollectionView)new AvailableBankDutiesPage { BindingContext = duties }.FindByName("AvailableBankDutiesCollectionView");
+                var day = (StackLayout)list.ItemTemplate.CreateContent();
+                day.BindingContext = duties.GroupedBankDuties.First(x => x.RosterItem == shown[0]);
+                day.Children[1].GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(day.Children[1]);
+                return Task.CompletedTask;
+            });
+            await AuthHost.UntilAsync(() => host.Navigation.Opened.Any());
+            var (route, parameters) = host.Navigation.Opened.Last();
             Assert.Equal(NavigationRoutes.BookDutyOverviewPopUp, route);
             Assert.Same(shown[0], parameters.GetValue<BankDuty>(NavigationParameterKeys.BankDuty));
         }
@@ -137,6 +154,7 @@ namespace Loop.Tests.Duties
             // The block's duties, then booking it on the bank once the popup confirms.
             var details = host.Open<BankBlockDutyDetailsViewModel>(opened);
             await AuthHost.UntilAsync(() => !details.IsBusy && details.GroupedBankDuties.Count == 2);
+            Assert.True(details.CanBookBlockBank);
             var (confirmRoute, asked) = await host.OpensAsync(details.BookBankCommand);
             Assert.Equal(NavigationRoutes.ConfirmBookBlockPopup, confirmRoute);
             await AuthHost.RunAsync(host.Open<ConfirmBookBlockPopupViewModel>(asked).ConfirmCommand, () => host.Navigation.WentBack.Count > 0);

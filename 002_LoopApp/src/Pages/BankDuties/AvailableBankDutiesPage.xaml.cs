@@ -52,7 +52,8 @@ namespace Loop.App.Pages.BankDuties
             var layout = new StackLayout { Spacing = 0, Children = { header, dutyView } };
             var tap = new TapGestureRecognizer();
             tap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("BindingContext.SelectBankDutyCommand", source: this));
-            tap.SetBinding(TapGestureRecognizer.CommandParameterProperty, nameof(GroupedDutyModel.RosterItem));
+            // The duty view's context is already the day's duty.
+            tap.SetBinding(TapGestureRecognizer.CommandParameterProperty, ".");
             dutyView.GestureRecognizers.Add(tap);
             return layout;
         }

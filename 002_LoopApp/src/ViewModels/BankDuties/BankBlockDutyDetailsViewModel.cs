@@ -74,7 +74,7 @@ namespace Loop.App.ViewModels.BankDuties
 
         public string BlockId => BankDuty?.BlockReferenceNumber;
 
-        public bool CanBookBlockBank => BankDuty?.CanDirectBookBlockDuty == true && BankDuty.BookBankVisible;
+        public bool CanBookBlockBank => BankDuty?.CanDirectBookBlockDuty == true && BankDuty.CanDirectBookBankDuty;
 
         public bool CanBookBlockSubstantive => BankDuty?.CanDirectBookBlockDuty == true && BankDuty.BookSubstantiveVisible;
 
