@@ -7,7 +7,9 @@ using System.Net.Sockets;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
+using Loop.App.IoC;
 using Loop.App.Models.Notifications;
+using Loop.App.Services;
 using Loop.App.Services.Implementations;
 using Loop.App.Services.Notifications;
 using Loop.Core.Abstractions;
@@ -25,6 +27,7 @@ using Loop.Core.Social.MainMenu;
 using Loop.Core.Users;
 using Loop.Droid.Services;
 using Loop.Framework.Core.Navigation;
+using Loop.Presentation.Services;
 using Loop.Tests.App;
 using Loop.Tests.CoreBase;
 using Loop.Tests.CoreSocial;
@@ -106,6 +109,47 @@ namespace Loop.Tests.Auth
         /// The API stand-in's address, for links the app opens itself.
         /// </summary>
         public static string ApiServerAddress => $"http://127.0.0.1:{ApiServerPort.Value}";
+
+        /// <summary>
+        /// The app's container as the screen hosts build it: settings that point every API and the
+        /// sign-in at the API stand-in (with a database file of the host's own), the platform's
+        /// services the screens use (what AndroidServiceInitializer registers) and the app's installers.
+        /// </summary>
+        public static ServiceCollection AppServices(string database)
+        {
+            var address = ApiServerAddress;
+            var configuration = new ConfigurationBuilder().AddInMemoryCollection(new Dictionary<string, string>
+            {
+                { "Api:SocialApi", $"{address}/social/" },
+                { "Api:PremiumApi", $"{address}/premium/" },
+                { "Api:RosterApi", $"{address}/roster/rosteringapi/" },
+                { "Api:NotificationsApi", $"{address}/notifications/" },
+                { "Api:MessagingApi", $"{address}/messaging/" },
+                { "Authentication:Domain", address },
+                { "Authentication:ClientId", "loop-app" },
+                { "Authentication:Scope", "openid profile email offline_access" },
+                { "LocalDatabase:FileName", $"{database}-{Guid.NewGuid():N}.db3" },
+            }).Build();
+
+            var services = new ServiceCollection();
+            services.AddSingleton<IConfiguration>(configuration);
+            services.AddSingleton<IAuthenticationClient, AuthenticationClient>();
+            services.AddSingleton<IToastService, ToastService>();
+            services.AddSingleton<IAppAnalytics, AppAnalytics>();
+            services.AddSingleton<IAppEventAnalytics, AppEventAnalytics>();
+            services.AddHttpClient<IAuth0ExtendedClient, Auth0ExtendedClient>();
+            services.AddSingleton<IPlatformWindowManager, PlatformWindowManager>();
+            services.ConfigureHttpServices(configuration);
+            services.ConfigureFrameworkServices();
+            services.ConfigureCoreServices();
+            services.ConfigureSocialServices();
+            services.ConfigurePremiumServices();
+            services.ConfigureRosterServices();
+            services.ConfigureAppServices();
+            services.ConfigureQueryHandlers();
+            services.ConfigureCommandHandlers();
+            return services;
+        }
 
         public IUserContext User => Services.GetRequiredService<IUserContext>();
 

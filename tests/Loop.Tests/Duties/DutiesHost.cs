@@ -1,28 +1,21 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Loop.App.IoC;
 using Loop.App.Services;
 using Loop.App.Services.Implementations;
 using Loop.App.ViewModels.BankDuties.Popups;
-using Loop.Core.Abstractions;
 using Loop.Core.Application.Abstractions;
 using Loop.Core.Authentication;
-using Loop.Core.Authentication.Auth0;
 using Loop.Core.Customers;
 using Loop.Core.Features;
 using Loop.Core.Users;
-using Loop.Droid.Services;
 using Loop.Framework.Core.Navigation;
 using Loop.Presentation.PayPeriodConfirmation;
-using Loop.Presentation.Services;
 using Loop.Presentation.Timesheets;
 using Loop.Presentation.Timesheets.AddTimesheetDuty;
 using Loop.Tests.Auth;
 using Loop.Tests.CoreBase;
-using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace Loop.Tests.Duties
@@ -43,39 +36,9 @@ namespace Loop.Tests.Duties
         public static async Task<DutiesHost> StartAsync()
         {
             Xamarin.Forms.Forms.Init(Android.App.Application.Context, null);
-            var address = AuthHost.ApiServerAddress;
-            var configuration = new ConfigurationBuilder().AddInMemoryCollection(new Dictionary<string, string>
-            {
-                { "Api:SocialApi", $"{address}/social/" },
-                { "Api:PremiumApi", $"{address}/premium/" },
-                { "Api:RosterApi", $"{address}/roster/rosteringapi/" },
-                { "Api:NotificationsApi", $"{address}/notifications/" },
-                { "Api:MessagingApi", $"{address}/messaging/" },
-                { "Authentication:Domain", address },
-                { "Authentication:ClientId", "loop-app" },
-                { "Authentication:Scope", "openid profile email offline_access" },
-                { "LocalDatabase:FileName", $"duties-{Guid.NewGuid():N}.db3" },
-            }).Build();
-
             var host = new DutiesHost();
-            var services = new ServiceCollection();
-            services.AddSingleton<IConfiguration>(configuration);
-            services.AddSingleton<IAuthenticationClient, AuthenticationClient>();
-            services.AddSingleton<IToastService, ToastService>();
-            services.AddSingleton<IAppAnalytics, AppAnalytics>();
-            services.AddSingleton<IAppEventAnalytics, AppEventAnalytics>();
-            services.AddSingleton<IPlatformWindowManager, PlatformWindowManager>();
+            var services = AuthHost.AppServices("duties");
             services.AddSingleton<IPermissionService, PlatformPermissionService>();
-            services.AddHttpClient<IAuth0ExtendedClient, Auth0ExtendedClient>();
-            services.ConfigureHttpServices(configuration);
-            services.ConfigureFrameworkServices();
-            services.ConfigureCoreServices();
-            services.ConfigureSocialServices();
-            services.ConfigurePremiumServices();
-            services.ConfigureRosterServices();
-            services.ConfigureAppServices();
-            services.ConfigureQueryHandlers();
-            services.ConfigureCommandHandlers();
             // As PresentationComponentsInstaller registers them (it is not in the build yet).
             services.AddTransient<ISelectUnitStatusPopupPresenter, SelectUnitStatusPopupPresenter>();
             services.AddTransient<ISelectUnitStatusPopupNavigator, SelectUnitStatusPopupNavigator>();

@@ -1,9 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Loop.App.Converters;
-using Loop.App.IoC;
 using Loop.App.Pages.Common;
 using Loop.App.Pages.Connections;
 using Loop.App.Pages.DeleteAccount;
@@ -31,17 +29,14 @@ using Loop.App.ViewModels.UserProfile.Popups;
 using Loop.Core.Authentication;
 using Loop.Core.Users;
 using Loop.App.Services;
-using Loop.Core.Abstractions;
 using Loop.Core.Authentication.Auth0;
 using Loop.Droid.Services;
 using Loop.Presentation.DeleteAccount.DeleteAccountPopup;
-using Loop.Presentation.Services;
 using Loop.Framework;
 using Loop.Framework.Core.Navigation;
 using Loop.Tests.Auth;
 using Loop.Tests.CoreBase;
 using Loop.Tests.Framework;
-using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Rg.Plugins.Popup.Pages;
 using Xamarin.Essentials;
@@ -109,40 +104,9 @@ namespace Loop.Tests.People
         public static async Task<PeopleApp> StartAsync()
         {
             Forms.Init(Android.App.Application.Context, null);
-            var address = AuthHost.ApiServerAddress;
-            var configuration = new ConfigurationBuilder().AddInMemoryCollection(new Dictionary<string, string>
-            {
-                { "Api:SocialApi", $"{address}/social/" },
-                { "Api:PremiumApi", $"{address}/premium/" },
-                { "Api:RosterApi", $"{address}/roster/rosteringapi/" },
-                { "Api:NotificationsApi", $"{address}/notifications/" },
-                { "Api:MessagingApi", $"{address}/messaging/" },
-                { "Authentication:Domain", address },
-                { "Authentication:ClientId", "loop-app" },
-                { "Authentication:Scope", "openid profile email offline_access" },
-                { "LocalDatabase:FileName", $"people-{Guid.NewGuid():N}.db3" },
-            }).Build();
-
-            var services = new ServiceCollection();
-            services.AddSingleton<IConfiguration>(configuration);
-            // The platform's services the screens use (what AndroidServiceInitializer registers).
-            services.AddSingleton<IAuthenticationClient, AuthenticationClient>();
-            services.AddSingleton<IToastService, ToastService>();
-            services.AddSingleton<IAppAnalytics, AppAnalytics>();
-            services.AddSingleton<IAppEventAnalytics, AppEventAnalytics>();
-            services.AddHttpClient<IAuth0ExtendedClient, Auth0ExtendedClient>();
-            services.AddSingleton<IPlatformWindowManager, PlatformWindowManager>();
+            var services = AuthHost.AppServices("people");
             services.AddSingleton<IKeyboardService, KeyboardService>();
             services.AddTransient<IMediaService, MediaService>();
-            services.ConfigureHttpServices(configuration);
-            services.ConfigureFrameworkServices();
-            services.ConfigureCoreServices();
-            services.ConfigureSocialServices();
-            services.ConfigurePremiumServices();
-            services.ConfigureRosterServices();
-            services.ConfigureAppServices();
-            services.ConfigureQueryHandlers();
-            services.ConfigureCommandHandlers();
             services.AddSingleton<IPermissionService, NoPermissions>();
             // The delete account popup's presenter and navigator, as the Presentation installer
             // registers them.

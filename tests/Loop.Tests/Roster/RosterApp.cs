@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
 using System.Text;
@@ -7,7 +6,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Loop.App.Converters;
-using Loop.App.IoC;
 using Loop.App.Pages.Calendars.Popups;
 using Loop.App.Pages.HomeMenu;
 using Loop.App.Pages.Swaps;
@@ -34,7 +32,6 @@ using Loop.Core.Users;
 using Loop.Droid.Services;
 using Loop.Presentation.Calendars.Popups;
 using Loop.Presentation.Common.Popups;
-using Loop.Presentation.Services;
 using Loop.Presentation.Swaps.FilterSwapCandidateDuties;
 using Loop.Presentation.Swaps.Popups;
 using Loop.Presentation.Swaps.Popups.FilterCandidateDuties;
@@ -47,7 +44,6 @@ using Loop.Presentation.Swaps.SwapsCommandStatus;
 using Loop.Presentation.Swaps.SwapsSummary;
 using Loop.App.Services;
 using Loop.Core.Abstractions;
-using Loop.Core.Application.Abstractions;
 using Loop.Core.Authentication.Auth0;
 using Loop.Framework;
 using Loop.Framework.Core.Navigation;
@@ -56,7 +52,6 @@ using Loop.Tests.Auth;
 using Loop.Tests.CoreBase;
 using Loop.Tests.Framework;
 using Loop.Tests.Presentation;
-using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Rg.Plugins.Popup.Pages;
 using Xamarin.Essentials;
@@ -119,39 +114,9 @@ namespace Loop.Tests.Roster
             // XAML loaded at run time finds the toolkit's xmlns only in loaded assemblies (the
             // headless platform lists the loaded ones); in the app other screens have loaded it.
             _ = typeof(Xamarin.CommunityToolkit.Effects.TouchEffect).Assembly;
-            var address = AuthHost.ApiServerAddress;
-            var configuration = new ConfigurationBuilder().AddInMemoryCollection(new Dictionary<string, string>
-            {
-                { "Api:SocialApi", $"{address}/social/" },
-                { "Api:PremiumApi", $"{address}/premium/" },
-                { "Api:RosterApi", $"{address}/roster/rosteringapi/" },
-                { "Api:NotificationsApi", $"{address}/notifications/" },
-                { "Api:MessagingApi", $"{address}/messaging/" },
-                { "Authentication:Domain", address },
-                { "Authentication:ClientId", "loop-app" },
-                { "Authentication:Scope", "openid profile email offline_access" },
-                { "LocalDatabase:FileName", $"roster-{Guid.NewGuid():N}.db3" },
-            }).Build();
-
-            var services = new ServiceCollection();
-            services.AddSingleton<IConfiguration>(configuration);
-            // The platform's services the screens use (what AndroidServiceInitializer registers).
-            services.AddSingleton<IAuthenticationClient, AuthenticationClient>();
-            services.AddSingleton<IToastService, ToastService>();
-            services.AddSingleton<IAppAnalytics, AppAnalytics>();
-            services.AddSingleton<IAppEventAnalytics, AppEventAnalytics>();
-            services.AddHttpClient<IAuth0ExtendedClient, Auth0ExtendedClient>();
-            services.AddSingleton<IPlatformWindowManager, PlatformWindowManager>();
+            var services = AuthHost.AppServices("roster");
             services.AddSingleton<IKeyboardService, KeyboardService>();
-            services.ConfigureHttpServices(configuration);
             services.AddHttpClient<IRosterApiClient, RosterApiClient>().AddHttpMessageHandler(() => new Answers(answers));
-            services.ConfigureFrameworkServices();
-            services.ConfigureCoreServices();
-            services.ConfigureSocialServices();
-            services.ConfigureRosterServices();
-            services.ConfigureAppServices();
-            services.ConfigureQueryHandlers();
-            services.ConfigureCommandHandlers();
             // Not registered by the installers built yet: what the loading screen's sync takes.
             services.AddSingleton<IAppFeatureService, AppFeatureService>();
             services.AddSingleton<IHealthRosterInitializer, HealthRosterInitializer>();
