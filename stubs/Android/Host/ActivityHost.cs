@@ -35,9 +35,10 @@ namespace Android.App
         /// </summary>
         public static void Launch(Assembly app, IEnumerable<KeyValuePair<string, string>> extras, string link = null)
         {
-            var launcher = app.GetTypes().FirstOrDefault(t => typeof(Activity).IsAssignableFrom(t) && (link == null
+            var uri = link == null ? null : new Uri(link);
+            var launcher = app.GetTypes().FirstOrDefault(t => typeof(Activity).IsAssignableFrom(t) && (uri == null
                 ? t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true
-                : t.GetCustomAttributes<IntentFilterAttribute>().Any(f => Takes(f, new Uri(link)))));
+                : t.GetCustomAttributes<IntentFilterAttribute>().Any(f => Takes(f, uri))));
             var intent = link == null ? new Intent(Intent.ActionMain) : new Intent(Intent.ActionView, Android.Net.Uri.Parse(link));
             intent.Component = launcher;
             intent.Flags = ActivityFlags.NewTask;
