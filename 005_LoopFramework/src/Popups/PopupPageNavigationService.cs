@@ -10,8 +10,8 @@ namespace Loop.Framework.Popups
 {
     /// <summary>
     /// Navigation that shows popup pages on the popup stack: a route to a popup page pushes it
-    /// above what is on screen, a route to any other page first closes the open popups, and going
-    /// back closes the top popup while there is one.
+    /// above what is on screen (or goes back to it when it is already open), a route to any other
+    /// page first closes the open popups, and going back closes the top popup while there is one.
     /// </summary>
     public class PopupPageNavigationService : PageNavigationService, IPopupNavigationService
     {
@@ -28,6 +28,19 @@ namespace Loop.Framework.Popups
         {
             if (name?.Contains("/") == false && typeof(PopupPage).IsAssignableFrom(NavigationRegistry.GetPageType(name)))
             {
+                // A route to a popup already on the stack goes back to it, closing the popups above.
+                var openPopup = _popupNavigation.PopupStack.LastOrDefault(x => x.GetType() == NavigationRegistry.GetPageType(name));
+                if (openPopup != null)
+                {
+                    foreach (var popupAbove in _popupNavigation.PopupStack.SkipWhile(x => x != openPopup).Skip(1).Reverse().ToList())
+                    {
+                        await _popupNavigation.RemovePageAsync(popupAbove, animated);
+                        LeavePopup(popupAbove, parameters, CurrentPage == openPopup ? openPopup : null);
+                    }
+
+                    return;
+                }
+
                 var newParameters = new NavigationParameters(parameters, NavigationMode.New);
                 var previousPage = CurrentPage;
                 var popupPage = (PopupPage)CreatePage(name);

@@ -23,7 +23,7 @@ namespace Loop.Presentation.Calendars.Popups
 
         public async Task NavigateAddExternalCalendar(INavigationParameters parameters)
         {
-            await PopupNavigationService.GoBackAsync(parameters);
+            await PopupNavigationService.NavigateAsync("AddExternalCalendarPopup", parameters);
         }
     }
 }
