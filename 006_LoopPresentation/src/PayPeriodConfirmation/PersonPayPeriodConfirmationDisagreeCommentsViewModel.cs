@@ -36,7 +36,7 @@ namespace Loop.Presentation.PayPeriodConfirmation
 
             CanNavigate = true;
             DisagreeCommand = new AsyncCommand(DisagreeAsync, () => CanNavigate && CanDisagree).ObservesProperty(() => CanNavigate).ObservesProperty(() => CanDisagree);
-            CancelCommand = new AsyncCommand(() => Navigator.GoBack(false), () => CanNavigate);
+            CancelCommand = new AsyncCommand(() => Navigator.GoBack(false), () => CanNavigate).ObservesProperty(() => CanNavigate);
         }
 
         public IPersonPayPeriodConfirmationDisagreeCommentsPresenter Presenter { get; }

@@ -50,12 +50,12 @@ namespace Loop.Presentation.PayPeriodConfirmation
 
             Setup(presenter, navigator);
 
-            CancelCommand = new AsyncCommand(Navigator.GoBack, () => CanNavigate);
+            CancelCommand = new AsyncCommand(Navigator.GoBack, () => CanNavigate).ObservesProperty(() => CanNavigate);
             // The page disables back on the first posting and next on the last.
             BackCommand = new AsyncCommand(() => ShowPostingAsync(_postingIndex - 1));
             NextCommand = new AsyncCommand(() => ShowPostingAsync(_postingIndex + 1));
-            AgreeCommand = new AsyncCommand(() => Navigator.NavigateToAgreePopupPage(_personPayPeriodConfirmationID, _customer), () => CanNavigate);
-            DisagreeCommand = new AsyncCommand(() => Navigator.NavigateToDisagreePage(_personPayPeriodConfirmationID), () => CanNavigate);
+            AgreeCommand = new AsyncCommand(() => Navigator.NavigateToAgreePopupPage(_personPayPeriodConfirmationID, _customer), () => CanNavigate && IsLastPosting).ObservesProperty(() => CanNavigate).ObservesProperty(() => IsLastPosting);
+            DisagreeCommand = new AsyncCommand(() => Navigator.NavigateToDisagreePage(_personPayPeriodConfirmationID), () => CanNavigate && IsLastPosting).ObservesProperty(() => CanNavigate).ObservesProperty(() => IsLastPosting);
         }
 
         public IPersonPayPeriodConfirmationsRosterPresenter Presenter { get; }
@@ -142,6 +142,8 @@ namespace Loop.Presentation.PayPeriodConfirmation
             {
                 await Navigator.NavigateToSuccessPopupPage(_localizationService.Translate("Disagree"), _localizationService.Translate("AgreeToPayPeriod"), _personPayPeriodConfirmationID);
             }
+
+            CanNavigate = true;
         }
 
         public override async Task RefreshAsync()

@@ -60,14 +60,14 @@ namespace Loop.Presentation.Timesheets
             Setup(presenter, navigator);
             Presenter.SetLoadingState();
 
-            CancelCommand = new AsyncCommand(Navigator.GoBack, () => CanNavigate);
-            SelectPostingCommand = new AsyncCommand<object>(_ => Navigator.NavigateToPopupPage(_postings), _ => CanNavigate);
-            SelectPostingWeeksCommand = new AsyncCommand(() => Navigator.NavigateToPopupPage(_postingWeeks), () => CanNavigate);
-            AddTimesheetCommand = new AsyncCommand<object>(AddTimesheetAsync, _ => CanNavigate);
+            CancelCommand = new AsyncCommand(Navigator.GoBack, () => CanNavigate).ObservesProperty(() => CanNavigate);
+            SelectPostingCommand = new AsyncCommand<object>(_ => Navigator.NavigateToPopupPage(_postings), _ => CanNavigate).ObservesProperty(() => CanNavigate);
+            SelectPostingWeeksCommand = new AsyncCommand(() => Navigator.NavigateToPopupPage(_postingWeeks), () => CanNavigate).ObservesProperty(() => CanNavigate);
+            AddTimesheetCommand = new AsyncCommand<object>(AddTimesheetAsync, _ => CanNavigate).ObservesProperty(() => CanNavigate);
             RosterItemExpandedCommand = new AsyncCommand<object>(LoadDetailsAsync);
-            LongPressCommand = new AsyncCommand<object>(item => OnDutyAsync(item, OpenActionsAsync), _ => CanNavigate);
-            EditCommand = new AsyncCommand<object>(item => OnDutyAsync(item, duty => Navigator.NavigateToEditPage(duty, SelectedWeek, SelectedPosting)), _ => CanNavigate);
-            DeleteCommand = new AsyncCommand<object>(item => OnDutyAsync(item, DeleteAsync), _ => CanNavigate);
+            LongPressCommand = new AsyncCommand<object>(item => OnDutyAsync(item, OpenActionsAsync), _ => CanNavigate).ObservesProperty(() => CanNavigate);
+            EditCommand = new AsyncCommand<object>(item => OnDutyAsync(item, duty => Navigator.NavigateToEditPage(duty, SelectedWeek, SelectedPosting)), _ => CanNavigate).ObservesProperty(() => CanNavigate);
+            DeleteCommand = new AsyncCommand<object>(item => OnDutyAsync(item, DeleteAsync), _ => CanNavigate).ObservesProperty(() => CanNavigate);
         }
 
         public ITimesheetsPresenter Presenter { get; }

@@ -308,6 +308,23 @@ namespace Loop.Tests.Duties
         }
 
         [Fact]
+        public async Task TheTimesheetsWeekPickerAndBackTurnOnOnceTheWeekHasLoaded()
+        {
+            var host = await DutiesHost.StartAsync();
+            // The page binds its buttons before the view model is told it was opened.
+            var timesheets = ActivatorUtilities.CreateInstance<Loop.Presentation.Timesheets.TimesheetsViewModel>(host.Services);
+            var weekPicker = new Xamarin.Forms.Button { BindingContext = timesheets };
+            weekPicker.SetBinding(Xamarin.Forms.Button.CommandProperty, new Xamarin.Forms.Binding(nameof(timesheets.SelectPostingWeeksCommand)));
+            var back = new Xamarin.Forms.ImageButton { BindingContext = timesheets };
+            back.SetBinding(Xamarin.Forms.ImageButton.CommandProperty, new Xamarin.Forms.Binding(nameof(timesheets.CancelCommand)));
+            timesheets.OnNavigatedTo(new NavigationParameters());
+            await AuthHost.UntilAsync(() => timesheets.SelectedWeek != null && timesheets.CanNavigate);
+
+            Assert.True(weekPicker.IsEnabled);
+            Assert.True(back.IsEnabled);
+        }
+
+        [Fact]
         public async Task HistoricalPayPeriodsAreShownForTheMonthAndYearChosenInTheFilter()
         {
             var host = await DutiesHost.StartAsync();

@@ -120,7 +120,7 @@ namespace Loop.App.ViewModels.Home
             () => NavigateAsync(NavigationRoutes.ClockInOut), () => CanNavigate && CanClockInOut).ObservesProperty(() => CanNavigate).ObservesProperty(() => CanClockInOut);
 
         public IAsyncCommand AddNewDutyCommand => _addNewDutyCommand ??= new AsyncCommand(
-            () => NavigateAsync(NavigationRoutes.RequestDutyOpenRosters), () => CanNavigate && CanRequestDuty).ObservesProperty(() => CanNavigate);
+            () => NavigateAsync(NavigationRoutes.RequestDutyOpenRosters), () => CanNavigate && CanRequestDuty).ObservesProperty(() => CanNavigate).ObservesProperty(() => CanRequestDuty);
 
         /// <summary>
         /// Shows the day of an upcoming duty.

@@ -61,7 +61,7 @@ namespace Loop.App.ViewModels.Leave
             OtherStaffLeavesCommand = new AsyncCommand(() => _popupNavigationService.NavigateAsync(NavigationRoutes.OtherStaffLeavesPopup, new NavigationParameters
             {
                 { NavigationParameterKeys.LeaveEntitlement, Entitlements.FirstOrDefault() }
-            }), () => CanViewOtherLeave).ObservesProperty(() => Entitlements);
+            }), () => CanViewOtherLeave).ObservesProperty(() => Entitlements).ObservesProperty(() => CanViewOtherLeave);
             SelectYearCommand = new AsyncCommand(() => _popupNavigationService.NavigateAsync(NavigationRoutes.SelectYearPopup, new NavigationParameters
             {
                 { NavigationParameterKeys.RosterYears, _leaveService.GetValidYearsForLeavePeriods() },

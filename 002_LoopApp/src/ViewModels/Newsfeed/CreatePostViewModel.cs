@@ -141,7 +141,7 @@ namespace Loop.App.ViewModels.Newsfeed
             {
                 { NavigationParameterKeys.Title, LocalizationService.Translate("AddPhoto") },
                 { NavigationParameterKeys.MaximumCountOfPhotos, MaximumCountOfPhotos - Images.Count }
-            }), () => CanNavigate && !IsEditing).ObservesProperty(() => CanNavigate);
+            }), () => CanNavigate && !IsEditing).ObservesProperty(() => CanNavigate).ObservesProperty(() => IsEditing);
 
         public IAsyncCommand<MediaAsset> RemoveImageCommand => _removeImageCommand ??= new AsyncCommand<MediaAsset>(image =>
         {
@@ -176,6 +176,7 @@ namespace Loop.App.ViewModels.Newsfeed
                 Title = LocalizationService.Translate("EditPost");
                 AcceptTitle = LocalizationService.Translate("Save");
                 RaisePropertyChanged(nameof(AcceptTitle));
+                RaisePropertyChanged(nameof(IsEditing));
                 Text = parameters.GetValue<string>(NavigationParameterKeys.PostBody);
             }
 

@@ -156,7 +156,7 @@ namespace Loop.App.ViewModels.Newsfeed
         /// </summary>
         public IAsyncCommand SendCommentCommand => _sendCommentCommand ??= new AsyncCommand(SendCommentAsync,
                 () => !IsBusy && CanComment && (!string.IsNullOrWhiteSpace(CommentText) || CommentImage != null))
-            .ObservesProperty(() => IsBusy).ObservesProperty(() => CommentText).ObservesProperty(() => CommentImage);
+            .ObservesProperty(() => IsBusy).ObservesProperty(() => CommentText).ObservesProperty(() => CommentImage).ObservesProperty(() => CanComment);
 
         public IAsyncCommand AddImageCommand => _addImageCommand ??= new AsyncCommand(
             () => _popupNavigationService.NavigateAsync(NavigationRoutes.MediaOptionsPopup, new NavigationParameters

@@ -179,7 +179,7 @@ namespace Loop.App.ViewModels.UserProfile
                 { NavigationParameterKeys.IsModerator, Profile.CanModerate },
                 { NavigationParameterKeys.BlockPerson, Profile.IsBlocked }
             });
-        }, () => CanNavigate && Profile != null && !IsMyProfile).ObservesProperty(() => CanNavigate).ObservesProperty(() => Profile);
+        }, () => CanNavigate && Profile != null && !IsMyProfile).ObservesProperty(() => CanNavigate).ObservesProperty(() => Profile).ObservesProperty(() => UserProfileId);
 
         public IAsyncCommand ShowConnectionsCommand => _showConnectionsCommand ??= new AsyncCommand(() => NavigateAsync(NavigationRoutes.ProfileConnections,
             new NavigationParameters { { NavigationParameterKeys.ProfileId, UserProfileId }, { NavigationParameterKeys.Title, Profile?.DisplayName } }), () => CanNavigate)
@@ -279,7 +279,7 @@ namespace Loop.App.ViewModels.UserProfile
         private IAsyncCommand ActionCommand(System.Func<Task<bool>> action)
         {
             return new AsyncCommand(() => ActAsync(action), () => CanNavigate && !IsBusy && UserProfileId != null)
-                .ObservesProperty(() => CanNavigate).ObservesProperty(() => IsBusy);
+                .ObservesProperty(() => CanNavigate).ObservesProperty(() => IsBusy).ObservesProperty(() => UserProfileId);
         }
 
         private async Task ActAsync(System.Func<Task<bool>> action)

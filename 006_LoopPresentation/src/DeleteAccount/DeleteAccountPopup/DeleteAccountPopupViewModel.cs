@@ -26,8 +26,8 @@ namespace Loop.Presentation.DeleteAccount.DeleteAccountPopup
 
             Setup(presenter, navigator);
 
-            CanDeleteAccountCommand = new AsyncCommand(CanDeleteAccountAsync, () => CanNavigate);
-            CancelCommand = new AsyncCommand(Navigator.GoBack, () => CanNavigate);
+            CanDeleteAccountCommand = new AsyncCommand(CanDeleteAccountAsync, () => CanNavigate).ObservesProperty(() => CanNavigate);
+            CancelCommand = new AsyncCommand(Navigator.GoBack, () => CanNavigate).ObservesProperty(() => CanNavigate);
         }
 
         public IDeleteAccountPopupPresenter Presenter { get; }

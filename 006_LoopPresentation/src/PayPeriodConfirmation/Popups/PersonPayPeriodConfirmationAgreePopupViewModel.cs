@@ -38,8 +38,8 @@ namespace Loop.Presentation.PayPeriodConfirmation.Popups
 
             Setup(presenter, navigator);
 
-            AgreeCommand = new AsyncCommand(AgreeAsync, () => CanNavigate);
-            CancelCommand = new AsyncCommand(Navigator.GoBack, () => CanNavigate);
+            AgreeCommand = new AsyncCommand(AgreeAsync, () => CanNavigate).ObservesProperty(() => CanNavigate);
+            CancelCommand = new AsyncCommand(Navigator.GoBack, () => CanNavigate).ObservesProperty(() => CanNavigate);
         }
 
         public IPersonPayPeriodConfirmationAgreePopupPresenter Presenter { get; }

@@ -42,8 +42,8 @@ namespace Loop.Presentation.Swaps.Popups
 
             Setup(presenter, navigator);
 
-            ConfirmCommand = new AsyncCommand(ConfirmAsync, () => CanNavigate);
-            CancelCommand = new AsyncCommand(Navigator.GoBack, () => CanNavigate);
+            ConfirmCommand = new AsyncCommand(ConfirmAsync, () => CanNavigate).ObservesProperty(() => CanNavigate);
+            CancelCommand = new AsyncCommand(Navigator.GoBack, () => CanNavigate).ObservesProperty(() => CanNavigate);
         }
 
         public ISwapRequestsConfirmationPopupPresenter Presenter { get; }

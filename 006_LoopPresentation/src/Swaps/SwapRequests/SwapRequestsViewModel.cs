@@ -47,10 +47,10 @@ namespace Loop.Presentation.Swaps.SwapRequests
 
             Setup(presenter, navigator);
 
-            CancelCommand = new AsyncCommand(Navigator.GoBack, () => CanNavigate);
-            SelectBasketCommand = new AsyncCommand<Basket>(SelectBasketAsync, _ => !IsBusy);
-            NavigateToSwapRequestDetailsCommand = new AsyncCommand<SwapBasket>(NavigateToSwapRequestDetailsAsync, _ => CanNavigate && !IsBusy);
-            NavigateToSwapDutiesCalendarCommand = new AsyncCommand(() => Navigator.NavigateToSwapsCalendarPage(DateTime.Today), () => CanNavigate);
+            CancelCommand = new AsyncCommand(Navigator.GoBack, () => CanNavigate).ObservesProperty(() => CanNavigate);
+            SelectBasketCommand = new AsyncCommand<Basket>(SelectBasketAsync, _ => !IsBusy).ObservesProperty(() => IsBusy);
+            NavigateToSwapRequestDetailsCommand = new AsyncCommand<SwapBasket>(NavigateToSwapRequestDetailsAsync, _ => CanNavigate && !IsBusy).ObservesProperty(() => CanNavigate).ObservesProperty(() => IsBusy);
+            NavigateToSwapDutiesCalendarCommand = new AsyncCommand(() => Navigator.NavigateToSwapsCalendarPage(DateTime.Today), () => CanNavigate).ObservesProperty(() => CanNavigate);
         }
 
         public ISwapRequestsPresenter Presenter { get; }

@@ -49,10 +49,10 @@ namespace Loop.Presentation.Swaps.SwapsCalendar
 
             DaysOfWeekInitials = _dateTimeService.GetDaysOfWeekInitialsOrder();
 
-            CancelCommand = new AsyncCommand(Navigator.GoBack, () => CanNavigate);
-            ChangeDateCommand = new AsyncCommand(() => Navigator.NavigateToDatePickerPopup(CalendarMonth?.Date ?? _selectedDate, false, _selectedDate), () => CanNavigate);
+            CancelCommand = new AsyncCommand(Navigator.GoBack, () => CanNavigate).ObservesProperty(() => CanNavigate);
+            ChangeDateCommand = new AsyncCommand(() => Navigator.NavigateToDatePickerPopup(CalendarMonth?.Date ?? _selectedDate, false, _selectedDate), () => CanNavigate).ObservesProperty(() => CanNavigate);
             DaySelectedCommand = new AsyncCommand<CalendarDay>(day => { SelectDay(day.Date); return Task.CompletedTask; });
-            DutySelectedCommand = new AsyncCommand<IRosterItem>(DutySelectedAsync, _ => CanNavigate);
+            DutySelectedCommand = new AsyncCommand<IRosterItem>(DutySelectedAsync, _ => CanNavigate).ObservesProperty(() => CanNavigate);
         }
 
         public ISwapsCalendarPresenter Presenter { get; }

@@ -31,9 +31,9 @@ namespace Loop.Presentation.Swaps.SwapsCommandStatus
 
             Setup(presenter, navigator);
 
-            NavigateToSwapsSummaryCommand = new AsyncCommand(Navigator.NavigateToSwapsSummaryAsync, () => CanNavigate);
-            NavigateToSwapsWeekCommand = new AsyncCommand(Navigator.NavigateToSwapsWeekPageAsync, () => CanNavigate);
-            NavigateToMoreMenuCommand = new AsyncCommand(Navigator.NavigateToMoreMenuPageAsync, () => CanNavigate);
+            NavigateToSwapsSummaryCommand = new AsyncCommand(Navigator.NavigateToSwapsSummaryAsync, () => CanNavigate).ObservesProperty(() => CanNavigate);
+            NavigateToSwapsWeekCommand = new AsyncCommand(Navigator.NavigateToSwapsWeekPageAsync, () => CanNavigate).ObservesProperty(() => CanNavigate);
+            NavigateToMoreMenuCommand = new AsyncCommand(Navigator.NavigateToMoreMenuPageAsync, () => CanNavigate).ObservesProperty(() => CanNavigate);
         }
 
         public ISwapsCommandStatusPresenter Presenter { get; }

@@ -72,9 +72,9 @@ namespace Loop.Presentation.Swaps.SwapsWeek
 
             StartDayOfWeek = _dateTimeService.GetStartDayOfWeekFromHealthRoster();
 
-            SelectCandidateCommand = new AsyncCommand<PotentialSwapCandidate>(SelectCandidateAsync, _ => CanNavigate);
-            FilterCommand = new AsyncCommand(() => Navigator.NavigateToFilterSwapCandidateDutiesPage(_selectedCustomer, WeekStart, WeekEnd, _assignmentUnit, _previousUnit, _swapCandidateSearchFiltering.SelectedFilters), () => CanNavigate);
-            CancelCommand = new AsyncCommand(CancelAsync, () => CanNavigate);
+            SelectCandidateCommand = new AsyncCommand<PotentialSwapCandidate>(SelectCandidateAsync, _ => CanNavigate).ObservesProperty(() => CanNavigate);
+            FilterCommand = new AsyncCommand(() => Navigator.NavigateToFilterSwapCandidateDutiesPage(_selectedCustomer, WeekStart, WeekEnd, _assignmentUnit, _previousUnit, _swapCandidateSearchFiltering.SelectedFilters), () => CanNavigate).ObservesProperty(() => CanNavigate);
+            CancelCommand = new AsyncCommand(CancelAsync, () => CanNavigate).ObservesProperty(() => CanNavigate);
         }
 
         public ISwapsWeekPresenter Presenter { get; }

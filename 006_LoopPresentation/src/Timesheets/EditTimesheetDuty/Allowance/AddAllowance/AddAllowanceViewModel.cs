@@ -47,7 +47,7 @@ namespace Loop.Presentation.Timesheets.EditTimesheetDuty.Allowance.AddAllowance
 
             Setup(presenter, navigator);
 
-            AddAllowanceCommand = new AsyncCommand(AddAllowanceAsync, () => CanAddAllowance);
+            AddAllowanceCommand = new AsyncCommand(AddAllowanceAsync, () => CanAddAllowance).ObservesProperty(() => CanAddAllowance).ObservesProperty(() => AreReasonsVisible);
             CancelCommand = new AsyncCommand(() => Navigator.GoBack(false));
             ShowRatesCommand = new AsyncCommand(() => Navigator.NavigateToRatesPopupPage(_allowanceRates));
             ShowReasonsCommand = new AsyncCommand(() => Navigator.NavigateToReasonsPopupPage(_allowanceReasons));

@@ -27,7 +27,7 @@ namespace Loop.Presentation.Timesheets.EditTimesheetDuty.Overtime.EditAndDeleteO
 
             Setup(presenter, navigator);
 
-            EditCommand = new AsyncCommand(EditOvertime, () => CanNavigate);
+            EditCommand = new AsyncCommand(EditOvertime, () => CanNavigate).ObservesProperty(() => CanNavigate);
         }
 
         public DutyModel GroupedDuty { get; set; }
@@ -37,7 +37,7 @@ namespace Loop.Presentation.Timesheets.EditTimesheetDuty.Overtime.EditAndDeleteO
         public ITimesheetsOvertimePopupPresenter Presenter { get; }
         public ITimesheetsOvertimePopupNavigator Navigator { get; }
 
-        public IAsyncCommand DeleteCommand => _deleteOvertimeCommand ??= new AsyncCommand(Delete, () => CanNavigate && !IsBusy);
+        public IAsyncCommand DeleteCommand => _deleteOvertimeCommand ??= new AsyncCommand(Delete, () => CanNavigate && !IsBusy).ObservesProperty(() => CanNavigate).ObservesProperty(() => IsBusy);
 
         public IAsyncCommand EditCommand { get; }
 
