@@ -6,8 +6,9 @@ using Loop.Core.Roster.Services;
 namespace Loop.Core.Features
 {
     /// <summary>
-    /// Reads the organisation's feature switches and the user's place in it from the roster
-    /// service, and stores them on the stored organisation, which becomes the selected one.
+    /// Reads the organisation's feature switches and the user's place in it (user details read
+    /// afresh, not from the cache, so a cloud staff opt in or out shows) from the roster service,
+    /// and stores them on the stored organisation, which becomes the selected one.
     /// </summary>
     public class AppFeatureService : IAppFeatureService
     {
@@ -39,7 +40,7 @@ namespace Loop.Core.Features
             customer.IsPremiumAdmin = details.Data.IsPremiumAdmin;
             customer.IsOrganisationPageAdmin = details.Data.IsOrganisationPageAdmin;
 
-            var userDetails = await _userRosterService.GetUserDetailsAsync(false, customer, cancellationToken).ConfigureAwait(false);
+            var userDetails = await _userRosterService.GetUserDetailsAsync(true, customer, cancellationToken).ConfigureAwait(false);
             if (userDetails.IsSuccess && userDetails.Data != null)
             {
                 customer.IsCloudStaffEligible = userDetails.Data.IsCloudStaffEligible == true;

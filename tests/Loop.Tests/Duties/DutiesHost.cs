@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Net;
+using System.Net.Http;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Loop.App.Services;
@@ -9,6 +11,8 @@ using Loop.Core.Application.Abstractions;
 using Loop.Core.Authentication;
 using Loop.Core.Customers;
 using Loop.Core.Features;
+using Loop.Core.Http;
+using Loop.Core.Http.Clients.Roster;
 using Loop.Core.Users;
 using Loop.Framework.Core.Navigation;
 using Loop.Presentation.PayPeriodConfirmation;
@@ -16,6 +20,7 @@ using Loop.Presentation.Timesheets;
 using Loop.Presentation.Timesheets.AddTimesheetDuty;
 using Loop.Tests.Auth;
 using Loop.Tests.CoreBase;
+using Loop.Tests.Roster;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace Loop.Tests.Duties
@@ -33,7 +38,11 @@ namespace Loop.Tests.Duties
 
         public T Get<T>() => Services.GetRequiredService<T>();
 
-        public static async Task<DutiesHost> StartAsync()
+        /// <summary>
+        /// Starts the host; answers are (method, path below the roster API, status, body) the API
+        /// gives instead of the stand-in's data, as RosterApp takes them.
+        /// </summary>
+        public static async Task<DutiesHost> StartAsync(params (HttpMethod Method, string Path, HttpStatusCode Status, string Body)[] answers)
         {
             Xamarin.Forms.Forms.Init(Android.App.Application.Context, null);
             var host = new DutiesHost();
@@ -48,6 +57,7 @@ namespace Loop.Tests.Duties
             services.AddTransient<IAddTimesheetDutyNavigator, AddTimesheetDutyNavigator>();
             services.AddTransient<IPersonPayPeriodConfirmationPresenter, PersonPayPeriodConfirmationPresenter>();
             services.AddTransient<IPersonPayPeriodConfirmationNavigator, PersonPayPeriodConfirmationNavigator>();
+            services.AddHttpClient<IRosterApiClient, RosterApiClient>().AddHttpMessageHandler(() => new RosterApp.Answers(answers));
             services.AddLogging();
             services.AddSingleton<INavigationService>(host.Navigation);
             services.AddSingleton<IPopupNavigationService>(host.Navigation);

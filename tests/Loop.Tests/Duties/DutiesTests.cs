@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Http;
 using System.Threading.Tasks;
 using Loop.App.Mvvm;
 using Loop.App.Pages.BankDuties;
@@ -431,6 +433,27 @@ namespace Loop.Tests.Duties
             await AuthHost.UntilAsync(() => !terms.IsBusy);
             await terms.AgreeAsync();
             Assert.Equal(NavigationRoutes.SuccessfullyJoinedCloudStaff, host.Navigation.Opened.Last().Route);
+        }
+
+        [Fact]
+        public async Task AfterJoiningCloudStaffTheMenuOffersOptingOut()
+        {
+            const string userDetails = "{\"responseObject\":{\"customers\":[{\"response\":{\"result\":{\"personId\":5001,\"isCloudStaffEligible\":true,\"isPersonCloudStaffOptIn\":false}}}]}}";
+            var answers = new[] { (Method: HttpMethod.Get, Path: "userdetails", Status: HttpStatusCode.OK, Body: userDetails) };
+            var host = await DutiesHost.StartAsync(answers);
+            var menu = host.Open<MoreMenuViewModel>();
+            await AuthHost.UntilAsync(() => menu.CanOptInCloudStaff);
+
+            var terms = host.Open<CloudStaffTermsAndConditionsViewModel>();
+            terms.TermsAndConditionsCheckedState = terms.PrivacyCheckedState = true;
+            await AuthHost.UntilAsync(() => !terms.IsBusy);
+            // The API's user details from the opt-in on.
+            answers[0].Body = userDetails.Replace("\"isPersonCloudStaffOptIn\":false", "\"isPersonCloudStaffOptIn\":true");
+            await terms.AgreeAsync();
+
+            menu = host.Open<MoreMenuViewModel>();
+            await AuthHost.UntilAsync(() => menu.CanOptInCloudStaff || menu.CanOptOutCloudStaff);
+            Assert.True(menu.CanOptOutCloudStaff);
         }
 
         [Fact]

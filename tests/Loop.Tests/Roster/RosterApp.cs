@@ -212,7 +212,7 @@ namespace Loop.Tests.Roster
         /// Gives the test's answer to a roster API route (path without the query), else passes the
         /// request on to the stand-in.
         /// </summary>
-        private sealed class Answers : DelegatingHandler
+        internal sealed class Answers : DelegatingHandler
         {
             private readonly (HttpMethod Method, string Path, HttpStatusCode Status, string Body)[] _answers;
 

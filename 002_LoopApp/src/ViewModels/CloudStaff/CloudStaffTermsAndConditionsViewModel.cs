@@ -13,7 +13,8 @@ namespace Loop.App.ViewModels.CloudStaff
 {
     /// <summary>
     /// The cloud staff terms. Agreeing needs both the terms and the privacy policy ticked; it opts
-    /// the user in and opens the success page.
+    /// the user in, reloads the organisation's features (so the menu reads the user as opted in)
+    /// and opens the success page.
     /// </summary>
     public class CloudStaffTermsAndConditionsViewModel : BaseViewModel
     {
@@ -21,6 +22,7 @@ namespace Loop.App.ViewModels.CloudStaff
         private readonly ICustomerService _customerService;
         private readonly ICloudStaffService _cloudStaffService;
         private readonly IUserContext _userContext;
+        private readonly ISynchronizationService _synchronizationService;
         private INavigationParameters _parameters = new NavigationParameters();
         private Customer _customer;
         private string _termsAndConditions;
@@ -35,13 +37,15 @@ namespace Loop.App.ViewModels.CloudStaff
             IPopupNavigationService popupNavigationService,
             ICustomerService customerService,
             ICloudStaffService cloudStaffService,
-            IUserContext userContext)
+            IUserContext userContext,
+            ISynchronizationService synchronizationService)
             : base(navigationService, localizationService, connectivityService, cancellationTokenManager)
         {
             _popupNavigationService = popupNavigationService;
             _customerService = customerService;
             _cloudStaffService = cloudStaffService;
             _userContext = userContext;
+            _synchronizationService = synchronizationService;
         }
 
         public string TermsAndConditions
@@ -99,6 +103,7 @@ namespace Loop.App.ViewModels.CloudStaff
 
             if (result?.IsSuccess == true)
             {
+                await _synchronizationService.SyncAppFeatures(null);
                 await NavigateAsync(NavigationRoutes.SuccessfullyJoinedCloudStaff, CloudStaffFlow.Pass(_parameters));
             }
             else

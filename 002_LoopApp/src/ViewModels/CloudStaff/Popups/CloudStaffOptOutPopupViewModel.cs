@@ -11,8 +11,9 @@ using Loop.Framework.Core.Navigation;
 namespace Loop.App.ViewModels.CloudStaff.Popups
 {
     /// <summary>
-    /// Asks to confirm leaving cloud staff; confirming opts the user out and closes the popup, and
-    /// the menu below refreshes. A failure shows the errors.
+    /// Asks to confirm leaving cloud staff; confirming opts the user out, reloads the organisation's
+    /// features (the opted-in state the menu reads) and closes the popup, and the menu below
+    /// refreshes. A failure shows the errors.
     /// </summary>
     public class CloudStaffOptOutPopupViewModel : BasePopupViewModel
     {
@@ -20,15 +21,18 @@ namespace Loop.App.ViewModels.CloudStaff.Popups
         private readonly ICloudStaffService _cloudStaffService;
         private readonly ICloudStaffFilterService _cloudStaffFilterService;
         private readonly IUserContext _userContext;
+        private readonly ISynchronizationService _synchronizationService;
 
         public CloudStaffOptOutPopupViewModel(IPopupNavigationService popupNavigationService, ILocalizationService localizationService,
-            ICustomerService customerService, ICloudStaffService cloudStaffService, ICloudStaffFilterService cloudStaffFilterService, IUserContext userContext)
+            ICustomerService customerService, ICloudStaffService cloudStaffService, ICloudStaffFilterService cloudStaffFilterService, IUserContext userContext,
+            ISynchronizationService synchronizationService)
             : base(popupNavigationService, localizationService)
         {
             _customerService = customerService;
             _cloudStaffService = cloudStaffService;
             _cloudStaffFilterService = cloudStaffFilterService;
             _userContext = userContext;
+            _synchronizationService = synchronizationService;
         }
 
         protected override async Task ConfirmAsync(INavigationParameters navigationParameters)
@@ -41,6 +45,7 @@ namespace Loop.App.ViewModels.CloudStaff.Popups
             if (response?.Ok == true)
             {
                 await _cloudStaffFilterService.ClearFilterSettingsAsync();
+                await _synchronizationService.SyncAppFeatures(null);
                 await CloseAsync(new NavigationParameters { { NavigationParameterKeys.NeedsRefresh, true } });
             }
             else
