@@ -3,9 +3,11 @@
 // 0x1e): the handshake, invocations answered with completions, pings both ways and the server's own
 // invocations. A connection joins its user's group (JoinNewMessageNotifications) and thread groups
 // (JoinMessageReadNotifications, answered with the connection id). A message put to a thread over
-// HTTP goes to the thread's connections as "newMessage" (the message's JSON, with its thread id) and
-// to its participants as far as the hub knows them (users who joined the thread, and the sender) as
-// "messageInboxHasChanged" (the thread id). Reading a thread sends "messagesRead" (the thread id and
+// HTTP is answered as the API stores it: the data file's answer (its id, sender and time) with the
+// thread id and the text and GuidId the app sent. That message goes to the thread's connections as
+// "newMessage" (the app knows its own sent message by the GuidId) and to its participants as far
+// as the hub knows them (users who joined the thread, and the sender) as "messageInboxHasChanged"
+// (the thread id). Reading a thread sends "messagesRead" (the thread id and
 // the ids of the messages put to it since it was last read) to the thread's connections.
 using System;
 using System.Collections.Generic;
@@ -161,6 +163,24 @@ namespace ApiServer
         }
 
         /// <summary>
+        /// The answer to a request: for a message put to a thread, the message as stored (the data's
+        /// answer with the thread id and the sent text and GuidId); any other answer as it is.
+        /// </summary>
+        public static string Stored(string method, string path, Dictionary<string, string> query, string body, string answer)
+        {
+            if (method != "PUT" || !path.EndsWith("instantmessagethreads/putmessage", StringComparison.OrdinalIgnoreCase)
+                || !query.TryGetValue("messagethreadid", out var thread) || answer == null
+                || !(JsonNode.Parse(answer) is JsonObject stored) || !(JsonNode.Parse(body) is JsonObject sent))
+            {
+                return answer;
+            }
+            stored["MessageThreadId"] = int.Parse(thread);
+            stored["Body"] = sent["Body"]?.DeepClone();
+            stored["GuidId"] = sent["GuidId"]?.DeepClone();
+            return stored.ToJsonString();
+        }
+
+        /// <summary>
         /// Tells the joined connections what an answered HTTP request changed.
         /// </summary>
         public static void Notify(string method, string path, Dictionary<string, string> query, string body, string answer)
@@ -168,11 +188,10 @@ namespace ApiServer
             if (!query.TryGetValue("messagethreadid", out var thread)) return;
             if (method == "PUT" && path.EndsWith("instantmessagethreads/putmessage", StringComparison.OrdinalIgnoreCase))
             {
-                var message = JsonNode.Parse(body).AsObject();
+                // The stored message (the put's answer), or what the app sent where the data answers nothing.
+                var message = (answer != null ? JsonNode.Parse(answer) as JsonObject : null) ?? JsonNode.Parse(body).AsObject();
                 message["MessageThreadId"] = int.Parse(thread);
                 var id = (int?)message["Id"] ?? 0;
-                if (id == 0 && answer != null && JsonNode.Parse(answer) is JsonObject stored && stored["Id"] != null)
-                    message["Id"] = id = (int)stored["Id"];
                 var sender = message["SentBy"]?["Id"]?.ToString();
                 List<Connection> inThread, participants;
                 lock (Lock)

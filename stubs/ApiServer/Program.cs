@@ -94,6 +94,10 @@ namespace ApiServer
 
             var response = context.Response;
             var content = route?.Content == null ? null : Dates.Replace(route.Content, FillDate);
+            if (status < 300)
+            {
+                content = MessagingHub.Stored(request.HttpMethod, path, query, body, content);
+            }
             try
             {
                 response.StatusCode = status;

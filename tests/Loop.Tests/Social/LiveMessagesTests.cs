@@ -22,13 +22,17 @@ namespace Loop.Tests.Social
             var chat = new ChatObserver();
             await center.StartObservingNewMessages(902, chat);
 
-            var sent = await app.Get<IThreadService>().SendMessageAsync(902, new InstantMessage { Body = "Running late", GuidId = Guid.NewGuid() });
+            var guid = Guid.NewGuid();
+            var sent = await app.Get<IThreadService>().SendMessageAsync(902, new InstantMessage { Body = "Running late", GuidId = guid });
             Assert.True(sent.IsSuccess);
             await AuthHost.UntilAsync(() => chat.Added.Count == 1);
 
+            // The answer and the live message are the one the app sent (its GuidId), so the chat shows it once.
+            Assert.Equal(guid, sent.Data.GuidId);
             var message = chat.Added.Single();
             Assert.Equal(902, message.MessageThreadId);
             Assert.Equal("Running late", message.Body);
+            Assert.Equal(guid, message.GuidId);
             center.StopObservingNewMessages(chat);
         }
 
