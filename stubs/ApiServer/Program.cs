@@ -8,9 +8,10 @@
 //   { "method": "GET", "path": "/social/Groups/GetGroup/*", "status": 200, "headers": {..}, "body": <JSON> }
 // "method" may be "*" (any, the default); "*" in "path" matches any run of characters, "/" too;
 // a query in the pattern ("/x?skip=0&take=*") must be present in the request, other parameters
-// are ignored. "status" defaults to 200; "body" is sent as JSON, "text" as plain text; a 204 sends
-// nothing. Inside a body, { "$json": X } stands for the string that holds X's JSON text, as the
-// roster API's proxy sends its results. In the answer, {{day+N}} becomes the date N days from
+// are ignored. "status" defaults to 200; "body" is sent as JSON, "text" as plain text (a
+// "Content-Type" in "headers" names another type); a 204 sends nothing. Inside a body,
+// { "$json": X } stands for the string that holds X's JSON text, as the roster API's proxy sends
+// its results. In the answer, {{day+N}} becomes the date N days from
 // today and {{monday+N}} the date N days from this week's Monday (yyyy-MM-dd; N may be negative
 // or left out), so the roster's weeks always hold items. Where several entries match, the one
 // with the most literal characters wins, the first one on a tie. Comments (//) and trailing commas
@@ -226,6 +227,10 @@ namespace ApiServer
             {
                 route.Content = text.GetString();
                 route.ContentType = "text/plain; charset=utf-8";
+            }
+            if (route.Headers.Remove("Content-Type", out var type))
+            {
+                route.ContentType = type;
             }
             return route;
         }
