@@ -14,8 +14,10 @@
 // its results. In the answer, {{day+N}} becomes the date N days from
 // today and {{monday+N}} the date N days from this week's Monday (yyyy-MM-dd; N may be negative
 // or left out), so the roster's weeks always hold items. Where several entries match, the one
-// with the most literal characters wins, the first one on a tie. Comments (//) and trailing commas
-// are allowed in the file.
+// with the most literal characters wins, the first one on a tie. An entry with
+// "after": { "method": .., "path": .. } answers only once such a request has been answered, and then
+// before the others; of several, the one whose request came last (so the data can follow a change
+// the app makes, as an opt in and an opt out). Comments (//) and trailing commas are allowed in the file.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -25,6 +27,7 @@ using System.Text;
 using System.Text.Encodings.Web;
 using System.Text.Json;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace ApiServer
@@ -78,8 +81,9 @@ namespace ApiServer
 
             var path = request.Url.AbsolutePath;
             var query = ParseQuery(request.Url.Query);
-            var route = routes.Where(r => r.Matches(request.HttpMethod, path, query))
-                              .OrderByDescending(r => r.Weight)
+            var route = routes.Where(r => r.Matches(request.HttpMethod, path, query) && (r.After == null || r.SeenAt > 0))
+                              .OrderByDescending(r => r.SeenAt)
+                              .ThenByDescending(r => r.Weight)
                               .FirstOrDefault();
 
             var status = route?.Status ?? 404;
@@ -126,8 +130,15 @@ namespace ApiServer
             if (status < 300)
             {
                 MessagingHub.Notify(request.HttpMethod, path, query, body, content);
+                var seen = Interlocked.Increment(ref _answered);
+                foreach (var waiting in routes.Where(r => r.After?.Matches(request.HttpMethod, path, query) == true))
+                {
+                    waiting.SeenAt = seen;
+                }
             }
         }
+
+        private static long _answered;
 
         private static readonly Regex Dates = new Regex(@"\{\{(day|monday)([+-]\d+)?\}\}");
 
@@ -167,6 +178,12 @@ namespace ApiServer
         /// The count of literal characters in the pattern: the more specific entry wins.
         /// </summary>
         public int Weight { get; private set; }
+
+        /// <summary>
+        /// The request after which this entry answers, and when it was last answered (0: not yet).
+        /// </summary>
+        public Route After { get; private set; }
+        public long SeenAt { get; set; }
 
         private string _method;
         private Regex _path;
@@ -227,6 +244,10 @@ namespace ApiServer
             {
                 route.Content = text.GetString();
                 route.ContentType = "text/plain; charset=utf-8";
+            }
+            if (entry.TryGetProperty("after", out var after))
+            {
+                route.After = Parse(section, after);
             }
             if (route.Headers.Remove("Content-Type", out var type))
             {
