@@ -286,7 +286,12 @@ namespace Loop.Tests.Duties
 
             // The shift chosen on the shift types screen, added to that day.
             opened.Add(Loop.Presentation.NavigationParameterKeys.AvailableShift, new Loop.Core.Roster.Dto.EmployeeAccess.Timesheets.AvailableShift { ID = 8813, PostingID = 7001, Start = "07:30", End = "15:30" });
-            var add = host.Open<Loop.Presentation.Timesheets.AddTimesheetDuty.AddTimesheetDutyViewModel>(opened);
+            // The page binds the day's date before the view model is told it was opened.
+            var add = ActivatorUtilities.CreateInstance<Loop.Presentation.Timesheets.AddTimesheetDuty.AddTimesheetDutyViewModel>(host.Services);
+            var day = new Xamarin.Forms.Label { BindingContext = add };
+            day.SetBinding(Xamarin.Forms.Label.TextProperty, new Xamarin.Forms.Binding(nameof(add.SelectedDate), stringFormat: "{0:d}"));
+            add.OnNavigatedTo(opened);
+            await AuthHost.UntilAsync(() => day.Text == DateTime.Today.ToString("d"));
             Assert.Equal(new TimeSpan(15, 30, 0), add.EndTime);
             var (doneRoute, done) = await host.OpensAsync(add.AddDutyCommand);
             Assert.Equal("CommonSuccessPopup", doneRoute);

@@ -102,6 +102,7 @@ namespace Loop.Presentation.Timesheets.AddTimesheetDuty
                 if (parameters.TryGetValue<DateTime>(NavigationParameterKeys.SelectedDate, out var selectedDate))
                 {
                     SelectedDate = selectedDate;
+                    OnPropertyChanged(nameof(SelectedDate));
                 }
 
                 if (parameters.TryGetValue<RosterPeriodDto>(NavigationParameterKeys.SelectedPostingWeek,
