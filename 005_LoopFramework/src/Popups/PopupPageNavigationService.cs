@@ -10,8 +10,9 @@ namespace Loop.Framework.Popups
 {
     /// <summary>
     /// Navigation that shows popup pages on the popup stack: a route to a popup page pushes it
-    /// above what is on screen (or goes back to it when it is already open), a route to any other
-    /// page first closes the open popups, and going back closes the top popup while there is one.
+    /// above what is on screen (one already open is closed with those above it first), a route to
+    /// any other page first closes the open popups, and going back closes the top popup while there
+    /// is one.
     /// </summary>
     public class PopupPageNavigationService : PageNavigationService, IPopupNavigationService
     {
@@ -28,17 +29,13 @@ namespace Loop.Framework.Popups
         {
             if (name?.Contains("/") == false && typeof(PopupPage).IsAssignableFrom(NavigationRegistry.GetPageType(name)))
             {
-                // A route to a popup already on the stack goes back to it, closing the popups above.
+                // A route to a popup already on the stack closes it and the popups above it, and
+                // opens it afresh with the parameters.
                 var openPopup = _popupNavigation.PopupStack.LastOrDefault(x => x.GetType() == NavigationRegistry.GetPageType(name));
-                if (openPopup != null)
+                foreach (var popupToClose in _popupNavigation.PopupStack.SkipWhile(x => x != openPopup).Reverse().ToList())
                 {
-                    foreach (var popupAbove in _popupNavigation.PopupStack.SkipWhile(x => x != openPopup).Skip(1).Reverse().ToList())
-                    {
-                        await _popupNavigation.RemovePageAsync(popupAbove, animated);
-                        LeavePopup(popupAbove, parameters, CurrentPage == openPopup ? openPopup : null);
-                    }
-
-                    return;
+                    await _popupNavigation.RemovePageAsync(popupToClose, animated);
+                    LeavePopup(popupToClose, parameters, null);
                 }
 
                 var newParameters = new NavigationParameters(parameters, NavigationMode.New);

@@ -175,7 +175,7 @@ namespace Loop.Tests.Roster
             await app.OnMainThread(() => add.AddExternalCalendar());
             Assert.True(add.CalendarAdded);
             Assert.Equal("https://gym.example.org/classes.ics", add.CalendarLink);
-            // The colour popup went back to the add popup, so the add goes back to the list.
+            // The colour popup's route to the add popup below it opened that afresh, so the add goes back to the list.
             Assert.Same(calendars, app.Current);
 
             var edit = await app.RunToAsync<AddExternalCalendarPopupViewModel>(calendars.EditExternalCalendarCommand, rotaClub);
