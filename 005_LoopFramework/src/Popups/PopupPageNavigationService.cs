@@ -27,11 +27,12 @@ namespace Loop.Framework.Popups
 
         protected override async Task NavigateInternalAsync(string name, INavigationParameters parameters, bool? useModalNavigation, bool animated)
         {
-            if (name?.Contains("/") == false && typeof(PopupPage).IsAssignableFrom(NavigationRegistry.GetPageType(name)))
+            var pageType = name?.Contains("/") == false ? NavigationRegistry.GetPageType(name) : null;
+            if (typeof(PopupPage).IsAssignableFrom(pageType))
             {
                 // A route to a popup already on the stack closes it and the popups above it, and
                 // opens it afresh with the parameters.
-                var openPopup = _popupNavigation.PopupStack.LastOrDefault(x => x.GetType() == NavigationRegistry.GetPageType(name));
+                var openPopup = _popupNavigation.PopupStack.LastOrDefault(x => x.GetType() == pageType);
                 foreach (var popupToClose in _popupNavigation.PopupStack.SkipWhile(x => x != openPopup).Reverse().ToList())
                 {
                     await _popupNavigation.RemovePageAsync(popupToClose, animated);
