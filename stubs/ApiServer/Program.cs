@@ -102,6 +102,13 @@ namespace ApiServer
             if (status < 300)
             {
                 content = MessagingHub.Stored(request.HttpMethod, path, query, body, content);
+                // Before the answer goes, so a request the app makes on receiving it already finds
+                // the entries that wait for this one.
+                var seen = Interlocked.Increment(ref _answered);
+                foreach (var waiting in routes.Where(r => r.After?.Matches(request.HttpMethod, path, query) == true))
+                {
+                    waiting.SeenAt = seen;
+                }
             }
             try
             {
@@ -130,11 +137,6 @@ namespace ApiServer
             if (status < 300)
             {
                 MessagingHub.Notify(request.HttpMethod, path, query, body, content);
-                var seen = Interlocked.Increment(ref _answered);
-                foreach (var waiting in routes.Where(r => r.After?.Matches(request.HttpMethod, path, query) == true))
-                {
-                    waiting.SeenAt = seen;
-                }
             }
         }
 
