@@ -341,8 +341,14 @@ namespace Loop.Tests.Duties
 
             var (route, opened) = await host.OpensAsync(periods.FilterCommand);
             Assert.Equal(NavigationRoutes.PayPeriodConfirmationHistoricalTabFilter, route);
-            var filter = host.Open<PayPeriodConfirmationHistoricalTabFilterViewModel>(opened);
-            await AuthHost.UntilAsync(() => filter.HistoricalTabFilterSettings != null && !filter.IsBusy);
+            // Opened by hand to wait for the end of its opening: the flags it sets last (a choice handed
+            // back before then would be overwritten by the flags read from the loaded settings).
+            var filter = ActivatorUtilities.CreateInstance<PayPeriodConfirmationHistoricalTabFilterViewModel>(host.Services);
+            var opening = true;
+            filter.PropertyChanged += (sender, e) => opening &= e.PropertyName != nameof(filter.HasSelectedMonthAndYear);
+            filter.Initialize(opened);
+            filter.OnNavigatedTo(opened);
+            await AuthHost.UntilAsync(() => !opening);
             // The month and year pickers hand back their choice.
             var (month, year) = (filter.Months.First(), filter.Years.First());
             filter.OnNavigatedTo(GroupsHost.Back(new NavigationParameters
