@@ -1705,7 +1705,7 @@ namespace Loop.App.Resources {
             }
         }
                 /// <summary>
-        ///   Looks up a localized string similar to Days abbreviation.
+        ///   Looks up a localized string similar to d.
         /// </summary>
         public static string DaysAbbreviation {
             get {
@@ -1721,7 +1721,7 @@ namespace Loop.App.Resources {
             }
         }
                 /// <summary>
-        ///   Looks up a localized string similar to Days short.
+        ///   Looks up a localized string similar to days.
         /// </summary>
         public static string DaysShort {
             get {
@@ -2306,7 +2306,7 @@ namespace Loop.App.Resources {
             }
         }
                 /// <summary>
-        ///   Looks up a localized string similar to Friday initials.
+        ///   Looks up a localized string similar to F.
         /// </summary>
         public static string FridayInitials {
             get {
@@ -2522,7 +2522,7 @@ namespace Loop.App.Resources {
             }
         }
                 /// <summary>
-        ///   Looks up a localized string similar to Hours abbreviation.
+        ///   Looks up a localized string similar to h.
         /// </summary>
         public static string HoursAbbreviation {
             get {
@@ -2538,7 +2538,7 @@ namespace Loop.App.Resources {
             }
         }
                 /// <summary>
-        ///   Looks up a localized string similar to Hours short.
+        ///   Looks up a localized string similar to hrs.
         /// </summary>
         public static string HoursShort {
             get {
@@ -2906,7 +2906,7 @@ namespace Loop.App.Resources {
             }
         }
                 /// <summary>
-        ///   Looks up a localized string similar to Minutes short.
+        ///   Looks up a localized string similar to m.
         /// </summary>
         public static string MinutesShort {
             get {
@@ -2946,7 +2946,7 @@ namespace Loop.App.Resources {
             }
         }
                 /// <summary>
-        ///   Looks up a localized string similar to Monday initials.
+        ///   Looks up a localized string similar to M.
         /// </summary>
         public static string MondayInitials {
             get {
@@ -4490,7 +4490,7 @@ namespace Loop.App.Resources {
             }
         }
                 /// <summary>
-        ///   Looks up a localized string similar to Saturday initials.
+        ///   Looks up a localized string similar to S.
         /// </summary>
         public static string SaturdayInitials {
             get {
@@ -4514,7 +4514,7 @@ namespace Loop.App.Resources {
             }
         }
                 /// <summary>
-        ///   Looks up a localized string similar to Searching for placeholder.
+        ///   Looks up a localized string similar to Searching for.
         /// </summary>
         public static string SearchingForPlaceholder {
             get {
@@ -4906,7 +4906,7 @@ namespace Loop.App.Resources {
             }
         }
                 /// <summary>
-        ///   Looks up a localized string similar to Sunday initials.
+        ///   Looks up a localized string similar to S.
         /// </summary>
         public static string SundayInitials {
             get {
@@ -5058,7 +5058,7 @@ namespace Loop.App.Resources {
             }
         }
                 /// <summary>
-        ///   Looks up a localized string similar to Thursday initials.
+        ///   Looks up a localized string similar to T.
         /// </summary>
         public static string ThursdayInitials {
             get {
@@ -5138,7 +5138,7 @@ namespace Loop.App.Resources {
             }
         }
                 /// <summary>
-        ///   Looks up a localized string similar to Tuesday initials.
+        ///   Looks up a localized string similar to T.
         /// </summary>
         public static string TuesdayInitials {
             get {
@@ -5394,7 +5394,7 @@ namespace Loop.App.Resources {
             }
         }
                 /// <summary>
-        ///   Looks up a localized string similar to Wednesday initials.
+        ///   Looks up a localized string similar to W.
         /// </summary>
         public static string WednesdayInitials {
             get {
@@ -5410,7 +5410,7 @@ namespace Loop.App.Resources {
             }
         }
                 /// <summary>
-        ///   Looks up a localized string similar to Week first letter.
+        ///   Looks up a localized string similar to W.
         /// </summary>
         public static string WeekFirstLetter {
             get {
@@ -5418,7 +5418,7 @@ namespace Loop.App.Resources {
             }
         }
                 /// <summary>
-        ///   Looks up a localized string similar to Week short name capitalized.
+        ///   Looks up a localized string similar to Wk.
         /// </summary>
         public static string WeekShortNameCapitalized {
             get {
