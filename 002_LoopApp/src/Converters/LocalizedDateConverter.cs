@@ -5,8 +5,10 @@ using Xamarin.Forms;
 namespace Loop.App.Converters
 {
     /// <summary>
-    /// Shows a date or time with the subclass's format in the app's current culture. No value
-    /// gives empty text.
+    /// Shows a date or time with the subclass's format in the app's current culture. A string
+    /// that reads as a date in that culture's general form (as DateTime.ToString() writes it) is
+    /// shown as its DateTime would be; any other string is shown as it is. No value gives empty
+    /// text.
     /// </summary>
     public abstract class LocalizedDateConverter : IValueConverter
     {
@@ -27,6 +29,8 @@ namespace Loop.App.Converters
                     return dateTimeOffset.LocalDateTime.ToString(_format, CultureInfo.CurrentCulture);
                 case TimeSpan timeSpan:
                     return DateTime.Today.Add(timeSpan).ToString(_format, CultureInfo.CurrentCulture);
+                case string text when DateTime.TryParseExact(text, "G", CultureInfo.CurrentCulture, DateTimeStyles.None, out var date):
+                    return date.ToString(_format, CultureInfo.CurrentCulture);
                 default:
                     return value?.ToString() ?? string.Empty;
             }
