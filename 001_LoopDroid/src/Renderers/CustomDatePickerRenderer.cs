@@ -56,8 +56,8 @@ namespace Loop.Droid.Renderers
 
                         // Missing bounds fall back to the DateTime extremes, converted through
                         // DateTimeOffset to Unix milliseconds.
-                        var minDate = element.MinDate ?? DateTime.MinValue;
-                        var maxDate = element.MaxDate ?? DateTime.MaxValue;
+                        var minDate = element.MinDate ?? DateTime.SpecifyKind(DateTime.MinValue, DateTimeKind.Utc);
+                        var maxDate = element.MaxDate ?? DateTime.SpecifyKind(DateTime.MaxValue, DateTimeKind.Utc);
 
                         dialog.DatePicker.MinDate = new Java.Util.Date(new DateTimeOffset(minDate).ToUnixTimeMilliseconds()).Time;
                         dialog.DatePicker.MaxDate = new Java.Util.Date(new DateTimeOffset(maxDate).ToUnixTimeMilliseconds()).Time;
