@@ -23,9 +23,9 @@ namespace Loop.Droid.Renderers
         {
             if (e.ActionMasked == MotionEventActions.Down)
             {
-                // Stored from GetX, a view-relative position, though Move compares RawX, a screen
+                // Stored from RawX, a screen position, as Move compares RawX, a screen
                 // position.
-                _touchDownXPosition = (int)e.GetX();
+                _touchDownXPosition = (int)e.RawX;
                 return base.DispatchTouchEvent(e);
             }
             else if (e.ActionMasked == MotionEventActions.Move)
