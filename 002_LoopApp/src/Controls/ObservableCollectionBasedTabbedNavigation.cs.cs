@@ -149,9 +149,9 @@ namespace Loop.App.Controls
         void CreateTabs(ObservableCollection<string> tabs)
         {
             Children.Clear();
-            // A rebuild always shows the first tab as active and tracks it as selected, whatever
-            // SelectedItem holds.
+            // A rebuild always shows the first tab as active and resets SelectedItem to it.
             prevSelectedItem = 0;
+            SelectedItem = 0;
             var counter = 0;
 
             buttonsList = new ObservableCollection<CustomTabbedNavigationButton>();
@@ -207,6 +207,11 @@ namespace Loop.App.Controls
         {
             // Both indexes must fall within buttonsList. Buttons only exist once a non-empty
             // TabList has been assigned.
+            if (buttonsList == null)
+            {
+                return;
+            }
+
             buttonsList[newValue].TextColor = ActiveTabTextColor;
             buttonsList[oldValue].TextColor = InactiveTabTextColor;
 
