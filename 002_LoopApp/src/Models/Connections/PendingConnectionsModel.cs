@@ -105,19 +105,22 @@ namespace Loop.App.Models.Connections
                         // one replacement in the outer collection rather than in-place moves.
                         var index = GroupedConnections.IndexOf(GroupedConnections.FirstOrDefault(x => x.Status == ConnectionStatus.Approved));
 
-                        GroupedConnections[index].Add(connection);
+                        if (index >= 0)
+                        {
+                            GroupedConnections[index].Add(connection);
 
-                        // Build a sorted list of connections to be added to the connection group
-                        var connectionsSorted = GroupedConnections[index].OrderBy(mn => mn.Name).ToList();
+                            // Build a sorted list of connections to be added to the connection group
+                            var connectionsSorted = GroupedConnections[index].OrderBy(mn => mn.Name).ToList();
 
-                        // Build a new collection
-                        var connectionsGroupNew = new ConnectionGroup(
-                            GroupedConnections[index].Name,
-                            GroupedConnections[index].Status,
-                            connectionsSorted);
+                            // Build a new collection
+                            var connectionsGroupNew = new ConnectionGroup(
+                                GroupedConnections[index].Name,
+                                GroupedConnections[index].Status,
+                                connectionsSorted);
 
-                        // Reset Grouped Connections
-                        GroupedConnections[index] = connectionsGroupNew;
+                            // Reset Grouped Connections
+                            GroupedConnections[index] = connectionsGroupNew;
+                        }
 
                         // Clear Pending Active Connections
                         GroupedConnections
