@@ -12,9 +12,9 @@ namespace Loop.App.Pages.Roster
     {
         public PersonalRosterSettingsPage()
         {
-            BindingContext = Global.Instance.Container.GetInstance<PersonalRosterSettingsViewModel>();
+            InitializeComponent();
 
-            BuildLayout();
+            BindingContext = Global.Instance.Container.GetInstance<PersonalRosterSettingsViewModel>();
         }
 
         private void BuildLayout()
