@@ -53,11 +53,11 @@ namespace Loop.App.Utilities
 
         public static IEnumerable<MediaAsset> MediaAssetsFromUris(IEnumerable<string> images)
         {
-            // Null input gives null. Strings that fail to parse as a Uri still keep their Path,
-            // with Uri left null.
+            // Null input gives null. Strings that are no absolute Uri, or name a local file, keep
+            // their Path, with Uri left null.
             return images?.Select(x =>
             {
-                var uriIsValid = System.Uri.TryCreate(x, System.UriKind.RelativeOrAbsolute, out var uri);
+                var uriIsValid = System.Uri.TryCreate(x, System.UriKind.Absolute, out var uri) && !uri.IsFile;
                 return new MediaAsset {Path = x, PreviewPath = x, Uri = uriIsValid ? uri : null};
             });
         }
