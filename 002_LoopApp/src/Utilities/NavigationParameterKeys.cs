@@ -320,7 +320,7 @@ namespace Loop.App.Utilities
         public static string IsNavigatingFromSameViewModel => "IsComingFromSameViewModel";
         public static string PostingId => nameof(PostingId);
         public static string HistoricalTabFilterMonths => nameof(HistoricalTabFilterMonths);
-        public static string HistoricalTabFilterYears => nameof(HistoricalTabFilterMonths);
+        public static string HistoricalTabFilterYears => nameof(HistoricalTabFilterYears);
         /// <summary>
         /// The pay period confirmation keys share the PayPeriodConfirmations prefix. Their values
         /// stay distinct from the shorter HistoricalTabFilter keys above, even though the names
