@@ -102,9 +102,14 @@ namespace Loop.App.ViewModels.BankDuties.Popups
                 _bankDuty = parameters.GetValue<DutyModel>(NavigationParameterKeys.Data);
             }
 
-            // Replaced on every arrival, so a reason picked in the reasons popup takes effect
+            // Replaced whenever one arrives, so a reason picked in the reasons popup takes effect
             // here.
-            _reason = parameters.GetValue<CancelDutyReason>(NavigationParameterKeys.SelectedCancelBookingReason);
+            var selectedReason = parameters.GetValue<CancelDutyReason>(NavigationParameterKeys.SelectedCancelBookingReason);
+            if (selectedReason != null)
+            {
+                _reason = selectedReason;
+                SelectedReasonName = _reason.Name;
+            }
 
             // Customer and reasons load only on a fresh navigation, so returning keeps the list
             // and its IsSelected flags. The customer is loaded first because the reason request is
