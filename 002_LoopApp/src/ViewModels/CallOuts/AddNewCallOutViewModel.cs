@@ -338,9 +338,9 @@ namespace Loop.App.ViewModels.CallOuts
 
         public async Task GetCallOutTypesAsync()
         {
-            // Posting is set only on first navigation, so it must be non-null before this runs.
-            // Types are queried with the current SelectedDate and Duration.
-            var callOutTypes = await _onCallDutyService.GetCallOutTypesAsync(Posting.PostingID, SelectedDate, Duration, GetCancellationToken(nameof(GetCallOutTypesAsync)));
+            // SelectedPosting is set on first navigation and on each popup choice, so it must be
+            // non-null before this runs. Types are queried with the current SelectedDate and Duration.
+            var callOutTypes = await _onCallDutyService.GetCallOutTypesAsync(SelectedPosting.PostingID, SelectedDate, Duration, GetCancellationToken(nameof(GetCallOutTypesAsync)));
             // A null result leaves any previously loaded list in place.
             if (callOutTypes != null)
             {
