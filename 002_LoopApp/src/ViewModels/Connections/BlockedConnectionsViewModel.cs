@@ -102,7 +102,7 @@ namespace Loop.App.ViewModels.Connections
 		{
 			IsBusy = true;
 
-			var connections = await ConnectionsService.GetBlockedConnectionsAsync(NumberOfItemsToSkip,
+			var connections = await ConnectionsService.GetBlockedConnectionsAsync(refresh ? 0 : Connections.Count / NumberOfItemsToFetch,
 				NumberOfItemsToFetch,
 				"",
 				GetCancellationToken(nameof(GetItemsAsync)));
