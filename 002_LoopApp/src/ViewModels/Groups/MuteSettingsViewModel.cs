@@ -127,7 +127,10 @@ namespace Loop.App.ViewModels.Groups
             // The loaded settings are stored in the backing field, so no change notification is
             // raised for Settings.
             _settings = result.Data;
-            SetUpControls(_settings);
+            if (_settings != null)
+            {
+                SetUpControls(_settings);
+            }
             IsBusy = false;
         }
 
