@@ -148,7 +148,7 @@ namespace Loop.App.ViewModels.Leave.Popups
                 
                 // True only when RuleBreakages is non-null and at least one breakage has a
                 // message.
-                _hasWarnings = _leaveEntitlementEpisodeModel.RuleBreakages?.SelectMany(r => r?.Messages).Any() == true;
+                _hasWarnings = _leaveEntitlementEpisodeModel.RuleBreakages?.Any(r => r?.Messages?.Any() == true) == true;
                 
                 if (_hasWarnings)
                 {
