@@ -227,6 +227,12 @@ namespace Loop.App.ViewModels.Pages
         {
             // If no pick has this id, FirstOrDefault gives null and nothing is removed.
             SelectedAdmins.Remove(SelectedAdmins.FirstOrDefault(x => x.User.Id == id));
+
+            var shownCell = Admins.FirstOrDefault(x => x.User.Id == id);
+            if (shownCell != null)
+            {
+                shownCell.IsSelected = false;
+            }
         }
 
         private Task SelectAdmin(AdminCell cell)
