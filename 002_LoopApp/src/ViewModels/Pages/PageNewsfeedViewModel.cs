@@ -518,7 +518,7 @@ namespace Loop.App.ViewModels.Pages
             }
             else
             {
-                _trusts = TimelineInfoAndPosts?.PageInfo?.Trusts?.ToList();
+                _trusts = TimelineInfoAndPosts?.PageInfo?.Trusts?.ToList() ?? new List<string>();
             }
 
             // This must run after the possible clearing above, so an invalid page reports as
