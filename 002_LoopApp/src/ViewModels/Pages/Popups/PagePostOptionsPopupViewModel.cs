@@ -273,7 +273,7 @@ namespace Loop.App.ViewModels.Pages.Popups
             // The post body is copied as is, and the popup closes as soon as the clipboard has
             // been set.
             var post = _pagePost as UserPagePostDto;
-            var message = post.Body;
+            var message = post?.Body ?? string.Empty;
             await Clipboard.SetTextAsync(message);
             await PopupNavigationService.GoBackAsync();
             CanNavigate = true;
