@@ -174,6 +174,13 @@ namespace Loop.App.ViewModels.PayPeriodConfirmations
                 // Settings are loaded from the service if the caller passed none or none are held
                 // yet. That load also fills SelectedMonthName and SelectedYearName, which the
                 // check below uses.
+                if (parameters.TryGetValue(NavigationParameterKeys.PayPeriodConfirmationHistoricalTabSettings, out PayPeriodConfirmationHistoricalTabFilterSettings passedSettings) && passedSettings != null)
+                {
+                    HistoricalTabFilterSettings = passedSettings;
+                    SelectedMonthName = passedSettings.SelectedMonthName;
+                    SelectedYearName = passedSettings.SelectedYearName;
+                }
+
                 if (!parameters.ContainsKey(NavigationParameterKeys.PayPeriodConfirmationHistoricalTabSettings) || HistoricalTabFilterSettings == null)
                 {
                     await GetFiltersAsync();
