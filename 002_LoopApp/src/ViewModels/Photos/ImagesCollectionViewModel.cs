@@ -240,30 +240,39 @@ namespace Loop.App.ViewModels.Photos
         private async Task LoadPageImages()
         {
             IsBusy = true;
+            try
+            {
+                // The offset is the number of photos already shown. For example, after 40 photos the
+                // next request starts at 40.
+                var result = await _pageImagesProvider.GetImages(Photos.Count, GetCancellationToken(nameof(LoadPageImages)));
 
-            // The offset is the number of photos already shown. For example, after 40 photos the
-            // next request starts at 40.
-            var result = await _pageImagesProvider.GetImages(Photos.Count, GetCancellationToken(nameof(LoadPageImages)));
+                Photos.AddRange(result.Items, NotifyCollectionChangedAction.Add);
 
-            Photos.AddRange(result.Items, NotifyCollectionChangedAction.Add);
-
-            // With a threshold of 1, the next page is requested when one item is left to scroll.
-            // -1 turns the remaining-items trigger off once the provider reports nothing more.
-            RemainingItemsThreshold = result.CanFetchMore ? 1 : -1;
-
-            IsBusy = false;
+                // With a threshold of 1, the next page is requested when one item is left to scroll.
+                // -1 turns the remaining-items trigger off once the provider reports nothing more.
+                RemainingItemsThreshold = result.CanFetchMore ? 1 : -1;
+            }
+            finally
+            {
+                IsBusy = false;
+            }
         }
         private async Task LoadGroupImages()
         {
             IsBusy = true;
 
-            var result = await _groupImagesProvider.GetImages(Photos.Count, GetCancellationToken(nameof(LoadGroupImages)));
+            try
+            {
+                var result = await _groupImagesProvider.GetImages(Photos.Count, GetCancellationToken(nameof(LoadGroupImages)));
 
-            Photos.AddRange(result.Items, NotifyCollectionChangedAction.Add);
+                Photos.AddRange(result.Items, NotifyCollectionChangedAction.Add);
 
-            RemainingItemsThreshold = result.CanFetchMore ? 1 : -1;
-
-            IsBusy = false;
+                RemainingItemsThreshold = result.CanFetchMore ? 1 : -1;
+            }
+            finally
+            {
+                IsBusy = false;
+            }
         }
 
         private async Task SelectPhoto(PostedImage cell)
