@@ -265,7 +265,7 @@ namespace Loop.App.ViewModels.RecordAvailability
                     MinimumDate = DateTime.Today;
                 }
 
-                Date = DateTime.UtcNow;
+                Date = DateTime.Now;
             }
 
             // A fallback end of 23:59 with StartTime at zero. Selecting a type later replaces both
