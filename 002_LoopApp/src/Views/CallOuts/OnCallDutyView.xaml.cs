@@ -51,6 +51,12 @@ namespace Loop.App.Views.CallOuts
                 view.CanViewFullLocationDetails = viewData?.CanViewFullLocationDetails == true;
                 view.CanViewFullAddress = viewData?.CanViewFullAddress == true;
                 view.CanViewAddressLines = viewData?.CanViewAddressLines == true;
+                view.LocationName = null;
+                view.Address1 = null;
+                view.CanViewTownCity = false;
+                view.TownCity = null;
+                view.CanViewPostCode = false;
+                view.PostCode = null;
 
                 // Either permission alone is enough to show the location name.
                 if (viewData?.CanViewAddressLines == true || viewData?.CanViewFullLocationDetails == true)
