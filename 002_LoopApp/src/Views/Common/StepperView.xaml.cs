@@ -150,7 +150,7 @@ namespace Loop.App.Views.Common
             MinusButtonBackgroundColor = _enabledButtonColor;
 
             // Text that cannot be parsed leaves currentValue at 0, so the step starts from zero.
-            decimal.TryParse(TextDisplay, out var currentValue);
+            decimal.TryParse(TextDisplay, NumberStyles.Number, CultureInfo.InvariantCulture, out var currentValue);
 
             // When Max is null this comparison is false, so the value steps without a cap and
             // Max.Value is never read.
@@ -175,7 +175,7 @@ namespace Loop.App.Views.Common
             PlusButton.IsEnabled = true;
             PlusButtonBackgroundColor = _enabledButtonColor;
 
-            decimal.TryParse(TextDisplay, out var currentValue);
+            decimal.TryParse(TextDisplay, NumberStyles.Number, CultureInfo.InvariantCulture, out var currentValue);
 
             // Stepping below Min, or landing still above Max after the step, snaps to Min. For
             // example, with Min 0.00001 and Increment 1, a value of 1 becomes 0.00001.
@@ -234,15 +234,15 @@ namespace Loop.App.Views.Common
                 // Validates the entry fits valid format for decimal
                 // If not, refactors it to the closest matching valid format
                 string valueToTest = ValidateUnitsDisplay(TextDisplay) ? TextDisplay : NumericalEntryHelpers.RefactorStringToFitDecimalFormat(TextDisplay, Min);
-                decimal.TryParse(valueToTest, out var convertedDecimalValue);
+                decimal.TryParse(valueToTest, NumberStyles.Number, CultureInfo.InvariantCulture, out var convertedDecimalValue);
 
                 // A value equal to Min or Max also lands here. Null text parses as 0, which
                 // normally takes the Min branch.
                 if (TextDisplay == null || convertedDecimalValue <= Min || convertedDecimalValue >= Max) 
                 {
-                    if (convertedDecimalValue == Max)
+                    if (convertedDecimalValue >= Max)
                     {
-                        newDisplayValue = Max.ToString().PadRight(5, '0');       // String then gets formatted with 0's after decimal
+                        newDisplayValue = Max.Value.ToString("F5", CultureInfo.InvariantCulture);       // String then gets formatted with 0's after decimal
                         MinusButton.IsEnabled = true;
                         PlusButton.IsEnabled = false;
                         PlusButtonBackgroundColor = _disabledButtonColor;
@@ -250,20 +250,20 @@ namespace Loop.App.Views.Common
                     }
                     else
                     {
-                        newDisplayValue = Min.ToString().PadRight(5, '0');       // String then gets formatted with 0's after decimal
+                        newDisplayValue = Min.GetValueOrDefault().ToString("F5", CultureInfo.InvariantCulture);       // String then gets formatted with 0's after decimal
                         MinusButton.IsEnabled = false;
                         PlusButton.IsEnabled = true;
                         PlusButtonBackgroundColor = _enabledButtonColor;
                         MinusButtonBackgroundColor = _disabledButtonColor;
                     }
-                    UnitsValue = convertedDecimalValue;
+                    UnitsValue = convertedDecimalValue >= Max ? Max : Min;
                 }
                 else
                 {
                     MinusButton.IsEnabled = PlusButton.IsEnabled = true;
                     PlusButtonBackgroundColor = MinusButtonBackgroundColor = _enabledButtonColor;
                     newDisplayValue = valueToTest;
-                    decimal.TryParse(newDisplayValue, out var newConvertedDecimalValue);
+                    decimal.TryParse(newDisplayValue, NumberStyles.Number, CultureInfo.InvariantCulture, out var newConvertedDecimalValue);
                     UnitsValue = newConvertedDecimalValue;
                 }
 
@@ -280,7 +280,7 @@ namespace Loop.App.Views.Common
             {
                 // Each time the view becomes visible, the value resets to Min and any earlier
                 // value is dropped.
-                TextDisplay = Min.ToString();
+                TextDisplay = Convert.ToString(Min, CultureInfo.InvariantCulture);
                 PlusButtonBackgroundColor = _enabledButtonColor;
                 MinusButtonBackgroundColor = _disabledButtonColor;
                 PlusButton.TextColor = _disabledButtonColor;
@@ -321,7 +321,7 @@ namespace Loop.App.Views.Common
 
                 // Every UnitsValue change rewrites the display, so the two properties stay in step
                 // whichever one is set.
-                TextDisplay = NumericalEntryHelpers.RefactorStringToFitDecimalFormat(UnitsValue.ToString(), Min);
+                TextDisplay = NumericalEntryHelpers.RefactorStringToFitDecimalFormat(Convert.ToString(UnitsValue, CultureInfo.InvariantCulture), Min);
             }
         }
     }
