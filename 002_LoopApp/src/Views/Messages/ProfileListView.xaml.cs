@@ -36,6 +36,10 @@ namespace Loop.App.Views.Messages
             ProfileListView profileListView = bindable as ProfileListView;
             if (profileListView != null && profileListView.Profiles != null)
             {
+                profileListView.FirstImageFrame.IsVisible = false;
+                profileListView.SecondImageFrame.IsVisible = false;
+                profileListView.ThirdImageFrame.IsVisible = false;
+
                 if (profileListView.Profiles.Count > 0)
                 {
                     var firstProfile = profileListView.Profiles[0];
