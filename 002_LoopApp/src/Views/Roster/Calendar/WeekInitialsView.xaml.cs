@@ -47,8 +47,8 @@ namespace Loop.App.Views.Roster.Calendar
                 // True gives the week-number column a star share of the width; false collapses it
                 // to zero.
                 weekInitialsView.FirstColumn.Width = (bool)newValue ? GridLength.Star : new GridLength(0);
-                // The leave label is hidden on every toggle, whichever way it goes.
-                weekInitialsView.LeaveLabel.IsVisible = false;
+                // The leave label is shown or hidden together with the column.
+                weekInitialsView.LeaveLabel.IsVisible = (bool)newValue;
             }
         }
 
