@@ -87,13 +87,20 @@ namespace Loop.App.Views.Roster.Duties
                         dutyFrameView.DutyNameLabel.TextColor = Color.White;
                     }
 
-                    // For an absence only the title and its decoration are set; activity, unit,
-                    // location, time and icon views keep whatever the previous item gave them.
+                    // For an absence the title and its decoration are set; activity, unit,
+                    // location, time and icon views are hidden.
                     if (rosterItem.RosterItemType == RosterItemType.UnAvailabilityForPerson)
                     {
                         var unavailabilityItem = rosterItem as UnAvailabilityForPerson;
                         dutyFrameView.DutyNameLabel.Text = unavailabilityItem?.Title;
                         dutyFrameView.DutyNameLabel.TextDecorations = TextDecorations.None;
+                        dutyFrameView.DutyActivityLabel.IsVisible = false;
+                        dutyFrameView.UnitNameLabel.IsVisible = false;
+                        dutyFrameView.LocationNameLabel.IsVisible = false;
+                        dutyFrameView.AdjustedTimeLabel.IsVisible = false;
+                        dutyFrameView.ChangedPostRosterApprovalIcon.IsVisible = false;
+                        dutyFrameView.PendingSwapIcon.IsVisible = false;
+                        dutyFrameView.TemporaryStaffingDutyIcon.IsVisible = false;
                     }
                     else if (newValue is DutyModel dutyItem)
                     {
