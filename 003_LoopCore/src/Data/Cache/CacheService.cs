@@ -32,8 +32,8 @@ namespace Loop.Core.Data.Cache
             if(data == null)
                 throw new ArgumentNullException(nameof(data), "Data cannot be null.");
 
-            // Strings are stored as they are rather than JSON-encoded. GetAsync still reads them
-            // back as JSON, so a plain string needs to be valid JSON to load.
+            // Strings are stored as they are rather than JSON-encoded, and the read methods
+            // return them as they are when a string is requested.
             var dataString = IsString<T>() ? data as string : 
                 JsonConvert.SerializeObject(data, jsonSerializationSettings ?? _jsonSerializerSettings);
 
@@ -82,6 +82,8 @@ namespace Loop.Core.Data.Cache
                 return default(T);
             }
             
+            if (IsString<T>()) return (T)(object)cache.Contents;
+            
             try
             {
                 // Reading ignores any custom settings used when writing, so data written with
@@ -106,6 +108,8 @@ namespace Loop.Core.Data.Cache
             var cache = await _cacheRepository.GetAsync(key).ConfigureAwait(false);
 
             if (string.IsNullOrWhiteSpace(cache?.Contents)) return default(T);
+
+            if (IsString<T>()) return IsExpired(cache) ? default(T) : (T)(object)cache.Contents;
 
             // Unlike GetAsync, a deserialization failure here is thrown to the caller.
             return IsExpired(cache) ? default(T) : 
