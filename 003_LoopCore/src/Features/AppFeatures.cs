@@ -171,12 +171,12 @@ namespace Loop.Core.Features
             StudyDays?.IsEnabled == true || CanViewOtherLeave?.IsEnabled == true;
 
         /// <summary>
-        /// Unlike its siblings this reads VacantBankDuties without a null check, so it relies on
+        /// Like its siblings this treats a null VacantBankDuties as disabled, so it does not rely on
         /// the instance having been built with that feature set, as EmptyAppFeatures does.
         /// </summary>
         public bool CanOptIn() =>
             BaseRosteringFeaturesAvailable() &&
-            VacantBankDuties.IsEnabled;
+            VacantBankDuties?.IsEnabled == true;
 
         /// <summary>
         /// Every property gets a fresh AppFeature so callers can read IsEnabled on any of them
