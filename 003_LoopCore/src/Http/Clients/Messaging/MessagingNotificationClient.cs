@@ -29,6 +29,7 @@ namespace Loop.Core.Http.Clients.Messaging
         private System.DateTime _lastAuthRefreshedDateTime;
 
         private bool _userHasJoined;
+        private int _joinedUserId;
         private HubConnection _connection;
         private readonly string _chatEndpoint;
         private readonly IAuthenticationService _authenticationService;
@@ -91,12 +92,22 @@ namespace Loop.Core.Http.Clients.Messaging
                     // attempts a manual restart.
                     _connection.Closed += ConnectionOnClosed;
 
-                    await _connection.StartAsync();
+                    try
+                    {
+                        await _connection.StartAsync();
+                    }
+                    catch
+                    {
+                        _connection.Closed -= ConnectionOnClosed;
+                        _connection = null;
+                        throw;
+                    }
                 }
 
                 if (!_userHasJoined)
                 {
                     await _connection.InvokeAsync(JoinNewMessageNotificationsAction, userId.ToString());
+                    _joinedUserId = userId;
                     _userHasJoined = true;
                 }
 
@@ -170,9 +181,13 @@ namespace Loop.Core.Http.Clients.Messaging
 
                 try
                 {
-                    // A restarted connection does not re-invoke the join actions, while the join
-                    // flags still record the user as joined.
+                    // A restarted connection re-invokes the join actions recorded by the join
+                    // flags, since a new connection has no server-side group memberships.
                     await _connection.StartAsync().ConfigureAwait(false);
+                    if (_userHasJoined)
+                        await _connection.InvokeAsync(JoinNewMessageNotificationsAction, _joinedUserId.ToString()).ConfigureAwait(false);
+                    foreach (var threadId in _messageThreadIds.ToList())
+                        await _connection.InvokeAsync<string>(JoinMessageReadNotificationsAction, threadId.ToString()).ConfigureAwait(false);
                 }
                 catch (System.Exception)
                 {
