@@ -139,8 +139,8 @@ namespace Loop.Core.Http.Clients.Roster
 
 
         /// <summary>
-        /// Comments and other values are placed into the URI through string interpolation, so they
-        /// reach the server exactly as formatted by ToString.
+        /// Comments are escaped before being placed into the URI; other values are placed through
+        /// string interpolation, so they reach the server exactly as formatted by ToString.
         /// </summary>
         public async Task<EmployeeAccessCommandResult> AddTempStaffAvailabilityOccurrences(
                 AddTempStaffAvailabilityOccurrencesDto command, CancellationToken? cancellationToken)
@@ -151,7 +151,7 @@ namespace Loop.Core.Http.Clients.Roster
             var formattedStartDt = command.Start != null ? GetFormattedDateTimeParameter(command.Start.Value) : "";
             var formattedEndDt = command.End != null ? GetFormattedDateTimeParameter(command.End.Value) : "";
             var response = await PostAsync<AddTempStaffAvailabilityOccurrencesDto, EmployeeAccessResponse<EmployeeAccessCommandResult>>(
-                $"EmployeeAccessProxy/Availabilities/CreateTempStaffAvailabilityOccurrences?personID={command.PersonID}&validDate={formattedValidDt}&start={formattedStartDt}&end={formattedEndDt}&noOfOccurrences={command.NoOfOccurrences}&tempStaffDefaultAvailabilityId={command.TempStaffDefaultAvailabilityID}&comments={command.Comments}",
+                $"EmployeeAccessProxy/Availabilities/CreateTempStaffAvailabilityOccurrences?personID={command.PersonID}&validDate={formattedValidDt}&start={formattedStartDt}&end={formattedEndDt}&noOfOccurrences={command.NoOfOccurrences}&tempStaffDefaultAvailabilityId={command.TempStaffDefaultAvailabilityID}&comments={Uri.EscapeDataString(command.Comments ?? string.Empty)}",
                 new AddTempStaffAvailabilityOccurrencesDto(), cancellationToken).ConfigureAwait(false);
             return response.Result;
         }
@@ -162,7 +162,7 @@ namespace Loop.Core.Http.Clients.Roster
             var formattedStartDt = command.Start != null ? GetFormattedDateTimeParameter(command.Start.Value) : "";
             var formattedEndDt = command.End != null ? GetFormattedDateTimeParameter(command.End.Value) : "";
             var response = await PostAsync<EditTempStaffAvailabilityDto, EmployeeAccessResponse<EmployeeAccessCommandResult>>(
-                $"EmployeeAccessProxy/Availabilities/UpdateTempStaffAvailability?tempStaffAvailabilityID={command.Id}&lockVersion=0&personID={command.PersonID}&start={formattedStartDt}&end={formattedEndDt}&tempStaffDefaultAvailabilityId={command.TempStaffDefaultAvailabilityID}&comments={command.Comments}", new EditTempStaffAvailabilityDto(), cancellationToken).ConfigureAwait(false);
+                $"EmployeeAccessProxy/Availabilities/UpdateTempStaffAvailability?tempStaffAvailabilityID={command.Id}&lockVersion=0&personID={command.PersonID}&start={formattedStartDt}&end={formattedEndDt}&tempStaffDefaultAvailabilityId={command.TempStaffDefaultAvailabilityID}&comments={Uri.EscapeDataString(command.Comments ?? string.Empty)}", new EditTempStaffAvailabilityDto(), cancellationToken).ConfigureAwait(false);
             return response.Result;
         }
 
@@ -182,7 +182,7 @@ namespace Loop.Core.Http.Clients.Roster
             var formattedStartDt = command.StartDateTime != null ? GetFormattedDateTimeParameter(command.StartDateTime.Value) : "";
             var formattedEndDt = command.EndDateTime != null ? GetFormattedDateTimeParameter(command.EndDateTime.Value) : "";
             var response = await PostAsync<AddTempStaffUnavailabilityOccurrencesDto, EmployeeAccessResponse<EmployeeAccessCommandResult>>(
-                $"EmployeeAccessProxy/Availabilities/CreateTempStaffUnavailabilityOccurrences?personID={command.PersonID}&start={formattedStartDt}&end={formattedEndDt}&noOfOccurrences={command.NoOfOccurrences}&comments={command.Comments}", new AddTempStaffUnavailabilityOccurrencesDto(), cancellationToken).ConfigureAwait(false);
+                $"EmployeeAccessProxy/Availabilities/CreateTempStaffUnavailabilityOccurrences?personID={command.PersonID}&start={formattedStartDt}&end={formattedEndDt}&noOfOccurrences={command.NoOfOccurrences}&comments={Uri.EscapeDataString(command.Comments ?? string.Empty)}", new AddTempStaffUnavailabilityOccurrencesDto(), cancellationToken).ConfigureAwait(false);
             return response.Result;
         }
 
@@ -192,7 +192,7 @@ namespace Loop.Core.Http.Clients.Roster
             var formattedStartDt = command.StartDateTime != null ? GetFormattedDateTimeParameter(command.StartDateTime.Value) : "";
             var formattedEndDt = command.EndDateTime != null ? GetFormattedDateTimeParameter(command.EndDateTime.Value) : "";
             var response = await PostAsync<EditTempStaffUnavailabilityDto, EmployeeAccessResponse<EmployeeAccessCommandResult>>(
-                $"EmployeeAccessProxy/Availabilities/UpdateTempStaffUnavailability?tempStaffUnavailabilityID={command.Id}&personID={command.PersonID}&start={formattedStartDt}&end={formattedEndDt}&comments={command.Comments}&lockVersion=0", new EditTempStaffUnavailabilityDto(), cancellationToken).ConfigureAwait(false);
+                $"EmployeeAccessProxy/Availabilities/UpdateTempStaffUnavailability?tempStaffUnavailabilityID={command.Id}&personID={command.PersonID}&start={formattedStartDt}&end={formattedEndDt}&comments={Uri.EscapeDataString(command.Comments ?? string.Empty)}&lockVersion=0", new EditTempStaffUnavailabilityDto(), cancellationToken).ConfigureAwait(false);
             return response.Result;
         }
 
