@@ -164,7 +164,10 @@ namespace Loop.Core.RequestHandlers
         
         public void AddErrorMessages(IEnumerable<string> errorMessages)
         {
-            _errors.AddRange(errorMessages);
+            if (errorMessages != null)
+            {
+                _errors.AddRange(errorMessages);
+            }
         }
         
         /// <summary>
