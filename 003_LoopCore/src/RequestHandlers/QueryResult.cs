@@ -30,7 +30,10 @@ namespace Loop.Core.RequestHandlers
             Data = data;
             DataSource = dataSource;
             _errors = new List<string>();
-            AddErrorMessage(errorMessage);
+            if (errorMessage != null)
+            {
+                AddErrorMessage(errorMessage);
+            }
             Exception = exception;
         }
 
