@@ -52,6 +52,11 @@ namespace Loop.Core.Roster.Dto
             // duration, with 0 when none is passed.
             Duration = duration;
             Units = units;
+            ReasonID = reasonID;
+            ReasonName = reasonName;
+            WorkRateID = workRateID;
+            WorkRateDescription = workRateDescription;
+            ManuallyEntered = manuallyEntered;
             // TimesheetEntryBreakdownID is a plain int. A missing JSON value leaves it at 0, and a
             // JSON null fails deserialization in Newtonsoft.Json.
             TimesheetEntryBreakdownID = timesheetEntryBreakdownID;
