@@ -9,6 +9,7 @@ namespace Loop.Core.Roster.Dto.CloudStaffModels
     /// <summary>
     /// CloudStaffDutyAssignments
     /// </summary>
+    [DataContract]
     public class CloudStaffDutyAssignments : IEquatable<CloudStaffDutyAssignments>
     { 
 
