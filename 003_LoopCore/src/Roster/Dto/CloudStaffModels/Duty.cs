@@ -586,11 +586,11 @@ namespace Loop.Core.Roster.Dto.CloudStaffModels
                 if (this.GradeTypeCategoryId != null)
                     hashCode = hashCode * 59 + this.GradeTypeCategoryId.GetHashCode();
                 if (this.Notes != null)
-                    hashCode = hashCode * 59 + this.Notes.GetHashCode();
+                    hashCode = hashCode * 59 + this.Notes.Aggregate(17, (h, s) => h * 31 + (s != null ? s.GetHashCode() : 0));
                 if (this.DutyAssignment != null)
                     hashCode = hashCode * 59 + this.DutyAssignment.GetHashCode();
                 if (this.RequiredSkillIds != null)
-                    hashCode = hashCode * 59 + this.RequiredSkillIds.GetHashCode();
+                    hashCode = hashCode * 59 + this.RequiredSkillIds.Aggregate(17, (h, s) => h * 31 + (s != null ? s.GetHashCode() : 0));
                 if (this.RequiredSpeciality != null)
                     hashCode = hashCode * 59 + this.RequiredSpeciality.GetHashCode();
                 if (this.CanDirectBook != null)
