@@ -59,7 +59,7 @@ namespace Loop.Core.Roster.Mappers.Implementations
                 duty.ResourcesForDuty = new ObservableCollection<DutyResourceModel>(assignedStaff);
             }
 
-            return duty;
+            return rosterItem;
         }
     }
 }
