@@ -180,9 +180,8 @@ namespace Loop.Core.Roster.Mappers.Implementations
 
 
 
-            // dutyDuty is read here without a null check, so a null dutyDuty throws at this point,
-            // even though the earlier lines tolerate it.
-            var alsoAssignedStaff = MapAssignedStaff(dutyDuty?.AlsoAssigned, dutyDuty.Duty.DutyDetailsInfo?.DutyBasics?.DutyEssentials?.DutySummary?.ShiftShortName, isGradeVisible);
+            // dutyDuty and its duty may be null here, as the earlier lines also tolerate.
+            var alsoAssignedStaff = MapAssignedStaff(dutyDuty?.AlsoAssigned, dutyDuty?.Duty?.DutyDetailsInfo?.DutyBasics?.DutyEssentials?.DutySummary?.ShiftShortName, isGradeVisible);
 
             if (alsoAssignedStaff != null)
             {
@@ -335,7 +334,7 @@ namespace Loop.Core.Roster.Mappers.Implementations
             var supportAssignments = activityDetails?.DutyActivitySupportAssignments?.DutyActivitySupportAssignment?.Where(x =>
             {
                 // The selected person in the club roster (duty.PersonId) is the primary OR supervisor. They should be not mapped here.
-                return x.PersonId.ToString() != duty.PersonId || !duty.HasSupervisor;
+                return x?.PersonId?.ToString() != duty.PersonId || !duty.HasSupervisor;
             }).Select(x =>
             {
                 int.TryParse(x?.PersonId, out var personId2);
@@ -373,7 +372,7 @@ namespace Loop.Core.Roster.Mappers.Implementations
             // primary did not already fill the supervised slot.
             var supervisorSupportAssignment = activityDetails?.DutyActivitySupportAssignments?.DutyActivitySupportAssignment?.Where(x =>
                 // The selected person in the club roster (duty.PersonId) is the primary OR supervisor
-                x.PersonId.ToString() == duty.PersonId && duty.HasSupervisor).Select(x =>
+                x?.PersonId?.ToString() == duty.PersonId && duty.HasSupervisor).Select(x =>
             {
                 int.TryParse(x?.PersonId, out var supervisingResourcePersonId);
 
@@ -413,8 +412,7 @@ namespace Loop.Core.Roster.Mappers.Implementations
             }
 
             // If nobody matched but the duty still has a supervisor, the primary is used. In that
-            // case the primary was never added to the list, because it failed to parse as the
-            // owner.
+            // case the primary is kept out of the list below.
             if (!hasSupervisingResource && !isDutyOwner && duty.HasSupervisor)
             {
                 supervisingResource = primaryUser;
@@ -429,7 +427,7 @@ namespace Loop.Core.Roster.Mappers.Implementations
             // unfilled one trails before filtering.
             if (!primaryUser.IsAssigned)
             {
-                if (primaryUser.PersonId.ToString() != duty.PersonId || !duty.HasSupervisor)
+                if ((primaryUser.PersonId.ToString() != duty.PersonId || !duty.HasSupervisor) && supervisingResource != primaryUser)
                 {
                     dutyResourceModels.Add(primaryUser);
                 }   
@@ -485,12 +483,15 @@ namespace Loop.Core.Roster.Mappers.Implementations
             } else if(duty.SupervisingResources != null && duty.SupervisingResources.Count > 0)
             {
                 // If there are supervising resources, then the first one is the current user, try to find them in DutyResources.
-                var currentSupervisingUser = dutyResourceModels.SingleOrDefault(x => x.IsCurrentUser);
+                var currentSupervisingUser = dutyResourceModels.FirstOrDefault(x => x.IsCurrentUser);
                 // The current user is removed and then put back at index 0, so they appear once,
-                // above the supervising members.
-                dutyResourceModels.RemoveAll(x => x.IsCurrentUser);
-                currentSupervisingUser.IsSupervisorOrSupervised = true;
-                dutyResourceModels.Insert(0, currentSupervisingUser);
+                // above the supervising members; when none is present the list keeps its order.
+                if (currentSupervisingUser != null)
+                {
+                    dutyResourceModels.RemoveAll(x => x.IsCurrentUser);
+                    currentSupervisingUser.IsSupervisorOrSupervised = true;
+                    dutyResourceModels.Insert(0, currentSupervisingUser);
+                }
             }
             return dutyResourceModels;
         }
@@ -516,9 +517,9 @@ namespace Loop.Core.Roster.Mappers.Implementations
                 EmailAddress = assigned?.EmailAddress,
                 ActivityName = duty?.RequirementTypeName,
                 ActivityFullName = duty?.ShiftShortName,
-                StartDate = assigned?.ActualDutyStart.GetValueOrDefault().ToString(),
-                StartTime = assigned?.ActualDutyStart.GetValueOrDefault().ToString("HH:mm") ?? duty?.StartTime,
-                EndTime = assigned?.ActualDutyEnd.GetValueOrDefault().ToString("HH:mm") ?? duty?.EndTime,
+                StartDate = assigned?.ActualDutyStart?.ToString(),
+                StartTime = assigned?.ActualDutyStart?.ToString("HH:mm") ?? duty?.StartTime,
+                EndTime = assigned?.ActualDutyEnd?.ToString("HH:mm") ?? duty?.EndTime,
                 FullName = assignedPerson
                     ? name
                     : _localizationService.Translate("Unfilled"),
