@@ -20,7 +20,7 @@ namespace Loop.Core.Roster.Mappers.Implementations
             var startTime = dr?.DutyTimes?.StartTime; 
             var endTime = dr?.DutyTimes?.EndTime;
             var startDate = startTime ?? DateTime.MinValue;
-            var endDate = startTime ?? DateTime.MinValue;
+            var endDate = endTime ?? DateTime.MinValue;
             // If DutyTimes is null the chain gives null, TryParse fails and breakMinutes stays 0.
             int.TryParse(dr?.DutyTimes?.RestTimeInMinutes.ToString(), out var breakMinutes);
             cancelledDuty.Date = startDate;
