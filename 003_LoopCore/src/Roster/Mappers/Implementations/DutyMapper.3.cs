@@ -50,7 +50,7 @@ namespace Loop.Core.Roster.Mappers.Implementations
                 NonEffectiveReasonFullName = duty.ReasonFullName,
                 NonEffectiveReasonShortName = duty.Reason,
                 IsPartialDay = duty.IsPartialDay ?? default,
-                IsFullyUnfinalised = duty.IsFullyFinalised ?? default,
+                IsFullyUnfinalised = duty.IsFullyUnfinalised ?? default,
                 IsPartFinalised = duty.IsPartFinalised ?? default,
                 IsFullyFinalised = duty.IsFullyFinalised ?? default,
                 IsPartFinalisedPartSubmitted = duty.IsPartFinalisedPartSubmitted ?? default,
