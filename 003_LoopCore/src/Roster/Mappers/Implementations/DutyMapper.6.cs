@@ -48,8 +48,8 @@ public partial class DutyMapper : IDutyMapper
             // The brackets are added even when the formatted duration is empty, so the result is
             // never blank. HasRestTime below is therefore true whenever this line is reached.
             duty.RestTime = "(" + _rosterCommonMapper.FormatTimeDuration(assignedDutyDetails.RestTime) + ")";
-            // This reads RestTime.Value directly, so a null RestTime throws here.
-            duty.RestTimeInMinutes = assignedDutyDetails.RestTime.Value;
+            // A null RestTime gives zero minutes here.
+            duty.RestTimeInMinutes = assignedDutyDetails.RestTime.GetValueOrDefault();
             duty.HasRestTime = !string.IsNullOrWhiteSpace(duty.RestTime);
             duty.PlannedStartTime = assignedDutyDetails.PlannedStart.GetValueOrDefault();
             duty.PlannedEndTime = assignedDutyDetails.PlannedEnd.GetValueOrDefault();
@@ -306,7 +306,7 @@ public partial class DutyMapper : IDutyMapper
         }
 
         var nonEffectives = rosterItems
-                                       .Where(x => x.RosterItemType == RosterItemType.NonEffective && x.StartDate != x.EndDate).ToList();
+                                       .Where(x => x.RosterItemType == RosterItemType.NonEffective && x.StartDate.Date != x.EndDate.Date).ToList();
         foreach (var nonEffective in nonEffectives)
         {
             nonEffective.IsMultiDay = true;
