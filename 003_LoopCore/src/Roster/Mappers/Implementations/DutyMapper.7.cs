@@ -157,12 +157,12 @@ namespace Loop.Core.Roster.Mappers.Implementations
             TimeSpan.TryParse(x.Start, out var start);
             TimeSpan.TryParse(x.End, out var end);
 
-            // Start and end are both offset from the same OnDate, so an end time earlier than the
-            // start, as on an overnight shift, gives an End before Start. A null OnDate maps to
+            // Start and end are both offset from the same OnDate; an end time earlier than the
+            // start, as on an overnight shift, falls on the following day. A null OnDate maps to
             // DateTime.MinValue. For example, OnDate 1 Jan with "08:00" and "20:00" gives 08:00 to
             // 20:00 on that day.
             var shiftStart = x.OnDate.GetValueOrDefault().Add(start);
-            var shiftEnd = x.OnDate.GetValueOrDefault().Add(end);
+            var shiftEnd = x.OnDate.GetValueOrDefault().Add(end < start ? end.Add(TimeSpan.FromDays(1)) : end);
 
             var rosterItem = new BankDuty
             {
