@@ -188,7 +188,7 @@ namespace Loop.Core.Roster.Mappers.Implementations
                 return new CloudStaffAssignedDutyForPerson();
 
 
-            // IsVacant is read with .Value, so a duty without it set throws. A missing End makes
+            // A duty without IsVacant set is treated as assigned. A missing End makes
             // AddTimesheetEnabled false, because the lifted comparison with null is false.
             var duty = new CloudStaffAssignedDutyForPerson
             {
@@ -224,7 +224,7 @@ namespace Loop.Core.Roster.Mappers.Implementations
                 CollaborativeBankDutyId = cloudStaffdutyAssignment?.CloudStaffId,
                 HasNotes = !string.IsNullOrWhiteSpace(cloudStaffdutyAssignment?.Notes?.FirstOrDefault()),
                 Notes = new ObservableCollection<DutyNote>(_dutyNoteMapper.MapDutyNotes(cloudStaffdutyAssignment?.Notes)),
-                DutyType = (cloudStaffdutyAssignment.IsVacant.Value) ? Enums.DutyType.VACANT : Enums.DutyType.ASSIGNED,
+                DutyType = (cloudStaffdutyAssignment.IsVacant == true) ? Enums.DutyType.VACANT : Enums.DutyType.ASSIGNED,
                 OwningUnitLocationName = cloudStaffdutyAssignment?.OwningUnitLocation,
                 CloudStaffPostingId = cloudStaffdutyAssignment.DutyAssignment?.PostingId,
                 AddTimesheetEnabled = cloudStaffdutyAssignment.End < DateTime.Now
