@@ -36,7 +36,7 @@ namespace Loop.Core.Roster.Mappers.Implementations
                 return new CloudStaffAssignedDutyForPerson();
             }
 
-            // IsVacant is read with .Value, so the duty must carry a vacancy flag or this throws.
+            // A missing IsVacant flag is treated as not vacant.
             // Missing start and end times become DateTime.MinValue, shown as "00:00".
             var assignedDuty = new CloudStaffAssignedDutyForPerson()
             {
@@ -72,7 +72,7 @@ namespace Loop.Core.Roster.Mappers.Implementations
                 CollaborativeBankDutyId = cloudStaffdutyAssignment?.CloudStaffId,
                 HasNotes = !string.IsNullOrWhiteSpace(cloudStaffdutyAssignment?.Notes?.FirstOrDefault()),
                 Notes = new ObservableCollection<DutyNote>(_dutyNoteMapper.MapDutyNotes(cloudStaffdutyAssignment?.Notes)),
-                DutyType = cloudStaffdutyAssignment.IsVacant.Value ? DutyType.CloudStaffVacant : DutyType.CloudStaff,
+                DutyType = cloudStaffdutyAssignment.IsVacant == true ? DutyType.CloudStaffVacant : DutyType.CloudStaff,
                 OwningUnitLocationName = cloudStaffdutyAssignment?.OwningUnitLocation,
                 CloudStaffPostingId = cloudStaffdutyAssignment.DutyAssignment?.PostingId,
                 AddTimesheetEnabled = cloudStaffdutyAssignment.End.HasValue ? cloudStaffdutyAssignment.End.GetValueOrDefault() < DateTime.Now : false
@@ -109,15 +109,16 @@ namespace Loop.Core.Roster.Mappers.Implementations
             if (cloudDuty.HasRestTime)
             {
                 var res = new List<SolveZoRestPeriodInfoSolveZoRestPeriodInfoV1>();
-                if (appFeatures != null && appFeatures.CanViewRestStart?.IsEnabled == true)
+                if (appFeatures != null && appFeatures.CanViewRestStart?.IsEnabled == true
+                    && DateTime.TryParse(cloudStaffdutyAssignment.RestStart, out DateTime restStart))
                 {
                     // The rest end is the parsed rest start plus RestTime minutes, e.g. a start of
-                    // 13:00 with RestTime 30 gives an end of 13:30. RestStart must parse as a date
-                    // and time here, or DateTime.Parse throws.
+                    // 13:00 with RestTime 30 gives an end of 13:30. A RestStart that does not parse
+                    // as a date and time skips the rest period.
                     var kvp = new SolveZoRestPeriodInfoSolveZoRestPeriodInfoV1
                     {
-                        StartTime =  DateTime.Parse(cloudStaffdutyAssignment.RestStart),
-                        EndTime = DateTime.Parse(cloudStaffdutyAssignment.RestStart).AddMinutes(cloudStaffdutyAssignment.RestTime.Value),
+                        StartTime =  restStart,
+                        EndTime = restStart.AddMinutes(cloudStaffdutyAssignment.RestTime.Value),
                         Duration = cloudStaffdutyAssignment.RestTime.ToString()
                     };
 
