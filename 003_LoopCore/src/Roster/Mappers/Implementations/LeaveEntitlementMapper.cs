@@ -81,9 +81,9 @@ namespace Loop.Core.Roster.Mappers.Implementations
                         // Planned, Requested and Remaining from minutes to hours, and may replace
                         // EndDate, all of which IsActive and DaysOrHoursUntilEnd read.
                         FormatEntitlementTimeUnits(entitlement, customer?.AppFeatures);
-                        // The remaining figure is shown only for fake entitlements and earned
-                        // balances, not for normal entitlements.
-                        entitlement.RemainingVisible = IsFake(x) || IsEarnedBalance(basisType);
+                        // The remaining figure is shown for every entitlement except earned
+                        // balances, whose Remaining is always zero.
+                        entitlement.RemainingVisible = !IsEarnedBalance(basisType);
                         entitlement.SetLeaveType(reasonGroup);
                         // A fallback EndDate set by FormatEntitlementTimeUnits counts here, so an
                         // open-ended entitlement is active only while StartDate plus Remaining is
