@@ -43,7 +43,7 @@ namespace Loop.Core.Roster.Mappers.Implementations
                                 OtherStaffLeaveSummaries =
                                 _otherStaffLeaveMapper
                                     .MapOtherStaffLeave(
-                                        x.WeekPeriods
+                                        (x?.WeekPeriods ?? new List<AnnualLeaveWeekPeriod>())
                                             .DistinctBy(w => w.PersonNonEffectivePeriod?.Id)
                                             .OrderBy(w => w.Start ?? default)
                                             .ToList())
