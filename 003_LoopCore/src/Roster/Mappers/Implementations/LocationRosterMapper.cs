@@ -109,7 +109,7 @@ namespace Loop.Core.Roster.Mappers.Implementations
                 ShiftNameDisplay = DutiesForActivity(activity, personId)?.Any() != true ? activity?.Dutys?.Select(t => t.ShiftShortName).FirstOrDefault() : DutiesForActivity(activity, personId)?.Select(t => t.ShiftShortName).FirstOrDefault(),
                 VacantStatus = activity?.VacantStatus,
                 Notices = GetNoticesForActivity(activity, personId),
-                Notes = activity?.Dutys?.SelectMany(duty => duty?.Notes?.Select(note => new DutyNote { DisplayUser = note?.CreatedBy, Created = note?.Created.ToString(), Text = note?.Text })).OrderByDescending(n => n.DateCreated).ToList(),
+                Notes = activity?.Dutys?.SelectMany(duty => duty?.Notes?.Select(note => new DutyNote { DisplayUser = note?.CreatedBy, Created = note?.Created.ToString(), Text = note?.Text }) ?? Enumerable.Empty<DutyNote>()).OrderByDescending(n => n.DateCreated).ToList(),
                 OtherDuties = GetOtherDutiesForActivity(activity, personId, startTimeTime, endTime, appFeatures, canShowOtherPeoplesGrade)?.ToList(),
                 Name = activity?.ActivityName,
                 UserDuty = GetUserDutyForActivity(activity, personId, startTimeTime, endTime, appFeatures, canShowOtherPeoplesGrade),
@@ -212,7 +212,7 @@ namespace Loop.Core.Roster.Mappers.Implementations
             var assignedStaffList = activity?.Dutys?
                 .OrderByDescending(d => d?.Notices?.Count(n => !string.IsNullOrEmpty(n?.Notice) && n.Notice?.ToLower() == "supervised"))
                 .ThenByDescending(d => d?.RequirementTypeName?.ToLower() == RequirementType.Primary.ToString().ToLower())
-                .SelectMany(duty => duty.Assignments.Select(person => new AssignedPerson(person, activity.VacantStatus, locationActivity, person.IsSameOrgUnit == true)))
+                .SelectMany(duty => duty?.Assignments?.Select(person => new AssignedPerson(person, activity.VacantStatus, locationActivity, person.IsSameOrgUnit == true)) ?? Enumerable.Empty<AssignedPerson>())
                 .Take(20);
 
             var finalAssigmnentList = new List<AssignedPerson>();
@@ -286,12 +286,15 @@ namespace Loop.Core.Roster.Mappers.Implementations
             {
                 if ( model?.SupervisingResources.Count > 0)
                 {
-                    // SingleOrDefault throws if more than one resource is flagged as the current
-                    // user, and a null result makes the next assignment throw.
-                    var currentPerson = resources.SingleOrDefault(x => x.IsCurrentUser);
-                    resources.RemoveAll(x => x.IsCurrentUser);
-                    currentPerson.IsSupervisorOrSupervised = true;
-                    resources.Insert(0, currentPerson);
+                    // The first resource flagged as the current user is moved to the top; when
+                    // none is present the list keeps its order.
+                    var currentPerson = resources.FirstOrDefault(x => x.IsCurrentUser);
+                    if (currentPerson != null)
+                    {
+                        resources.RemoveAll(x => x.IsCurrentUser);
+                        currentPerson.IsSupervisorOrSupervised = true;
+                        resources.Insert(0, currentPerson);
+                    }
                 }
             }
 
@@ -357,7 +360,7 @@ namespace Loop.Core.Roster.Mappers.Implementations
             // "notes" is added once when any duty has notes or a unit bank note; the user's own
             // notices below skip "notes" and "primary" to avoid a duplicate and a label that is
             // not shown.
-            if (activity?.Dutys?.SelectMany(duty => duty.Notes).Any() == true || activity?.Dutys?.Any(duty => !string.IsNullOrEmpty(duty?.UnitBankNote)) == true)
+            if (activity?.Dutys?.Any(duty => duty?.Notes?.Any() == true) == true || activity?.Dutys?.Any(duty => !string.IsNullOrEmpty(duty?.UnitBankNote)) == true)
             {
                 notices.Add("notes");
             }
