@@ -73,7 +73,7 @@ namespace Loop.Core.Roster.Mappers.Implementations
 					CancellationTime = x.CancelledOn?.ToString("dd MMM yyyy HH:mm"),
 					CancelledLeadTime = GetFormattedCancelledLeadTime(x.LeadTimeDifference),
 					CancelReason = x.CancelReason,
-					PostingId = int.TryParse(x.Posting.Id, out var postingId) ? postingId : 0
+					PostingId = int.TryParse(x.Posting?.Id, out var postingId) ? postingId : 0
 				};
                 // Icons are mapped from the finished model, so every field they may read must be
                 // set before this line.
