@@ -139,8 +139,8 @@ namespace Loop.Core.Roster.Mappers.Implementations
 
         public IEnumerable<PersonPostingPerUnit> MapPostingsPerUnit(IList<SolveZoPersonPostingsPerUnitOData> personPostingOData, string unitName)
         {
-            // Unlike the other mappers this returns a lazy query, and null rather than an empty
-            // list when the input is null; each enumeration parses the dates again.
+            // Like the other mappers this returns an empty list rather than null when the input
+            // is null.
             return personPostingOData?.Select(x =>
             {
                 DateTime.TryParse(x?.ValidFrom, out var validFrom);
@@ -157,7 +157,7 @@ namespace Loop.Core.Roster.Mappers.Implementations
                     DateVisibility = true,
                     ValidFromToDates = $"{validFrom.ToString("dd MMM")} {validFrom.Year} - {validTo.ToString("dd MMM")} {validTo.Year}"
                 };
-            });
+            }).ToList() ?? new List<PersonPostingPerUnit>();
         }
 
         #endregion v1 mappers
