@@ -191,8 +191,8 @@ namespace Loop.Core.Roster.Mappers.Implementations
                 var requestDutyRosterInformation = MapRequestDutyRosterInformation(requestDutyOpenRosterForPosting);
                 requestDutyRosterInformation.UnitName = openRosterInfoForPosting?.OrgUnitShortName;
                 requestDutyRosterInformation.PostingName = openRosterInfoForPosting?.PostingName;
-                // Posting is not null-checked here, so a null Posting throws when rosters exist.
-                requestDutyRosterInformation.PostingId = openRosterInfoForPosting?.Posting.Id;
+                // A null Posting leaves PostingId null.
+                requestDutyRosterInformation.PostingId = openRosterInfoForPosting?.Posting?.Id;
 
                 requestDutyRosterInformationList.Add(requestDutyRosterInformation);
             }
