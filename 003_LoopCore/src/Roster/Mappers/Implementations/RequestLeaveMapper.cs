@@ -120,9 +120,8 @@ namespace Loop.Core.Roster.Mappers.Implementations
 
             foreach (var duty in affectedDutyModels)
             {
-                // Values are placed into attributes without escaping, so a quote or angle bracket
-                // in Instruction changes the markup.
-                strBuilder.Append($"<ImpactedActivity RecommendedAction='{duty.Instruction}'><HoursAssignment ID='{duty.Id}'/></ImpactedActivity>");
+                // The instruction is XML-escaped before it is placed into its attribute.
+                strBuilder.Append($"<ImpactedActivity RecommendedAction='{System.Security.SecurityElement.Escape(duty.Instruction)}'><HoursAssignment ID='{duty.Id}'/></ImpactedActivity>");
             }
 
             strBuilder.Append("</ImpactedActivitys>");
