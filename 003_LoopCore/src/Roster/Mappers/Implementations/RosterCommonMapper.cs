@@ -99,10 +99,8 @@ namespace Loop.Core.Roster.Mappers.Implementations
             }
 
             var totalMinutes = (int)Math.Round(personNonEffectiveMinutes);
-            // Divides by the rounded personNonEffectiveMinutes rather than by 60, while the
-            // remainder below still subtracts hours * 60. If personNonEffectiveMinutes rounds to
-            // 0, integer division throws DivideByZeroException.
-            var hours = (minutes.Value - minutes.Value % 60) / totalMinutes;
+            // Splits minutes into whole hours and the remaining minutes.
+            var hours = (minutes.Value - minutes.Value % 60) / 60;
             return HoursMinutesFormatted(hours, minutes.Value - (hours * 60));
         }
 
