@@ -156,13 +156,13 @@ namespace Loop.Core.Roster.Mappers.Implementations
 
         private IEnumerable<SwapResponsibility> MapResponsibilities(IEnumerable<SwapResponsibilityDto> responsibilities)
         {
-            // Responsibilities must not be null here, because Select throws on a null source; the
-            // result is lazy and is re-run on each enumeration.
-            return responsibilities.Select(r => new SwapResponsibility
+            // A null source yields an empty sequence; otherwise the result is lazy and is re-run
+            // on each enumeration.
+            return responsibilities?.Select(r => new SwapResponsibility
             {
                 ShiftName = r.ShiftName,
                 ShiftColourOverrideStylistSuffix = r.ShiftColourOverrideStylistSuffix,
-            });
+            }) ?? Enumerable.Empty<SwapResponsibility>();
         }
 
         private Models.Location.LocationDetails MapLocationDetails(Dto.LocationDetails locationDetailsDto)
