@@ -126,8 +126,8 @@ namespace Loop.Core.Roster.Models.CallOuts {
             return new CallOutTime {
                 StartDate = onCallDuty.StartDate.Date,
                 EndDate = onCallDuty.EndDate.Date,
-                StartTime = onCallDuty.StartDate.Date.TimeOfDay,
-                EndTime = onCallDuty.EndDate.Date.TimeOfDay,
+                StartTime = onCallDuty.StartDate.TimeOfDay,
+                EndTime = onCallDuty.EndDate.TimeOfDay,
                 DurationFormatted = null,
                 Entry = 0,
                 IsDeleted = false,
@@ -138,8 +138,8 @@ namespace Loop.Core.Roster.Models.CallOuts {
                 ReasonTitle = null,
                 IsEditMode = true,
                 IsValid = false,
-                StartCallOutTime = onCallDuty.StartDate.Date.TimeOfDay.ToString("hh\\:mm"),
-                EndCallOutTime = onCallDuty.EndDate.Date.TimeOfDay.ToString("hh\\:mm")
+                StartCallOutTime = onCallDuty.StartDate.TimeOfDay.ToString("hh\\:mm"),
+                EndCallOutTime = onCallDuty.EndDate.TimeOfDay.ToString("hh\\:mm")
             };
         }
 
