@@ -176,7 +176,7 @@ namespace Loop.Core.Roster.Services.Implementations
 
         public List<RosterYearModel> GetYearsFromDateRange(DateTime from, DateTime to)
         {
-            return GetCalendarMonths(from, to).Select(x => new RosterYearModel(x.Date)).ToList().DistinctBy(x => x.Year).OrderBy(x => x.Year).ToList();
+            return GetCalendarMonths(from, to.AddMonths(1)).Select(x => new RosterYearModel(x.Date)).ToList().DistinctBy(x => x.Year).OrderBy(x => x.Year).ToList();
         }
     }
 }
