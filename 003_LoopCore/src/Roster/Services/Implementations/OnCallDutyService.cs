@@ -233,8 +233,8 @@ namespace Loop.Core.Roster.Services.Implementations
                     {
                         var callout = groupedCallOuts.ElementAtOrDefault(i);
                         // For placeholder rows with no call-out, the week number comes from
-                        // DateTime.MinValue, not from the day. Title and Date still use the day.
-                        var week = _dateTimeService.GetWeekOfYear(callout?.Date ?? DateTime.MinValue);
+                        // the day. Title and Date also use the day.
+                        var week = _dateTimeService.GetWeekOfYear(callout?.Date ?? day);
 
                         result.Add(new GroupedDutyModel
                         {
