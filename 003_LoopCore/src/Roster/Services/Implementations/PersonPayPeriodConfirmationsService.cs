@@ -111,12 +111,12 @@ namespace Loop.Core.Roster.Services.Implementations
 
             // Get roster duties
             var queryResult = await PersonPayPeriodConfirmationsRoster(postingId, customer, weekStart, weekEnd, validApprovalStatus, cancellationToken ?? new CancellationToken());
-            // Data is read without checking success, so a failed or empty query result throws here
-            // instead of returning an empty list.
-            rosterItems = queryResult.Data.ToList();
+            // Data is read without checking success, so a failed or empty query result gives an
+            // empty list.
+            rosterItems = queryResult?.Data?.ToList() ?? new List<IRosterItem>();
 
             // Get Cloud Staff duties
-            await GetCloudStaffPersonPayPeriodConfirmationDuties(weekStart, weekEnd, customer, cancellationToken ?? new CancellationToken());
+            rosterItems.AddRange(await GetCloudStaffPersonPayPeriodConfirmationDuties(weekStart, weekEnd, customer, cancellationToken ?? new CancellationToken()));
 
             // Get holidays
             var publicHolidaysQueryResult = await _healthRosterPublicHolidayService.GetPublicHolidaysAsync(customer, false, cancellationToken).ConfigureAwait(false);
