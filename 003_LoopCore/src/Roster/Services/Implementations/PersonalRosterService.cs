@@ -202,8 +202,8 @@ namespace Loop.Core.Roster.Services.Implementations
                 from,
                 personalRosterFilter,
                 rosterUserDetails,
-                true, 
                 validApprovalStatus,
+                true,
                 isSwapsRoster,
                 cancellationToken);
             Task<QueryResult<IEnumerable<IRosterItem>>> week2 = GetPersonalRoster(refresh,
@@ -211,8 +211,8 @@ namespace Loop.Core.Roster.Services.Implementations
                 from.AddDays(7),
                 personalRosterFilter,
                 rosterUserDetails,
-                true,
                 validApprovalStatus,
+                true,
                 isSwapsRoster,
                 cancellationToken);
             Task<QueryResult<IEnumerable<IRosterItem>>> week3 = GetPersonalRoster(refresh,
@@ -220,8 +220,8 @@ namespace Loop.Core.Roster.Services.Implementations
                 from.AddDays(14),
                 personalRosterFilter,
                 rosterUserDetails,
-                true,
                 validApprovalStatus,
+                true,
                 isSwapsRoster,
                 cancellationToken);
             Task<QueryResult<IEnumerable<IRosterItem>>> week4 = GetPersonalRoster(refresh,
@@ -229,8 +229,8 @@ namespace Loop.Core.Roster.Services.Implementations
                 from.AddDays(21),
                 personalRosterFilter,
                 rosterUserDetails,
-                true,
                 validApprovalStatus,
+                true,
                 isSwapsRoster,
                 cancellationToken);
             Task<QueryResult<IEnumerable<IRosterItem>>> week5 = GetPersonalRoster(refresh,
@@ -238,8 +238,8 @@ namespace Loop.Core.Roster.Services.Implementations
                 from.AddDays(28),
                 personalRosterFilter,
                 rosterUserDetails,
-                true,
                 validApprovalStatus,
+                true,
                 isSwapsRoster,
                 cancellationToken);
             Task<QueryResult<IEnumerable<IRosterItem>>> week6 = GetPersonalRoster(refresh,
@@ -247,13 +247,13 @@ namespace Loop.Core.Roster.Services.Implementations
                 from.AddDays(35),
                 personalRosterFilter,
                 rosterUserDetails,
-                true,
                 validApprovalStatus,
+                true,
                 isSwapsRoster,
                 cancellationToken);
 
-            // Agency-staff duties are asked for from 'from' to 'from' plus 35 days. That ends
-            // where week six begins, not at 'to'. Eligibility is read from the fetched user
+            // Agency-staff duties are asked for from 'from' to 'from' plus 42 days, which covers
+            // all six weeks. Eligibility is read from the fetched user
             // details, not from the isCloudStaffEligible parameter.
             Task<QueryResult<IEnumerable<IRosterItem>>> cloudStaffDutyAssignments =
                 rosterUserDetails?.IsCloudStaffEligible == true
@@ -261,7 +261,7 @@ namespace Loop.Core.Roster.Services.Implementations
                         refresh,
                         customer,
                         from,
-                        from.AddDays(35),
+                        from.AddDays(42),
                         preferences,
                         personalRosterFilter,
                         rosterUserDetails,
