@@ -369,9 +369,12 @@ namespace Loop.Core.Services
             return weekDayinitials;
         }
 
+        /// <summary>
+        /// Returns the start day set last, which is the customer's setting once
+        /// SetStartDayOfWeekFromHealthRoster has completed.
+        /// </summary>
         public DayOfWeek GetStartDayOfWeekFromHealthRoster()
         {
-            _ = CheckAndSetStartDayOfWeek(true);
             return (DayOfWeek)StartDayOfWeek;
         }
 
@@ -393,9 +396,13 @@ namespace Loop.Core.Services
             bool isCallFromPersonalRosterOrCalendarService = false,
             bool isCallFromRequestDutyService = false)
         {
-            // With the first flag false, the start day is set synchronously before the grid below
-            // is computed.
-            _ = CheckAndSetStartDayOfWeek(isCallFromPersonalRosterOrCalendarService, isCallFromRequestDutyService);
+            // Calendar and personal roster callers await SetStartDayOfWeekFromHealthRoster before
+            // building grids. With the first flag false, the start day is set synchronously before
+            // the grid below is computed.
+            if (!isCallFromPersonalRosterOrCalendarService)
+            {
+                _ = CheckAndSetStartDayOfWeek(false, isCallFromRequestDutyService);
+            }
 
             (DateTime startDate, DateTime endDate) = this.GetCalendarDateRange(date);
 
