@@ -36,6 +36,9 @@ namespace Loop.Core.Social.Groups
         {
             GroupId = groupId;
             Posts = new List<GroupPostDto>();
+            HasMorePosts = false;
+            GroupSummary = null;
+            CurrentMember = null;
             bool isSuccess = false;
             var getGroupResult = await _groupTimelineService.GetGroupTimelineAsync(groupId, NumberOfPostsToFetch, null, cancellationToken).ConfigureAwait(false);
             if (getGroupResult.IsSuccess)
