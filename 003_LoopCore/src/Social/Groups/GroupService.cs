@@ -84,9 +84,9 @@ namespace Loop.Core.Social.Groups
                 return _queryHandler.FromResult(groups);   
             }
       
-            // When the member query fails, the result is built from the invite query's outcome and
+            // When the member query fails, the result is built from the member query's outcome and
             // converted to the grouped type.
-            return _queryHandler.FromResult<List<ApiGroup>, IList<GroupsGroup>>(latestGroupInvites);
+            return _queryHandler.FromResult<List<ApiGroup>, IList<GroupsGroup>>(myGroups);
         }
 
         public async Task<QueryResult<List<ApiGroup>>> GetGroupsAsync(GroupMembershipStatus[] status, int skip = 0, int take = 20, string startsWith = "", CancellationToken? cancellationToken = null)
