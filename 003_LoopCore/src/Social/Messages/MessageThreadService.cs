@@ -100,9 +100,13 @@ namespace Loop.Core.Social.Messages
             
             var result = await _commandHandler.HandleRemoteCommandAsync(() => _messagingApiClient.ChangeMessageThreadTitle(newTitle, messageThreadTitleChangeRequest.ThreadId, cancellationToken))
                 .ConfigureAwait(false);
-            // The requester is told the title changed whatever the command result says, so a
-            // failed remote call still reports the new title; callers should check the returned
-            // result.
+            // The requester is told the title changed only when the command succeeded; otherwise
+            // it is told the title could not be changed.
+            if (!result.IsSuccess)
+            {
+                messageThreadTitleChangeRequest.TitleCouldNotBeChanged("Title could not be changed");
+                return result;
+            }
             messageThreadTitleChangeRequest.TitleHasBeenChanged(newTitle);
             return result;
         }
@@ -126,16 +130,16 @@ namespace Loop.Core.Social.Messages
         {
             //Perform the calls in parallel to minimize time taken between the call and having the result ready
             var getMessageDetails = GetMessageDetailsAsync(threadId, messageId, cancellationToken);
-            var getParticipants = GetParticipantsAsync(threadId, page, cancellationToken);
+            var getParticipants = GetParticipantsAsync(threadId, page * NumberOfItemsToFetch, cancellationToken);
             await Task.WhenAll(getMessageDetails, getParticipants).ConfigureAwait(false);
 
             var messageDetailsResult = await getMessageDetails;
             var participantsResult = await getParticipants;
 
             // Only the second section is rebuilt, and only when the details call succeeded with at
-            // least two sections; a failed participants call is not checked here, so its Data is
-            // read as it comes back.
-            if (messageDetailsResult.IsSuccess && messageDetailsResult.Data.Count > 1)
+            // least two sections and the participants call succeeded with data.
+            if (messageDetailsResult.IsSuccess && messageDetailsResult.Data.Count > 1
+                && participantsResult.IsSuccess && participantsResult.Data != null)
             {
                 // The server's second section is discarded and refilled from the participant page,
                 // so its contents follow the paging of GetParticipantsAsync (21 items per page)
