@@ -143,6 +143,8 @@ namespace Loop.Core.Social.Messages.ThreadProviders
                     var sentMessage = commandResult.Data;
                     MessageReadTransformer?.TransformToBeReadIfNeeded(sentMessage);
                     var index = Messages.IndexOf(instantMessage);
+                    if (index < 0)
+                        return;
 
                     // If the sent message already arrived another way, such as a live
                     // notification, the placeholder is removed instead of making a duplicate.
