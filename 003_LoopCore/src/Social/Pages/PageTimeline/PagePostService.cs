@@ -44,8 +44,10 @@ namespace Loop.Core.Social.Pages.PageTimeline
                 if (post.PostImages?.Any() == true)
                     PostAttachments(result.Data, post.PostImages).SafeFireAndForget();
 
-            // The item is built even when publishing failed; PostId then holds whatever
-            // result.Data is on failure.
+            if (!result.IsSuccess)
+                return new CommandResult<IFeedPost>(null, result.Errors, result.Exception);
+
+            // The item is built only after a successful publish; PostId holds the new post id.
             var postToAdd = new UserPagePostDto
             {
                 Body = post.Text,
@@ -59,7 +61,7 @@ namespace Loop.Core.Social.Pages.PageTimeline
                 UserPage = new UserPageDetailsDto(),
                 IsCustomerPage = false
             };
-            // The result is wrapped as success regardless of the publish outcome.
+            // The locally built item is wrapped as a successful result.
             return _commandHandler.FromResult((IFeedPost)postToAdd);
         }
 
