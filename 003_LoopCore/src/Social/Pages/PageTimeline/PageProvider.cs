@@ -67,7 +67,11 @@ namespace Loop.Core.Social.Pages.PageTimeline
         public async Task<int> GetPageAdminMessageThread(CancellationToken? cancellationToken = default)
         {
             var result =  await _pagesService.GetPageAdminsThreadAsync(PageId, cancellationToken).ConfigureAwait(false);
-            // Assumes the query succeeded; a failed result with null Data would throw here.
+            // A failed query returns -1, the same marker used for a page that failed to load.
+            if (!result.IsSuccess || result.Data == null)
+            {
+                return -1;
+            }
             return result.Data.ThreadId;
         }
 
