@@ -58,9 +58,9 @@ namespace Loop.Core.Social.Posts.Groups
             if (data != null)
             {
                 Post = data.GroupPostDto;
-                // This can set Comments to null when the response has no comment collection;
-                // CountOfComments and the indexer then throw.
-                Comments = data.GroupPostCommentCollectionDto?.GroupPostCommentDtos;
+                // A response with no comment collection leaves an empty list, so CountOfComments
+                // and the indexer stay usable.
+                Comments = data.GroupPostCommentCollectionDto?.GroupPostCommentDtos ?? new List<GroupPostCommentDto>();
                 HasMoreComments = data.GroupPostCommentCollectionDto?.HasMoreResults ?? false;
                 GroupSummary = data.GroupSummaryDto;
             }
