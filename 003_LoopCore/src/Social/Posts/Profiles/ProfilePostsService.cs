@@ -107,9 +107,8 @@ namespace Loop.Core.Social.Posts.Profiles
 	    public async Task<CommandResult<IFeedPost>> MakePostAsync(ApiPostUpdate post, IEnumerable<AttachedImage> images, CancellationToken? cancellationToken = null)
 	    {
 		    var postResult = await _commandHandler.HandleRemoteCommandAsync(() => _socialApiClient.MakeProfilePostAsync(post, cancellationToken)).ConfigureAwait(false);
-		    // Uploads start only on success; postResult.Data is dereferenced here without a null
-		    // check, ahead of the null test below.
-		    if (postResult.IsSuccess)
+		    // Uploads start only on success and only when postResult.Data is present.
+		    if (postResult.IsSuccess && postResult.Data != null)
 		    {
 			    if (images?.Any() == true)
 			    {
