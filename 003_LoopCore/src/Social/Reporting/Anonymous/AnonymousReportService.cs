@@ -56,9 +56,9 @@ namespace Loop.Core.Social.Reporting.Anonymous
             var commandResults = await Task.WhenAll(images.Select(messageImage => _commandHandler.HandleRemoteCommandAsync(() =>
                 _messagingApiClient.SendAnonymousImageMessage(thread.ThreadId, messageImage)))).ConfigureAwait(false);
 
-            // Only the last image's result is returned, so an earlier failed image can be hidden
-            // by a later success.
-            return commandResults?.LastOrDefault() ?? new CommandResult
+            // The first failed image's result is returned if any image fails; otherwise the last
+            // image's result is returned.
+            return commandResults?.FirstOrDefault(r => !r.IsSuccess) ?? commandResults?.LastOrDefault() ?? new CommandResult
             {
                 IsSuccess = false
             };
@@ -82,7 +82,7 @@ namespace Loop.Core.Social.Reporting.Anonymous
             var commandResults = await Task.WhenAll(images.Select(messageImage => _commandHandler.HandleRemoteCommandAsync(() =>
                 _messagingApiClient.SendAnonymousImageMessage(thread.ThreadId, messageImage)))).ConfigureAwait(false);
 
-            return commandResults?.LastOrDefault() ?? new CommandResult
+            return commandResults?.FirstOrDefault(r => !r.IsSuccess) ?? commandResults?.LastOrDefault() ?? new CommandResult
             {
                 IsSuccess = false
             };
