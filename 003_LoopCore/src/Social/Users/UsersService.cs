@@ -36,7 +36,13 @@ namespace Loop.Core.Social.Users
                 return profile.UserId;
             }
 
-            var userProfile = await GetProfilesByEmailsAsync(new List<string> { emailAddress }, cancellationToken).ConfigureAwait(false);
+            // A stored profile without a user id is looked up on the server directly; an address with
+            // no stored profile goes through GetProfilesByEmailsAsync, which stores what it finds.
+            var userProfile = profile == null
+                ? await GetProfilesByEmailsAsync(new List<string> { emailAddress }, cancellationToken).ConfigureAwait(false)
+                : (await _queryHandler.HandleRemoteQueryAsync(
+                    () => _socialApiClient.GetProfilesByEmailsAsync(new List<string> { emailAddress }, cancellationToken))
+                .ConfigureAwait(false)).Data;
             // The server result is read only for its first entry since one address was sent.
             var userId = userProfile?.FirstOrDefault()?.UserId;
 
@@ -64,7 +70,7 @@ namespace Loop.Core.Social.Users
             }
 
             // Only addresses without a stored profile are requested remotely, so a partial hit
-            // returns just the fetched profiles, not the cached ones.
+            // returns the fetched profiles together with the cached ones.
             List<string> missingProfiles = emailAddresses.Except(profiles?.Select(x => x.Email) ?? System.Array.Empty<string>()).ToList();
             var result = await _queryHandler.HandleRemoteQueryAsync(
                     () =>
@@ -84,8 +90,11 @@ namespace Loop.Core.Social.Users
                 })).ConfigureAwait(false);
             }
 
-            // On failure this is the default data, so callers get null rather than an error.
-            return result.Data;
+            // On failure with no stored profiles this is the default data, so callers get null rather than an error.
+            var cachedProfiles = profiles?.Select(x => new UserProfileDto { UserId = x?.UserId ?? 0, Email = x?.Email }).ToList();
+            return cachedProfiles == null || cachedProfiles.Count == 0
+                ? result.Data
+                : cachedProfiles.Concat(result.Data ?? Enumerable.Empty<UserProfileDto>());
         }
     }
 }
