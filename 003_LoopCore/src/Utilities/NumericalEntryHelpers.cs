@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Loop.Core.Utilities
 {
@@ -30,7 +31,7 @@ namespace Loop.Core.Utilities
                 }
 
                 // A null minValue prints as empty, so the result is "00000".
-                return minValue.ToString().PadRight(5, '0');
+                return minValue.HasValue ? minValue.Value.ToString("F5", CultureInfo.InvariantCulture) : string.Empty.PadRight(5, '0');
             }
             else if (splitString[0].Length <= 3)
             {
@@ -40,7 +41,7 @@ namespace Loop.Core.Utilities
             }
             else
             {
-                return minValue.ToString().PadRight(5, '0');
+                return minValue.HasValue ? minValue.Value.ToString("F5", CultureInfo.InvariantCulture) : string.Empty.PadRight(5, '0');
             }
         }
     }
