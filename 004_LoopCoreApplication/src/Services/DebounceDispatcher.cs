@@ -25,16 +25,17 @@ namespace Loop.Core.Application.Services
                 }
 
                 // 创建新的 CancellationTokenSource
-                _debounceCts = new CustomCancellationTokenSource();
+                var cts = new CustomCancellationTokenSource();
+                _debounceCts = cts;
 
-                using (_debounceCts)
+                using (cts)
                 {
-                    await Task.Delay(milliseconds, _debounceCts.Token); // 延迟执行
+                    await Task.Delay(milliseconds, cts.Token); // 延迟执行
                     // A newer call may cancel after the delay has finished, so check again before
                     // running func.
-                    _debounceCts.Token.ThrowIfCancellationRequested();
-                    await func(_debounceCts.Token);
-                    _debounceCts?.Cancel();
+                    cts.Token.ThrowIfCancellationRequested();
+                    await func(cts.Token);
+                    cts.Cancel();
                 }
             }
             catch (TaskCanceledException)
