@@ -178,9 +178,11 @@ namespace Loop.Presentation.Calendars.Popups
             }
             else
             {
-                // Lower-casing the whole link, path and query included, makes the duplicate check
-                // case-insensitive for non-webcal links only.
-                CalendarLink = CalendarLink.ToLower();
+                // Only the scheme and host are lower-cased; the path and query keep their case, so
+                // the duplicate check ignores case in the scheme and host of non-webcal links only.
+                var authorityStart = CalendarLink.IndexOf("://", StringComparison.Ordinal);
+                var pathStart = CalendarLink.IndexOfAny(new[] { '/', '?', '#' }, authorityStart < 0 ? 0 : authorityStart + 3);
+                CalendarLink = pathStart < 0 ? CalendarLink.ToLower() : CalendarLink.Substring(0, pathStart).ToLower() + CalendarLink.Substring(pathStart);
             }
 
             // Duplicates are detected by exact string equality against the list passed in on
