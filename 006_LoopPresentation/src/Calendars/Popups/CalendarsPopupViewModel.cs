@@ -173,8 +173,15 @@ namespace Loop.Presentation.Calendars.Popups
 
             // The full list is sent, not just the changed items, and the service works out
             // visibility from each Enabled flag.
-            var result = await _externalCalendarService.HideExternalCalendarsAsync(Calendars.ToList());
-            CalendarsSelectionSaved = result?.IsSuccess ?? false;
+            try
+            {
+                var result = await _externalCalendarService.HideExternalCalendarsAsync(Calendars.ToList());
+                CalendarsSelectionSaved = result?.IsSuccess ?? false;
+            }
+            catch
+            {
+                CalendarsSelectionSaved = false;
+            }
 
             if (CalendarsSelectionSaved)
             {
