@@ -280,6 +280,9 @@ namespace Loop.Presentation.PayPeriodConfirmation
 			// Commands that observe CanNavigate stay disabled until loading finishes.
 			CanNavigate = false;
 
+			try
+			{
+
 			if (parameters.TryGetValue(NavigationParameterKeys.ClearNavigationStack, out bool clearNavigationStack) && clearNavigationStack)
 			{
 				// The stack is cleared only when ClearNavigationStack is true and an IsAgreed
@@ -316,8 +319,15 @@ namespace Loop.Presentation.PayPeriodConfirmation
 			CheckHistoricalTabFilterSettings(filterSettings);
 
 			await GetItemsAsync();
-
-			CanNavigate = true;
+			}
+			catch (Exception e)
+			{
+				Console.WriteLine(e);
+			}
+			finally
+			{
+				CanNavigate = true;
+			}
 		}
 
 		private async Task NavigateToFilterAsync()
@@ -459,6 +469,7 @@ namespace Loop.Presentation.PayPeriodConfirmation
 				   .ToList();
 
 				var groupedItems = new List<GroupedItem>();
+				PendingPostingWorkContractMap.Clear();
                 foreach (var posting in orderedPendingGroups)
                 {
 					// Items inside each group are in StartDate order, and that order is what the
@@ -483,6 +494,7 @@ namespace Loop.Presentation.PayPeriodConfirmation
 
 				}
 				PendingGroupedItems = groupedItems;
+				CheckIfPendingSectionIsEmpty();
 			}
             catch(Exception e)
             { 
@@ -517,6 +529,7 @@ namespace Loop.Presentation.PayPeriodConfirmation
 				   .ToList();
 
 				var groupedItems = new List<GroupedItem>();
+				ConfirmedPostingWorkContractMap.Clear();
 				foreach (var posting in orderedAgreedGroups)
 				{
 					var innerOrderedPendingGroups = posting.OrderBy(x => x.StartDate)
@@ -537,6 +550,7 @@ namespace Loop.Presentation.PayPeriodConfirmation
                     }
 				}
 				ConfirmedGroupedItems = groupedItems;
+				CheckIfConfirmedSectionIsEmpty();
 			}
             catch(Exception e)
             {
@@ -581,7 +595,7 @@ namespace Loop.Presentation.PayPeriodConfirmation
 				HistoricalGroupedItems = groupedItems;
 
 				// After a month change the historical empty flag is updated here. The pending and
-				// agreed flags are recomputed only when the tab changes.
+				// agreed flags are recomputed after their own loads and when the tab changes.
 				CheckIfHistoricalSectionIsEmpty();
 			}
             catch(Exception e)
