@@ -419,6 +419,11 @@ namespace Loop.Presentation.Swaps.FilterSwapCandidateDuties
                 return;
             }
             FilterDetails filterOptions = await GetFilterOptions(SelectedUnitId);
+            if (filterOptions == null)
+            {
+                IsBusy = false;
+                return;
+            }
 
             // Each filter type maps to its own option list. Any other type gets an empty list.
             IEnumerable<KeyValue> filterSettingOptions = filterSettingType switch
@@ -462,11 +467,11 @@ namespace Loop.Presentation.Swaps.FilterSwapCandidateDuties
 
             var filterOptions = filterSettingType switch
             {
-                SwapCandidateDutiesFilterSettingType.Team => FilterOptions.Teams,
-                SwapCandidateDutiesFilterSettingType.Grade => FilterOptions.Grades,
-                SwapCandidateDutiesFilterSettingType.GradeType => FilterOptions.GradeTypes,
-                SwapCandidateDutiesFilterSettingType.ShiftType => FilterOptions.ShiftTypes,
-                SwapCandidateDutiesFilterSettingType.Location => FilterOptions.Locations,
+                SwapCandidateDutiesFilterSettingType.Team => FilterOptions?.Teams,
+                SwapCandidateDutiesFilterSettingType.Grade => FilterOptions?.Grades,
+                SwapCandidateDutiesFilterSettingType.GradeType => FilterOptions?.GradeTypes,
+                SwapCandidateDutiesFilterSettingType.ShiftType => FilterOptions?.ShiftTypes,
+                SwapCandidateDutiesFilterSettingType.Location => FilterOptions?.Locations,
                 _ => null
             };
 
