@@ -203,6 +203,8 @@ namespace Loop.Presentation.Swaps.Popups.FilterCandidateDuties
             if (option != null)
             {
                 option.IsSelected = selectedOption.IsSelected;
+                if (option.IsSelected)
+                    SelectedKeyValue = option;
             }
         }
 
