@@ -226,9 +226,8 @@ namespace Loop.Presentation.Swaps.SwapsSummary
             var taskOne = GetItemsAsync(isRefresh);
             var taskTwo = SetActiveReceivedSwapBaskets(isRefresh);
 
-            // ConfigureAwait(false) means the rest of this method, and of its callers, may
-            // continue off the UI thread.
-            await Task.WhenAll(taskOne, taskTwo).ConfigureAwait(false);
+            // The rest of this method, and of its callers, continues on the captured context.
+            await Task.WhenAll(taskOne, taskTwo);
 
             Presenter.SetDefaultState();
 
@@ -394,8 +393,9 @@ namespace Loop.Presentation.Swaps.SwapsSummary
                 }
                 else
                 {
-                    // A failed call leaves the previous list in place. Unlike GetItemsAsync, this
-                    // path does not set _returningFromError.
+                    // A failed call leaves the previous list in place. As in GetItemsAsync, this
+                    // path sets _returningFromError before the popup opens.
+                    _returningFromError = true;
                     await Navigator.NavigateErrorPopupPage(response?.Errors);
                 }
             }
