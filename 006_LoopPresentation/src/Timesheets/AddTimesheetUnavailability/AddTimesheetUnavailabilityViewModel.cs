@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using Loop.Core.Abstractions;
@@ -253,39 +254,44 @@ namespace Loop.Presentation.Timesheets.AddTimesheetUnavailability
             var model = new AddTimesheetUnavailabilityDto
             {
                 PostingId = _selectedPosting.PostingID,
-                StartTime = (SelectedDate.Date + StartTime).ToString("yyyy-MM-ddTHH:mm:ssZ"),
-                EndTime = (SelectedDate.Date + EndTime).ToString("yyyy-MM-ddTHH:mm:ssZ"),
+                StartTime = (SelectedDate.Date + StartTime).ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture),
+                EndTime = (SelectedDate.Date + EndTime).ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture),
                 From = SelectedDate,
                 Duration = Days,
                 NonEffectiveReasonId = NonEffectiveReasonId,
                 LockVersion = 0
             };
 
-            var result = await _timesheetsService.AddTimesheetUnavailabilityAsync(model);
+            try
+            {
+                var result = await _timesheetsService.AddTimesheetUnavailabilityAsync(model);
 
-            if (result?.IsSuccess == true)
-            {
-                await Navigator.NavigateToSuccessPopupPage(
-                    _localizationService.Translate("TheUnavailabilityHasBeenAddedToYourTimesheet"),
-                    _localizationService.Translate("UnavailabilityAdded"), _selectedPostingWeek, _selectedPosting);
-            }
-            else
-            {
-                // A null result or one without errors still shows a generic message, so the error
-                // popup is never empty.
-                await Navigator.NavigateToErrorPopupPage(result?.Errors ?? new[]
+                if (result?.IsSuccess == true)
                 {
-                    _localizationService.Translate("RestApiUnknownErrorMessage")
-                }, _localizationService.Translate("Violation"), _selectedPostingWeek, _selectedPosting);
+                    await Navigator.NavigateToSuccessPopupPage(
+                        _localizationService.Translate("TheUnavailabilityHasBeenAddedToYourTimesheet"),
+                        _localizationService.Translate("UnavailabilityAdded"), _selectedPostingWeek, _selectedPosting);
+                }
+                else
+                {
+                    // A null result or one without errors still shows a generic message, so the error
+                    // popup is never empty.
+                    await Navigator.NavigateToErrorPopupPage(result?.Errors ?? new[]
+                    {
+                        _localizationService.Translate("RestApiUnknownErrorMessage")
+                    }, _localizationService.Translate("Violation"), _selectedPostingWeek, _selectedPosting);
+                }
             }
+            finally
+            {
+                // Everything is unlocked again after the popup call returns, whichever outcome
+                // occurred.
+                IsAddButtonEnabled = true;
 
-            // Everything is unlocked again after the popup call returns, whichever outcome
-            // occurred.
-            IsAddButtonEnabled = true;
-            
-            Presenter.SetDefaultState();
-            IsBusy = false;
-            CanNavigate = true;
+                Presenter.SetDefaultState();
+                IsBusy = false;
+                CanNavigate = true;
+            }
         }
         
         private async Task Cancel()
