@@ -632,7 +632,7 @@ namespace Loop.Presentation.Timesheets.EditTimesheetDuty
                 {
                     DutyAssignmentID = dutyAssignmentId,
                     StartDate = Date.Date + StartTime,
-                    EndDate = Date.Date + EndTime,
+                    EndDate = Date.Date + EndTime + (EndTime <= StartTime ? TimeSpan.FromDays(1) : TimeSpan.Zero),
                     PlanChangeNotes = Notes ?? string.Empty,
                     RestTime = restTime,
                     LockVersion = AssignedDuty.LockVersion,
@@ -665,7 +665,7 @@ namespace Loop.Presentation.Timesheets.EditTimesheetDuty
 
                 assignAdvancedOvertimeDto.DutyAssignmentID = dutyAssignmentId;
                 assignAdvancedOvertimeDto.StartDate = Date.Date + StartTime;
-                assignAdvancedOvertimeDto.EndDate = Date.Date + EndTime;
+                assignAdvancedOvertimeDto.EndDate = Date.Date + EndTime + (EndTime <= StartTime ? TimeSpan.FromDays(1) : TimeSpan.Zero);
                 assignAdvancedOvertimeDto.PlanChangeNotes = Notes ?? string.Empty;
                 assignAdvancedOvertimeDto.RestTime = restTime;
                 assignAdvancedOvertimeDto.LockVersion = AssignedDuty.LockVersion;
@@ -737,10 +737,10 @@ namespace Loop.Presentation.Timesheets.EditTimesheetDuty
                 {
                     DutyId = dutyId,
                     StartDate = Date.Date + StartTime,
-                    EndDate = Date.Date + EndTime,
+                    EndDate = Date.Date + EndTime + (EndTime <= StartTime ? TimeSpan.FromDays(1) : TimeSpan.Zero),
                     PlanChangeNotes = Notes ?? string.Empty,
                     RestTime = restTime,
-                    LockVersion = 0,
+                    LockVersion = AssignedDuty.LockVersion,
                 };
 
                 var result = await _timesheetsService.EditTimesheetDutyAsync(editTimesheetDutyModel);
