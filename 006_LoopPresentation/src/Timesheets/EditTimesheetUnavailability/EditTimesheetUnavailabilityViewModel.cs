@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Threading.Tasks;
 using Loop.Framework.Commands;
 using Loop.Framework.Core.Navigation;
@@ -341,8 +342,8 @@ namespace Loop.Presentation.Timesheets.EditTimesheetUnavailability
             var dto = new EditTimesheetUnavailabilityDto
             {
                 PersonNonEffectivePeriodId = parsedNonEffectiveForPersonId,
-                StartTime = Date.Date.Add(StartTime).ToString("yyyy-MM-ddTHH:mm:ssZ"),
-                EndTime = Date.Date.Add(EndTime).ToString("yyyy-MM-ddTHH:mm:ssZ"),
+                StartTime = Date.Date.Add(StartTime).ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture),
+                EndTime = Date.Date.Add(AssignedNonEffective.EndDate.Date - AssignedNonEffective.StartDate.Date).Add(EndTime).ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture),
                 Duration = IsMultiDayUnavailability ? 1 : (int)Duration.TotalMinutes,
                 Comments = Notes ?? string.Empty,
                 PostingId = _selectedPosting.PostingID,
