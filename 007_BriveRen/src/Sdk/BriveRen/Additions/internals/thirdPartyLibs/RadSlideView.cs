@@ -66,7 +66,7 @@ namespace Sdk.BriveRen.Additions.internals.thirdPartyLibs
 
         internal static bool IsRadSlideView(Xamarin.Forms.View slide)
         {
-            if (slide == null)
+            if (slide == null || RadSlideViewType == null)
             {
                 return false;
             }
