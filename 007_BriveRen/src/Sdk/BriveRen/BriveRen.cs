@@ -395,8 +395,8 @@ namespace Sdk.BriveRen
 
         private static ContentPage GetCurrentContentPage(this TabbedPage tabbed)
         {
-            // Only a ContentPage tab counts, so a tab that holds a NavigationPage yields null.
-            return tabbed.CurrentPage as ContentPage;
+            // The selected tab is searched, so a tab that holds a NavigationPage yields its content page.
+            return tabbed.CurrentPage?.GetCurrentContentPage() as ContentPage;
         }
 
         private static TemplatedPage GetCurrentContentPage(this Shell shell)
