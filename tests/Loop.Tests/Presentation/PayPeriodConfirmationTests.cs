@@ -1,7 +1,12 @@
+using System;
 using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
+using Loop.Core.Abstractions;
+using Loop.Core.Customers;
 using Loop.Core.Roster.Services;
+using Loop.Core.Roster.Services.Implementations;
+using Loop.Core.Services;
 using Loop.Framework.Core.Navigation;
 using Loop.Presentation;
 using Loop.Presentation.Common.Popups;
@@ -34,6 +39,12 @@ namespace Loop.Tests.Presentation
             var roster = RosterServices.Build(_api);
             services.AddSingleton(roster.GetRequiredService<IPersonPayPeriodConfirmationsService>());
             services.AddSingleton(roster.GetRequiredService<IHealthRosterSettingsService>());
+            services.AddSingleton(roster.GetRequiredService<IPayPeriodConfirmationHistoricalTabFilterService>());
+            var customer = new PresentationApp.SelectedCustomer("11.5.1000.0", features => { });
+            var localization = roster.GetRequiredService<ILocalizationService>();
+            services.AddSingleton<ICustomerService>(customer);
+            services.AddSingleton<ICalendarService>(new CalendarService(new DateTimeService(localization, customer, roster.GetRequiredService<IHealthRosterSettingsService>()), localization));
+            PresentationApp.AddScreen<ContentPage, PersonPayPeriodConfirmationViewModel, IPersonPayPeriodConfirmationPresenter, PersonPayPeriodConfirmationPresenter, IPersonPayPeriodConfirmationNavigator, PersonPayPeriodConfirmationNavigator>(services, "PersonPayPeriodConfirmationPage");
             PresentationApp.AddScreen<PresentationApp.Popup, PersonPayPeriodConfirmationAgreePopupViewModel, IPersonPayPeriodConfirmationAgreePopupPresenter, PersonPayPeriodConfirmationAgreePopupPresenter, IPersonPayPeriodConfirmationAgreePopupNavigator, PersonPayPeriodConfirmationAgreePopupNavigator>(services, AgreePopup);
             PresentationApp.AddScreen<ContentPage, PersonPayPeriodConfirmationDisagreeCommentsViewModel, IPersonPayPeriodConfirmationDisagreeCommentsPresenter, PersonPayPeriodConfirmationDisagreeCommentsPresenter, IPersonPayPeriodConfirmationDisagreeCommentsNavigator, PersonPayPeriodConfirmationDisagreeCommentsNavigator>(services, DisagreePage);
             PresentationApp.AddScreen<PresentationApp.Popup, ErrorPopupViewModel, IErrorPopupPresenter, ErrorPopupPresenter, IErrorPopupNavigator, ErrorPopupNavigator>(services, "CommonErrorPopup");
@@ -62,6 +73,32 @@ namespace Loop.Tests.Presentation
             Assert.Empty(PopupStack.Instance.PopupStack);
             Assert.True(app.HostViewModel.LastParameters.GetValue<bool>(NavigationParameterKeys.IsAgreed));
             Assert.All(_api.RequestsTo(ChangeState), request => Assert.Equal(("PPC-1", "True"), (request.Query["personPayPeriodConfirmationID"], request.Query["isAgreed"])));
+        }
+
+        [Fact]
+        public async Task With_nothing_pending_the_pending_tab_opens_on_its_empty_state()
+        {
+            const string PayPeriods = "EmployeeAccessProxy/PayPeriodConfirmations/";
+            _api.On(HttpMethod.Get, PayPeriods + "PersonHistoricalPayPeriodConfirmationsDateRange", SwapsWeekTests.Proxy(new
+                {
+                    PersonHistoricalPayPeriodConfirmationsDateRange = new { ValidFrom = DateTime.Today.AddYears(-1), ValidTo = DateTime.Today }
+                }))
+                .On(HttpMethod.Get, PayPeriods + "PersonPayPeriodConfirmations", SwapsWeekTests.Proxy(new
+                {
+                    PersonPayPeriodConfirmations = new[]
+                    {
+                        new { PersonPayPeriodConfirmationID = "48990", PostingTitle = "Staff Nurse, Ward 7", PostingId = 7001, ConfirmationState = "Agreed",
+                            StartDate = DateTime.Today.AddDays(-28), EndDate = DateTime.Today.AddDays(-15), WorkContractName = "Full time 37.5h" }
+                    }
+                }));
+            var app = await StartAsync();
+
+            await app.NavigateAsync("PersonPayPeriodConfirmationPage", new NavigationParameters());
+            var viewModel = (PersonPayPeriodConfirmationViewModel)app.CurrentViewModel;
+            await app.UntilAsync(() => viewModel.CanNavigate && viewModel.ConfirmedGroupedItems != null);
+
+            Assert.Equal((0, true), (viewModel.SelectedTab, viewModel.IsPendingSectionEmpty));
+            Assert.Single(viewModel.ConfirmedGroupedItems);
         }
 
         [Fact]
