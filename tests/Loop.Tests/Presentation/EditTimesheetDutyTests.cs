@@ -91,6 +91,23 @@ namespace Loop.Tests.Presentation
         }
 
         [Fact]
+        public async Task A_night_duty_edited_without_overtime_ends_the_next_morning_and_keeps_its_lock_version()
+        {
+            const string EditDuty = "EmployeeAccessProxy/Timesheet/EditWebTimesheetDutyAssignment";
+            _api.On(HttpMethod.Post, EditDuty, JsonConvert.SerializeObject(new { result = new { ok = true, errors = new object[0] } }));
+            var app = await StartAsync();
+            var duty = Duty(true);
+            (duty.StartDate, duty.EndDate) = (Day.AddHours(20), Day.AddHours(32));
+            var viewModel = await OpenAsync(app, duty);
+
+            viewModel.EndTime = new TimeSpan(7, 0, 0);
+            await app.TapAsync(viewModel.EditCommand, () => app.CurrentViewModel == app.HostViewModel);
+
+            var sent = _api.RequestsTo(EditDuty).Single();
+            Assert.Equal(("2024-03-04T20:00:00Z", "2024-03-05T07:00:00Z", "4"), (sent.Query["startDate"], sent.Query["endDate"], sent.Query["lockVersion"]));
+        }
+
+        [Fact]
         public async Task A_rostered_duty_keeps_its_times_and_leaving_it_unchanged_sends_nothing()
         {
             var app = await StartAsync();
