@@ -185,6 +185,22 @@ namespace Loop.Tests.Roster
         }
 
         [Fact]
+        public async Task AnHttpsCalendarLinkKeepsTheCaseOfItsPathAndQuery()
+        {
+            var (app, roster) = await OpenRosterAsync();
+            var calendars = await app.RunToAsync<CalendarsPopupViewModel>(roster.CalendarsCommand);
+            await UntilAsync(() => calendars.Calendars?.Any() == true);
+
+            var add = await app.RunToAsync<AddExternalCalendarPopupViewModel>(calendars.AddExternalCalendarCommand);
+            add.CalendarName = "Night shifts club";
+            add.CalendarLink = "HTTPS://Cal.Example.net/Night-Club.ics?token=Ab9Z";
+            await app.OnMainThread(() => add.AddExternalCalendar());
+
+            Assert.True(add.CalendarAdded);
+            Assert.Equal("https://cal.example.net/Night-Club.ics?token=Ab9Z", add.CalendarLink);
+        }
+
+        [Fact]
         public async Task AReceivedSwapRequestIsDeclinedOrAcceptedFromTheSummary()
         {
             var app = await RosterApp.StartAsync();
