@@ -13,6 +13,7 @@ using Loop.Core.Roster.Models.BankDuties;
 using Loop.Core.Roster.Models.CloudStaff;
 using Loop.Core.Roster.Models.HealthRoster;
 using Loop.Core.Roster.Models.Leave;
+using Loop.Core.Roster.Models.RecordAvailability;
 using Loop.Core.Roster.Services;
 using Loop.Core.Roster.Services.Implementations;
 using Loop.Tests.CoreBase;
@@ -74,6 +75,20 @@ namespace Loop.Tests.CoreRoster
         }
 
         [Fact]
+        public async Task AnAvailabilityCommentIsSentWhole()
+        {
+            _api.On(HttpMethod.Post, "EmployeeAccessProxy/Availabilities/CreateTempStaffAvailabilityOccurrences", JsonConvert.SerializeObject(new { result = new { ok = true, errors = new object[0] } }));
+            var day = new DateTime(2026, 12, 22);
+            var command = new AvailabilityCommandDto { PersonID = "5001", ValidDate = day, Start = day.AddHours(13), End = day.AddHours(21), NoOfOccurrences = 1, Comments = "Lates & nights #2 + weekends" };
+
+            var added = await Get<IRecordAvailabilityService>().AddAvailabilityAsync(new Customer { HealthRosterVersion = "12.0" }, command);
+
+            Assert.True(added.IsSuccess);
+            var sent = _api.RequestsTo("EmployeeAccessProxy/Availabilities/CreateTempStaffAvailabilityOccurrences").Single().Query;
+            Assert.Equal(("Lates & nights #2 + weekends", "1"), (sent["comments"], sent["noOfOccurrences"]));
+        }
+
+        [Fact]
         public async Task BookingABankDutyReportsARefusalAndAServerFault()
         {
             _api.On(HttpMethod.Post, "bookduty", Command(false, "Duty already filled"))
@@ -111,6 +126,34 @@ namespace Loop.Tests.CoreRoster
             var sent = _api.RequestsTo("requestforannualleave").Single().Body;
             Assert.Contains("\"id\":\"5001\"", sent);
             Assert.Contains("\"startTime\":\"17:00\"", sent);
+        }
+
+        [Fact]
+        public async Task APayPeriodWeekListsItsAgencyDutiesAlsoWhenTheRosterFails()
+        {
+            var monday = new DateTime(2026, 12, 7);
+            _api.On(HttpMethod.Get, "EmployeeAccessProxy/PayPeriodConfirmations/PersonPayPeriodConfirmationsRoster", "boom", HttpStatusCode.InternalServerError)
+                .On(HttpMethod.Get, "cloudstaff/getcloudstaff", JsonConvert.SerializeObject(new[]
+                {
+                    new { customerName = "Hillside Community Care", onDate = monday.AddDays(2), start = monday.AddDays(2).AddHours(8), end = monday.AddDays(2).AddHours(16), shiftName = "Day", shiftShortName = "D" }
+                }));
+
+            var days = await Get<IPersonPayPeriodConfirmationsService>().GetPersonPayPeriodConfirmationsRosterItems(7001, monday, monday.AddDays(6), new Customer { Code = "RHT" });
+
+            Assert.Equal(7, days.Count);
+            var agency = Assert.Single(days, day => day.RosterItem != null);
+            Assert.Equal((monday.AddDays(2), monday.AddDays(2).AddHours(8)), (agency.Date, agency.RosterItem.StartDate));
+        }
+
+        [Fact]
+        public async Task CallOutDaysWithoutCallOutsShowTheirOwnWeek()
+        {
+            var monday = new DateTime(2026, 12, 7);
+
+            var rows = await Get<IOnCallDutyService>().GetGroupedCallOuts(new Customer { HealthRosterVersion = "12.0" }, monday, false, false);
+
+            Assert.Equal(7, rows.Count(row => row.RosterItem == null));
+            Assert.All(rows, row => Assert.Equal((50, "50"), (row.WeekOfYear, row.SubTitle)));
         }
 
         [Fact]
