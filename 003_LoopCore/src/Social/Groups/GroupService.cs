@@ -296,8 +296,13 @@ namespace Loop.Core.Social.Groups
                 }
             }
 
-            // The feed item is built from local data even when the create call did not return a
-            // post. In that case PostId is -1 and Created falls back to the device's local time.
+            if (!result.IsSuccess)
+            {
+                return new CommandResult<IFeedPost>(null, result.Errors, result.Exception);
+            }
+
+            // The feed item is built from local data only after a successful create; when the call
+            // returned no post, PostId is -1 and Created falls back to the device's local time.
             var feedPost = new GroupPostDto
             {
                 PostId = result.Data?.ID ?? -1,
