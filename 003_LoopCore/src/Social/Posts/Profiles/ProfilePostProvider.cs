@@ -52,9 +52,9 @@ namespace Loop.Core.Social.Posts.Profiles
 			if (!computedResult.IsSuccess) return;
 			var result = computedResult.Data;
 			Post = result?.ProfilePostDto;
-			// Comments may become null here if the response lacks a comment collection, replacing
-			// the empty list set in the constructor.
-			Comments = result?.ProfilePostCommentCollectionDto?.ProfilePostCommentDtos;
+			// A response with no comment collection leaves an empty list, so CountOfComments and the
+			// indexer stay usable.
+			Comments = result?.ProfilePostCommentCollectionDto?.ProfilePostCommentDtos ?? new List<ProfilePostCommentDto>();
 			HasMoreComments = result?.ProfilePostCommentCollectionDto?.HasMoreResults == true;
 		}
 
