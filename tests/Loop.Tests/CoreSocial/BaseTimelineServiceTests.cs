@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Net;
 using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
@@ -80,6 +81,21 @@ namespace Loop.Tests.CoreSocial
 
             Assert.Equal("31", _api.RequestsTo("GroupFeed/gettimelineposts").Single().Query["startFromPostId"]);
             Assert.Equal(32, Assert.Single(more).PostId);
+        }
+
+        [Fact]
+        public async Task A_group_that_fails_to_load_keeps_nothing_of_the_group_opened_before()
+        {
+            _api.On(HttpMethod.Get, "GroupFeed/gettimeline", @"{ ""GroupSummary"": { ""Id"": 5, ""Name"": ""Ward 9"" },
+                        ""GroupPostsCollectionDto"": { ""HasMoreResults"": true, ""Posts"": [ { ""PostId"": 30 } ] } }")
+                .On(HttpMethod.Get, "GroupFeed/gettimeline", "", HttpStatusCode.InternalServerError);
+            await _timeline.InitializeTimelineAsync(TimelineType.Group, 5, false, null, CancellationToken.None);
+
+            var other = await _timeline.InitializeTimelineAsync(TimelineType.Group, 6, false, null, CancellationToken.None);
+
+            Assert.Empty(other.TimelinePosts);
+            Assert.Null(other.GroupInfo.Name);
+            Assert.False(_timeline.CanFetchMore(TimelineType.Group, false));
         }
 
         [Fact]
