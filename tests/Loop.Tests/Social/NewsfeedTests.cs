@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Loop.App.Utilities;
@@ -70,6 +71,26 @@ namespace Loop.Tests.Social
 
             Assert.Contains("\"Content\":\"Hello ward 7\"", _host.Api.RequestsTo("ProfilePosts").Single().Body);
             Assert.True(_host.Navigation.WentBack.Single().GetValue<bool>(NavigationParameterKeys.RefreshNewsfeed));
+        }
+
+        [Theory]
+        [InlineData(TimelineType.Page, "PUT", "PagePosts/Put/301")]
+        [InlineData(TimelineType.Group, "POST", "GroupPosts")]
+        public async Task A_page_or_group_post_the_server_refuses_shows_the_error_and_the_screen_stays(TimelineType timelineType, string method, string path)
+        {
+            _host.Api.On(new HttpMethod(method), path, "", HttpStatusCode.InternalServerError);
+            var createPost = _host.Open<CreatePostViewModel>(new NavigationParameters
+            {
+                { NavigationParameterKeys.TimelineType, timelineType },
+                { NavigationParameterKeys.TimelineId, 301 }
+            });
+
+            createPost.Text = "Hello ward 7";
+            await _host.OpensAsync(createPost.AcceptCommand);
+
+            Assert.Contains("Hello ward 7", _host.Api.RequestsTo(path).Single().Body);
+            Assert.Equal(NavigationRoutes.ErrorPopup, _host.LastOpened.Route);
+            Assert.Empty(_host.Navigation.WentBack);
         }
 
         [Fact]
