@@ -57,6 +57,23 @@ namespace Loop.Tests.Social
         }
 
         [Fact]
+        public async Task A_group_post_whose_details_come_without_comments_is_shown_with_none()
+        {
+            _host.Api.On(HttpMethod.Get, "groupuserposts/getgrouppostdetails/801", @"{ ""GroupSummaryDto"": { ""Id"": 201, ""Name"": ""Ward 7 Team"" },
+                ""GroupPostDto"": { ""PostId"": 801, ""Body"": ""Handover moved"", ""Author"": { ""Id"": 1002, ""displayName"": ""Alex Morgan"" } } }");
+            var comments = _host.Open<PostCommentsViewModel>(new NavigationParameters
+            {
+                { NavigationParameterKeys.PostId, 801 },
+                { NavigationParameterKeys.CommentsPostType, CommentsPostType.Group }
+            });
+
+            await AuthHost.UntilAsync(() => comments.Post != null && !comments.IsBusy);
+
+            Assert.Equal("Handover moved", FeedPostContent.Body(comments.Post.PostDto));
+            Assert.Empty(comments.Comments);
+        }
+
+        [Fact]
         public async Task An_empty_post_is_refused_and_a_written_one_is_posted_on_the_users_own_timeline()
         {
             _host.Api.On(HttpMethod.Post, "ProfilePosts", @"{ ""ID"": 503, ""Content"": ""Hello ward 7"", ""AuthorProfileId"": 1001 }");
