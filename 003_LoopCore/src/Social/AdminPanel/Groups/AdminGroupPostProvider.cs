@@ -67,9 +67,9 @@ namespace Loop.Core.Social.AdminPanel.Groups
                 return;
             }
             Post = timelineResponse.Data.GroupPostDto;
-            // This can set Comments to null when the response has no comment collection. In that
-            // case CountOfComments and the indexer will throw.
-            Comments = timelineResponse.Data.GroupPostCommentCollectionDto?.GroupPostCommentDtos;
+            // A response with no comment collection leaves an empty list, so CountOfComments and the
+            // indexer stay usable.
+            Comments = timelineResponse.Data.GroupPostCommentCollectionDto?.GroupPostCommentDtos ?? new List<GroupPostCommentDto>();
             HasMoreComments = timelineResponse.Data.GroupPostCommentCollectionDto?.HasMoreResults ?? false;
             GroupSummary = timelineResponse.Data.GroupSummaryDto;
         }

@@ -45,6 +45,9 @@ namespace Loop.Core.Social.AdminPanel.Groups
         {
             GroupId = groupId;
             Posts = new List<GroupPostDto>();
+            HasMorePosts = false;
+            GroupSummary = null;
+            CurrentMember = null;
             var isSuccess = false;
             var timelineResponse = await _queryHandler.HandleRemoteQueryAsync(() => _socialApiClient.AdminGetGroupTimeline(groupId, NumberOfPostsToFetch, default(int?), cancellationToken)).ConfigureAwait(false);
             if (timelineResponse.IsSuccess && timelineResponse.Data != null)

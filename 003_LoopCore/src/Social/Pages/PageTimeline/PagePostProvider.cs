@@ -63,9 +63,9 @@ namespace Loop.Core.Social.Pages.PageTimeline
             }
             var data = result.Data;
             Post = data?.UserPagePostDto;
-            // Comments can become null here if the response has no comment collection, which later
-            // breaks CountOfComments and LoadMoreComments.
-            Comments = data?.UserPagePostCommentCollectionDto?.UserPagePostCommentDtos;
+            // A response with no comment collection leaves an empty list, so CountOfComments and
+            // LoadMoreComments stay usable.
+            Comments = data?.UserPagePostCommentCollectionDto?.UserPagePostCommentDtos ?? new List<UserPagePostCommentDto>();
             HasMoreComments = data?.UserPagePostCommentCollectionDto?.HasMoreResults == true;
             PageSummary = data?.PageSummaryDto;
             IsMyPage = data?.IsMyPage ?? false;

@@ -62,8 +62,9 @@ namespace Loop.Core.Social.Posts.Profiles
             var resultValue = result.Data;
 
             Post = resultValue?.ProfilePostDto;
-            // Replaces the list created in the constructor, and may set it to null.
-            Comments = resultValue?.ProfilePostCommentCollectionDto?.ProfilePostCommentDtos;
+            // Replaces the list created in the constructor; a response with no comment collection
+            // leaves an empty list.
+            Comments = resultValue?.ProfilePostCommentCollectionDto?.ProfilePostCommentDtos ?? new List<ProfilePostCommentDto>();
             HasMoreComments = resultValue?.ProfilePostCommentCollectionDto?.HasMoreResults == true;
         }
 
