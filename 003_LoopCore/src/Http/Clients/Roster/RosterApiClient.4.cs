@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -385,10 +386,10 @@ namespace Loop.Core.Http.Clients.Roster
                 { "secondaryDutyRequirementId", command.SlaveRequirementId },
                 { "combinedShiftID", command.CombinedShiftId },
                 { "comments", command.Comments },
-                { "startTime", command.StartDateTime.ToString("yyyy-MM-ddTHH:mm:ssZ") },
-                { "endTime", command.EndDateTime.ToString("yyyy-MM-ddTHH:mm:ssZ") },
-                { "plannedStart", command.PlannedStartDateTime.ToString("yyyy-MM-ddTHH:mm:ssZ") },
-                { "plannedEnd", command.PlannedEndDateTime.ToString("yyyy-MM-ddTHH:mm:ssZ") },
+                { "startTime", command.StartDateTime.ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture) },
+                { "endTime", command.EndDateTime.ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture) },
+                { "plannedStart", command.PlannedStartDateTime.ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture) },
+                { "plannedEnd", command.PlannedEndDateTime.ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture) },
                 { "plannedWorkTime", command.PlannedWorkTime.ToString() },
                 { "rosterLocationId", command.RosterLocationId },
                 { "isPriority", command.IsPriority.ToString() },

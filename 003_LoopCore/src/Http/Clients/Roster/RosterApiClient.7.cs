@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Net.Http;
 using System.Threading;
@@ -72,7 +73,7 @@ namespace Loop.Core.Http.Clients.Roster
             var parameters = new Dictionary<string, string>
             {
                  {"postingID" , timesheetDutyDto.PostingId.ToString()},
-                    {"on" ,  timesheetDutyDto.On?.ToString("yyyy-MM-ddTHH:mm:ssZ") ?? "" },
+                    {"on" ,  timesheetDutyDto.On?.ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture) ?? "" },
                     {"start" ,  timesheetDutyDto.Start },
                     {"shiftID" ,  timesheetDutyDto.ShiftId.ToString() },
                     {"end" ,  timesheetDutyDto.End },
@@ -119,7 +120,7 @@ namespace Loop.Core.Http.Clients.Roster
                 { "lockVersion" , addTimesheetUnavailabilityDto.LockVersion.ToString() },
                 { "duration" , addTimesheetUnavailabilityDto.Duration.ToString() },
                 { "nonEffectiveReasonID" , addTimesheetUnavailabilityDto?.NonEffectiveReasonId?.ToString() },
-                { "from" , addTimesheetUnavailabilityDto?.From.ToString("yyyy-MM-ddTHH:mm:ssZ") },
+                { "from" , addTimesheetUnavailabilityDto?.From.ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture) },
             };
             var response = await PostAsync<AddTimesheetUnavailabilityDto, EmployeeAccessResponse<RosterApiCommandResult>>("EmployeeAccessProxy/Timesheet/AddWebTimesheetNonEffective", addTimesheetUnavailabilityDto, cancellationToken, parameters).ConfigureAwait(false);
             return response?.Result;
@@ -163,9 +164,9 @@ namespace Loop.Core.Http.Clients.Roster
             var parameters = new Dictionary<string, string>
                 {
                     { "dutyID" , editTimesheetDutyDto.DutyId.ToString()},
-                    { "startDate" , editTimesheetDutyDto.StartDate?.ToString("yyyy-MM-ddTHH:mm:ssZ")?? "" },
+                    { "startDate" , editTimesheetDutyDto.StartDate?.ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture)?? "" },
                     { "restTime" , editTimesheetDutyDto.RestTime.ToString() },
-                    { "endDate" , editTimesheetDutyDto.EndDate?.ToString("yyyy-MM-ddTHH:mm:ssZ") ?? "" },
+                    { "endDate" , editTimesheetDutyDto.EndDate?.ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture) ?? "" },
                     { "planChangeNotes" , editTimesheetDutyDto.PlanChangeNotes },
                     { "lockVersion" , editTimesheetDutyDto.LockVersion.ToString() }
                 };
@@ -271,9 +272,9 @@ namespace Loop.Core.Http.Clients.Roster
             var parameters = new Dictionary<string, string>
                 {
                     {"dutyAssignmentID", assignAdvancedOvertimeDto.DutyAssignmentID.ToString()},
-                    {"StartDate", assignAdvancedOvertimeDto.StartDate.ToString("yyyy-MM-ddTHH:mm:ssZ")},
+                    {"StartDate", assignAdvancedOvertimeDto.StartDate.ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture)},
                     {"restTime", assignAdvancedOvertimeDto.RestTime.ToString()},
-                    {"EndDate", assignAdvancedOvertimeDto.EndDate.ToString("yyyy-MM-ddTHH:mm:ssZ")},
+                    {"EndDate", assignAdvancedOvertimeDto.EndDate.ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture)},
                     {"planChangeNotes", assignAdvancedOvertimeDto.PlanChangeNotes},
                     {"lockVersion", assignAdvancedOvertimeDto.LockVersion.ToString()},
                 };
@@ -292,9 +293,9 @@ namespace Loop.Core.Http.Clients.Roster
             var parameters = new Dictionary<string, string>
                 {
                     {"dutyAssignmentID", dutyAssignmentId.ToString()},
-                    {"StartDate", startDate.ToString("yyyy-MM-ddTHH:mm:ssZ")},
+                    {"StartDate", startDate.ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture)},
                     {"restTime", restTime.ToString()},
-                    {"EndDate", endDate.ToString("yyyy-MM-ddTHH:mm:ssZ")},
+                    {"EndDate", endDate.ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture)},
                     {"planChangeNotes", planChangeNotes},
                     {"lockVersion", lockVersion.ToString()},
                 };
