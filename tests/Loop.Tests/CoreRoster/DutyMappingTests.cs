@@ -13,8 +13,10 @@ using Loop.Core.Roster.Models.Personal;
 using Loop.Core.Roster.Models.Users;
 using Loop.Core.Roster.Services.Implementations;
 using Loop.Tests.CoreBase;
+using Newtonsoft.Json;
 using Xunit;
 using AppFeatures = Loop.Core.Features.AppFeatures;
+using Duty = Loop.Core.Roster.Dto.CloudStaffModels.Duty;
 
 namespace Loop.Tests.CoreRoster
 {
@@ -119,6 +121,39 @@ namespace Loop.Tests.CoreRoster
             Assert.False(duties["agency"].CanExpressInterestInBankDuty);
             Assert.True(duties["view"].IsViewOnly);
             Assert.False(duties["view"].BookBankVisible || duties["view"].CanExpressInterestInBankDuty || duties["view"].HasExpressedInterestsForPerson);
+        }
+
+        [Fact]
+        public void AnOvernightBankDutyEndsOnTheNextDay()
+        {
+            var duty = RosterMappers.Duty().MapBankDuties(new[]
+            {
+                new LoopVacantBankDutyDetails { Duty = new EntityReference("night"), OnDate = Day, Start = "20:00", End = "08:00", ViewBankShiftsBehaviour = "DirectBook" }
+            }, Features(f => { }), null, "C1", false).Single();
+
+            Assert.Equal((Day.AddHours(20), Day.AddDays(1).AddHours(8)), (duty.Start, duty.End));
+            Assert.Equal(duty.End, duty.BlockEnd);
+        }
+
+        [Fact]
+        public void ACloudStaffDutyWithoutAVacancyFlagIsMappedAsBooked()
+        {
+            var duty = JsonConvert.DeserializeObject<Duty>(JsonConvert.SerializeObject(new { homeHealthRosterId = 81, onDate = Day, start = Day.AddHours(8), end = Day.AddHours(16) }));
+            var mapper = RosterMappers.Duty();
+
+            Assert.Equal(DutyType.ASSIGNED, ((DutyModel)mapper.MapCloudStaffAssignedDuty(duty, Features(f => { }))).DutyType);
+            Assert.Equal(DutyType.CloudStaff, ((DutyModel)mapper.MapCloudStaffTimesheetAssignedDuty(duty, Features(f => { }))).DutyType);
+        }
+
+        [Fact]
+        public void DutyDetailsWithoutARestTimeAreStillMapped()
+        {
+            var duty = new DutyModel { Id = "1" };
+
+            RosterMappers.Duty().MapAssignedDutyDetails(duty, new AssignedDutyDetails { WorkTime = 450, RequestNotes = new List<Note>() }, Features(f => { }));
+
+            Assert.True(duty.DetailsLoaded);
+            Assert.Equal(0, duty.RestTimeInMinutes);
         }
 
         [Fact]
