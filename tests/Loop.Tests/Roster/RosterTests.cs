@@ -276,6 +276,18 @@ namespace Loop.Tests.Roster
         }
 
         [Fact]
+        public async Task AnEntitlementShowsWhatRemainsOfIt()
+        {
+            var app = await RosterApp.StartAsync();
+
+            var leave = await app.OpenAsync<LeaveLandingSectionViewModel>(NavigationRoutes.LeaveLandingSection);
+            await UntilAsync(() => leave.Entitlements?.Any() == true);
+
+            // A normal entitlement (neither an earned balance nor a made-up one) shows its balance.
+            Assert.True(leave.Entitlements.First().RemainingVisible);
+        }
+
+        [Fact]
         public async Task LeaveEndingBeforeItStartsIsAnsweredAsAWrongTime()
         {
             var app = await RosterApp.StartAsync();
