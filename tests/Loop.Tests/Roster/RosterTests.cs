@@ -150,6 +150,31 @@ namespace Loop.Tests.Roster
         }
 
         [Fact]
+        public async Task ALocationActivityWithoutNotesAndWithAnUnassignedVacancyIsShown()
+        {
+            var day = DateTime.Today.ToString("yyyy-MM-dd");
+            object Duty(string grade, string status, object assignments) => new
+            {
+                shiftShortName = "E", startTime = "07:30", endTime = "15:30", gradeSpecificationName = grade, requirementTypeName = "Primary",
+                fulfillmentStatusName = status, fulfillmentCategoryName = "Mandatory", assignments
+            };
+            var sam = new { personID = 5001, forenames = "Sam", surname = "Taylor", isSameOrgUnit = true, actualDutyStart = day + "T07:30:00", actualDutyEnd = day + "T15:30:00" };
+            var activity = new { activityID = 321, activityName = "Bay A nursing", vacantStatus = "PartiallyFilled", dutys = new[] { Duty("Band 5", "Filled", new[] { sam }), Duty("Band 6", "Vacant", null) } };
+            var site = new { physicalLocationID = 301, physicalLocationName = "Riverside General", validDate = day + "T00:00:00", locations = new[] { new { rosterLocationID = 311, rosterLocationName = "Ward 7 Bay A", locationActivities = new[] { activity } } } };
+            var (_, roster) = await OpenRosterAsync((HttpMethod.Get, "locationroster", HttpStatusCode.OK, JsonConvert.SerializeObject(new
+            {
+                responseObject = new { customers = new[] { new { customer = new { code = "RHT", fullName = "Riverside Health Trust" }, response = new { result = new { sites = new[] { site } } } } } }
+            })));
+
+            roster.SelectedTab = (int)RosterTab.Location;
+            await UntilAsync(() => roster.LocationRosterInitialized);
+
+            var bay = Assert.Single(roster.LocationActivitiesList);
+            Assert.Empty(bay.Activity.Notes);
+            Assert.Equal(new[] { 5001 }, bay.Activity.StaffShortList.Select(person => (int)person.PersonId));
+        }
+
+        [Fact]
         public async Task ExternalCalendarsAreListedAddedInAColourAndRemoved()
         {
             var (app, roster) = await OpenRosterAsync();
