@@ -157,6 +157,23 @@ namespace Loop.Tests.CoreRoster
         }
 
         [Fact]
+        public async Task AnAffectedDutysInstructionIsSentInWellFormedXml()
+        {
+            await Get<ICacheService>().EmptyAsync(new CachePolicyProvider().HealthRosterUserDetails().Key);
+            _api.On(HttpMethod.Get, "userdetails", JsonConvert.SerializeObject(new { responseObject = new { customers = new[] { new { response = new { result = new { personId = 5001 } } } } } }))
+                .On(HttpMethod.Post, "requestforannualleave", Command(true));
+            var leave = Get<IRequestLeaveService>();
+            var info = leave.GetRequestLeaveInfo(null, null);
+            info.AffectedDuties = new[] { new Loop.Core.Roster.Models.Duties.DutyModel { Id = "41001", Instruction = "Ask Jo's team" } };
+
+            await leave.SubmitLeaveRequestAsync(new Customer(), info, LeaveType.Annual);
+
+            var sent = JsonConvert.DeserializeAnonymousType(_api.RequestsTo("requestforannualleave").Single().Body, new { impactedActivitiesXml = "" });
+            var action = System.Xml.Linq.XDocument.Parse(sent.impactedActivitiesXml).Descendants("ImpactedActivity").Single().Attribute("RecommendedAction");
+            Assert.Equal("Ask Jo's team", action.Value);
+        }
+
+        [Fact]
         public async Task GradesComeFromTheCacheUntilRefreshed()
         {
             await Get<ICacheService>().EmptyAsync(new CachePolicyProvider().HealthRosterGrades().Key);
