@@ -251,7 +251,7 @@ namespace Loop.Tests.Duties
         public async Task LeaveOfThreeWholeDaysIsRequestedForThreeDays()
         {
             var host = await DutiesHost.StartAsync();
-            var request = host.Open<RequestLeaveViewModel>(new NavigationParameters { { NavigationParameterKeys.LeaveType, LeaveType.Annual } });
+            var request = await Xamarin.Essentials.MainThread.InvokeOnMainThreadAsync(() => host.Open<RequestLeaveViewModel>(new NavigationParameters { { NavigationParameterKeys.LeaveType, LeaveType.Annual } }));
             var start = DateTime.Today.AddDays(15);
 
             // Tapped again until the entitlement's dates are in (before, a tap does nothing).
