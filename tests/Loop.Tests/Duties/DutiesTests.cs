@@ -148,6 +148,22 @@ namespace Loop.Tests.Duties
         }
 
         [Fact]
+        public async Task CancellingAgainWithoutAReasonAsksForOneAgain()
+        {
+            var host = await DutiesHost.StartAsync();
+            var duty = new DutyModel { Id = "45003", CanCancelBooking = true };
+            var cancel = host.Open<CancelDutyPopUpViewModel>(new NavigationParameters { { NavigationParameterKeys.BankDuty, duty } });
+            await AuthHost.UntilAsync(() => cancel.SelectedReasonName != null && !cancel.IsBusy);
+            var (route, told) = await host.OpensAsync(cancel.CancelBookingCommand);
+            Assert.Equal(NavigationRoutes.ValidationErrorPopup, route);
+
+            // The validation popup closes, handing the duty back, and cancel is tapped again.
+            cancel.OnNavigatedTo(GroupsHost.Back(new NavigationParameters { { NavigationParameterKeys.Data, told.GetValue<DutyModel>(NavigationParameterKeys.Data) } }));
+            Assert.Equal(NavigationRoutes.ValidationErrorPopup, (await host.OpensAsync(cancel.CancelBookingCommand)).Route);
+            Assert.Equal("Select", cancel.SelectedReasonName);
+        }
+
+        [Fact]
         public async Task ABlockIsBookedOnceConfirmed()
         {
             var host = await DutiesHost.StartAsync();
