@@ -149,6 +149,19 @@ namespace Loop.Tests.Groups
         }
 
         [Fact]
+        public async Task MuteSettingsThatFailToLoadLeaveThePageToBeSaved()
+        {
+            _host.Answer(HttpMethod.Get, "MuteSettings", "", System.Net.HttpStatusCode.InternalServerError);
+            var viewModel = _host.Open<MuteSettingsViewModel>(new NavigationParameters { { NavigationParameterKeys.SelectedGroupId, 201 } });
+            await UntilAsync(() => !viewModel.IsBusy && _host.RequestsTo("MuteSettings").Any());
+
+            viewModel.AreWeekendsMuted = true;
+            await RunAsync(viewModel.SaveCommand, () => _host.Navigation.WentBack.Any());
+
+            Assert.Contains("\"WeekendMuted\":true", _host.Requests.Single(r => r.Method == HttpMethod.Post && r.Path == "MuteSettings").Body);
+        }
+
+        [Fact]
         public async Task LeavingAGroupIsConfirmedBeforeTheActionsHandItOn()
         {
             var actions = _host.Open<GroupActionsPopupViewModel>(new NavigationParameters
