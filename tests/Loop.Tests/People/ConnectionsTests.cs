@@ -112,6 +112,19 @@ namespace Loop.Tests.People
         }
 
         [Fact]
+        public async Task ScrollingTheBlockedListOnAsksForTheNextPage()
+        {
+            var app = await PeopleApp.StartAsync();
+            var list = await OpenListAsync<BlockedConnectionsViewModel>(app, NavigationRoutes.BlockedConnections, 1);
+
+            // Pages of one, so the first page was full and the end of the list asks for more.
+            list.NumberOfItemsToFetch = 1;
+            await app.RunAsync(list.RemainingItemsThresholdReachedCommand, () => !list.IsBusy);
+
+            Assert.Equal("Riley Quinn", list.Connections.Single().Name);
+        }
+
+        [Fact]
         public async Task SearchingBlockedPeopleSearchesTheBlockedList()
         {
             var app = await PeopleApp.StartAsync();
