@@ -46,7 +46,7 @@ namespace Loop.App.ViewModels.Connections
         {
             IsBusy = true;
 
-            var skip = refresh ? 0 : Connections.Count;
+            var skip = refresh ? 0 : Connections.Count / NumberOfItemsToFetch;
             var connections = await ConnectionsService.GetProfileConnectionsAsync(_profileId, skip, NumberOfItemsToFetch, SearchTerm,
                 GetCancellationToken(nameof(GetItemsAsync)));
 
