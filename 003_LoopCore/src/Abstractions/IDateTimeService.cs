@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using Loop.Core.Common;
 using Loop.Core.Roster.Models.Calendar;
 
@@ -22,6 +23,8 @@ namespace Loop.Core.Abstractions
         List<RangedCalendarMonth> GetCalendarDateRange(DateTime dateFrom, DateTime dateTo, bool isCallFromPersonalRosterOrCalendarService = false, bool isCallFromRequestDutyService = false);
 
         DayOfWeek GetStartDayOfWeekFromHealthRoster();
+
+        Task SetStartDayOfWeekFromHealthRoster();
 
         RangedCalendarMonth CreateRangedCalendarMonth(DateTime date, bool isCallFromPersonalRosterOrCalendarService = false, bool isCallFromRequestDutyService = false);
 
