@@ -177,6 +177,7 @@ namespace Loop.Core.Roster.Services.Implementations
             // The calendar grid can start before the first of the month and end after its last
             // day. The six seven-day fetches from 'from' cover 42 days, which is enough for any
             // month laid out in full weeks.
+            await _dateTimeService.SetStartDayOfWeekFromHealthRoster().ConfigureAwait(false);
             List<RangedCalendarMonth> dateRange = _dateTimeService.GetCalendarDateRange(targetMonth, targetMonth, true);
             // When no date range comes back, both ends fall back to today, so the month loads
             // starting at today rather than throwing.
