@@ -70,8 +70,6 @@ namespace Loop.Presentation.Swaps.SwapsWeek
             Setup(presenter, navigator);
             Presenter.SetLoadingState();
 
-            StartDayOfWeek = _dateTimeService.GetStartDayOfWeekFromHealthRoster();
-
             SelectCandidateCommand = new AsyncCommand<PotentialSwapCandidate>(SelectCandidateAsync, _ => CanNavigate).ObservesProperty(() => CanNavigate);
             FilterCommand = new AsyncCommand(() => Navigator.NavigateToFilterSwapCandidateDutiesPage(_selectedCustomer, WeekStart, WeekEnd, _assignmentUnit, _previousUnit, _swapCandidateSearchFiltering.SelectedFilters), () => CanNavigate).ObservesProperty(() => CanNavigate);
             CancelCommand = new AsyncCommand(CancelAsync, () => CanNavigate).ObservesProperty(() => CanNavigate);
@@ -87,7 +85,7 @@ namespace Loop.Presentation.Swaps.SwapsWeek
 
         public IAsyncCommand CancelCommand { get; }
 
-        public DayOfWeek StartDayOfWeek { get; }
+        public DayOfWeek StartDayOfWeek { get; private set; }
 
         public DateTime WeekStart
         {
@@ -135,6 +133,8 @@ namespace Loop.Presentation.Swaps.SwapsWeek
 
             if (parameters.GetNavigationMode() == NavigationMode.New)
             {
+                await _dateTimeService.SetStartDayOfWeekFromHealthRoster();
+                StartDayOfWeek = _dateTimeService.GetStartDayOfWeekFromHealthRoster();
                 parameters.TryGetValue(NavigationParameterKeys.SelectedDuty, out IRosterItem selectedDuty);
                 parameters.TryGetValue(NavigationParameterKeys.SelectedDate, out DateTime? selectedDate);
                 await StartSearchAsync(selectedDuty as DutyModel, selectedDate ?? selectedDuty?.Date ?? DateTime.Today);
