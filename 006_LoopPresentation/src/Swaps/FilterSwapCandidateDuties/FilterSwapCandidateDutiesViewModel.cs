@@ -55,7 +55,6 @@ namespace Loop.Presentation.Swaps.FilterSwapCandidateDuties
             Presenter.SetLoadingState();
 
             InitializeDefaultFilterSettings();
-            StartDayOfWeek = _dateTimeService.GetStartDayOfWeekFromHealthRoster();
             // These unbounded limits apply until GetOrgUnitSwapDates returns a range that passes
             // its checks.
             MinDate = DateTime.MinValue;
@@ -315,6 +314,8 @@ namespace Loop.Presentation.Swaps.FilterSwapCandidateDuties
                 parameters.TryGetValue(NavigationParameterKeys.PreviousUnit, out PersonPostingsModel previousUnit))
             {
                 Customer = customer;
+                await _dateTimeService.SetStartDayOfWeekFromHealthRoster();
+                StartDayOfWeek = _dateTimeService.GetStartDayOfWeekFromHealthRoster();
                 StartDate = startDate;
                 EndDate = endDate;
                 OnPropertyChanged(nameof(CanFilterByGrade));
