@@ -93,9 +93,6 @@ namespace Loop.App.ViewModels.RecordAvailability
                                                                "DeleteAvailabilityAsync",
                                                                "ConfirmDeleteAvailabilityAsync"
                                                            });
-            
-            // Read once at construction; it is not refreshed while the view model lives.
-            StartDayOfWeek = _dateTimeService.GetStartDayOfWeekFromHealthRoster();
         }
 
         #endregion
@@ -312,6 +309,9 @@ namespace Loop.App.ViewModels.RecordAvailability
                 }
             } else if(NavigationParametersExtensions.GetNavigationMode(parameters) == NavigationMode.New)
             {
+                await _dateTimeService.SetStartDayOfWeekFromHealthRoster();
+                StartDayOfWeek = _dateTimeService.GetStartDayOfWeekFromHealthRoster();
+
                 if(parameters.TryGetValue<IRosterItem>(NavigationParameterKeys.RecordedAvailability,
                                                  out var availability))
                 {
