@@ -8,6 +8,7 @@ using Loop.Core.Roster.Dto.EmployeeAccess.Swaps;
 using Loop.Core.Roster.Models.Duties;
 using Loop.Core.Roster.Models.Swaps.SwapsPotentialCandidates;
 using Loop.Core.Roster.Services;
+using Loop.Core.Services;
 using Loop.Core.Abstractions;
 using Loop.Framework.Core.Navigation;
 using Loop.Presentation;
@@ -47,7 +48,7 @@ namespace Loop.Tests.Presentation
             var roster = RosterServices.Build(_api);
             services.AddSingleton(roster.GetRequiredService<ISwapService>());
             services.AddSingleton(roster.GetRequiredService<IUserRosterService>());
-            services.AddSingleton(roster.GetRequiredService<IDateTimeService>());
+            services.AddSingleton<IDateTimeService>(p => new DateTimeService(roster.GetRequiredService<ILocalizationService>(), p.GetRequiredService<ICustomerService>(), roster.GetRequiredService<IHealthRosterSettingsService>()));
             services.AddTransient(_ => roster.GetRequiredService<ISwapCandidateSearchFiltering>());
             services.AddSingleton<ISwapCandidateSearchGroupingService, SwapCandidateSearchGroupingService>();
             services.AddSingleton<ICustomerService>(new PresentationApp.SelectedCustomer("11.5.1000.0", features => features.CanSwapSwaps.IsEnabled = true));
