@@ -280,6 +280,19 @@ namespace Loop.Tests.Roster
         }
 
         [Fact]
+        public async Task TheSwapsWeekStartsOnTheFirstDayOfWeekOfTheRosterSettings()
+        {
+            // Reference data comes through one OData route; its settings start the week on Sunday.
+            var settings = JsonConvert.SerializeObject(new { value = new[] { new { settingType = 1, settingValue = "Sunday" } } });
+            var app = await RosterApp.StartAsync((HttpMethod.Get, "odata", HttpStatusCode.OK, JsonConvert.SerializeObject(new { responseObject = new[] { settings } })));
+
+            var week = await app.OpenAsync<SwapsWeekViewModel>("SwapsWeekPage", new NavigationParameters { { PresentationKeys.SelectedDate, new DateTime(2026, 12, 16) } });
+            await UntilAsync(() => week.WeekStart != default);
+
+            Assert.Equal(new DateTime(2026, 12, 13), week.WeekStart);
+        }
+
+        [Fact]
         public async Task LeaveShowsTheEntitlementsTheirEpisodesAndColleaguesLeave()
         {
             var app = await RosterApp.StartAsync();
