@@ -150,6 +150,31 @@ namespace Loop.Tests.Roster
         }
 
         [Fact]
+        public async Task ALocationActivityWithoutNotesAndWithAnUnassignedVacancyIsShown()
+        {
+            var day = DateTime.Today.ToString("yyyy-MM-dd");
+            object Duty(string grade, string status, object assignments) => new
+            {
+                shiftShortName = "E", startTime = "07:30", endTime = "15:30", gradeSpecificationName = grade, requirementTypeName = "Primary",
+                fulfillmentStatusName = status, fulfillmentCategoryName = "Mandatory", assignments
+            };
+            var sam = new { personID = 5001, forenames = "Sam", surname = "Taylor", isSameOrgUnit = true, actualDutyStart = day + "T07:30:00", actualDutyEnd = day + "T15:30:00" };
+            var activity = new { activityID = 321, activityName = "Bay A nursing", vacantStatus = "PartiallyFilled", dutys = new[] { Duty("Band 5", "Filled", new[] { sam }), Duty("Band 6", "Vacant", null) } };
+            var site = new { physicalLocationID = 301, physicalLocationName = "Riverside General", validDate = day + "T00:00:00", locations = new[] { new { rosterLocationID = 311, rosterLocationName = "Ward 7 Bay A", locationActivities = new[] { activity } } } };
+            var (_, roster) = await OpenRosterAsync((HttpMethod.Get, "locationroster", HttpStatusCode.OK, JsonConvert.SerializeObject(new
+            {
+                responseObject = new { customers = new[] { new { customer = new { code = "RHT", fullName = "Riverside Health Trust" }, response = new { result = new { sites = new[] { site } } } } } }
+            })));
+
+            roster.SelectedTab = (int)RosterTab.Location;
+            await UntilAsync(() => roster.LocationRosterInitialized);
+
+            var bay = Assert.Single(roster.LocationActivitiesList);
+            Assert.Empty(bay.Activity.Notes);
+            Assert.Equal(new[] { 5001 }, bay.Activity.StaffShortList.Select(person => (int)person.PersonId));
+        }
+
+        [Fact]
         public async Task ExternalCalendarsAreListedAddedInAColourAndRemoved()
         {
             var (app, roster) = await OpenRosterAsync();
@@ -182,6 +207,22 @@ namespace Loop.Tests.Roster
             var remove = await app.RunToAsync<RemoveExternalCalendarPopupViewModel>(edit.RemoveExternalCalendarPopUpCommand);
             await app.OnMainThread(() => remove.RemoveExternalCalendar());
             Assert.False(app.Current is RemoveExternalCalendarPopupViewModel);
+        }
+
+        [Fact]
+        public async Task AnHttpsCalendarLinkKeepsTheCaseOfItsPathAndQuery()
+        {
+            var (app, roster) = await OpenRosterAsync();
+            var calendars = await app.RunToAsync<CalendarsPopupViewModel>(roster.CalendarsCommand);
+            await UntilAsync(() => calendars.Calendars?.Any() == true);
+
+            var add = await app.RunToAsync<AddExternalCalendarPopupViewModel>(calendars.AddExternalCalendarCommand);
+            add.CalendarName = "Night shifts club";
+            add.CalendarLink = "HTTPS://Cal.Example.net/Night-Club.ics?token=Ab9Z";
+            await app.OnMainThread(() => add.AddExternalCalendar());
+
+            Assert.True(add.CalendarAdded);
+            Assert.Equal("https://cal.example.net/Night-Club.ics?token=Ab9Z", add.CalendarLink);
         }
 
         [Fact]
@@ -239,6 +280,19 @@ namespace Loop.Tests.Roster
         }
 
         [Fact]
+        public async Task TheSwapsWeekStartsOnTheFirstDayOfWeekOfTheRosterSettings()
+        {
+            // Reference data comes through one OData route; its settings start the week on Sunday.
+            var settings = JsonConvert.SerializeObject(new { value = new[] { new { settingType = 1, settingValue = "Sunday" } } });
+            var app = await RosterApp.StartAsync((HttpMethod.Get, "odata", HttpStatusCode.OK, JsonConvert.SerializeObject(new { responseObject = new[] { settings } })));
+
+            var week = await app.OpenAsync<SwapsWeekViewModel>("SwapsWeekPage", new NavigationParameters { { PresentationKeys.SelectedDate, new DateTime(2026, 12, 16) } });
+            await UntilAsync(() => week.WeekStart != default);
+
+            Assert.Equal(new DateTime(2026, 12, 13), week.WeekStart);
+        }
+
+        [Fact]
         public async Task LeaveShowsTheEntitlementsTheirEpisodesAndColleaguesLeave()
         {
             var app = await RosterApp.StartAsync();
@@ -257,6 +311,18 @@ namespace Loop.Tests.Roster
             var confirm = await app.RunToAsync<ConfirmRemoveEpisodePopupViewModel>(details.RemoveEpisodeCommand, details.Episodes.Single(episode => !episode.CanBeCancelled));
             await app.RunToAsync<LeaveEntitlementDetailsViewModel>(confirm.ConfirmCommand);
             await UntilAsync(() => !details.IsBusy);
+        }
+
+        [Fact]
+        public async Task AnEntitlementShowsWhatRemainsOfIt()
+        {
+            var app = await RosterApp.StartAsync();
+
+            var leave = await app.OpenAsync<LeaveLandingSectionViewModel>(NavigationRoutes.LeaveLandingSection);
+            await UntilAsync(() => leave.Entitlements?.Any() == true);
+
+            // A normal entitlement (neither an earned balance nor a made-up one) shows its balance.
+            Assert.True(leave.Entitlements.First().RemainingVisible);
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Loop.App.Utilities;
@@ -56,6 +57,23 @@ namespace Loop.Tests.Social
         }
 
         [Fact]
+        public async Task A_group_post_whose_details_come_without_comments_is_shown_with_none()
+        {
+            _host.Api.On(HttpMethod.Get, "groupuserposts/getgrouppostdetails/801", @"{ ""GroupSummaryDto"": { ""Id"": 201, ""Name"": ""Ward 7 Team"" },
+                ""GroupPostDto"": { ""PostId"": 801, ""Body"": ""Handover moved"", ""Author"": { ""Id"": 1002, ""displayName"": ""Alex Morgan"" } } }");
+            var comments = _host.Open<PostCommentsViewModel>(new NavigationParameters
+            {
+                { NavigationParameterKeys.PostId, 801 },
+                { NavigationParameterKeys.CommentsPostType, CommentsPostType.Group }
+            });
+
+            await AuthHost.UntilAsync(() => comments.Post != null && !comments.IsBusy);
+
+            Assert.Equal("Handover moved", FeedPostContent.Body(comments.Post.PostDto));
+            Assert.Empty(comments.Comments);
+        }
+
+        [Fact]
         public async Task An_empty_post_is_refused_and_a_written_one_is_posted_on_the_users_own_timeline()
         {
             _host.Api.On(HttpMethod.Post, "ProfilePosts", @"{ ""ID"": 503, ""Content"": ""Hello ward 7"", ""AuthorProfileId"": 1001 }");
@@ -70,6 +88,26 @@ namespace Loop.Tests.Social
 
             Assert.Contains("\"Content\":\"Hello ward 7\"", _host.Api.RequestsTo("ProfilePosts").Single().Body);
             Assert.True(_host.Navigation.WentBack.Single().GetValue<bool>(NavigationParameterKeys.RefreshNewsfeed));
+        }
+
+        [Theory]
+        [InlineData(TimelineType.Page, "PUT", "PagePosts/Put/301")]
+        [InlineData(TimelineType.Group, "POST", "GroupPosts")]
+        public async Task A_page_or_group_post_the_server_refuses_shows_the_error_and_the_screen_stays(TimelineType timelineType, string method, string path)
+        {
+            _host.Api.On(new HttpMethod(method), path, "", HttpStatusCode.InternalServerError);
+            var createPost = _host.Open<CreatePostViewModel>(new NavigationParameters
+            {
+                { NavigationParameterKeys.TimelineType, timelineType },
+                { NavigationParameterKeys.TimelineId, 301 }
+            });
+
+            createPost.Text = "Hello ward 7";
+            await _host.OpensAsync(createPost.AcceptCommand);
+
+            Assert.Contains("Hello ward 7", _host.Api.RequestsTo(path).Single().Body);
+            Assert.Equal(NavigationRoutes.ErrorPopup, _host.LastOpened.Route);
+            Assert.Empty(_host.Navigation.WentBack);
         }
 
         [Fact]

@@ -93,9 +93,6 @@ namespace Loop.App.ViewModels.RecordAvailability
                                                                "DeleteAvailabilityAsync",
                                                                "ConfirmDeleteAvailabilityAsync"
                                                            });
-            
-            // Read once at construction; it is not refreshed while the view model lives.
-            StartDayOfWeek = _dateTimeService.GetStartDayOfWeekFromHealthRoster();
         }
 
         #endregion
@@ -265,7 +262,7 @@ namespace Loop.App.ViewModels.RecordAvailability
                     MinimumDate = DateTime.Today;
                 }
 
-                Date = DateTime.UtcNow;
+                Date = DateTime.Now;
             }
 
             // A fallback end of 23:59 with StartTime at zero. Selecting a type later replaces both
@@ -312,6 +309,9 @@ namespace Loop.App.ViewModels.RecordAvailability
                 }
             } else if(NavigationParametersExtensions.GetNavigationMode(parameters) == NavigationMode.New)
             {
+                await _dateTimeService.SetStartDayOfWeekFromHealthRoster();
+                StartDayOfWeek = _dateTimeService.GetStartDayOfWeekFromHealthRoster();
+
                 if(parameters.TryGetValue<IRosterItem>(NavigationParameterKeys.RecordedAvailability,
                                                  out var availability))
                 {

@@ -84,9 +84,9 @@ namespace Loop.Core.Social.Groups
                 return _queryHandler.FromResult(groups);   
             }
       
-            // When the member query fails, the result is built from the invite query's outcome and
+            // When the member query fails, the result is built from the member query's outcome and
             // converted to the grouped type.
-            return _queryHandler.FromResult<List<ApiGroup>, IList<GroupsGroup>>(latestGroupInvites);
+            return _queryHandler.FromResult<List<ApiGroup>, IList<GroupsGroup>>(myGroups);
         }
 
         public async Task<QueryResult<List<ApiGroup>>> GetGroupsAsync(GroupMembershipStatus[] status, int skip = 0, int take = 20, string startsWith = "", CancellationToken? cancellationToken = null)
@@ -296,8 +296,13 @@ namespace Loop.Core.Social.Groups
                 }
             }
 
-            // The feed item is built from local data even when the create call did not return a
-            // post. In that case PostId is -1 and Created falls back to the device's local time.
+            if (!result.IsSuccess)
+            {
+                return new CommandResult<IFeedPost>(null, result.Errors, result.Exception);
+            }
+
+            // The feed item is built from local data only after a successful create; when the call
+            // returned no post, PostId is -1 and Created falls back to the device's local time.
             var feedPost = new GroupPostDto
             {
                 PostId = result.Data?.ID ?? -1,

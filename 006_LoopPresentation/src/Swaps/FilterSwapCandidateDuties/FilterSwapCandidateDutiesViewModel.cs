@@ -55,7 +55,6 @@ namespace Loop.Presentation.Swaps.FilterSwapCandidateDuties
             Presenter.SetLoadingState();
 
             InitializeDefaultFilterSettings();
-            StartDayOfWeek = _dateTimeService.GetStartDayOfWeekFromHealthRoster();
             // These unbounded limits apply until GetOrgUnitSwapDates returns a range that passes
             // its checks.
             MinDate = DateTime.MinValue;
@@ -315,6 +314,8 @@ namespace Loop.Presentation.Swaps.FilterSwapCandidateDuties
                 parameters.TryGetValue(NavigationParameterKeys.PreviousUnit, out PersonPostingsModel previousUnit))
             {
                 Customer = customer;
+                await _dateTimeService.SetStartDayOfWeekFromHealthRoster();
+                StartDayOfWeek = _dateTimeService.GetStartDayOfWeekFromHealthRoster();
                 StartDate = startDate;
                 EndDate = endDate;
                 OnPropertyChanged(nameof(CanFilterByGrade));
@@ -419,6 +420,11 @@ namespace Loop.Presentation.Swaps.FilterSwapCandidateDuties
                 return;
             }
             FilterDetails filterOptions = await GetFilterOptions(SelectedUnitId);
+            if (filterOptions == null)
+            {
+                IsBusy = false;
+                return;
+            }
 
             // Each filter type maps to its own option list. Any other type gets an empty list.
             IEnumerable<KeyValue> filterSettingOptions = filterSettingType switch
@@ -462,11 +468,11 @@ namespace Loop.Presentation.Swaps.FilterSwapCandidateDuties
 
             var filterOptions = filterSettingType switch
             {
-                SwapCandidateDutiesFilterSettingType.Team => FilterOptions.Teams,
-                SwapCandidateDutiesFilterSettingType.Grade => FilterOptions.Grades,
-                SwapCandidateDutiesFilterSettingType.GradeType => FilterOptions.GradeTypes,
-                SwapCandidateDutiesFilterSettingType.ShiftType => FilterOptions.ShiftTypes,
-                SwapCandidateDutiesFilterSettingType.Location => FilterOptions.Locations,
+                SwapCandidateDutiesFilterSettingType.Team => FilterOptions?.Teams,
+                SwapCandidateDutiesFilterSettingType.Grade => FilterOptions?.Grades,
+                SwapCandidateDutiesFilterSettingType.GradeType => FilterOptions?.GradeTypes,
+                SwapCandidateDutiesFilterSettingType.ShiftType => FilterOptions?.ShiftTypes,
+                SwapCandidateDutiesFilterSettingType.Location => FilterOptions?.Locations,
                 _ => null
             };
 
