@@ -31,7 +31,7 @@ namespace Loop.App.Views.Roster.Duties
         /// <summary>
         /// The icons of the duty's header.
         /// </summary>
-        private sealed class bt
+        private sealed class DutyIconDataTemplate
         {
             internal object[] parentValues;
             internal AvailableDutyView root;
@@ -42,7 +42,7 @@ namespace Loop.App.Views.Roster.Duties
         /// <summary>
         /// The duty's details with the request button, when it is opened.
         /// </summary>
-        private sealed class bu
+        private sealed class ExpandedContentDataTemplate
         {
             internal object[] parentValues;
             internal AvailableDutyView root;
@@ -147,7 +147,7 @@ namespace Loop.App.Views.Roster.Duties
             Grid.SetRow(DutyIconsContainer, 0);
             Grid.SetColumn(DutyIconsContainer, 2);
             var dutyIconTemplate = new DataTemplate();
-            ((IDataTemplate)dutyIconTemplate).LoadTemplate = new bt
+            ((IDataTemplate)dutyIconTemplate).LoadTemplate = new DutyIconDataTemplate
             {
                 parentValues = new object[] { dutyIconTemplate, DutyIconsContainer, headerGrid, headerLayout, expander, this },
                 root = this
@@ -239,7 +239,7 @@ namespace Loop.App.Views.Roster.Duties
             expander.Header = headerLayout;
 
             var contentTemplate = new DataTemplate();
-            ((IDataTemplate)contentTemplate).LoadTemplate = new bu
+            ((IDataTemplate)contentTemplate).LoadTemplate = new ExpandedContentDataTemplate
             {
                 parentValues = new object[] { contentTemplate, expander, this },
                 root = this

@@ -6,7 +6,7 @@ namespace Loop.App.Views.Roster.Duties
 {
     public partial class LocationDutyView : ContentView
     {
-        private sealed partial class cc
+        private sealed partial class CompiledDutyNoteTemplate
         {
             /// <summary>
             /// Builds a fresh view tree on every call, as a DataTemplate factory does, so each note

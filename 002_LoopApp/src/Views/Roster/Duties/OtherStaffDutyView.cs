@@ -10,7 +10,7 @@ namespace Loop.App.Views.Roster.Duties {
 
     public partial class OtherStaffDutyView : ContentView {
 
-        private sealed partial class cf {
+        private sealed partial class ExpandedContentTemplate {
 
             internal object LoadDataTemplate() {
                 var container = new StackLayout();
@@ -93,7 +93,7 @@ namespace Loop.App.Views.Roster.Duties {
                 // chain with the template, its layout, the scroller and the container prepended,
                 // so resource lookups from each staff item climb through this card before reaching
                 // the parent values.
-                var staffTemplateLoader = new cg();
+                var staffTemplateLoader = new AssignedStaffMemberTemplate();
                 staffTemplateLoader.parentValues = WithParentValues(staffTemplate, assignedStaffContainer, staffScroller, container);
                 // Only a factory is stored here; the item template is built again for every entry
                 // in AssignedStaff when the bindable layout creates items, not once now.
@@ -141,7 +141,7 @@ namespace Loop.App.Views.Roster.Duties {
                 var serviceProvider = new XamlServiceProvider();
                 serviceProvider.Add(typeof(IProvideValueTarget), valueTarget);
                 serviceProvider.Add(typeof(IReferenceProvider), valueTarget);
-                serviceProvider.Add(typeof(IXamlTypeResolver), new XamlTypeResolver(CreateNamespaceResolver(), typeof(cf).GetTypeInfo().Assembly));
+                serviceProvider.Add(typeof(IXamlTypeResolver), new XamlTypeResolver(CreateNamespaceResolver(), typeof(ExpandedContentTemplate).GetTypeInfo().Assembly));
                 serviceProvider.Add(typeof(IXmlLineInfoProvider), new XmlLineInfoProvider(new XmlLineInfo(line, column)));
                 return extension.ProvideValue(serviceProvider);
             }

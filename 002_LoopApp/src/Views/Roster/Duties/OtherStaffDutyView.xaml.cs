@@ -15,16 +15,16 @@ namespace Loop.App.Views.Roster.Duties
             // The staff of the duty stand by name in its header, and with their details when the
             // duty is opened (work time, rest time, staff).
             BindableLayout.SetItemTemplate(AssignedStaffStrip, LoadDataTemplate());
-            DutyExpander.ContentTemplate = new DataTemplate(() => new cf { root = this, parentValues = new object[] { DutyExpander, this } }.LoadDataTemplate());
+            DutyExpander.ContentTemplate = new DataTemplate(() => new ExpandedContentTemplate { root = this, parentValues = new object[] { DutyExpander, this } }.LoadDataTemplate());
         }
 
-        private sealed partial class cf
+        private sealed partial class ExpandedContentTemplate
         {
             internal OtherStaffDutyView root;
             internal object[] parentValues;
         }
 
-        private sealed class cg
+        private sealed class AssignedStaffMemberTemplate
         {
             internal OtherStaffDutyView root;
             internal object[] parentValues;

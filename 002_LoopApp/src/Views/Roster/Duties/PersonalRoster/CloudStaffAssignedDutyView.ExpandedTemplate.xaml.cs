@@ -10,7 +10,7 @@ namespace Loop.App.Views.Roster.Duties.PersonalRoster
 {
     public partial class CloudStaffAssignedDutyView : ContentView
     {
-        private sealed partial class dk
+        private sealed partial class ExpandedDutyTemplate
         {
             /// <summary>
             /// Builds the expanded body of one duty. Every binding path is resolved against the
@@ -147,9 +147,9 @@ namespace Loop.App.Views.Roster.Duties.PersonalRoster
                 var iconKeysContainer = new StackLayout { StyleId = "IconKeysContainer" };
                 iconKeysContainer.SetBinding(BindableLayout.ItemsSourceProperty, "DutyIcons");
                 FlexLayout.SetBasis(iconKeysContainer, new FlexBasis(1f, true));
-                // Each DataTemplate takes a method group, so a new dl, and below a new dm, builds
-                // a fresh visual tree for every icon or note item.
-                BindableLayout.SetItemTemplate(iconKeysContainer, new DataTemplate(new dl().LoadDataTemplate));
+                // Each DataTemplate takes a method group, so a new IconKeyTemplate, and below a new
+                // DutyNoteTemplate, builds a fresh visual tree for every icon or note item.
+                BindableLayout.SetItemTemplate(iconKeysContainer, new DataTemplate(new IconKeyTemplate().LoadDataTemplate));
                 content.Children.Add(iconKeysContainer);
 
                 var notesLabel = new Label { StyleId = "NotesLabel" };
@@ -164,7 +164,7 @@ namespace Loop.App.Views.Roster.Duties.PersonalRoster
                 // The container hides with HasNotes alongside its header, so an empty notes block
                 // never leaves a stray title.
                 notesContainer.SetBinding(VisualElement.IsVisibleProperty, "HasNotes");
-                BindableLayout.SetItemTemplate(notesContainer, new DataTemplate(new dm().LoadDataTemplate));
+                BindableLayout.SetItemTemplate(notesContainer, new DataTemplate(new DutyNoteTemplate().LoadDataTemplate));
                 content.Children.Add(notesContainer);
 
                 var additionalInformation = new StackLayout

@@ -101,7 +101,7 @@ namespace Loop.App.Views.Roster.Duties.PersonalRoster
 
             internal object LoadDataTemplate()
             {
-                var content = (StackLayout)new dk().LoadDataTemplate();
+                var content = (StackLayout)new ExpandedDutyTemplate().LoadDataTemplate();
                 // The add timesheet button stays hidden where the card's buttons are turned off.
                 if (!root.ActionButtonsVisible && content.Children[0] is Layout<View> details)
                 {
@@ -116,16 +116,16 @@ namespace Loop.App.Views.Roster.Duties.PersonalRoster
             }
         }
 
-        private sealed partial class dk
+        private sealed partial class ExpandedDutyTemplate
         {
         }
 
-        private sealed class dl
+        private sealed class IconKeyTemplate
         {
             internal object LoadDataTemplate() => AssignedDutyView.CreateIconKeyTemplate(IconResource).CreateContent();
         }
 
-        private sealed class dm
+        private sealed class DutyNoteTemplate
         {
             internal object LoadDataTemplate() => AssignedDutyView.CreateDutyNoteTemplate().CreateContent();
         }

@@ -6,7 +6,7 @@ namespace Loop.App.Views.Roster.Duties.PersonalRoster {
     
     public partial class NonEffectiveDutyView : Xamarin.Forms.ContentView {
         
-        private sealed partial class dp {
+        private sealed partial class ExpandedContentTemplate {
             
             /// <summary>
             /// Builds one item's view for a data template; every binding path below resolves
@@ -174,7 +174,7 @@ namespace Loop.App.Views.Roster.Duties.PersonalRoster {
                 iconKeysContainer.SetBinding(VisualElement.IsVisibleProperty, "HasDutyIcons");
                 // The child loader shares this root so lookups made inside nested templates reach
                 // the same page object.
-                var iconKeyTemplateLoader = new dq { root = root };
+                var iconKeyTemplateLoader = new IconKeyTemplate { root = root };
                 var iconKeyTemplate = new DataTemplate(iconKeyTemplateLoader.LoadDataTemplate);
                 // parentValues is set after the DataTemplate is created and before anything uses
                 // it. Templates load lazily, so the loader must receive its parents before the
@@ -193,7 +193,7 @@ namespace Loop.App.Views.Roster.Duties.PersonalRoster {
                 notesContainer.SetBinding(BindableLayout.ItemsSourceProperty, "Notes");
                 FlexLayout.SetBasis(notesContainer, new FlexBasis(1f, true));
                 notesContainer.SetBinding(VisualElement.IsVisibleProperty, "HasNotes");
-                var noteTemplateLoader = new dr { root = root };
+                var noteTemplateLoader = new DutyNoteTemplate { root = root };
                 var noteTemplate = new DataTemplate(noteTemplateLoader.LoadDataTemplate);
                 noteTemplateLoader.parentValues = WithParents(noteTemplate, notesContainer, layout);
                 BindableLayout.SetItemTemplate(notesContainer, noteTemplate);

@@ -12,7 +12,7 @@ namespace Loop.App.Views.Roster.Duties.PersonalRoster
 
             // The expanded part (work time, unit, duration, icon key, notes and the timesheet
             // buttons) is built for the item when the card opens.
-            DutyExpander.ContentTemplate = new DataTemplate(new dp { root = this, parentValues = new object[] { DutyExpander, this } }.LoadDataTemplate);
+            DutyExpander.ContentTemplate = new DataTemplate(new ExpandedContentTemplate { root = this, parentValues = new object[] { DutyExpander, this } }.LoadDataTemplate);
         }
 
         /// <summary>
@@ -28,16 +28,16 @@ namespace Loop.App.Views.Roster.Duties.PersonalRoster
         public static readonly BindableProperty HasLineSeparatorProperty = BindableProperty.Create(nameof(HasLineSeparator), typeof(bool), typeof(NonEffectiveDutyView), defaultValue: true, defaultBindingMode: BindingMode.OneWay);
 
         /// <summary>
-        /// The expanded content; its icon key rows (dq) and notes (dr) come from the view's own
-        /// templates.
+        /// The expanded content; its icon key rows (IconKeyTemplate) and notes (DutyNoteTemplate)
+        /// come from the view's own templates.
         /// </summary>
-        private sealed partial class dp
+        private sealed partial class ExpandedContentTemplate
         {
             internal NonEffectiveDutyView root;
             internal object[] parentValues;
         }
 
-        private sealed class dq
+        private sealed class IconKeyTemplate
         {
             internal NonEffectiveDutyView root;
             internal object[] parentValues;
@@ -45,7 +45,7 @@ namespace Loop.App.Views.Roster.Duties.PersonalRoster
             internal object LoadDataTemplate() => root.CreateIconKeyTemplate().CreateContent();
         }
 
-        private sealed class dr
+        private sealed class DutyNoteTemplate
         {
             internal NonEffectiveDutyView root;
             internal object[] parentValues;
