@@ -13,7 +13,7 @@ namespace Loop.App.Views.CallOuts
             InitializeComponent();
         }
 
-        private sealed partial class fk
+        private sealed partial class CallOutTemplate
         {
             internal object LoadDataTemplate()
             {
