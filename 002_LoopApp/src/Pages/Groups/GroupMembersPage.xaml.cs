@@ -79,7 +79,7 @@ namespace Loop.App.Pages.Groups
             tabButtonStyle.Setters.Add(new Setter { Property = Button.CornerRadiusProperty, Value = 15 });
             resources.Add("TabButtonStyle", tabButtonStyle);
 
-            var memberTemplateLoader = new cge { root = this };
+            var memberTemplateLoader = new GroupMemberTemplate { root = this };
             var groupMemberTemplate = new DataTemplate(memberTemplateLoader.LoadDataTemplate);
             memberTemplateLoader.parentValues = new object[] { groupMemberTemplate, resources, this };
             resources.Add("GroupMemberDataTemplate", groupMemberTemplate);
@@ -244,7 +244,7 @@ namespace Loop.App.Pages.Groups
         /// Builds a member's row for the members' and admins' lists; a tap hands the member to the
         /// view model's select command.
         /// </summary>
-        private sealed class cge
+        private sealed class GroupMemberTemplate
         {
             internal GroupMembersPage root;
             internal object[] parentValues;

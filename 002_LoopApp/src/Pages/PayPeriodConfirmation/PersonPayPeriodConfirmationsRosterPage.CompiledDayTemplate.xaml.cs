@@ -9,7 +9,7 @@ using Loop.App.Views.Roster.Duties.PersonalRoster;
 namespace Loop.App.Pages.PayPeriodConfirmation {
     public partial class PersonPayPeriodConfirmationsRosterPage : BaseContentPage {
 
-        private sealed partial class ccb {
+        private sealed partial class AssignedGroupedDutyTemplate {
 
             /// <summary>
             /// Builds one day group: header, empty message, then the assigned duty, in that order

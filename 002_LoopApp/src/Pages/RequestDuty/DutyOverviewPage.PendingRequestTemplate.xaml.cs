@@ -12,7 +12,7 @@ namespace Loop.App.Pages.RequestDuty
 {
 	public partial class DutyOverviewPage : Loop.App.Pages.BaseContentPage
 	{
-		private sealed partial class cbj
+		private sealed partial class PendingRequestGroupedDutyTemplate
 		{
 			internal object LoadDataTemplate()
 			{

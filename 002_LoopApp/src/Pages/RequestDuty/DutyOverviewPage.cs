@@ -9,7 +9,7 @@ namespace Loop.App.Pages.RequestDuty
 {
 	public partial class DutyOverviewPage : BaseContentPage
 	{
-		private sealed partial class cbh
+		private sealed partial class NonEffectiveGroupedDutyTemplate
 		{
 			internal object LoadDataTemplate()
 			{

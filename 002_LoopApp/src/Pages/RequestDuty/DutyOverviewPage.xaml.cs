@@ -24,18 +24,18 @@ namespace Loop.App.Pages.RequestDuty
             {
                 AssignedDutyDataTemplate = assigned,
                 CloudStaffAssignedDutyDataTemplate = assigned,
-                NonEffectiveDataTemplate = new DataTemplate(() => new cbh { parentValues = new object[] { this } }.LoadDataTemplate()),
-                PendingRequestDataTemplate = new DataTemplate(() => new cbj { parentValues = new object[] { this } }.LoadDataTemplate()),
+                NonEffectiveDataTemplate = new DataTemplate(() => new NonEffectiveGroupedDutyTemplate { parentValues = new object[] { this } }.LoadDataTemplate()),
+                PendingRequestDataTemplate = new DataTemplate(() => new PendingRequestGroupedDutyTemplate { parentValues = new object[] { this } }.LoadDataTemplate()),
                 RecordedAvailabilityDataTemplate = CreateRecordedAvailabilityGroupedDutyTemplate()
             });
         }
 
-        private sealed partial class cbh
+        private sealed partial class NonEffectiveGroupedDutyTemplate
         {
             internal object[] parentValues;
         }
 
-        private sealed partial class cbj
+        private sealed partial class PendingRequestGroupedDutyTemplate
         {
             internal object[] parentValues;
         }

@@ -5,7 +5,7 @@ namespace Loop.App.Pages.Leave.Popups
 {
     public partial class OtherStaffLeavesPopupPage : BasePopupPage
     {
-        private sealed partial class cev
+        private sealed partial class LeaveSummaryTemplate
         {
             /// <summary>
             /// Builds one week row per item; the returned StackLayout's BindingContext is the week
@@ -13,44 +13,44 @@ namespace Loop.App.Pages.Leave.Popups
             /// </summary>
             internal object LoadDataTemplate()
             {
-                var stacklytXaml = new StackLayout();
+                var weekRow = new StackLayout();
                 // A fresh name scope per row keeps each templated row's names separate from other
                 // rows.
-                NameScope.SetNameScope(stacklytXaml, new NameScope());
-                stacklytXaml.Orientation = StackOrientation.Horizontal;
-                stacklytXaml.Padding = new Thickness(15, 1);
+                NameScope.SetNameScope(weekRow, new NameScope());
+                weekRow.Orientation = StackOrientation.Horizontal;
+                weekRow.Padding = new Thickness(15, 1);
 
-                var tapgr = new TapGestureRecognizer();
+                var tap = new TapGestureRecognizer();
                 // The command lives on the page's binding context, not on the row item, so the
                 // binding is sourced from the element named "Self" found through parentValues; if
                 // that name is not found the source is null.
-                tapgr.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("BindingContext.WeekSelectedCommand", source: FindReference("Self")));
+                tap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("BindingContext.WeekSelectedCommand", source: FindReference("Self")));
                 // Binding "." passes the whole week item to the command.
-                tapgr.SetBinding(TapGestureRecognizer.CommandParameterProperty, new Binding("."));
-                tapgr.NumberOfTapsRequired = 1;
-                stacklytXaml.GestureRecognizers.Add(tapgr);
+                tap.SetBinding(TapGestureRecognizer.CommandParameterProperty, new Binding("."));
+                tap.NumberOfTapsRequired = 1;
+                weekRow.GestureRecognizers.Add(tap);
 
                 // Value is the string "True", which the trigger converts before comparing with the
                 // bound IsSelected value.
-                var datatrigger = new DataTrigger(typeof(StackLayout)) { Binding = new Binding("IsSelected"), Value = "True" };
-                var setter = new Setter
+                var selectedTrigger = new DataTrigger(typeof(StackLayout)) { Binding = new Binding("IsSelected"), Value = "True" };
+                var selectedSetter = new Setter
                 {
                     Property = VisualElement.BackgroundColorProperty,
                     Value = Resource("RowSelectedLightBlue")
                 };
-                datatrigger.Setters.Add(setter);
-                stacklytXaml.Triggers.Add(datatrigger);
+                selectedTrigger.Setters.Add(selectedSetter);
+                weekRow.Triggers.Add(selectedTrigger);
 
                 // A second trigger is needed so a row turns white again when IsSelected goes
                 // false.
-                var datatrigger1 = new DataTrigger(typeof(StackLayout)) { Binding = new Binding("IsSelected"), Value = "False" };
-                var setter1 = new Setter
+                var unselectedTrigger = new DataTrigger(typeof(StackLayout)) { Binding = new Binding("IsSelected"), Value = "False" };
+                var unselectedSetter = new Setter
                 {
                     Property = VisualElement.BackgroundColorProperty,
                     Value = Resource("WhiteColor")
                 };
-                datatrigger1.Setters.Add(setter1);
-                stacklytXaml.Triggers.Add(datatrigger1);
+                unselectedTrigger.Setters.Add(unselectedSetter);
+                weekRow.Triggers.Add(unselectedTrigger);
 
                 var frame = new Frame();
                 // The converter receives the whole item, so the badge colour can depend on more
@@ -59,19 +59,19 @@ namespace Loop.App.Pages.Leave.Popups
                 Grid.SetColumn(frame, 0);
                 frame.Style = Resource("ValueFrame") as Style;
 
-                var label = new Label();
-                label.Style = Resource("PercentLabelStyle") as Style;
-                label.SetBinding(Label.TextProperty, new Binding("PercentString"));
-                label.SetBinding(Label.TextColorProperty, new Binding(".", converter: Resource("LeaveSummaryToTextColorConverter") as IValueConverter));
-                frame.Content = label;
-                stacklytXaml.Children.Add(frame);
+                var percentLabel = new Label();
+                percentLabel.Style = Resource("PercentLabelStyle") as Style;
+                percentLabel.SetBinding(Label.TextProperty, new Binding("PercentString"));
+                percentLabel.SetBinding(Label.TextColorProperty, new Binding(".", converter: Resource("LeaveSummaryToTextColorConverter") as IValueConverter));
+                frame.Content = percentLabel;
+                weekRow.Children.Add(frame);
 
-                var label1 = new Label();
-                Grid.SetColumn(label1, 1);
-                label1.Style = Resource("ValueLabel") as Style;
-                label1.SetBinding(Label.TextProperty, new Binding("Date", converter: Resource("LocalizedLongDateConverter") as IValueConverter));
-                stacklytXaml.Children.Add(label1);
-                return stacklytXaml;
+                var dateLabel = new Label();
+                Grid.SetColumn(dateLabel, 1);
+                dateLabel.Style = Resource("ValueLabel") as Style;
+                dateLabel.SetBinding(Label.TextProperty, new Binding("Date", converter: Resource("LocalizedLongDateConverter") as IValueConverter));
+                weekRow.Children.Add(dateLabel);
+                return weekRow;
             }
 
             object FindReference(string name)

@@ -23,7 +23,7 @@ namespace Loop.App.Pages.Leave.Popups
 		/// <summary>
 		/// A week: its share of the team on leave and its date; a tap picks it.
 		/// </summary>
-		private object LoadLeaveSummaryTemplate() => new cev { parentValues = new object[] { this } }.LoadDataTemplate();
+		private object LoadLeaveSummaryTemplate() => new LeaveSummaryTemplate { parentValues = new object[] { this } }.LoadDataTemplate();
 
 		/// <summary>
 		/// A colleague on leave in the week: name, grade and the days.
@@ -40,7 +40,7 @@ namespace Loop.App.Pages.Leave.Popups
 			return new StackLayout { Padding = new Thickness(15, 8), Spacing = 2, Children = { name, grade, dates } };
 		}
 
-		private sealed partial class cev
+		private sealed partial class LeaveSummaryTemplate
 		{
 			internal object[] parentValues;
 		}
