@@ -26,8 +26,7 @@ namespace Loop.Core.Utilities
                 if (integerLength <= 3 && integerLength > 0 && decimalLength <= 5)
                 {
                     decimalPart = decimalPart.PadRight(5, '0');
-                    var string4 = integerPart + "." + decimalPart;
-                    return string4;
+                    return integerPart + "." + decimalPart;
                 }
 
                 // A null minValue prints as empty, so the result is "00000".
@@ -36,8 +35,7 @@ namespace Loop.Core.Utilities
             else if (splitString[0].Length <= 3)
             {
                 var decimalPart = string.Empty.PadRight(5, '0');
-                var string4 = splitString[0] + "." + decimalPart;
-                return string4;
+                return splitString[0] + "." + decimalPart;
             }
             else
             {

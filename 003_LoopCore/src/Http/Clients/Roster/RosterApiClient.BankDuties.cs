@@ -240,9 +240,7 @@ namespace Loop.Core.Http.Clients.Roster
                 query = $"UserPreferences?$filter=UserAccountID eq {userId} and Key eq '{key?.Replace("'", "''")}'";
             }
 
-            var soVar = await GetODataAsync<UserPreferencesDto>(query, GetRosterODataService(RosterServiceEnum.LoopRostering), cancellationToken).ConfigureAwait(false);
-
-            return soVar;
+            return await GetODataAsync<UserPreferencesDto>(query, GetRosterODataService(RosterServiceEnum.LoopRostering), cancellationToken).ConfigureAwait(false);
         }
 
         /// <summary>

@@ -283,8 +283,7 @@ namespace Loop.Core.Http.Clients.Roster
 					// The payload is a list of lists; only the first inner list is returned, so
 					// any later inner lists are dropped.
 					var rosterPeriodListResult = JsonConvert.DeserializeObject<List<List<RosterPeriodDto>>>(listResult.Result);
-					var res = rosterPeriodListResult?.FirstOrDefault();
-					return res;
+					return rosterPeriodListResult?.FirstOrDefault();
 				}
 				catch (Exception e)
 				{
@@ -316,8 +315,7 @@ namespace Loop.Core.Http.Clients.Roster
 			{
 				try
 				{
-					var asd = JsonConvert.DeserializeObject<List<AvailableShiftsGroup>>(listResult.Result);
-					return asd;
+					return JsonConvert.DeserializeObject<List<AvailableShiftsGroup>>(listResult.Result);
 				}
 				catch (Exception e)
 				{
@@ -350,8 +348,7 @@ namespace Loop.Core.Http.Clients.Roster
 				{
 					// The endpoint returns a list; only its first week is used, and an empty list
 					// gives null.
-					var res = JsonConvert.DeserializeObject<List<HoursAssignmentsWeekDto>>(listResult.Result);
-					return res?.FirstOrDefault();
+					return JsonConvert.DeserializeObject<List<HoursAssignmentsWeekDto>>(listResult.Result)?.FirstOrDefault();
 				}
 				catch (Exception e)
 				{
@@ -408,8 +405,7 @@ namespace Loop.Core.Http.Clients.Roster
 			{
 				try
 				{
-					var res = JsonConvert.DeserializeObject<List<ActivityDetails>>(listResult.Result);
-					return res?.FirstOrDefault();
+					return JsonConvert.DeserializeObject<List<ActivityDetails>>(listResult.Result)?.FirstOrDefault();
 				}
 				catch (Exception e)
 				{
