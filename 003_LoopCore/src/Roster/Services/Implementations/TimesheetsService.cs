@@ -143,12 +143,12 @@ namespace Loop.Core.Roster.Services.Implementations
             // Cloud staff duties are fetched separately and merged into the same list. This call
             // is not wrapped by the query handler, so a failure here throws and is not turned into
             // a failed result.
-            var cloudStaffDutiesTask = await GetCloudStaffTimesheetDuties(weekStart, customer, cancellationToken ?? CancellationToken.None);
+            var cloudStaffDuties = await GetCloudStaffTimesheetDuties(weekStart, customer, cancellationToken ?? CancellationToken.None);
 
             var rosterItems = new List<IRosterItem>();
             rosterItems.AddRange(response.Data?.Duties ?? new List<IRosterItem>());
             rosterItems.AddRange(response.Data?.NonEffectives ?? new List<NonEffectiveForPerson>());
-            rosterItems.AddRange(cloudStaffDutiesTask);
+            rosterItems.AddRange(cloudStaffDuties);
             // App-feature limits are applied to every item before grouping, so rows never show
             // actions the customer has disabled.
             foreach (var rosterItem in rosterItems)
@@ -212,12 +212,11 @@ namespace Loop.Core.Roster.Services.Implementations
                 return _queryHandler.FromResult(rosterItem);
             }
 
-            var canShowOtherPeoplesName = CanShowOtherPeoplesGrade(customer);
+            var canShowOtherPeoplesGrade = CanShowOtherPeoplesGrade(customer);
 
             // Settings are loaded once, before the type switch, and the result is shared by every
             // permission check below.
-            var healthRosterSettingsTask = await _healthRosterSettingsService.GetHealthRosterSettingsAsync(customer);
-            var healthRosterSettings = healthRosterSettingsTask;
+            var healthRosterSettings = await _healthRosterSettingsService.GetHealthRosterSettingsAsync(customer);
 
             QueryResult<IRosterItem> result;
             switch (rosterItem.RosterItemType)
@@ -247,10 +246,10 @@ namespace Loop.Core.Roster.Services.Implementations
                     {
                         if (duty.IsActivity)
                         {
-                            return await GetActivityDetailsAsync(customer, result.Data, canShowOtherPeoplesName, cancellationToken).ConfigureAwait(false); // Override assigned staff information for activities
+                            return await GetActivityDetailsAsync(customer, result.Data, canShowOtherPeoplesGrade, cancellationToken).ConfigureAwait(false); // Override assigned staff information for activities
                         }
 
-                        var alsoAssignedDutyAssignmentResult = await GetAlsoAssignedDutyAssignments(customer, result.Data, canShowOtherPeoplesName, cancellationToken).ConfigureAwait(false);
+                        var alsoAssignedDutyAssignmentResult = await GetAlsoAssignedDutyAssignments(customer, result.Data, canShowOtherPeoplesGrade, cancellationToken).ConfigureAwait(false);
                         // AssignedStaff is replaced only when the call succeeds and returns staff,
                         // so an empty or failed response keeps what the mapper produced.
                         if (alsoAssignedDutyAssignmentResult.IsSuccess && alsoAssignedDutyAssignmentResult.Data?.Any() == true)
