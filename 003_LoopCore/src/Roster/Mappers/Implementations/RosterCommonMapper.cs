@@ -98,7 +98,6 @@ namespace Loop.Core.Roster.Mappers.Implementations
                 return string.Empty;
             }
 
-            var totalMinutes = (int)Math.Round(personNonEffectiveMinutes);
             // Splits minutes into whole hours and the remaining minutes.
             var hours = (minutes.Value - minutes.Value % 60) / 60;
             return HoursMinutesFormatted(hours, minutes.Value - (hours * 60));
