@@ -353,12 +353,12 @@ namespace Loop.App.ViewModels.Groups
             IsBusy = false;
         }
 
-        private void RefreshList(int id, bool flag)
+        private void RefreshList(int id, bool isSelected)
         {
             var groupMember = GroupMembers.FirstOrDefault(x => x.Id == id);
             if (groupMember != null)
             {
-                groupMember.IsSelected = flag;
+                groupMember.IsSelected = isSelected;
 
                 // Writing the same item back to its index raises a Replace change, so the bound
                 // list redraws that row.

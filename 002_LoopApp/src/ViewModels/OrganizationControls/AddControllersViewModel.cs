@@ -268,12 +268,12 @@ namespace Loop.App.ViewModels.OrganizationControls
         /// with the new IsSelected. The badge does not react to property changes. If the id is not
         /// loaded, only the selection change is raised.
         /// </summary>
-        void RefreshList(int id, bool flag)
+        void RefreshList(int id, bool isSelected)
         {
             var found = Controllers.FirstOrDefault(x => x.Id == id);
             if (found != null)
             {
-                found.IsSelected = flag;
+                found.IsSelected = isSelected;
                 Controllers[Controllers.IndexOf(found)] = found;
             }
             RaisePropertyChanged("SelectedControllers");

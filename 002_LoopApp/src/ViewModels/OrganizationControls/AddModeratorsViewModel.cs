@@ -264,12 +264,12 @@ namespace Loop.App.ViewModels.OrganizationControls
         /// ignores property changes. An id that is not loaded still raises the selection change for
         /// SaveCommand.
         /// </summary>
-        void RefreshList(int id, bool flag)
+        void RefreshList(int id, bool isSelected)
         {
             var found = Moderators.FirstOrDefault(x => x.Id == id);
             if (found != null)
             {
-                found.IsSelected = flag;
+                found.IsSelected = isSelected;
                 Moderators[Moderators.IndexOf(found)] = found;
             }
             RaisePropertyChanged("SelectedModerators");
