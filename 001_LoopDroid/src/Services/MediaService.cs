@@ -54,11 +54,11 @@ namespace Loop.Droid.Services
             IsLoading = true;
 
             var loadImagesTask = (int)Build.VERSION.SdkInt >= 29 ? LoadMediaForQAndAboveAsync(skip, take) : LoadMediaForBelowQAsync(skip, take);
-            var tsk = await Task.WhenAny(loadImagesTask, completionSource.Task);
+            var firstCompleted = await Task.WhenAny(loadImagesTask, completionSource.Task);
 
             IsLoading = false;
 
-            return await tsk;
+            return await firstCompleted;
         }
         
         private async Task<IList<MediaAsset>> LoadMediaForQAndAboveAsync(int skip, int take)

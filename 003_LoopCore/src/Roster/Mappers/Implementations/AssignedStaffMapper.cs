@@ -603,20 +603,20 @@ namespace Loop.Core.Roster.Mappers.Implementations
                 person.FullNameForAvatar = person.IsAssigned ? person.FullName : staff.Count(x => !x.IsAssigned && x.Grade == person.Grade).ToString();
             }
 
-            var list = staff
+            var assigned = staff
                 .Where(x => x.IsAssigned)
                 .ToList();
             // Unfilled places collapse to one entry per grade, the first met in input order, and
             // follow all assigned people. Grade matching is exact and case-sensitive, so "RN" and
             // "rn" stay as separate rows.
-            var list2 = staff
+            var unfilled = staff
                 .Where(x => !x.IsAssigned)
                 .DistinctBy(x => x.Grade)
                 .ToList();
 
-            list.AddRange(list2);
+            assigned.AddRange(unfilled);
 
-            return list;
+            return assigned;
         }
 
         private void SetIsCurrentUser(IAssignedStaff staff)

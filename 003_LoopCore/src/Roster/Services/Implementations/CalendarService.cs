@@ -89,13 +89,13 @@ namespace Loop.Core.Roster.Services.Implementations
 
             // Years run back from the current one. For example, range 3 in 2024 gives 2024, 2023
             // and 2022. A range of zero or less gives an empty list.
-            var rng = DateTime.Now;
+            var now = DateTime.Now;
 
             var i = 0;
 
             while (range > 0)
             {
-                result.Add(new RosterYearModel(rng.AddYears(i)));
+                result.Add(new RosterYearModel(now.AddYears(i)));
                 i--;
                 range--;
             }

@@ -11,7 +11,7 @@ namespace Loop.Presentation.Timesheets.EditTimesheetDuty.Overtime.AddOvertime
     {
         Task NavigateToReasonsPopupPage(IList<OvertimeReason> overtimeReasons);
         Task NavigateToRatesPopupPage(IList<OvertimeRate> overtimeRates);
-        Task GoBack(bool b);
+        Task GoBack(bool shouldRefresh);
         Task NavigateBack(OvertimeModel overtime);
     }
 }

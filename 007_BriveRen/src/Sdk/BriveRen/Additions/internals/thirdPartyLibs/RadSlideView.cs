@@ -71,9 +71,9 @@ namespace Sdk.BriveRen.Additions.internals.thirdPartyLibs
                 return false;
             }
 
-            var drawerType = slide.GetType();
+            var slideType = slide.GetType();
             // Accepts the exact type or any subclass of it.
-            if (drawerType == RadSlideViewType || drawerType.IsSubclassOf(RadSlideViewType))
+            if (slideType == RadSlideViewType || slideType.IsSubclassOf(RadSlideViewType))
 		    {
 			    return true;
 		    }
