@@ -46,8 +46,8 @@ namespace Loop.App.ViewModels.Connections
         {
             IsBusy = true;
 
-            var pageNumber = refresh ? 0 : Connections.Count / NumberOfItemsToFetch;
-            var connections = await ConnectionsService.GetProfileConnectionsAsync(_profileId, pageNumber, NumberOfItemsToFetch, SearchTerm,
+            var skip = refresh ? 0 : Connections.Count;
+            var connections = await ConnectionsService.GetProfileConnectionsAsync(_profileId, skip, NumberOfItemsToFetch, SearchTerm,
                 GetCancellationToken(nameof(GetItemsAsync)));
 
             ShowLoadedConnections(connections, refresh);
