@@ -53,7 +53,7 @@ namespace Loop.Droid.Services
 
             IsLoading = true;
 
-            var loadImagesTask = (int)Build.VERSION.SdkInt >= 29 ? LoadMediaForQAndAboveAsync(skip, take) : LoadMediaForBelowQAsync(skip, take);
+            var loadImagesTask = Build.VERSION.SdkInt >= BuildVersionCodes.Q ? LoadMediaForQAndAboveAsync(skip, take) : LoadMediaForBelowQAsync(skip, take);
             var tsk = await Task.WhenAny(loadImagesTask, completionSource.Task);
 
             IsLoading = false;
@@ -208,7 +208,7 @@ namespace Loop.Droid.Services
 
         private static ICursor GetCursorBasedOnSdkVersion(Android.Net.Uri uri, int skip, int take)
         {
-            if ((int) Build.VERSION.SdkInt >= 30)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.R)
             {
                 var columns = new[]
                 {

@@ -51,7 +51,7 @@ namespace Loop.Droid.Services.PushNotifications
         {
             _notificationManager = (NotificationManager) Application.Context.GetSystemService(Context.NotificationService);
 
-            if ((int) Build.VERSION.SdkInt >= 26)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
             {
                 var channel = new NotificationChannel(NotificationChannelId, "In the Loop", NotificationImportance.High){Description = "A channel for Loop push notifications"};
                 _notificationManager?.CreateNotificationChannel(channel);    

@@ -108,7 +108,7 @@ namespace Android.App
 
         public void Notify(int id, Notification notification)
         {
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 26 && (notification.ChannelId == null || !_channels.ContainsKey(notification.ChannelId)))
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.O && (notification.ChannelId == null || !_channels.ContainsKey(notification.ChannelId)))
             {
                 // Android 8 and later drop a notification whose channel was never created.
                 Console.WriteLine($"[device] notification dropped: no channel \"{notification.ChannelId}\"");
