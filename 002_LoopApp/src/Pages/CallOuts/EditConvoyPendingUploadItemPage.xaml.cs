@@ -43,7 +43,7 @@ namespace Loop.App.Pages.CallOuts
                     HasShadow = false
                 };
                 summaryFrame.SetBinding(VisualElement.IsVisibleProperty, new Binding("IsEditMode", converter: FindStaticResource<IValueConverter>("InverseBoolConverter")));
-                summaryFrame.SetValue(TouchEffect.AnimationDurationProperty, 250);
+                summaryFrame.SetValue(TouchEffect.AnimationDurationProperty, AnimationConfiguration.AnimationDuration);
                 // Tapping anywhere on the summary card, including the icon, raises the edit
                 // command through the touch effect; the icon has no handler of its own.
                 summaryFrame.SetBinding(TouchEffect.CommandProperty, new Binding("BindingContext.EditCallOutTimeCommand", source: this));
@@ -52,8 +52,8 @@ namespace Loop.App.Pages.CallOuts
                 summaryFrame.SetBinding(TouchEffect.CommandParameterProperty, new Binding("."));
                 summaryFrame.SetValue(TouchEffect.DisallowTouchThresholdProperty, AnimationConfiguration.DisallowTouchThreshold);
                 summaryFrame.SetValue(TouchEffect.NativeAnimationProperty, false);
-                summaryFrame.SetValue(TouchEffect.NormalOpacityProperty, 1d);
-                summaryFrame.SetValue(TouchEffect.PressedOpacityProperty, 0.5);
+                summaryFrame.SetValue(TouchEffect.NormalOpacityProperty, AnimationConfiguration.AnimationNormalOpacity);
+                summaryFrame.SetValue(TouchEffect.PressedOpacityProperty, AnimationConfiguration.AnimationPressedOpacity);
 
                 var summaryLayout = new StackLayout
                 {

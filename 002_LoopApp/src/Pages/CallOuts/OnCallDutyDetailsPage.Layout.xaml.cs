@@ -189,13 +189,13 @@ namespace Loop.App.Pages.CallOuts
                 Padding = new Thickness(0d, 10d),
                 VerticalOptions = LayoutOptions.Start
             };
-            addCallOutStack.SetValue(TouchEffect.AnimationDurationProperty, 250);
+            addCallOutStack.SetValue(TouchEffect.AnimationDurationProperty, AnimationConfiguration.AnimationDuration);
             addCallOutStack.SetBinding(TouchEffect.CommandProperty, "AddNewCallOutTimeCommand");
             addCallOutStack.SetBinding(TouchEffect.CommandParameterProperty, ".");
             addCallOutStack.SetValue(TouchEffect.DisallowTouchThresholdProperty, AnimationConfiguration.DisallowTouchThreshold);
             addCallOutStack.SetValue(TouchEffect.NativeAnimationProperty, false);
-            addCallOutStack.SetValue(TouchEffect.NormalOpacityProperty, 1d);
-            addCallOutStack.SetValue(TouchEffect.PressedOpacityProperty, 0.5);
+            addCallOutStack.SetValue(TouchEffect.NormalOpacityProperty, AnimationConfiguration.AnimationNormalOpacity);
+            addCallOutStack.SetValue(TouchEffect.PressedOpacityProperty, AnimationConfiguration.AnimationPressedOpacity);
 
             var addIconFrame = new Frame();
             addIconFrame.Style = (Style)Resource("TopMenuIconInsideFrameStyle");

@@ -32,7 +32,7 @@ namespace Loop.App.Pages.PayPeriodConfirmation
             {
                 Orientation = StackOrientation.Horizontal,
             };
-            stackLayout.SetValue(TouchEffect.AnimationDurationProperty, 250);
+            stackLayout.SetValue(TouchEffect.AnimationDurationProperty, Styling.AnimationConfiguration.AnimationDuration);
             // The row's binding context is the list item, so the command is looked up through the
             // page element named "Self", whose BindingContext holds NavigateToRosterPeriodCommand.
             stackLayout.SetBinding(TouchEffect.CommandProperty, new Binding("BindingContext.NavigateToRosterPeriodCommand", source: this.FindByName<object>("Self")));
@@ -43,9 +43,9 @@ namespace Loop.App.Pages.PayPeriodConfirmation
             // Native animation is off so the press feedback comes only from the opacity settings
             // below: 1 when idle, 0.5 while pressed, one pulse of 250 ms.
             stackLayout.SetValue(TouchEffect.NativeAnimationProperty, false);
-            stackLayout.SetValue(TouchEffect.NormalOpacityProperty, 1d);
-            stackLayout.SetValue(TouchEffect.PressedOpacityProperty, 0.5d);
-            stackLayout.SetValue(TouchEffect.PulseCountProperty, 1);
+            stackLayout.SetValue(TouchEffect.NormalOpacityProperty, Styling.AnimationConfiguration.AnimationNormalOpacity);
+            stackLayout.SetValue(TouchEffect.PressedOpacityProperty, Styling.AnimationConfiguration.AnimationPressedOpacity);
+            stackLayout.SetValue(TouchEffect.PulseCountProperty, Styling.AnimationConfiguration.PulseCount);
 
             // The columns hold the icon (50), the texts (200), flexible space (star) and the badge
             // (90); the third row holds only the separator.

@@ -26,18 +26,18 @@ namespace Loop.App.Pages.PayPeriodConfirmation
                 };
 
                 var stack = new StackLayout { Orientation = StackOrientation.Horizontal };
-                stack.SetValue(TouchEffect.AnimationDurationProperty, 250);
+                stack.SetValue(TouchEffect.AnimationDurationProperty, AnimationConfiguration.AnimationDuration);
                 // The source is this page, so the command is resolved on the page's view model
                 // rather than on the item; the item itself is passed as the parameter below.
                 stack.SetBinding(TouchEffect.CommandProperty, new Binding("BindingContext.NavigateToRosterPeriodCommand", source: Self));
                 stack.SetBinding(TouchEffect.CommandParameterProperty, new Binding("."));
                 stack.SetValue(TouchEffect.DisallowTouchThresholdProperty, AnimationConfiguration.DisallowTouchThreshold);
                 stack.SetValue(TouchEffect.NativeAnimationProperty, false);
-                stack.SetValue(TouchEffect.NormalOpacityProperty, 1d);
+                stack.SetValue(TouchEffect.NormalOpacityProperty, AnimationConfiguration.AnimationNormalOpacity);
                 // Pressing fades the row to half opacity and restores full opacity on release;
                 // native platform animation is off so this fade is what shows.
-                stack.SetValue(TouchEffect.PressedOpacityProperty, 0.5);
-                stack.SetValue(TouchEffect.PulseCountProperty, 1);
+                stack.SetValue(TouchEffect.PressedOpacityProperty, AnimationConfiguration.AnimationPressedOpacity);
+                stack.SetValue(TouchEffect.PulseCountProperty, AnimationConfiguration.PulseCount);
 
                 // With 340 units of fixed columns inside a 500-unit request, the star column gets
                 // about 160 units when the full width is available.

@@ -22,15 +22,6 @@ namespace Loop.App.Pages.PayPeriodConfirmation
                 /// </summary>
                 internal object LoadDataTemplate()
                 {
-                    int animationDuration = 250;
-                    // Taken from shared configuration so that this row behaves like other
-                    // touchable rows. The remaining settings below are local to this template.
-                    int disallowTouchThreshold = AnimationConfiguration.DisallowTouchThreshold;
-                    bool nativeAnimation = false;
-                    double normalOpacity = 1d;
-                    double pressedOpacity = 0.5;
-                    int pulseCount = 1;
-
                     var calendarImage = new Image
                     {
                         HeightRequest = 25d,
@@ -161,7 +152,7 @@ namespace Loop.App.Pages.PayPeriodConfirmation
                     // Touch feedback is attached to the horizontal stack that wraps the grid, so a
                     // tap anywhere in the row triggers the command and fades the whole row to half
                     // opacity.
-                    touchLayout.SetValue(TouchEffect.AnimationDurationProperty, animationDuration);
+                    touchLayout.SetValue(TouchEffect.AnimationDurationProperty, AnimationConfiguration.AnimationDuration);
                     // The row's binding context is the item, not the page, so the command is
                     // looked up on the nearest ancestor PersonPayPeriodConfirmationPage and its
                     // BindingContext. The row has to sit inside that page type, or the command
@@ -174,11 +165,11 @@ namespace Loop.App.Pages.PayPeriodConfirmation
                     // Passes the tapped item itself as the parameter, so the command knows which
                     // period's roster to open.
                     touchLayout.SetBinding(TouchEffect.CommandParameterProperty, new Binding("."));
-                    touchLayout.SetValue(TouchEffect.DisallowTouchThresholdProperty, disallowTouchThreshold);
-                    touchLayout.SetValue(TouchEffect.NativeAnimationProperty, nativeAnimation);
-                    touchLayout.SetValue(TouchEffect.NormalOpacityProperty, normalOpacity);
-                    touchLayout.SetValue(TouchEffect.PressedOpacityProperty, pressedOpacity);
-                    touchLayout.SetValue(TouchEffect.PulseCountProperty, pulseCount);
+                    touchLayout.SetValue(TouchEffect.DisallowTouchThresholdProperty, AnimationConfiguration.DisallowTouchThreshold);
+                    touchLayout.SetValue(TouchEffect.NativeAnimationProperty, false);
+                    touchLayout.SetValue(TouchEffect.NormalOpacityProperty, AnimationConfiguration.AnimationNormalOpacity);
+                    touchLayout.SetValue(TouchEffect.PressedOpacityProperty, AnimationConfiguration.AnimationPressedOpacity);
+                    touchLayout.SetValue(TouchEffect.PulseCountProperty, AnimationConfiguration.PulseCount);
                     touchLayout.Children.Add(grid);
 
                     var roundedFrame = new Frame

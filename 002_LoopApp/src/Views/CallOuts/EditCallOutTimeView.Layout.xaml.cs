@@ -239,9 +239,9 @@ namespace Loop.App.Views.CallOuts
             target.SetBinding(TouchEffect.CommandProperty, new Binding(commandPath, source: this));
             target.SetBinding(TouchEffect.CommandParameterProperty, new Binding("."));
             target.SetValue(TouchEffect.NativeAnimationProperty, false);
-            target.SetValue(TouchEffect.AnimationDurationProperty, 250);
-            target.SetValue(TouchEffect.NormalOpacityProperty, 1d);
-            target.SetValue(TouchEffect.PressedOpacityProperty, 0.5);
+            target.SetValue(TouchEffect.AnimationDurationProperty, AnimationConfiguration.AnimationDuration);
+            target.SetValue(TouchEffect.NormalOpacityProperty, AnimationConfiguration.AnimationNormalOpacity);
+            target.SetValue(TouchEffect.PressedOpacityProperty, AnimationConfiguration.AnimationPressedOpacity);
             target.SetValue(TouchEffect.DisallowTouchThresholdProperty, AnimationConfiguration.DisallowTouchThreshold);
         }
 

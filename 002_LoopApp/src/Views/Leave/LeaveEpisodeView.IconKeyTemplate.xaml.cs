@@ -64,9 +64,9 @@ namespace Loop.App.Views.Leave
                     warningsLayout.SetBinding(TouchEffect.CommandParameterProperty, new Binding("BindingContext", source: control));
                     // Opacity changes run for 250 ms, from full opacity to half while pressed.
                     warningsLayout.SetValue(TouchEffect.NativeAnimationProperty, false);
-                    warningsLayout.SetValue(TouchEffect.AnimationDurationProperty, 250);
-                    warningsLayout.SetValue(TouchEffect.NormalOpacityProperty, 1d);
-                    warningsLayout.SetValue(TouchEffect.PressedOpacityProperty, 0.5d);
+                    warningsLayout.SetValue(TouchEffect.AnimationDurationProperty, AnimationConfiguration.AnimationDuration);
+                    warningsLayout.SetValue(TouchEffect.NormalOpacityProperty, AnimationConfiguration.AnimationNormalOpacity);
+                    warningsLayout.SetValue(TouchEffect.PressedOpacityProperty, AnimationConfiguration.AnimationPressedOpacity);
                     // The shared threshold keeps touch handling the same as other tappable views
                     // in the app.
                     warningsLayout.SetValue(TouchEffect.DisallowTouchThresholdProperty, AnimationConfiguration.DisallowTouchThreshold);

@@ -119,9 +119,9 @@ public partial class RosterActionsPopupPage : BasePopupPage
         if (commandParameter != null)
             item.SetValue(TouchEffect.CommandParameterProperty, commandParameter);
         item.SetValue(TouchEffect.NativeAnimationProperty, false);
-        item.SetValue(TouchEffect.AnimationDurationProperty, 250);
-        item.SetValue(TouchEffect.NormalOpacityProperty, 1d);
-        item.SetValue(TouchEffect.PressedOpacityProperty, 0.5);
+        item.SetValue(TouchEffect.AnimationDurationProperty, AnimationConfiguration.AnimationDuration);
+        item.SetValue(TouchEffect.NormalOpacityProperty, AnimationConfiguration.AnimationNormalOpacity);
+        item.SetValue(TouchEffect.PressedOpacityProperty, AnimationConfiguration.AnimationPressedOpacity);
         item.SetValue(TouchEffect.DisallowTouchThresholdProperty, AnimationConfiguration.DisallowTouchThreshold);
 
         var iconLabel = new Label

@@ -88,13 +88,13 @@ namespace Loop.App.Views.Roster.Duties.PersonalRoster
                 }
             };
             Grid.SetColumn(dutyGrid, 1);
-            dutyGrid.SetValue(TouchEffect.AnimationDurationProperty, 250);
+            dutyGrid.SetValue(TouchEffect.AnimationDurationProperty, AnimationConfiguration.AnimationDuration);
             dutyGrid.SetBinding(TouchEffect.CommandProperty, new Binding("BindingContext.StaffMemberDutySelectedCommand", source: CreatePageSource()));
             dutyGrid.SetBinding(TouchEffect.CommandParameterProperty, new Binding("."));
             dutyGrid.SetValue(TouchEffect.DisallowTouchThresholdProperty, AnimationConfiguration.DisallowTouchThreshold);
             dutyGrid.SetValue(TouchEffect.NativeAnimationProperty, false);
-            dutyGrid.SetValue(TouchEffect.NormalOpacityProperty, 1d);
-            dutyGrid.SetValue(TouchEffect.PressedOpacityProperty, 0.5);
+            dutyGrid.SetValue(TouchEffect.NormalOpacityProperty, AnimationConfiguration.AnimationNormalOpacity);
+            dutyGrid.SetValue(TouchEffect.PressedOpacityProperty, AnimationConfiguration.AnimationPressedOpacity);
 
             var nameLabel = new Label
             {
