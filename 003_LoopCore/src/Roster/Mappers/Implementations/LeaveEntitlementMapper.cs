@@ -73,7 +73,7 @@ namespace Loop.Core.Roster.Mappers.Implementations
                             DefaultPersonNonEffectiveMinsPerDay = (x?.DefaultPersonNonEffectiveTime > default(double)) 
                                 ? x?.DefaultPersonNonEffectiveTime ?? default
                                 : (healthRosterSettings?.StandardDailyNonEffectiveHrs?.SettingDoubleValue > default(double) 
-                                    ? healthRosterSettings.StandardDailyNonEffectiveHrs.SettingDoubleValue * 60
+                                    ? healthRosterSettings.StandardDailyNonEffectiveHrs.SettingDoubleValue * MinutesInHour
                                     : default)
                         };
 
