@@ -8,6 +8,7 @@ using Loop.App.ViewModels.Roster;
 using Loop.Core.Abstractions;
 using Loop.Core.Customers;
 using Loop.Core.Roster.Models.Common;
+using Loop.Core.Roster.Models.Common.Tabs;
 using Loop.Core.Roster.Models.RequestDuty;
 using Loop.Core.Roster.Services;
 using Loop.Framework.Commands;
@@ -87,9 +88,9 @@ namespace Loop.App.ViewModels.RequestDuty
             }
         }
 
-        public bool IsAvailableDutiesVisible => SelectedTab == 0;
+        public bool IsAvailableDutiesVisible => SelectedTab == (int)RequestDutyTab.AvailableDuties;
 
-        public bool IsOtherStaffsDutiesVisible => SelectedTab == 1;
+        public bool IsOtherStaffsDutiesVisible => SelectedTab == (int)RequestDutyTab.OtherStaffDuties;
 
         public List<GroupedPeriodAvailableDuties> AvailableDuties
         {

@@ -6,6 +6,7 @@ using Loop.App.Mvvm;
 using Loop.App.Utilities;
 using Loop.Core.Abstractions;
 using Loop.Core.Customers;
+using Loop.Core.Roster.Models.Common.Tabs;
 using Loop.Core.Roster.Services;
 using Loop.Core.Users;
 using Loop.Framework.Commands;
@@ -55,7 +56,7 @@ namespace Loop.App.ViewModels.TimeClocks
             }
         }
 
-        public bool IsUpcomingVisible => SelectedTab == 0;
+        public bool IsUpcomingVisible => SelectedTab == (int)ClockInOutTab.Upcoming;
 
         public IAsyncCommand ClockInOutCommand => _clockInOutCommand ??= new AsyncCommand(
             () => _popupNavigationService.NavigateAsync(NavigationRoutes.ClockInOutPopup, new NavigationParameters { { NavigationParameterKeys.EventTime, DateTime.Now } }),
