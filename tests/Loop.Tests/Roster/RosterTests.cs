@@ -146,7 +146,7 @@ namespace Loop.Tests.Roster
 
             var bay = Assert.Single(roster.LocationActivitiesList);
             Assert.Equal(("Riverside General", "Ward 7 Bay A", "Bay A nursing"), (bay.SiteName, bay.LocationName, bay.Activity.Name));
-            Assert.Equal(new[] { 5001, 5002 }, bay.Activity.StaffShortList.Select(person => (int)person.PersonId));
+            Assert.Equal(new[] { 5001, 5002 }, bay.Activity.StaffShortList.Select(person => person.PersonId));
         }
 
         [Fact]
@@ -171,7 +171,7 @@ namespace Loop.Tests.Roster
 
             var bay = Assert.Single(roster.LocationActivitiesList);
             Assert.Empty(bay.Activity.Notes);
-            Assert.Equal(new[] { 5001 }, bay.Activity.StaffShortList.Select(person => (int)person.PersonId));
+            Assert.Equal(new[] { 5001 }, bay.Activity.StaffShortList.Select(person => person.PersonId));
         }
 
         [Fact]

@@ -264,7 +264,7 @@ namespace Loop.Core.Roster.Services.Implementations
                     result = await _queryHandler.HandleRemoteQueryAsync<IRosterItem>(async () =>
                     {
                         var nonEffectiveDetailsDto = await _rosterApiClient.GetTimesheetNonEffectiveDetails(rosterItem.Id, cancellationToken ?? CancellationToken.None).ConfigureAwait(false);
-                        var mappedNonEffective = _dutyMapper.MapNonEffectiveDetails(rosterItem, nonEffectiveDetailsDto) as NonEffectiveForPerson;
+                        var mappedNonEffective = _dutyMapper.MapNonEffectiveDetails(rosterItem, nonEffectiveDetailsDto);
                         // Cloud staff unavailability can never be edited or deleted from here,
                         // whatever the settings or finalisation state.
                         mappedNonEffective.CanEditTimesheetNonEffective = mappedNonEffective.NonEffectiveReasonGroup != NonEffectiveReasonGroup.CloudStaffUnavailability && CanEditTimesheetNonEffective(mappedNonEffective, healthRosterSettings.Data);

@@ -397,7 +397,7 @@ namespace Loop.Core.Social.Timeline.Implementations
         {
             // The admin provider is used through IGroupProvider so both roles share one paging
             // path.
-            var groupPostProvider = (IGroupProvider)(isAdminOrModerator ? _adminGroupProvider : _groupProvider);
+            var groupPostProvider = isAdminOrModerator ? _adminGroupProvider : _groupProvider;
 
             // When no more posts are available, this returns null without a load request.
             if (!groupPostProvider.HasMorePosts)

@@ -29,7 +29,7 @@ namespace Loop.App.Views.Roster.Duties.PersonalRoster
 			InitializeComponent ();
 
 			// The details read their styles and converters from the card's resources.
-			Resources.MergedDictionaries.Add(((View)Content).Resources);
+			Resources.MergedDictionaries.Add(Content.Resources);
 
 			ActivityNameLabel.SetBinding(Label.TextProperty, "ActivityName");
 			ActivityFullNameLabel.SetBinding(Label.TextProperty, "ActivityFullName");

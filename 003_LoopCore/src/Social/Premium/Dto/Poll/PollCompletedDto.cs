@@ -43,7 +43,7 @@ namespace Loop.Core.Social.Premium.Dto.Poll
         public int PostType
         {
             // Always returns the constant, so the type cannot change per instance.
-            get { return (int)FeedPostType; }
+            get { return FeedPostType; }
         }
 
         public int LikeCount { get; set; }

@@ -18,7 +18,7 @@ namespace Loop.Core.Social.Premium.Dto.Poll
 
         public int PostType
         {
-            get { return (int)FeedPostType; }
+            get { return FeedPostType; }
         }
 
         public int LikeCount { get; set; }
