@@ -5673,7 +5673,7 @@ namespace Loop.App.Resources {
                 return ResourceManager.GetString("YouWillNowSeeShiftsFromOtherOrganisationsWhenLookingForAvailableBankShifts", resourceCulture);
             }
         }
-        // screens-duties: bank duties, availability, call outs, timesheets, pay period confirmation, time clocks and cloud staff.
+        // Bank duties, availability, call outs, timesheets, pay period confirmation, time clocks and cloud staff.
         /// <summary>
         ///   Looks up a localized string similar to Add allowance.
         /// </summary>
@@ -6051,7 +6051,7 @@ namespace Loop.App.Resources {
                 return ResourceManager.GetString("Notifications", resourceCulture);
             }
         }
-        // screens-people: people, profile, menu and reports.
+        // People, profile, menu and reports.
         /// <summary>
         ///   Looks up a localized string similar to About.
         /// </summary>
@@ -6516,7 +6516,7 @@ namespace Loop.App.Resources {
                 return ResourceManager.GetString("Reject", resourceCulture);
             }
         }
-        // screens-social: timeline, notifications, photos and messages.
+        // Timeline, notifications, photos and messages.
         /// <summary>
         ///   Looks up a localized string similar to Comment actions.
         /// </summary>
@@ -6781,7 +6781,7 @@ namespace Loop.App.Resources {
                 return ResourceManager.GetString("UpcomingDuties", resourceCulture);
             }
         }
-        // screens-roster: roster, leave, request duty, swaps and calendars.
+        // Roster, leave, request duty, swaps and calendars.
         /// <summary>
         ///   Looks up a localized string similar to Activity notes.
         /// </summary>
