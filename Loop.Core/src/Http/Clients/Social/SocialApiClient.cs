@@ -672,10 +672,10 @@ namespace Loop.Core.Http.Clients.Social
         }
 
         public async Task LikeGroupPostComment(int commentId, CancellationToken? cancellationToken = null)
-            => await PutAsync<int>("GroupPosts/LikeGroupPost", commentId, cancellationToken).ConfigureAwait(false);
+            => await PutAsync<int>("GroupPosts/LikeGroupPostComment", commentId, cancellationToken).ConfigureAwait(false);
 
         public async Task UnlikeGroupPostComment(int commentId, CancellationToken? cancellationToken = null)
-            => await PutAsync<int>("GroupPosts/UnlikeGroupPost", commentId, cancellationToken).ConfigureAwait(false);
+            => await PutAsync<int>("GroupPosts/UnlikeGroupPostComment", commentId, cancellationToken).ConfigureAwait(false);
 
         public async Task<ApiPost> MakeGroupPostAsync(ApiPostUpdate post, CancellationToken? cancellationToken = null)
             => await PostAsync<ApiPostUpdate, ApiPost>("GroupPosts", post, cancellationToken).ConfigureAwait(false);
