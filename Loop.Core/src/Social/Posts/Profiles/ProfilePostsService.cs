@@ -87,14 +87,14 @@ namespace Loop.Core.Social.Posts.Profiles
 
 	    public async Task<CommandResult> LikePostComment(int commentId, CancellationToken? cancellationToken = null)
 		{
-			var response = await _commandHandler.HandleRemoteCommandAsync(() => _socialApiClient.PutAsync("ProfilePosts/likeProfilePost", commentId, cancellationToken)).ConfigureAwait(false);
+			var response = await _commandHandler.HandleRemoteCommandAsync(() => _socialApiClient.PutAsync("ProfilePosts/likeProfilePostComment", commentId, cancellationToken)).ConfigureAwait(false);
 
 			return response;
 		}
 
 	    public async Task<CommandResult> UnlikePostComment(int commentId, CancellationToken? cancellationToken = null)
 		{
-			var response = await _commandHandler.HandleRemoteCommandAsync(() => _socialApiClient.PutAsync("ProfilePosts/unLikeProfilePost", commentId, cancellationToken)).ConfigureAwait(false);
+			var response = await _commandHandler.HandleRemoteCommandAsync(() => _socialApiClient.PutAsync("ProfilePosts/unLikeProfilePostComment", commentId, cancellationToken)).ConfigureAwait(false);
 
 			return response;
 		}
