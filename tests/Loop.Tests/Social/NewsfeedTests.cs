@@ -73,6 +73,34 @@ namespace Loop.Tests.Social
             Assert.Empty(comments.Comments);
         }
 
+        [Theory]
+        [InlineData(CommentsPostType.Profile, "profileposts/getprofilepostdetails/501", "ProfilePosts/likeProfilePostComment", "ProfilePosts/unLikeProfilePostComment")]
+        [InlineData(CommentsPostType.Group, "groupuserposts/getgrouppostdetails/501", "GroupPosts/LikeGroupPostComment", "GroupPosts/UnlikeGroupPostComment")]
+        public async Task A_comment_is_liked_and_unliked_on_the_comment_routes_with_its_own_id(CommentsPostType postType, string details, string like, string unlike)
+        {
+            _host.Api.On(HttpMethod.Get, details, postType == CommentsPostType.Group
+                    ? @"{ ""GroupPostDto"": { ""PostId"": 501, ""Body"": ""Great teamwork"", ""Author"": { ""Id"": 1002, ""displayName"": ""Alex Morgan"" } },
+                        ""GroupPostCommentCollectionDto"": { ""HasMoreResults"": false, ""GroupPostCommentDtos"": [
+                          { ""CommentId"": 701, ""Body"": ""Agreed"", ""Author"": { ""Id"": 1003, ""displayName"": ""Priya Shah"" } } ] } }"
+                    : PostDetails)
+                .On(HttpMethod.Put, like, "")
+                .On(HttpMethod.Put, unlike, "");
+            var comments = _host.Open<PostCommentsViewModel>(new NavigationParameters
+            {
+                { NavigationParameterKeys.PostId, 501 },
+                { NavigationParameterKeys.CommentsPostType, postType }
+            });
+            await AuthHost.UntilAsync(() => comments.Comments.Count == 1 && !comments.IsBusy);
+            var comment = comments.Comments.Single();
+
+            int Sent() => _host.Api.Requests.Count(r => r.Method == HttpMethod.Put);
+            await AuthHost.RunAsync(comments.LikeCommentCommand, () => Sent() == 1, comment);
+            await AuthHost.RunAsync(comments.LikeCommentCommand, () => Sent() == 2, comment);
+
+            Assert.Equal("701", _host.Api.RequestsTo(like).Single().Body);
+            Assert.Equal("701", _host.Api.RequestsTo(unlike).Single().Body);
+        }
+
         [Fact]
         public async Task An_empty_post_is_refused_and_a_written_one_is_posted_on_the_users_own_timeline()
         {
