@@ -1,11 +1,14 @@
 using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
+using Loop.App.Models.Messages;
 using Loop.App.Utilities;
 using Loop.App.ViewModels.Messages;
 using Loop.App.ViewModels.Messages.Popups;
+using Loop.Core.Social.Dto;
 using Loop.Framework.Core.Navigation;
 using Loop.Tests.Auth;
+using Loop.Tests.CoreBase;
 using Xunit;
 
 namespace Loop.Tests.Social
@@ -86,6 +89,25 @@ namespace Loop.Tests.Social
             await AuthHost.RunAsync(survey.SendCommand, () => _host.Navigation.WentBack.Count == 2);
 
             Assert.Contains("6a1f0000-0000-4000-8000-000000000003", _host.Api.RequestsTo("surveys/fill").Single().Body);
+        }
+
+        [Fact]
+        public async Task A_messages_info_heads_those_who_read_it_apart_from_those_who_have_not()
+        {
+            _host.Api.On(HttpMethod.Get, "InstantMessageRead/901", @"{
+                    ""UsersRead"": [ { ""Id"": 1002, ""DisplayName"": ""Alex Morgan"", ""IsRead"": true } ],
+                    ""UsersNotRead"": [ { ""Id"": 1003, ""displayName"": ""Priya Shah"" } ] }");
+            var localization = new QueryHandlerTests.KeyLocalization();
+            var info = _host.Open<MessageInfoViewModel>(new NavigationParameters
+            {
+                { NavigationParameterKeys.ThreadId, 901 },
+                { NavigationParameterKeys.ChatMessage, new ChatMessage(localization, new InstantMessage { Id = 7001, Body = "Running late" }, 1001) }
+            });
+            await AuthHost.UntilAsync(() => info.MessageDetailsParticipants.Count == 2);
+
+            Assert.Equal(new[] { "Read", "Sent" }, info.MessageDetailsParticipants.Select(section => section.Delivered));
+            Assert.Equal("Alex Morgan", info.MessageDetailsParticipants[0].Single().DisplayName);
+            Assert.Equal("Priya Shah", info.MessageDetailsParticipants[1].Single().DisplayName);
         }
 
         [Fact]

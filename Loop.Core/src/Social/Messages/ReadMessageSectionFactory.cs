@@ -16,11 +16,11 @@ namespace Loop.Core.Social.Messages
 
         public ReadMessageSection CreateItem(IEnumerable<MessageDetailsParticipant> usersRead)
         {
-            // Uses the same "Sent" localization key as the not-read section; the sequence is
-            // copied to a list when the section is created.
+            // Label text comes from the localization key "Read"; the sequence is copied to a list
+            // when the section is created.
             return new ReadMessageSection
             {
-                Label = _localizationService.Translate("Sent"),
+                Label = _localizationService.Translate("Read"),
                 Users = usersRead.ToList()
             };
         }
