@@ -104,6 +104,18 @@ namespace Loop.Tests.CoreBase
             await Assert.ThrowsAsync<TimeoutException>(() => client.SendAsync(request));
         }
 
+        [Fact]
+        public async Task OnlyA401StatusCountsAsUnauthorized()
+        {
+            var client = new HttpClient(new StubHttpHandler(_ => Status(HttpStatusCode.Unauthorized)));
+            var refused = await Assert.ThrowsAsync<HttpRequestException>(async () => (await client.GetAsync("http://127.0.0.1/x")).EnsureSuccessStatusCode());
+
+            Assert.True(refused.IsUnauthorized());
+            Assert.True(new RestApiException(HttpStatusCode.Unauthorized).IsUnauthorized());
+            Assert.False(new RestApiException(HttpStatusCode.NotFound, "Ward 401 has no rota").IsUnauthorized());
+            Assert.False(new HttpRequestException("Connection refused (127.0.0.1:4010)").IsUnauthorized());
+        }
+
         private class DelayHandler : DelegatingHandler
         {
             public DelayHandler(HttpMessageHandler inner) : base(inner) { }

@@ -1,13 +1,15 @@
 using System;
+using System.Net;
 using System.Net.Http;
+using Loop.Core.Exceptions;
 
 namespace Loop.Core.Http.Extensions
 {
     public static class HttpExceptionExtensions
     {
         /// <summary>
-        /// Matches on the text of the exception, including inner exceptions and the stack. Any
-        /// "401" in that text counts as unauthorized.
+        /// Matches on the status code the exception carries: a RestApiException's, else the one
+        /// HttpClient sets. Only 401 counts as unauthorized.
         /// </summary>
         public static bool IsUnauthorized(this HttpRequestException ex)
         {
@@ -16,7 +18,7 @@ namespace Loop.Core.Http.Extensions
                 return false;
             }
 
-            return ex.ToString().Contains("401") || ex.ToString().Contains("Unauthorized");
+            return ((ex as RestApiException)?.HttpStatusCode ?? ex.StatusCode) == HttpStatusCode.Unauthorized;
         }
     }
 }
