@@ -14,8 +14,10 @@ using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Enums;
 using Loop.Core.Roster.Mappers.Implementations;
 using Loop.Core.Roster.Models.BankDuties;
+using Loop.Core.Roster.Models.Calendar;
 using Loop.Core.Roster.Models.HealthRoster;
 using Loop.Core.Roster.Models.Leave;
+using Loop.Core.Roster.Models.Personal;
 using Loop.Core.Utilities;
 using Newtonsoft.Json;
 using Loop.Tests.CoreBase;
@@ -124,6 +126,28 @@ namespace Loop.Tests.CoreRoster
             Assert.Equal(YesNoEither.Either, Setting(false, false).GetYesNoEitherOption());
             Assert.Equal(YesNoEither.Either, Setting(false, true).GetYesEitherOption());
             Assert.Equal("Block, Not block", Setting(true, true).Title);
+        }
+
+        [Fact]
+        public void ADaysDutyCountLeavesOutOnlyTheAvailabilitiesItCounted()
+        {
+            var day = new DateTime(2026, 12, 14);
+            var items = new PersonalRosterItems
+            {
+                CalendarDay = new CalendarDay(day, new CalendarWeek(new CalendarMonth(day))),
+                AssignedDuties = new List<AssignedDutyForPerson> { new AssignedDutyForPerson(), new AssignedDutyForPerson() },
+                Availabilities = new List<AvailabilityForPerson> { new AvailabilityForPerson() },
+                UnAvailabilities = new List<UnAvailabilityForPerson> { new UnAvailabilityForPerson() }
+            };
+            var filter = new PersonalRosterFilter { ShowBookedDutiesAndUnAvailabilities = true, ShowAvailabilitiesExcludingBank = true };
+
+            // The calendar day never lists availabilities, and the list below has them switched off.
+            items.GetFilteredItemsForCalendarDay(filter);
+            Assert.Equal(2, items.GetPersonalRosterItemsCountWithoutAvailabilitiesAndUnAvailabilities());
+            items.GetItems(new PersonalRosterFilter { ShowBookedDutiesAndUnAvailabilities = true });
+            Assert.Equal(2, items.GetPersonalRosterItemsCountWithoutAvailabilitiesAndUnAvailabilities());
+            Assert.Equal(3, items.GetItems(filter).Count);
+            Assert.Equal(2, items.GetPersonalRosterItemsCountWithoutAvailabilitiesAndUnAvailabilities());
         }
     }
 }

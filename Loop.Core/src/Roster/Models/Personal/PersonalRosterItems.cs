@@ -331,12 +331,15 @@ namespace Loop.Core.Roster.Models.Personal
         }
 
         /// <summary>
-        /// Subtracts the full list sizes whether or not those lists were counted. For example,
-        /// after GetItems with Count 7, 2 availabilities and 1 unavailability, this gives 4.
+        /// Counts the items of every other kind that the Has flags let in, as both Get methods do.
+        /// For example, after GetItems with Count 7, 2 availabilities and 1 unavailability, this
+        /// gives 4, and after GetFilteredItemsForCalendarDay it equals Count.
         /// </summary>
         public int GetPersonalRosterItemsCountWithoutAvailabilitiesAndUnAvailabilities()
         {
-            return Count - (Availabilities?.Count ?? 0) - (UnAvailabilities?.Count ?? 0);
+            return (HasAssignedDuties ? AssignedDuties.Count : 0) + (HasCancelledAssignments ? CancelledAssignments.Count : 0)
+                + (HasDeniedDutyRequests ? DeniedDutyRequests.Count : 0) + (HasNonEffective ? NonEffective.Count : 0)
+                + (HasCloudStaffAssignedDuties ? CloudStaffAssignedDuties.Count : 0) + (HasExternalCalendarEvents ? ExternalCalendarEvents.Count : 0);
         }
 
         /// <summary>
