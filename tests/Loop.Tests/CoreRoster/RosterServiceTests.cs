@@ -191,6 +191,23 @@ namespace Loop.Tests.CoreRoster
         }
 
         [Fact]
+        public async Task FeatureTogglesStayCachedWhenOneToggleIsRefreshed()
+        {
+            await TestDatabase.EmptyCacheAsync();
+            var toggles = new { value = new[] { new { Name = "Feature_EOLCanEnterSicknessLeave" } } };
+            _api.On(HttpMethod.Get, "odata", JsonConvert.SerializeObject(new { responseObject = new[] { JsonConvert.SerializeObject(toggles) } }));
+            var referenceData = Get<IHealthRosterReferenceDataService>();
+
+            await referenceData.GetFeatureToggles(false);
+            var sicknessLeave = await referenceData.CanEnterSicknessLeave(true);
+            var cached = await referenceData.GetFeatureToggles(false);
+
+            Assert.True(sicknessLeave.Data);
+            Assert.Equal((DataSource.Local, "Feature_EOLCanEnterSicknessLeave"), (cached.DataSource, cached.Data.value.Single().Name));
+            Assert.Equal(2, _api.Requests.Count);
+        }
+
+        [Fact]
         public async Task CloudStaffPreferencesAreStoredAsXmlAndReadBack()
         {
             _api.On(HttpMethod.Post, "cloudstaff/storeuserpreferences", Command(true));

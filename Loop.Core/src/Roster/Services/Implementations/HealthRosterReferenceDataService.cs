@@ -110,15 +110,15 @@ namespace Loop.Core.Roster.Services.Implementations {
         }
 
         /// <summary>
-        /// This shares the HealthRosterFeatureToggles cache key with GetFeatureToggles and
-        /// CallOutsAsIndividualAssignments, and each of them returns a different type under that
-        /// key.
+        /// The answer is a bool, so it is cached under a key of its own, the HealthRosterFeatureToggles
+        /// key with this method's name added, not under the toggles entry that GetFeatureToggles reads.
         /// </summary>
         public async Task<QueryResult<bool>> CanEnterSicknessLeave(bool refresh, CancellationToken? cancellationToken = default) {
+            var settings = _cacheRequestProvider.HealthRosterFeatureToggles();
             return await _queryHandler.HandleAsync(async () => {
                 FeatureToggles featureToggles = await _rosterApiClient.GetFeatureToggles(cancellationToken: cancellationToken.GetValueOrDefault()).ConfigureAwait(false);
                 return _healthRosterReferenceDataMapper.MapCanEnterSicknessLeaveFeatureToggle(featureToggles);
-            }, _cacheRequestProvider.HealthRosterFeatureToggles(), refresh ? DataSource.Remote : DataSource.Local).ConfigureAwait(false);
+            }, new CacheBlob($"{settings.Key}{nameof(CanEnterSicknessLeave)}", settings.ExpirationTimeSpan), refresh ? DataSource.Remote : DataSource.Local).ConfigureAwait(false);
         }
 
         public async Task ClearCachedDutyCancelReasonsAsync() {
@@ -143,13 +143,15 @@ namespace Loop.Core.Roster.Services.Implementations {
         }
 
         /// <summary>
-        /// A refresh here also replaces the toggles entry that the other toggle methods read.
+        /// Like CanEnterSicknessLeave, the bool is cached under a key of its own, so the toggles
+        /// entry that the other toggle methods read is left alone.
         /// </summary>
         public async Task<QueryResult<bool>> CallOutsAsIndividualAssignments(bool refresh, CancellationToken? cancellationToken = default) {
+            var settings = _cacheRequestProvider.HealthRosterFeatureToggles();
             return await _queryHandler.HandleAsync(async () => {
                 FeatureToggles featureToggles = await _rosterApiClient.GetFeatureToggles(cancellationToken: cancellationToken.GetValueOrDefault()).ConfigureAwait(false);
                 return _healthRosterReferenceDataMapper.CalloutsAsIndividualAssignments(featureToggles);
-            }, _cacheRequestProvider.HealthRosterFeatureToggles(), refresh ? DataSource.Remote : DataSource.Local).ConfigureAwait(false);
+            }, new CacheBlob($"{settings.Key}{nameof(CallOutsAsIndividualAssignments)}", settings.ExpirationTimeSpan), refresh ? DataSource.Remote : DataSource.Local).ConfigureAwait(false);
         }
     }
 }
