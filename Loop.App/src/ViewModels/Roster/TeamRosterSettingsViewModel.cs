@@ -165,6 +165,8 @@ namespace Loop.App.ViewModels.Roster
             // Teams must be read after ApplyFilters, since the grouped members come from the
             // filtering.
             _rosterViewModel.Teams = _rosterViewModel.TeamRosters.GroupedTeamRosterMembers;
+            _rosterViewModel.IsTeamRosterEmpty = _rosterViewModel.Teams == null ||
+                                                 !_rosterViewModel.Teams.Any();
             await NavigationService.GoBackAsync(useModalNavigation: true);
 
             CanNavigate = true;
