@@ -137,6 +137,25 @@ namespace Loop.Tests.Roster
         }
 
         [Fact]
+        public async Task ClearingTeamFiltersThatLeftNobodyShowsTheTeamsAgain()
+        {
+            var (app, roster) = await OpenRosterAsync();
+            roster.SelectedTab = (int)RosterTab.Teams;
+            await UntilAsync(() => roster.TeamRosterInitialized);
+
+            var filters = await app.RunToAsync<TeamRosterSettingsViewModel>(roster.TeamFilterCommand);
+            filters.TeamRosterFilters.PersonName = "zzz";
+            await app.RunToAsync<RosterViewModel>(filters.ApplyFilterSettingsCommand);
+            Assert.True(roster.IsTeamRosterEmpty);
+
+            filters = await app.RunToAsync<TeamRosterSettingsViewModel>(roster.TeamFilterCommand);
+            await app.RunToAsync<RosterViewModel>(filters.ClearFilterCommand);
+
+            Assert.NotEmpty(roster.Teams);
+            Assert.False(roster.IsTeamRosterEmpty);
+        }
+
+        [Fact]
         public async Task LocationRosterShowsTheDaysActivitiesWithTheUserFirst()
         {
             var (_, roster) = await OpenRosterAsync();
