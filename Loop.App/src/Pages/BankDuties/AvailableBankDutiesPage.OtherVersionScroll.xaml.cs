@@ -28,9 +28,9 @@ namespace Loop.App.Pages.BankDuties
                 throw new ArgumentNullException(nameof(bankDutyRowItem));
             }
 
-            // The row's binding context must be the page's view model; any other context falls
-            // through to the exception at the end.
-            if (bankDutyRowItem.BindingContext is AvailableBankDutiesViewModel availableBankDutiesViewModel)
+            // The page's binding context must be its view model (the row's is its duty); any other
+            // context falls through to the exception at the end.
+            if (BindingContext is AvailableBankDutiesViewModel availableBankDutiesViewModel)
             {
                 // Up to 5 retries, 100 ms apart, on NullReferenceException only, so up to six
                 // attempts in all; the parent week or its binding context may not be set yet when
@@ -75,7 +75,7 @@ namespace Loop.App.Pages.BankDuties
                             CancellationToken.None);
             }
 
-            // Reached when the row is not bound to an AvailableBankDutiesViewModel, and thrown
+            // Reached when the page is not bound to an AvailableBankDutiesViewModel, and thrown
             // synchronously rather than through the returned task.
             throw new ArgumentNullException(nameof(AvailableBankDutiesViewModel));
         }
