@@ -152,9 +152,9 @@ namespace Loop.App.Controls
         private void CreateTabs(List<string> tabs)
         {
             Children.Clear();
-            // A rebuild always shows the first tab as active and tracks it as selected, whatever
-            // SelectedItem holds.
+            // A rebuild always shows the first tab as active and resets SelectedItem to it.
             this.prevSelectedItem = 0;
+            SelectedItem = 0;
             int counter = 0;
 
             this.buttonsList = new List<CustomTabbedNavigationButton>();
@@ -208,6 +208,11 @@ namespace Loop.App.Controls
         {
             // Both indexes must fall within buttonsList. Buttons only exist once a non-empty
             // TabList has been assigned.
+            if (this.buttonsList == null)
+            {
+                return;
+            }
+
             this.buttonsList[newValue].TextColor = this.ActiveTabTextColor;
             this.buttonsList[oldValue].TextColor = this.InactiveTabTextColor;
 
