@@ -1,4 +1,5 @@
 using System.Collections.ObjectModel;
+using System.Collections.Specialized;
 
 using Xamarin.Forms;
 
@@ -42,9 +43,9 @@ namespace Loop.App.Controls
         public int NumRows => GetNumRows(TabList.Count, NumCols);
        
         /// <summary>
-        /// List of titles for each tab
+        /// List of titles for each tab. Each view starts with an empty collection of its own.
         /// </summary>
-        public static readonly BindableProperty TabListProperty = BindableProperty.Create(nameof(TabList), typeof(ObservableCollection<string>), typeof(ObservableCollectionBasedTabbedNavigation), new ObservableCollection<string>(), BindingMode.TwoWay, propertyChanged: TabListChanged);
+        public static readonly BindableProperty TabListProperty = BindableProperty.Create(nameof(TabList), typeof(ObservableCollection<string>), typeof(ObservableCollectionBasedTabbedNavigation), null, BindingMode.TwoWay, propertyChanged: TabListChanged, defaultValueCreator: bindable => new ObservableCollection<string>());
 
 
         /// <summary>
@@ -64,18 +65,38 @@ namespace Loop.App.Controls
         /// <param name="newValue">The new value.</param>
         public static void TabListChanged(BindableObject bindable, object oldValue, object newValue)
         {
+            var view = bindable as ObservableCollectionBasedTabbedNavigation;
+            // Titles added to or removed from the assigned collection rebuild the tabs as well.
+            if (oldValue is ObservableCollection<string> oldTabsList)
+            {
+                oldTabsList.CollectionChanged -= view.OnTabListCollectionChanged;
+            }
+
+            if (newValue is ObservableCollection<string> newTabsList)
+            {
+                newTabsList.CollectionChanged += view.OnTabListCollectionChanged;
+            }
+
             // A null or empty collection leaves the current columns, rows and buttons unchanged.
             if (newValue is not ObservableCollection<string> tabsList || tabsList.Count < 1)
             {
                 return;
             }
 
-            var view = bindable as ObservableCollectionBasedTabbedNavigation;
             // Columns are built before the tabs because CreateTabs places each button with the
             // same NumCols used here.
             view.CreateCols();
             view.CreateRows(tabsList.Count);
             view.CreateTabs(tabsList);
+        }
+
+        /// <summary>
+        /// Rebuilds the tabs as assigning the collection does. Passing it as both the old and the
+        /// new value keeps its single subscription.
+        /// </summary>
+        void OnTabListCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            TabListChanged(this, sender, sender);
         }
 
         /// <summary>

@@ -129,7 +129,7 @@ namespace Loop.App.ViewModels.RequestDuty
             DayDate = parameters.GetValue<DateTime>(NavigationParameterKeys.DatePeriod);
             Week = parameters.GetValue<RequestDutyWeekPeriod>(NavigationParameterKeys.SelectedWeek)?.WeekOfYear ?? 0;
             var customer = await GetCustomerAsync();
-            // The tab bar builds its tabs when it is handed a list, not as items are added to one.
+            // The list is filled before the tab bar is handed it, so the tabs are built once.
             var tabs = new ObservableCollection<string> { LocalizationService.Translate("AvailableDuties") };
             if (customer?.AppFeatures?.CanViewOtherStaffDuties?.IsEnabled == true)
             {
