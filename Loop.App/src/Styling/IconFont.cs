@@ -148,7 +148,7 @@ namespace Loop.App.Styling
         public const string HasPayFlags = "\uf236";
         public const string Submitted = "\uf327";
         public const string Unlocked = "\uf202";
-        public const string Alternate = "\uef350";
+        public const string Alternate = "\uef35";
 
         public const string Acknowledged = "\uec32";
         public const string RequestDenied = "\uef16";
