@@ -91,5 +91,23 @@ namespace Loop.Tests.CoreBase
             var found = await repository.FindByEmailsAsync(new[] { email, otherEmail, "nobody@example.org" });
             Assert.Equal(new[] { 7, 8 }, found.Select(x => x.UserId).OrderBy(x => x));
         }
+
+        [Fact]
+        public async Task StoringProfilesLeavesTheSharedConnectionOpenForAQueryUnderWay()
+        {
+            var cache = TestDatabase.CacheService();
+            var key = TestDatabase.NewKey();
+            await cache.AddAsync(key, "1", TimeSpan.MaxValue);
+
+            // A cache read takes its query from the shared connection and runs it after an await;
+            // profiles stored in between, as from another thread, must leave that connection open.
+            var query = await new CacheRepository(TestDatabase.Connection()).AsQueryable();
+            await new UserProfileRepository(TestDatabase.Connection()).InsertAsync(new[]
+            {
+                new UserProfileEntity { UserId = 9, Email = $"{Guid.NewGuid():N}@example.org" }
+            });
+
+            Assert.Single(await query.Where(x => x.Key == key).ToListAsync());
+        }
     }
 }

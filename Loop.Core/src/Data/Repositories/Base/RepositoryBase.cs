@@ -68,14 +68,13 @@ namespace Loop.Core.Data.Repositories.Base
         }
 
         /// <summary>
-        /// Inserts all entities in one transaction, then closes the shared connection; later calls
-        /// go through the same connection object.
+        /// Inserts all entities in one transaction; the shared connection stays open for the other
+        /// calls that use it.
         /// </summary>
         public async Task<int> InsertAsync(IEnumerable<TEntity> entities)
         {
             var connection = await GetDatabaseConnection<TEntity>().ConfigureAwait(false);
             var count = await connection.InsertAllAsync(entities, true).ConfigureAwait(false);
-            await connection.CloseAsync();
             return count;
         }
 
