@@ -8,8 +8,8 @@ using Newtonsoft.Json;
 namespace Loop.Core.Roster.Dto.CloudStaffModels
 { 
     /// <summary>
-    /// Read-only booking request: the private setters are filled by deserialization through the
-    /// [DataMember] attributes, not by callers.
+    /// Booking request for one duty. The setters are public so a caller can fill the fields
+    /// before the request is serialized.
     /// </summary>
     [DataContract]
     public class BookDutyRequest : IEquatable<BookDutyRequest>
@@ -25,31 +25,31 @@ namespace Loop.Core.Roster.Dto.CloudStaffModels
         /// Gets or Sets DutyId
         /// </summary>
         [DataMember(Name="dutyId", EmitDefaultValue=false)]
-        public int? DutyId { get; private set; }
+        public int? DutyId { get; set; }
 
         /// <summary>
         /// Gets or Sets CustomerCode
         /// </summary>
         [DataMember(Name="customerCode", EmitDefaultValue=false)]
-        public string CustomerCode { get; private set; }
+        public string CustomerCode { get; set; }
 
         /// <summary>
         /// Gets or Sets CloudStaffPostingId
         /// </summary>
         [DataMember(Name="cloudStaffPostingId", EmitDefaultValue=false)]
-        public string CloudStaffPostingId { get; private set; }
+        public string CloudStaffPostingId { get; set; }
 
         /// <summary>
         /// Gets or Sets IgnoreWarnings
         /// </summary>
         [DataMember(Name="ignoreWarnings", EmitDefaultValue=false)]
-        public bool? IgnoreWarnings { get; private set; }
+        public bool? IgnoreWarnings { get; set; }
 
         /// <summary>
         /// Gets or Sets ConfirmationRequired
         /// </summary>
         [DataMember(Name="confirmationRequired", EmitDefaultValue=false)]
-        public bool? ConfirmationRequired { get; private set; }
+        public bool? ConfirmationRequired { get; set; }
 
         /// <summary>
         /// Returns the string presentation of the object
