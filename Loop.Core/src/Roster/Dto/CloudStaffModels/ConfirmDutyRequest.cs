@@ -8,8 +8,8 @@ using Newtonsoft.Json;
 namespace Loop.Core.Roster.Dto.CloudStaffModels
 { 
     /// <summary>
-    /// Read-only request, unlike the booking requests with public setters. CloudPostingId is set
-    /// only by deserialization or from inside this class.
+    /// Request body holding just the posting identifier. The setter is public, as on the booking
+    /// requests, so a caller can fill it before the request is serialized.
     /// </summary>
     [DataContract]
     public class ConfirmDutyRequest : IEquatable<ConfirmDutyRequest>
@@ -25,7 +25,7 @@ namespace Loop.Core.Roster.Dto.CloudStaffModels
         /// Gets or Sets CloudPostingId
         /// </summary>
         [DataMember(Name="cloudPostingId", EmitDefaultValue=false)]
-        public string CloudPostingId { get; private set; }
+        public string CloudPostingId { get; set; }
 
         /// <summary>
         /// Returns the string presentation of the object
