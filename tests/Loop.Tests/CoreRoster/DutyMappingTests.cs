@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Loop.Core.Features;
 using Loop.Core.Roster.Dto;
+using Loop.Core.Roster.Dto.CloudStaffModels;
 using Loop.Core.Roster.Dto.EmployeeAccess;
 using Loop.Core.Roster.Dto.EmployeeAccess.Swaps;
 using Loop.Core.Roster.Enums;
@@ -143,6 +144,28 @@ namespace Loop.Tests.CoreRoster
 
             Assert.Equal(DutyType.ASSIGNED, ((DutyModel)mapper.MapCloudStaffAssignedDuty(duty, Features(f => { }))).DutyType);
             Assert.Equal(DutyType.CloudStaff, ((DutyModel)mapper.MapCloudStaffTimesheetAssignedDuty(duty, Features(f => { }))).DutyType);
+        }
+
+        [Fact]
+        public void TheDutiesListedInACloudStaffBlockArePartsOfTheBlock()
+        {
+            UnfilledCloudDuty BlockDuty(int id, int day) => new UnfilledCloudDuty
+            {
+                CloudStaffPostingId = "posting",
+                Duty = JsonConvert.DeserializeObject<Duty>(JsonConvert.SerializeObject(new
+                {
+                    cloudStaffId = $"cs-{id}", homeHealthRosterId = id, blockId = "B1", blockReferenceNumber = "BR1", shiftType = 0,
+                    onDate = Day.AddDays(day), start = Day.AddDays(day).AddHours(8), end = Day.AddDays(day).AddHours(16),
+                    blockStart = Day, blockEnd = Day.AddDays(1).AddHours(16)
+                }))
+            };
+            var page = new PagedResultUnfilledCloudDuty { Items = new List<UnfilledCloudDuty> { BlockDuty(1, 0), BlockDuty(2, 1) } };
+
+            var block = RosterMappers.Duty().MapCloudStaffDuties(page, "C1", Features(f => { }), false, null, null).First();
+
+            Assert.True(block.IsBlockDuty);
+            Assert.Equal(2, block.CloudStaffDutiesInBlock.Count);
+            Assert.All(block.CloudStaffDutiesInBlock, x => Assert.True(x.IsPartOfBlock && !x.IsBlockDuty));
         }
 
         [Fact]

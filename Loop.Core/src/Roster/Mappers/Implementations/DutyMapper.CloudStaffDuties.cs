@@ -83,7 +83,7 @@ namespace Loop.Core.Roster.Mappers.Implementations
             };
 
             // Children are mapped with mapDutiesInBlock false, so the recursion stops after one
-            // level and children never get their own block lists.
+            // level and children never get their own block lists; each is marked part of the block.
             if (mapDutiesInBlock)
             {
                 // Every item sharing the block id is taken, the parent included. A duty with no
@@ -97,7 +97,7 @@ namespace Loop.Core.Roster.Mappers.Implementations
                 {
                     bankDuty.CloudStaffDutiesInBlock.Add(MapCloudStaffDuty(cloudStaffDuties, cloudStaffDuty, false,
                         customerCode, appFeatures, canBookLocalCloudStaffDuties,
-                        grades, gradeTypes, dutiesPartOfBlockMapping));
+                        grades, gradeTypes, true));
                 }
             }
 
