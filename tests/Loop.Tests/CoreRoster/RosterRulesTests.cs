@@ -14,8 +14,10 @@ using Loop.Core.Roster.Dto;
 using Loop.Core.Roster.Enums;
 using Loop.Core.Roster.Mappers.Implementations;
 using Loop.Core.Roster.Models.BankDuties;
+using Loop.Core.Roster.Models.CallOuts;
 using Loop.Core.Roster.Models.HealthRoster;
 using Loop.Core.Roster.Models.Leave;
+using Loop.Core.Roster.Validation.Implementations;
 using Loop.Core.Utilities;
 using Newtonsoft.Json;
 using Loop.Tests.CoreBase;
@@ -93,6 +95,19 @@ namespace Loop.Tests.CoreRoster
             Assert.Equal((1.5, 0.5, 0.25, 7.5), (active.Taken, active.Planned, active.Requested, active.Remaining));
             Assert.Equal(LeaveType.Annual, active.LeaveType);
             Assert.True(mapped.Last().IsFakeEntitlement);
+        }
+
+        [Fact]
+        public void ACallOutWithinItsOnCallDutyHasNoValidationMessages()
+        {
+            var start = DateTime.Today.AddHours(17);
+            var duty = new OnCallDuty { StartDate = start, EndDate = start.AddHours(15) };
+            var callOut = new CallOutTime { StartDate = start.AddHours(1), EndDate = start.AddHours(2), DurationFormatted = "1" };
+            var other = new CallOutTime { StartDate = start.AddHours(3), EndDate = start.AddHours(4), DurationFormatted = "1" };
+
+            var messages = new CallOutValidator(new QueryHandlerTests.KeyLocalization()).Validate(callOut, duty, new List<CallOutTime> { callOut, other });
+
+            Assert.Empty(messages);
         }
 
         [Fact]

@@ -7,8 +7,8 @@ using Loop.Core.Roster.Models.CallOuts;
 namespace Loop.Core.Roster.Validation.Implementations
 {
     /// <summary>
-    /// Checks a call-out against its on-call duty and the other active call-outs; both Validate and
-    /// GetWarnings return null instead of an empty list when nothing is found.
+    /// Checks a call-out against its on-call duty and the other active call-outs; Validate returns
+    /// an empty list and GetWarnings null when nothing is found.
     /// </summary>
     public class CallOutValidator : ICallOutValidator
     {
@@ -51,7 +51,7 @@ namespace Loop.Core.Roster.Validation.Implementations
                 validationMessages.Add(_localizationService.Translate("CallOutOverlapValidationMessage"));
             }
 
-            return validationMessages.Any() ? validationMessages : null;
+            return validationMessages;
         }
 
         public List<string> GetWarnings(CallOutTime callOutTime, OnCallDuty onCallDuty, List<CallOutTime> activeCallOutTimes)
