@@ -110,10 +110,11 @@ namespace Loop.Core.Data.Cache
                 TimeSpan.FromHours(24));
         }
 
-        public CacheBlob ExternalCalendarsEvents()
+        public CacheBlob ExternalCalendarsEvents(DateTime from, DateTime to)
         {
-            // Has no "HR" prefix, so clearing by that prefix leaves it in place.
-            return new CacheBlob("ExternalCalendarsEvents", TimeSpan.FromHours(3));
+            // Has no "HR" prefix, so clearing by that prefix leaves it in place. The key includes
+            // both ends of the range, so a different range gets its own entry.
+            return new CacheBlob($"ExternalCalendarsEvents{from.ToString("MM/dd/yyyy")}-{to.ToString("MM/dd/yyyy")}", TimeSpan.FromHours(3));
         }
 
         public CacheBlob PersonalRosterForWeekSwaps(DateTime date)

@@ -42,7 +42,7 @@ namespace Loop.Core.Data.Cache
 
         CacheBlob HealthRosterFeatureToggles();
 
-        CacheBlob ExternalCalendarsEvents();
+        CacheBlob ExternalCalendarsEvents(DateTime from, DateTime to);
 
         CacheBlob PersonalRosterForWeekSwaps(DateTime date);
 

@@ -74,19 +74,17 @@ namespace Loop.Core.Roster.Services.Implementations
 		}
 
 		/// <summary>
-		/// Results are cached under the ExternalCalendarsEvents policy, with both ends of the range
-		/// added to its key, so a different range gets its own entry. With refresh set, the
+		/// Results are cached under the ExternalCalendarsEvents policy for the range. With refresh set, the
 		/// remote source is forced and any cached copy is ignored.
 		/// </summary>
 		public async Task<QueryResult<IEnumerable<DutyModel>>> GetExternalCalendarsEventsAsync(DateTime from, DateTime to, bool refresh = false, CancellationToken? cancellationToken = null)
 		{
-			var settings = _cachePolicyProvider.ExternalCalendarsEvents();
 			return await _queryHandler.HandleAsync(async () =>
 					{
 						return await GetNonCachedExternalCalendarsEventsAsync(from, to, cancellationToken);
 
 					},
-					new CacheBlob($"{settings.Key}{from.ToString("MM/dd/yyyy")}-{to.ToString("MM/dd/yyyy")}", settings.ExpirationTimeSpan),
+					_cachePolicyProvider.ExternalCalendarsEvents(from, to),
 					refresh ? DataSource.Remote : DataSource.Local).ConfigureAwait(false);
 		}
 
